@@ -1,0 +1,304 @@
+using GemBox.Spreadsheet;
+using drateTro.Global;
+using drateTro.GlobalPages;
+using drateTro.TelerikExtensions;
+using privoRo.Excel;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Windows;
+using Telerik.Windows.Data;
+
+namespace drateTro.Custom.Bralatra
+{
+    /// <summary>
+    /// Same parser and export as ModelRemAdv, except that free-text FTX and reference RFF segments
+    /// are accepted without being reported in Fehler.
+    /// </summary>
+    public class ModelRemAdvMaengel
+    {
+        /// <summary>
+        /// Default separators apply unless the text starts with a UNA header, which overwrites them
+        /// for this instance and later Process calls.
+        /// </summary>
+        private char _gruppenDatenElementTrennzeichen = ':';
+
+        private char _segmentBezeichnerTrennzeichen = '+';
+
+        private char _dezimalTrennzeichen = '.';
+
+        private char _freigabezeichen = '?';
+
+        private char _segmentEndezeichen = '\'';
+
+        public DataRemAdv RemAdv;
+        public RadObservableCollection<string> Fehler;
+
+        public ModelRemAdvMaengel()
+        {
+        }
+
+        /// <summary>
+        /// Rebuilds RemAdv and Fehler on each call. The release character is not honoured, so an
+        /// escaped '+', ':' or terminator still splits the data.
+        /// </summary>
+        public void Process(string text)
+        {
+            // Holds the most recent DOC line; before the first DOC, DTM fills the header date and
+            // line-level MOA or NAD+BY have no line to attach to.
+            DataRemAdv.DataZeile zeile = null;
+            Fehler = new RadObservableCollection<string>();
+            RemAdv = new DataRemAdv();
+            text = ProcessUna(text);
+            // A null text throws in ProcessUna; an empty text produces an empty RemAdv and no
+            // errors.
+            foreach (var segment in text.Split(_segmentEndezeichen))
+            {
+                // Skips the empty piece after the final terminator and line breaks between
+                // segments.
+                if (String.IsNullOrWhiteSpace(segment))
+                {
+                    continue;
+                }
+                var gruppe = segment.Split(_segmentBezeichnerTrennzeichen);
+                var seg = (gruppe.Length > 0 ? gruppe[0] : "");
+                var qual = (gruppe.Length > 1 ? gruppe[1] : "");
+                var text1 = (gruppe.Length > 2 ? gruppe[2] : "");
+                switch (seg)
+                {
+                    // Envelope, control and free-text segments are ignored and not reported.
+                    case "UNB":
+                    case "UNH":
+                    case "FTX":
+                    case "UNS":
+                    case "UNT":
+                    case "UNZ":
+                        break;
+                    case "BGM":
+                        RemAdv.Belegnummer = text1;
+                        break;
+                    case "DTM":
+                        if (zeile==null)
+                        {
+                            // Reads the second component as yyyyMMdd; a missing or malformed date
+                            // leaves DateTime.MinValue.
+                            RemAdv.Belegdatum = GetElementDate(qual, 1, "yyyyMMdd");
+                        }
+                        else
+                        {
+                            zeile.Belegdatum = GetElementDate(qual, 1, "yyyyMMdd");
+                        }
+                        break;
+                    case "NAD":
+                        if (qual=="PR")
+                        {
+                            RemAdv.Zahlender = GetElementString(text1,0);
+                        }
+                        if (qual=="PE")
+                        {
+                            RemAdv.Zahlungsempfaenger = GetElementString(text1, 0);
+                        }
+                        if (qual=="SU")
+                        {
+                            RemAdv.Lieferant = GetElementString(text1, 0);
+                        }
+                        // A buyer NAD before any DOC is dropped without an error entry.
+                        if (qual=="BY" && zeile!=null)
+                        {
+                            zeile.Kaeufer = GetElementString(text1, 0);
+                        }
+                        break;
+                    case "CUX":
+                        RemAdv.Waehrung = GetElementString(qual, 1);
+                        break;
+                    case "DOC":
+                        // Each DOC starts a new line that collects the following DTM, NAD+BY and
+                        // MOA until the next DOC.
+                        zeile = new DataRemAdv.DataZeile();
+                        RemAdv.Zeilen.Add(zeile);
+                        // A non-numeric document code becomes 0 and the line goes to the open
+                        // sheet on export.
+                        zeile.DocCode = GetElementInt(qual, 0);
+                        zeile.Rechnungsnummer = text1;
+                        break;
+                    case "MOA":
+                        var mtype = GetElementString(qual, 0);
+                        // Type 12 is the total payment, valid before any DOC; 77, 52 and 79 need a
+                        // current line or the segment is recorded in Fehler.
+                        if (mtype=="12")
+                        {
+                            // Always parsed with '.' as decimal mark regardless of UNA, e.g.
+                            // "12:99.90" gives 99.90.
+                            RemAdv.Zahlbetrag = GetElementDecimal(qual, 1);
+                        }
+                        else if (zeile!=null && mtype=="77")
+                        {
+                            zeile.Betrag = GetElementDecimal(qual, 1);
+                        }
+                        else if(zeile!=null && mtype=="52")
+                            {
+                            zeile.Abzug = GetElementDecimal(qual, 1);
+                        }
+                        else if(zeile!=null && mtype=="79")
+                        {
+                            zeile.Zahlbetrag = GetElementDecimal(qual, 1);
+                        }
+                        else
+                        {
+                            Fehler.Add(segment);
+                        }
+                        break;
+                    // References are read but not stored; accepting them here keeps them out of
+                    // Fehler.
+                    case "RFF":
+                        var rtype = GetElementString(qual, 0);
+                        break;
+                    default:
+                        Fehler.Add(segment);
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the zero-based component of a composite element, or an empty string if it is
+        /// absent.
+        /// </summary>
+        private string GetElementString(string text, int position)
+        {
+            var daten = text.Split(_gruppenDatenElementTrennzeichen);
+            if (position>=daten.Length)
+            {
+                return "";
+            }
+            else
+            {
+                return daten[position];
+            }
+        }
+
+        /// <summary>
+        /// Returns DateTime.MinValue when the component is missing or does not match the format
+        /// exactly.
+        /// </summary>
+        private DateTime GetElementDate(string text, int position, string format)
+        {
+            DateTime d = DateTime.MinValue;
+            var daten = text.Split(_gruppenDatenElementTrennzeichen);
+            if (position >= daten.Length)
+            {
+                return d;
+            }
+            DateTime.TryParseExact(daten[position], format, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+            return d;            
+        }
+
+        /// <summary>
+        /// Returns 0 for a missing or unparsable component, indistinguishable from a real zero.
+        /// </summary>
+        private decimal GetElementDecimal(string text, int position)
+        {
+            decimal d = 0;
+            var daten = text.Split(_gruppenDatenElementTrennzeichen);
+            if (position >= daten.Length)
+            {
+                return d;
+            }
+            decimal.TryParse(daten[position], NumberStyles.Any, CultureInfo.InvariantCulture, out d);
+            return d;
+        }
+
+        private int GetElementInt(string text, int position)
+        {
+            int i = 0;
+            var daten = text.Split(_gruppenDatenElementTrennzeichen);
+            if (position >= daten.Length)
+            {
+                return i;
+            }
+            int.TryParse(daten[position], NumberStyles.Any, CultureInfo.InvariantCulture, out i);
+            return i;
+        }
+
+        /// <summary>
+        /// Characters 3 to 8 are component, element, decimal, release, reserved and terminator;
+        /// index 4 is skipped. A UNA shorter than 9 characters stays in the text and ends up in
+        /// Fehler.
+        /// </summary>
+        private string ProcessUna(string text)
+        {
+            if (!text.StartsWith("UNA") || text.Length<9)
+            {
+                return text;
+            }
+            var trennzeichen = text.Substring(3, 6).ToCharArray();
+            _gruppenDatenElementTrennzeichen = trennzeichen[0];
+            _segmentBezeichnerTrennzeichen = trennzeichen[1];
+            _dezimalTrennzeichen = trennzeichen[2];
+            _freigabezeichen = trennzeichen[3];
+            _segmentEndezeichen = trennzeichen[5];
+            return text.Substring(9);
+        }
+
+        public void ExportExcel(string dateiname)
+        {
+            try
+            {
+                var workbook = new ExcelFile();
+                var wsOk = workbook.AddWorksheet("zugeordnet");
+                var wsMangle = workbook.AddWorksheet("offen");
+                // Row 0 holds headers on both sheets, so each sheet's data starts at row 1 with
+                // its own counter.
+                int rowOk = 1;
+                int rowMangle = 1;
+                wsOk.SetMargins(0.4, 0.4, 0.6, 0.6, true);
+                wsMangle.SetMargins(0.4, 0.4, 0.6, 0.6, true);
+                foreach (var ws in new List<ExcelWorksheet> { wsOk, wsMangle })
+                {
+                    ws.Columns[0].Width = 5000;
+                    ws.Columns[1].Width = 3500;
+                    ws.Columns[2].Width = 3500;
+                    ws.Columns[3].Width = 3500;
+                    ws.Columns[4].Width = 3500;
+                    ws.Columns[5].Width = 3500;
+                    ws.Columns[6].Width = 3500;
+                    ws.Columns[7].Width = 3500;
+                    ws.Cells[0, 0].SetStringRight("Kundennummer").SetBold();
+                    ws.Cells[0, 1].SetStringRight("Datum").SetBold();
+                    ws.Cells[0, 2].SetStringRight("Rechnung#").SetBold();
+                    ws.Cells[0, 3].SetStringRight("Art").SetBold();
+                    ws.Cells[0, 4].SetStringRight("Betrag").SetBold();
+                    ws.Cells[0, 5].SetStringRight("Abzug").SetBold();
+                    ws.Cells[0, 6].SetStringRight("Zahlbetrag").SetBold();
+                    ws.Cells[0, 7].SetStringRight("Betrag Datev").SetBold();
+                }
+                foreach (var zeile in RemAdv.Zeilen)
+                {
+                    // Matched means code 380 and not flagged red; all other lines, including code
+                    // 0 from a parse failure, go to the open sheet.
+                    var ok = zeile.DocCode == 380 && zeile.RowBackground != privoRo.Global.MyGlobal.eColor.Rot;
+                    var ws = ok ? wsOk : wsMangle;
+                    // Post-increment writes the current row and advances only that sheet's
+                    // counter.
+                    var row = ok ? rowOk++ : rowMangle++;
+                    ws.Cells[row, 0].SetStringRight(zeile.Kaeufer);
+                    ws.Cells[row, 1].SetDate(zeile.Belegdatum, MySpreadsheetExtensions.eDateFormat.Default);
+                    ws.Cells[row, 2].SetStringRight(zeile.Rechnungsnummer);
+                    ws.Cells[row, 3].SetInt(zeile.DocCode, true);
+                    ws.Cells[row, 4].SetCurrency(zeile.Betrag, true);
+                    ws.Cells[row, 5].SetCurrency(zeile.Abzug, true);
+                    ws.Cells[row, 6].SetCurrency(zeile.Zahlbetrag, true);
+                    ws.Cells[row, 7].SetCurrency(zeile.Zahlbetrag2, true);
+                }
+                // Errors while building or saving, including a null RemAdv before Process, are
+                // caught and reported as a save failure.
+                workbook.Save(dateiname, SaveOptions.XlsxDefault);
+                MyRadWindow.Alert("GlobalMessage-DatenGespeichert", false, null);
+            }
+            catch (Exception ex)
+            {
+                DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDatenSpeichern"), ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using Newtonsoft.Json;
+using System;
+using System.IO;
+
+namespace drateTro.Global
+{
+    /// <summary>
+    /// User settings kept as encrypted JSON under the per-user LocalApplicationData folder.
+    /// </summary>
+    public class MySettings
+    {
+        [JsonIgnore()]
+        const string _cipherText = "SETTINGS_KEY_PLACEHOLDER";
+        [JsonIgnore()]
+        const string _dateiname = "\\bridalor.config";
+
+        public MySettings()
+        {
+            Benutzername = "";
+            PfadDatenexportLohnFibu = "";
+            PfadDatenexportLohnFibuPdf = "";
+            PfadAblageSpeichern = "";
+        }
+
+        /// <summary>
+        /// A missing file, a failed decrypt or bad JSON all give default settings, so a corrupted
+        /// file resets silently.
+        /// </summary>
+        public static MySettings Load()
+        {
+            try
+            {
+                string s = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + _dateiname);
+                s = MyEncryption.DecryptString(s, _cipherText);
+                // Fields not present in the JSON keep the constructor's empty-string defaults.
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<MySettings>(s);
+            }
+            catch
+            {
+                return new MySettings();
+            }
+        }
+
+        /// <summary>
+        /// Errors are swallowed, so a failed save is not reported to the caller.
+        /// </summary>
+        public static void Save(MySettings data)
+        {
+            try
+            {
+                string dateiname = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + _dateiname;
+                string s = Newtonsoft.Json.JsonConvert.SerializeObject(data);
+                s = MyEncryption.EncryptString(s, _cipherText);
+                File.WriteAllText(dateiname, s);
+            }
+            catch
+            {
+            }
+        }
+
+
+        public string Benutzername { get; set; }
+        public string PfadDatenexportLohnFibu { get; set; }
+        public string PfadDatenexportLohnFibuPdf { get; set; }
+        public string PfadAblageSpeichern { get; set; }
+        [JsonIgnore()]
+        public static bool IsUseBetrieblichePersonalnummer
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

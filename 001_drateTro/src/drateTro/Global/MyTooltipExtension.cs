@@ -1,0 +1,95 @@
+using drateTro.WebApi;
+using privoRo.Lohn;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace drateTro.Global
+{
+    public static class MyTooltipExtension
+    {
+        static private Dictionary<string, DataLohnTooltip> _tooltips;
+
+        /// <summary>
+        /// Tooltips are looked up by the window's full type name, "#", and the element name; a
+        /// variante above 1 adds a two-digit suffix, so variante 3 gives "...#BtnSave-03".
+        /// </summary>
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante)
+        {
+            string item = element.Name;
+            string index = parentWindow.GetType().FullName + "#" + item;
+
+            if (variante > 1)
+            {
+                index += "-" + variante.ToString("00");
+            }
+
+            // The cache is shared by all windows and is filled lazily on the first call.
+            if (_tooltips == null)
+            {
+                _tooltips = new Dictionary<string, DataLohnTooltip>();
+            }
+            // A cache miss asks the server for this key; every tooltip it returns is cached, and
+            // indexes already cached keep their first entry.
+            if (!_tooltips.ContainsKey(index))
+            {
+                LohnRequest request = new LohnRequest();
+                request.QueryParamString = index;
+                LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.GetTooltips, request);
+                if (result?.Tooltips != null)
+                {
+                    foreach (var tooltip in result.Tooltips)
+                    {
+                        if (!_tooltips.ContainsKey(tooltip.Index))
+                        {
+                            _tooltips.Add(tooltip.Index, tooltip);
+                        }
+                    }
+                }
+            }
+            // A key the server does not know leaves the element without a tooltip, and is
+            // requested again on each later call.
+            if (_tooltips.ContainsKey(index))
+            {
+                DataLohnTooltip tooltip = _tooltips[index];
+
+                var title = new TextBlock()
+                {
+                    FontWeight = FontWeights.Bold,
+                    FontSize = 14,
+                    Margin = new Thickness(5, 5, 5, 5),
+                    HorizontalAlignment = HorizontalAlignment.Left,
+                    TextAlignment = TextAlignment.Left,
+                };
+                title.Text = tooltip.Ueberschrift;
+                title.HorizontalAlignment = HorizontalAlignment.Left;
+
+                var txt = new TextBlock()
+                {
+                    Margin = new Thickness(5, 0, 5, 5),
+                    HorizontalAlignment = HorizontalAlignment.Left,
+                    TextAlignment = TextAlignment.Left,
+                };
+                txt.Text = tooltip.Text;
+                txt.TextWrapping = TextWrapping.WrapWithOverflow;
+
+                var panel = new StackPanel();
+                // Width and height come from the server record, so long text wraps inside a fixed
+                // box.
+                panel.Width = tooltip.Breite;
+                panel.Height = tooltip.Hoehe;
+                panel.Children.Add(title);
+                panel.Children.Add(txt);
+
+                var tt = new ToolTip();
+                tt.Content = panel;
+
+                ToolTipService.SetToolTip(element, tt);
+                // Show duration is 10000 ms, i.e. 10 seconds.
+                ToolTipService.SetShowDuration(element, 10000);
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using drateTro.WebApi;
+using privoRo.Lohn;
+using privoRo.Lohn.Enterp;
+using privoRo.Lohn.Workflow;
+using privoRoClient.Lohn.Enterp;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace drateTro.LohnAufgabenPages
+{
+    /// <summary>
+    /// Interaktionslogik für UXMitarbeiterportalArbeitsunfaehigkeitOhneDokument.xaml
+    /// </summary>
+    public partial class UXMitarbeiterportalArbeitsunfaehigkeitOhneDokument : GlobalPages.MyBridalorUserControl
+    {
+        public UXMitarbeiterportalArbeitsunfaehigkeitOhneDokument()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Loads the details each time the control is loaded; this handler is not attached in the
+        /// shown XAML.
+        /// </summary>
+        private void DlgMitarbeiterportalArbeitsunfaehigkeitOhneDokument_Loaded (object sender, RoutedEventArgs e)
+        {
+            RefreshData(GlobalPages.MyPageBackgroundWorker.eAction.RefreshDetails);
+        }
+    }
+}

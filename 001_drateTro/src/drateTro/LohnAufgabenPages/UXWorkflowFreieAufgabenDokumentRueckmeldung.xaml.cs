@@ -1,0 +1,50 @@
+using Telerik.Windows.Controls;
+
+using drateTro.LohnAufgabenModel;
+using System.Windows;
+using System.Windows.Controls;
+using drateTro.GlobalPages;
+using drateTro.UserControls;
+using drateTro.Global;
+using Newtonsoft.Json.Linq;
+using drateTro.Global.Controls;
+
+namespace drateTro.LohnAufgabenPages
+{
+    /// <summary>
+    /// Interaktionslogik für UXWorkflowFreieAufgabenDokumentRueckmeldung.xaml
+    /// </summary>
+    public partial class UXWorkflowFreieAufgabenDokumentRueckmeldung : MyBridalorUserControl
+    {
+
+        public UXWorkflowFreieAufgabenDokumentRueckmeldung()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Gives the model a back reference to this page. Nothing here subscribes this handler, so
+        /// it runs only if the XAML attaches it.
+        /// </summary>
+        private void UXWorkflowFreieAufgabenDokumentRueckmeldung_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if(this.DataContext is ModelWorkflowFreieAufgabeDokumentRueckmeldung m)
+            {
+                m.ParentPage = this;
+            }
+        }
+
+        /// <summary>
+        /// Each picker gets its own culture copy so the month-year format does not change dates
+        /// elsewhere; e.g. a date shows as "März 2024".
+        /// </summary>
+        private void RadDateTimePicker_Loaded(object sender, RoutedEventArgs e)
+        {
+            if ((sender as RadDateTimePicker) is RadDateTimePicker r)
+            {
+                r.Culture = MyGlobal.CloneCultureInfo;
+                r.Culture.DateTimeFormat.ShortDatePattern = "MMMM yyyy";
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using drateTro.GlobalPages;
+using drateTro.LohnPersonalakteModel;
+using drateTro.TelerikExtensions;
+using drateTro.UserControls;
+using drateTro.Utilities;
+using privoRo.Global;
+using privoRo.Lohn.Personalakte;
+using System.Windows;
+using System.Windows.Controls;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Data;
+
+namespace drateTro.LohnPersonalaktePages
+{
+    /// <summary>
+    /// Interaktionslogik für DlgPersonalakteBerufAuswaehlen.xaml
+    /// </summary>
+    public partial class DlgPersonalakteBerufAuswaehlen : MyRadWindowBase
+    {
+        /// <summary>
+        /// Auswahl stays null unless a row is picked, so null after closing means cancelled.
+        /// </summary>
+        public DlgPersonalakteBerufAuswaehlen(RadObservableCollection<DataComboboxAuswahl<int>> listeBerufNummer)
+        {
+            Auswahl = null;
+
+            Owner = (ContentControl)Application.Current.MainWindow;
+            WindowBaseShadowEx.SetIsShadow(this, true);
+
+            InitializeComponent();
+
+            GridAuswahl.ItemsSource = listeBerufNummer;
+
+            GridAuswahl.RowActivated += GridAuswahl_RowActivated;
+        }
+
+        private void GridAuswahl_RowActivated(object? sender, RowEventArgs e)
+        {
+            // Activating a row picks it and closes at once. A null row or a non-matching item
+            // leaves Auswahl null.
+            Auswahl = ((RadRowItem)e.Row)?.Item as DataComboboxAuswahl<int>;
+            Close();
+        }
+
+        private void GridAuswahl_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
+        {
+            // When several items are added, the last one wins. The button is enabled here and is
+            // never disabled again in this class.
+            foreach (DataComboboxAuswahl<int> addedItem in e.AddedItems)
+            {
+                Auswahl = addedItem;
+                BtnAuswaehlen.IsEnabled = true;
+            }
+        }
+
+        private void OnAbbrechenClick(object sender, RoutedEventArgs e)
+        {
+            // Clears any selection made in the grid, so cancelling always yields null.
+            Auswahl = null;
+            Close();
+        }
+
+        private void OnAuswaehlenClick(object sender, RoutedEventArgs e)
+        {           
+            // Closes keeping whatever the selection handler stored in Auswahl.
+            Close();
+        }
+
+        public DataComboboxAuswahl<int>? Auswahl { get; set; }
+    }
+}

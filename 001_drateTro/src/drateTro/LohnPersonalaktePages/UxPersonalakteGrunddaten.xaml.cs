@@ -1,0 +1,52 @@
+using drateTro.Global;
+using drateTro.GlobalPages;
+using privoRo.Global;
+using privoRo.Lohn;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using Telerik.Windows.Data;
+
+namespace drateTro.LohnPersonalaktePages
+{
+    /// <summary>
+    /// Interaktionslogik für UxPersonalakteGrunddaten.xaml
+    /// </summary>
+    public partial class UxPersonalakteGrunddaten : UserControl
+    {
+        public UxPersonalakteGrunddaten()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// A null result or a missing master-data client still runs through, because every list
+        /// access uses the null-conditional operator.
+        /// </summary>
+        public void Refresh(LohnResult result)
+        {
+            var mandantMitarbeiterStammResult = result?.MandantMitarbeiterStammClient;
+
+           
+            // Passing a null source list to the collection constructor is not guarded here, unlike
+            // the four lists below, which fall back to an empty collection.
+            CbGeschlecht1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeGeschlecht);
+            CbLand1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsnameWohnort);
+            CbLand2.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsname2);
+            CbMitarbeitergruppe.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeMitarbeitergruppe);
+            CbNation1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsangehoerigkeit);
+            // Status and exit reason come from static tables on DataLohnMandantMitarbeiterStamm,
+            // not from the result, so they are the same for every employee.
+            CbStatusMitarbeiter.Table.Replace(DataLohnMandantMitarbeiterStamm.TableStatusMitarbeiter);
+            CbAustrittsgrund.Table.Replace(DataLohnMandantMitarbeiterStamm.TableAustrittsgrund);
+
+            // A new collection is assigned on each refresh, replacing the old ItemsSource instead
+            // of changing it.
+            CbAbteilung.ItemsSource = mandantMitarbeiterStammResult?.ListeAbteilung == null ? new RadObservableCollection<DataComboboxAuswahl<string>>() : new RadObservableCollection<DataComboboxAuswahl<string>>(mandantMitarbeiterStammResult?.ListeAbteilung);
+            CbKostenstelle.ItemsSource = mandantMitarbeiterStammResult?.ListeKostenstellen == null ? new RadObservableCollection<DataComboboxAuswahl<string>>() : new RadObservableCollection<DataComboboxAuswahl<string>>(mandantMitarbeiterStammResult?.ListeKostenstellen);
+            CbKostentraeger.ItemsSource = mandantMitarbeiterStammResult?.ListeKostentraeger == null ? new RadObservableCollection<DataComboboxAuswahl<string>>() : new RadObservableCollection<DataComboboxAuswahl<string>>(mandantMitarbeiterStammResult?.ListeKostentraeger);
+            CbFibugruppe.ItemsSource = mandantMitarbeiterStammResult?.ListeFibugruppe == null ? new RadObservableCollection<DataComboboxAuswahl<int>>() : new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeFibugruppe);
+        }
+    }
+}

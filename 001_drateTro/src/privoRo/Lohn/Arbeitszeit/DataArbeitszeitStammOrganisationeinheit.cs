@@ -1,0 +1,19 @@
+using Newtonsoft.Json;
+
+using privoRo.ApiDownUpload;
+using privoRo.Global;
+using privoRo.Extensions;
+using System.IO.Compression;
+
+namespace privoRo.Lohn.Arbeitszeit
+{
+    /// <summary>
+    /// Adds nothing to BindableBaseBezeichnung; an organisation unit is a label only.
+    /// </summary>
+    public class DataArbeitszeitStammOrganisationeinheit : BindableBaseBezeichnung
+    {
+        public DataArbeitszeitStammOrganisationeinheit()
+        {
+        }
+    }
+}
