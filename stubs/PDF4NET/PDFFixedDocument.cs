@@ -1,0 +1,163 @@
+// Stand-in for the PDF4NET library: the document model is handed on to PDFsharp.
+using System;
+using System.IO;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using O2S.Components.PDF4NET.Graphics;
+
+namespace O2S.Components.PDF4NET
+{
+    /// <summary>A PDF document that can be read, changed and saved.</summary>
+    public class PDFFixedDocument : IDisposable
+    {
+        /// <summary>PDFsharp writes a document only once, so each save reopens it from its bytes.</summary>
+        internal PdfDocument Document { get; private set; }
+
+        public PDFFixedDocument()
+        {
+            Document = new PdfDocument();
+            Pages = new PDFPageCollection(this);
+        }
+
+        public PDFFixedDocument(Stream stream)
+        {
+            Document = PdfReader.Open(stream, PdfDocumentOpenMode.Modify);
+            Pages = new PDFPageCollection(this);
+        }
+
+        public PDFFixedDocument(string fileName)
+        {
+            Document = PdfReader.Open(fileName, PdfDocumentOpenMode.Modify);
+            Pages = new PDFPageCollection(this);
+        }
+
+        public PDFPageCollection Pages { get; }
+
+        /// <summary>Appends every page of the PDF in the stream at the end of this document.</summary>
+        public void AppendFile(Stream stream)
+        {
+            using (PdfDocument source = PdfReader.Open(stream, PdfDocumentOpenMode.Import))
+            {
+                foreach (PdfPage page in source.Pages)
+                {
+                    Document.AddPage(page);
+                }
+            }
+        }
+
+        public void Save(Stream stream)
+        {
+            byte[] data = ToBytes();
+            stream.Write(data, 0, data.Length);
+        }
+
+        public void Dispose()
+        {
+            Document.Dispose();
+        }
+
+        /// <summary>The document as PDF bytes; afterwards the document is read again from them.</summary>
+        internal byte[] ToBytes()
+        {
+            byte[] data;
+            using (var ms = new MemoryStream())
+            {
+                Document.Save(ms, false);
+                data = ms.ToArray();
+            }
+            Document = PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.Modify);
+            return data;
+        }
+    }
+
+    /// <summary>One page; sizes are in points.</summary>
+    public class PDFPage
+    {
+        private readonly PdfPage _page;
+
+        /// <summary>A page of a file that is only read (see PDFFile).</summary>
+        internal PDFPage(PdfPage page)
+        {
+            _page = page;
+        }
+
+        /// <summary>A page of a document, found by index, since the document may be read again.</summary>
+        internal PDFPage(PDFFixedDocument owner, int index)
+        {
+            Owner = owner;
+            Index = index;
+        }
+
+        internal PDFFixedDocument Owner { get; }
+        internal int Index { get; }
+
+        internal PdfPage Page
+        {
+            get { return Owner != null ? Owner.Document.Pages[Index] : _page; }
+        }
+
+        public double Width
+        {
+            get { return Page.Width.Point; }
+            set { Page.Width = PdfSharp.Drawing.XUnit.FromPoint(value); }
+        }
+
+        public double Height
+        {
+            get { return Page.Height.Point; }
+            set { Page.Height = PdfSharp.Drawing.XUnit.FromPoint(value); }
+        }
+
+        public PDFGraphics Canvas
+        {
+            get { return new PDFGraphics(Page); }
+        }
+    }
+
+    /// <summary>The pages of a document, in order.</summary>
+    public class PDFPageCollection
+    {
+        private readonly PDFFixedDocument _owner;
+
+        internal PDFPageCollection(PDFFixedDocument owner)
+        {
+            _owner = owner;
+        }
+
+        public int Count
+        {
+            get { return _owner.Document.PageCount; }
+        }
+
+        public PDFPage this[int index]
+        {
+            get
+            {
+                if (index < 0 || index >= Count)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(index));
+                }
+                return new PDFPage(_owner, index);
+            }
+        }
+
+        /// <summary>Adds an empty page of the default size at the end.</summary>
+        public PDFPage Add()
+        {
+            _owner.Document.AddPage();
+            return new PDFPage(_owner, Count - 1);
+        }
+
+        /// <summary>Adds a page of a file read by PDFFile at the end.</summary>
+        public PDFPage Add(PDFPage page)
+        {
+            _owner.Document.AddPage(page.Page);
+            return new PDFPage(_owner, Count - 1);
+        }
+
+        public void RemoveAt(int index)
+        {
+            _owner.Document.Pages.RemoveAt(index);
+        }
+    }
+}
