@@ -113,19 +113,39 @@ namespace GdPicture14
             try
             {
                 _document = PdfReader.Open(new MemoryStream(data), password, PdfDocumentOpenMode.Modify);
-            }
-            catch (PdfReaderException) when (_encrypted && password == null)
-            {
-                // Opened once a password is given (SetPassword).
                 _bytes = data;
-                return Status(GdPictureStatus.OK);
+                _password = password;
+            }
+            catch (Exception) when (_encrypted)
+            {
+                // PDFsharp changes a protected document only with its owner password; with the
+                // user password (or none) its pages are taken over into an unprotected one.
+                try
+                {
+                    using (PdfDocument import = PdfReader.Open(new MemoryStream(data), password, PdfDocumentOpenMode.Import))
+                    {
+                        _document = new PdfDocument();
+                        foreach (PdfPage page in import.Pages)
+                        {
+                            _document.AddPage(page);
+                        }
+                    }
+                }
+                catch (Exception) when (password == null)
+                {
+                    // Opened once a password is given (SetPassword).
+                    _bytes = data;
+                    return Status(GdPictureStatus.OK);
+                }
+                catch (Exception)
+                {
+                    return Status(GdPictureStatus.InvalidPassword);
+                }
             }
             catch (Exception)
             {
-                return Status(_encrypted ? GdPictureStatus.InvalidPassword : GdPictureStatus.GenericError);
+                return Status(GdPictureStatus.GenericError);
             }
-            _password = password;
-            _bytes = data;
             _page = _document.PageCount > 0 ? 1 : 0;
             return Status(GdPictureStatus.OK);
         }
@@ -145,7 +165,13 @@ namespace GdPicture14
                 return Status(GdPictureStatus.PdfNotLoaded);
             }
             GdPictureStatus status = Load(data, password ?? "");
-            return status == GdPictureStatus.OK ? status : Status(GdPictureStatus.InvalidPassword);
+            if (status != GdPictureStatus.OK)
+            {
+                // The document stays loaded as it was, waiting for the right password.
+                Load(data, null);
+                return Status(GdPictureStatus.InvalidPassword);
+            }
+            return status;
         }
 
         public int GetPageCount()
