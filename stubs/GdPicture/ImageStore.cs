@@ -1,4 +1,5 @@
 // Stand-in for the GdPicture.NET 14 library: images are held as WPF bitmaps under integer ids.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -57,6 +58,20 @@ namespace GdPicture14
         public static IList<BitmapFrame> DecodeFrames(Stream stream)
         {
             return BitmapDecoder.Create(stream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad).Frames;
+        }
+
+        /// <summary>The image with the given resolution, so that its size in inches is right.</summary>
+        public static BitmapSource WithDpi(BitmapSource image, double dpi)
+        {
+            if (Math.Abs(image.DpiX - dpi) < 0.5 && Math.Abs(image.DpiY - dpi) < 0.5)
+            {
+                return image;
+            }
+            var bgra = new FormatConvertedBitmap(image, PixelFormats.Bgra32, null, 0);
+            int stride = bgra.PixelWidth * 4;
+            var pixels = new byte[stride * bgra.PixelHeight];
+            bgra.CopyPixels(pixels, stride, 0);
+            return BitmapSource.Create(bgra.PixelWidth, bgra.PixelHeight, dpi, dpi, PixelFormats.Bgra32, null, pixels, stride);
         }
 
         public static byte[] Encode(BitmapSource image, DocumentFormat format, int jpegQuality = 90)

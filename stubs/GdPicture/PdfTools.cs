@@ -24,7 +24,7 @@ namespace GdPicture14
                 Conversion.SavePng(png, pdf, pageIndex, null, options);
 #pragma warning restore CA1416
                 png.Position = 0;
-                return ImageStore.Decode(png);
+                return ImageStore.WithDpi(ImageStore.Decode(png), dpi);
             }
         }
 
