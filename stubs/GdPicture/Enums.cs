@@ -68,6 +68,11 @@ namespace GdPicture14
         PdfRemoveJavaScriptOptionRemoveAll = All
     }
 
+    public enum PrintSizeOption
+    {
+        PrintSizeOptionFitPage = 0
+    }
+
     public enum PdfAdvancedImageCompression
     {
         None = 0,

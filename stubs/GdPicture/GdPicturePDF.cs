@@ -91,6 +91,7 @@ namespace GdPicture14
             return Load(File.ReadAllBytes(fileName), null);
         }
 
+        /// <summary>Reads the PDF from the stream's position; the bytes are copied, so the stream stays usable.</summary>
         public GdPictureStatus LoadFromStream(Stream stream, bool ownStream = false)
         {
             byte[] data;
@@ -98,10 +99,6 @@ namespace GdPicture14
             {
                 stream.CopyTo(ms);
                 data = ms.ToArray();
-            }
-            if (ownStream)
-            {
-                stream.Dispose();
             }
             return Load(data, null);
         }
@@ -251,6 +248,49 @@ namespace GdPicture14
             result._page = result._document.PageCount > 0 ? 1 : 0;
             Status(GdPictureStatus.OK);
             return result;
+        }
+
+        /// <summary>Writes the pages of the PDF in first, then those of second, as a new PDF to output.</summary>
+        public GdPictureStatus Merge2Documents(Stream first, Stream second, Stream output)
+        {
+            try
+            {
+                using (var merged = new PdfDocument())
+                {
+                    foreach (Stream input in new[] { first, second })
+                    {
+                        using (PdfDocument import = PdfReader.Open(input, PdfDocumentOpenMode.Import))
+                        {
+                            foreach (PdfPage page in import.Pages)
+                            {
+                                merged.AddPage(page);
+                            }
+                        }
+                    }
+                    merged.Save(output, false);
+                }
+                return Status(GdPictureStatus.OK);
+            }
+            catch (Exception)
+            {
+                return Status(GdPictureStatus.GenericError);
+            }
+        }
+
+        /// <summary>Removes page (1-based); the page after it, or the new last one, is selected.</summary>
+        public GdPictureStatus DeletePage(int page)
+        {
+            if (_document == null)
+            {
+                return Status(GdPictureStatus.PdfNotLoaded);
+            }
+            if (page < 1 || page > _document.PageCount)
+            {
+                return Status(GdPictureStatus.InvalidParameter);
+            }
+            Changing.Pages.RemoveAt(page - 1);
+            _page = Math.Min(page, _document.PageCount);
+            return Status(GdPictureStatus.OK);
         }
 
         /// <summary>Renders the selected page into a new image; 0 when that fails.</summary>
@@ -518,7 +558,7 @@ namespace GdPicture14
         }
 
         /// <summary>Removes the JavaScript the options name (and, with ForceUnsafeCode, launch and URI actions).</summary>
-        public GdPictureStatus RemoveJavaScript(PdfRemoveJavaScriptOptions options)
+        public GdPictureStatus RemoveJavaScript(PdfRemoveJavaScriptOptions options = PdfRemoveJavaScriptOptions.All)
         {
             if (_document == null)
             {
