@@ -60,8 +60,13 @@ namespace O2S.Components.PDF4NET.Graphics
             catch
             {
                 // A format PDFsharp does not read is decoded by WPF and handed over as PNG.
-                return XImage.FromStream(ToPng(BitmapFrame.Create(new MemoryStream(_data), BitmapCreateOptions.None, BitmapCacheOption.OnLoad)));
+                return XImage.FromStream(ToPng(_data));
             }
+        }
+
+        private static Stream ToPng(byte[] data)
+        {
+            return ToPng(BitmapFrame.Create(new MemoryStream(data), BitmapCreateOptions.None, BitmapCacheOption.OnLoad));
         }
 
         internal static Stream ToPng(BitmapSource frame)
