@@ -31,6 +31,37 @@ namespace GemBox.Spreadsheet
         public ExcelPrintOptions PrintOptions => new ExcelPrintOptions(Sheet.PageSetup);
 
         public NamedRangeCollection NamedRanges => new NamedRangeCollection(Sheet);
+
+        /// <summary>Frozen rows and columns at the top left.</summary>
+        public WorksheetPanes Panes
+        {
+            get => new WorksheetPanes(PanesState.Frozen, Sheet.SheetView.SplitColumn, Sheet.SheetView.SplitRow,
+                CellRange.RowColumnToPosition(Sheet.SheetView.SplitRow, Sheet.SheetView.SplitColumn), PanePosition.BottomLeft);
+            set => Sheet.SheetView.Freeze(value.YSplit, value.XSplit);
+        }
+    }
+
+    public enum PanesState { Frozen }
+
+    public enum PanePosition { BottomLeft }
+
+    /// <summary>Split of a sheet: XSplit columns and YSplit rows stay in view.</summary>
+    public sealed class WorksheetPanes
+    {
+        public WorksheetPanes(PanesState state, int xSplit, int ySplit, string topLeftCell, PanePosition activePane)
+        {
+            State = state;
+            XSplit = xSplit;
+            YSplit = ySplit;
+            TopLeftCell = topLeftCell;
+            ActivePane = activePane;
+        }
+
+        public PanesState State { get; }
+        public int XSplit { get; }
+        public int YSplit { get; }
+        public string TopLeftCell { get; }
+        public PanePosition ActivePane { get; }
     }
 
     /// <summary>The rows of a sheet; enumerating runs from row 0 to the last row in use.</summary>
