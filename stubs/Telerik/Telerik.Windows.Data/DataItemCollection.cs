@@ -1,0 +1,117 @@
+// Stand-in for Telerik UI for WPF: the item view of a data control, over the WPF collection view it shows.
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Globalization;
+using System.Windows.Controls;
+
+namespace Telerik.Windows.Data
+{
+    /// <summary>The items as the control shows them (filtered, sorted, grouped), with currency.</summary>
+    public class DataItemCollection : ICollectionView, IList
+    {
+        private readonly ItemCollection inner;
+
+        public DataItemCollection(ItemCollection inner)
+        {
+            this.inner = inner ?? throw new ArgumentNullException(nameof(inner));
+        }
+
+        public int Count => inner.Count;
+
+        public object this[int index]
+        {
+            get => inner[index];
+            set => throw new NotSupportedException();
+        }
+
+        public int IndexOf(object value) => inner.IndexOf(value);
+
+        public bool Contains(object item) => inner.Contains(item);
+
+        public CultureInfo Culture { get => inner.Culture; set => inner.Culture = value; }
+
+        public IEnumerable SourceCollection => inner.SourceCollection;
+
+        public Predicate<object> Filter { get => inner.Filter; set => inner.Filter = value; }
+
+        public bool CanFilter => inner.CanFilter;
+
+        public SortDescriptionCollection SortDescriptions => inner.SortDescriptions;
+
+        public bool CanSort => inner.CanSort;
+
+        public bool CanGroup => inner.CanGroup;
+
+        public System.Collections.ObjectModel.ObservableCollection<GroupDescription> GroupDescriptions => inner.GroupDescriptions;
+
+        public System.Collections.ObjectModel.ReadOnlyObservableCollection<object> Groups => inner.Groups;
+
+        public bool IsEmpty => inner.IsEmpty;
+
+        public object CurrentItem => inner.CurrentItem;
+
+        public int CurrentPosition => inner.CurrentPosition;
+
+        public bool IsCurrentAfterLast => inner.IsCurrentAfterLast;
+
+        public bool IsCurrentBeforeFirst => inner.IsCurrentBeforeFirst;
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged
+        {
+            add => ((INotifyCollectionChanged)inner).CollectionChanged += value;
+            remove => ((INotifyCollectionChanged)inner).CollectionChanged -= value;
+        }
+
+        public event CurrentChangingEventHandler CurrentChanging
+        {
+            add => inner.CurrentChanging += value;
+            remove => inner.CurrentChanging -= value;
+        }
+
+        public event EventHandler CurrentChanged
+        {
+            add => inner.CurrentChanged += value;
+            remove => inner.CurrentChanged -= value;
+        }
+
+        public IDisposable DeferRefresh() => inner.DeferRefresh();
+
+        public void Refresh() => inner.Refresh();
+
+        public bool MoveCurrentTo(object item) => inner.MoveCurrentTo(item);
+
+        public bool MoveCurrentToFirst() => inner.MoveCurrentToFirst();
+
+        public bool MoveCurrentToLast() => inner.MoveCurrentToLast();
+
+        public bool MoveCurrentToNext() => inner.MoveCurrentToNext();
+
+        public bool MoveCurrentToPrevious() => inner.MoveCurrentToPrevious();
+
+        public bool MoveCurrentToPosition(int position) => inner.MoveCurrentToPosition(position);
+
+        public IEnumerator GetEnumerator() => ((IEnumerable)inner).GetEnumerator();
+
+        public bool IsReadOnly => true;
+
+        public bool IsFixedSize => true;
+
+        public object SyncRoot => this;
+
+        public bool IsSynchronized => false;
+
+        public int Add(object value) => throw new NotSupportedException();
+
+        public void Clear() => throw new NotSupportedException();
+
+        public void Insert(int index, object value) => throw new NotSupportedException();
+
+        public void Remove(object value) => throw new NotSupportedException();
+
+        public void RemoveAt(int index) => throw new NotSupportedException();
+
+        public void CopyTo(Array array, int index) => ((ICollection)inner).CopyTo(array, index);
+    }
+}

@@ -1,0 +1,261 @@
+// Stand-in for Telerik UI for WPF: filter, sort and group descriptors that build LINQ expressions.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace Telerik.Windows.Data
+{
+    public enum FilterOperator
+    {
+        IsLessThan,
+        IsLessThanOrEqualTo,
+        IsEqualTo,
+        IsNotEqualTo,
+        IsGreaterThanOrEqualTo,
+        IsGreaterThan,
+        StartsWith,
+        EndsWith,
+        Contains,
+        DoesNotContain,
+        IsContainedIn,
+        IsNotContainedIn,
+        IsNull,
+        IsNotNull,
+        IsEmpty,
+        IsNotEmpty
+    }
+
+    public interface IFilterDescriptor : INotifyPropertyChanged
+    {
+        Expression CreateFilterExpression(Expression instance);
+    }
+
+    /// <summary>Base of the filters; a derived class builds the predicate over one item.</summary>
+    public abstract class FilterDescriptorBase : IFilterDescriptor
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public Expression CreateFilterExpression(Expression instance)
+        {
+            if (instance is ParameterExpression parameter)
+                return CreateFilterExpression(parameter);
+            var p = Expression.Parameter(instance.Type, "item");
+            return Expression.Invoke(Expression.Lambda(CreateFilterExpression(p), p), instance);
+        }
+
+        protected virtual Expression CreateFilterExpression(ParameterExpression parameterExpression)
+        {
+            return Expression.Constant(true);
+        }
+
+        /// <summary>Returns whether the item passes this filter.</summary>
+        public bool Matches(object item)
+        {
+            if (item == null)
+                return false;
+            var parameter = Expression.Parameter(item.GetType(), "item");
+            var body = CreateFilterExpression(parameter);
+            return (bool)Expression.Lambda(body, parameter).Compile().DynamicInvoke(item);
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>Compares one member of the item with a value.</summary>
+    public class FilterDescriptor : FilterDescriptorBase
+    {
+        private string member;
+        private FilterOperator filterOperator;
+        private object value;
+
+        public FilterDescriptor()
+        {
+        }
+
+        public FilterDescriptor(string member, FilterOperator filterOperator, object filterValue)
+        {
+            this.member = member;
+            this.filterOperator = filterOperator;
+            value = filterValue;
+        }
+
+        public string Member
+        {
+            get => member;
+            set { member = value; OnPropertyChanged(nameof(Member)); }
+        }
+
+        public FilterOperator Operator
+        {
+            get => filterOperator;
+            set { filterOperator = value; OnPropertyChanged(nameof(Operator)); }
+        }
+
+        public object Value
+        {
+            get => value;
+            set { this.value = value; OnPropertyChanged(nameof(Value)); }
+        }
+
+        public bool IsCaseSensitive { get; set; }
+
+        protected override Expression CreateFilterExpression(ParameterExpression parameterExpression)
+        {
+            Expression memberValue = parameterExpression;
+            foreach (var part in (Member ?? string.Empty).Split('.', StringSplitOptions.RemoveEmptyEntries))
+                memberValue = Expression.PropertyOrField(memberValue, part);
+            var compare = typeof(FilterDescriptor).GetMethod(nameof(Compare), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            return Expression.Call(compare,
+                Expression.Convert(memberValue, typeof(object)),
+                Expression.Constant(Operator),
+                Expression.Constant(Value, typeof(object)),
+                Expression.Constant(IsCaseSensitive));
+        }
+
+        private static bool Compare(object left, FilterOperator op, object right, bool caseSensitive)
+        {
+            var comparison = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            string ls = left?.ToString() ?? string.Empty;
+            string rs = right?.ToString() ?? string.Empty;
+            switch (op)
+            {
+                case FilterOperator.IsNull: return left == null;
+                case FilterOperator.IsNotNull: return left != null;
+                case FilterOperator.IsEmpty: return ls.Length == 0;
+                case FilterOperator.IsNotEmpty: return ls.Length != 0;
+                case FilterOperator.StartsWith: return ls.StartsWith(rs, comparison);
+                case FilterOperator.EndsWith: return ls.EndsWith(rs, comparison);
+                case FilterOperator.Contains: return ls.IndexOf(rs, comparison) >= 0;
+                case FilterOperator.DoesNotContain: return ls.IndexOf(rs, comparison) < 0;
+                case FilterOperator.IsContainedIn: return rs.IndexOf(ls, comparison) >= 0;
+                case FilterOperator.IsNotContainedIn: return rs.IndexOf(ls, comparison) < 0;
+            }
+            int result = CompareValues(left, right, caseSensitive);
+            switch (op)
+            {
+                case FilterOperator.IsEqualTo: return result == 0;
+                case FilterOperator.IsNotEqualTo: return result != 0;
+                case FilterOperator.IsLessThan: return result < 0;
+                case FilterOperator.IsLessThanOrEqualTo: return result <= 0;
+                case FilterOperator.IsGreaterThan: return result > 0;
+                default: return result >= 0;
+            }
+        }
+
+        private static int CompareValues(object left, object right, bool caseSensitive)
+        {
+            if (left == null || right == null)
+                return left == null ? (right == null ? 0 : -1) : 1;
+            if (left is string || right is string)
+                return string.Compare(left.ToString(), right.ToString(), !caseSensitive, System.Globalization.CultureInfo.CurrentCulture);
+            if (left.GetType() != right.GetType())
+            {
+                try
+                {
+                    var target = Nullable.GetUnderlyingType(left.GetType()) ?? left.GetType();
+                    right = target.IsEnum ? Enum.ToObject(target, right) : Convert.ChangeType(right, target, System.Globalization.CultureInfo.InvariantCulture);
+                }
+                catch (Exception)
+                {
+                    return Equals(left, right) ? 0 : 1;
+                }
+            }
+            if (left is IComparable comparable)
+                return comparable.CompareTo(right);
+            return Equals(left, right) ? 0 : 1;
+        }
+    }
+
+    public class FilterDescriptorCollection : ObservableCollection<IFilterDescriptor>
+    {
+        /// <summary>Returns whether the item passes every filter of the collection.</summary>
+        public bool Matches(object item)
+        {
+            foreach (var descriptor in this)
+            {
+                if (item == null)
+                    return false;
+                var parameter = Expression.Parameter(item.GetType(), "item");
+                var lambda = Expression.Lambda(descriptor.CreateFilterExpression(parameter), parameter);
+                if (!(bool)lambda.Compile().DynamicInvoke(item))
+                    return false;
+            }
+            return true;
+        }
+    }
+
+    public abstract class GroupDescriptorBase : INotifyPropertyChanged
+    {
+        private ListSortDirection? sortDirection;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ListSortDirection? SortDirection
+        {
+            get => sortDirection;
+            set { sortDirection = value; OnPropertyChanged(nameof(SortDirection)); }
+        }
+
+        public object DisplayContent { get; set; }
+
+        /// <summary>Returns the group key of an item.</summary>
+        public abstract object GetGroupKey(object item);
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+
+    /// <summary>Groups by the value of one member.</summary>
+    public class GroupDescriptor : GroupDescriptorBase
+    {
+        public string Member { get; set; }
+
+        public Type MemberType { get; set; }
+
+        public override object GetGroupKey(object item)
+        {
+            object value = item;
+            foreach (var part in (Member ?? string.Empty).Split('.', StringSplitOptions.RemoveEmptyEntries))
+                value = value?.GetType().GetProperty(part)?.GetValue(value);
+            return value;
+        }
+    }
+
+    /// <summary>Groups by a key expression and orders the groups by a sort expression over their items.</summary>
+    public class GroupDescriptor<TElement, TKey, TSortingKey> : GroupDescriptorBase
+    {
+        public Expression<Func<TElement, TKey>> GroupingExpression { get; set; }
+
+        public Expression<Func<IGrouping<TKey, TElement>, TSortingKey>> GroupSortingExpression { get; set; }
+
+        public override object GetGroupKey(object item)
+        {
+            return item is TElement element && GroupingExpression != null ? GroupingExpression.Compile()(element) : null;
+        }
+    }
+
+    public class GroupDescriptorCollection : ObservableCollection<GroupDescriptorBase>
+    {
+    }
+
+    public class SortDescriptor : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Member { get; set; }
+
+        public ListSortDirection SortDirection { get; set; }
+    }
+
+    public class SortDescriptorCollection : ObservableCollection<SortDescriptor>
+    {
+    }
+}
