@@ -1,8 +1,6 @@
 using privoRo;
 using privoRo.DatevReweData;
-using privoRo.DatevReweData.TagesverkehrsbuchData;
 using privoRo.Fibu;
-using privoRo.View;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,7 +1,6 @@
 using drateTro.Global;
 using privoRo.Global;
 using privoRo.Lohn.Zeiterfassung;
-using privoRo.Lohn.Zeiterfassung.Auswertungen;
 using System;
 using System.Globalization;
 using System.Windows;

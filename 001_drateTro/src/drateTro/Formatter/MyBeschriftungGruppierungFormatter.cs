@@ -8,8 +8,7 @@ namespace drateTro.Formatter
 {
     using privoRo.Global;
     using privoRo.Lohn.Zeiterfassung;
-    using privoRo.Lohn.Zeiterfassung.Auswertungen;
-    using privoRo.Lohn.Zeiterfassung.DataZeiterfassungStammModell;
+    using static privoRo.Lohn.Zeiterfassung.DataZeiterfassungStammModell;
     using System.Windows.Controls;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using drateTro.Print;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;

@@ -7,13 +7,7 @@ using privoRo.Global;
 using drateTro.Global;
 using privoRo.Session;
 using drateTro.UserControls;
-using privoRo.Report;
-using drateTro.ReportDesigner.DataClasses;
-using drateTro.TileMenu;
-using privoRo.Reports;
-using drateTro.HtmlEditor;
 using Telerik.Windows;
-using privoRo.OrderProcess;
 
 namespace drateTro.GlobalPages
 {

@@ -1,4 +1,3 @@
-using drateTro.Extensions;
 using privoRo.Global;
 using System;
 using System.Runtime.CompilerServices;

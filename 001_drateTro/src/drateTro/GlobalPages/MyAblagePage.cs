@@ -6,7 +6,6 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls;
 using System.Windows.Controls;
 using drateTro.Global;
-using drateTro.Extensions;
 
 namespace drateTro.GlobalPages
 {

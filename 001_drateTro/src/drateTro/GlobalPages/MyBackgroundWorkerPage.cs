@@ -7,7 +7,6 @@ using Telerik.Windows.Controls;
 using System.Windows.Controls;
 using drateTro.Global;
 using privoRo.Global;
-using drateTro.Extensions;
 
 namespace drateTro.GlobalPages
 {

@@ -4,9 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 
-using drateTro.Config;
 using privoRo.Global;
-using privoRo.SessionData;
 using System.Runtime.CompilerServices;
 using Telerik.Windows.Data;
 using privoRo.Session;

@@ -1,14 +1,11 @@
 using System.Windows;
 using System;
 using System.Windows.Controls;
-using zendedor.Portable.Data.MyExceptionHandling;
 using privoRo.Global;
-using privoRo.SessionData;
 using Telerik.Windows.Controls;
 using drateTro.LohnAuswertungenPages;
 using privoRo.Lohn;
 using Kjs.AppLife.Update.Controller;
-using privoRo.Stamm.Mitarbeiter;
 using System.ComponentModel;
 using Microsoft.Win32;
 using System.IO;
@@ -16,7 +13,6 @@ using Telerik.Windows.Data;
 using Telerik.Windows.Controls.GridView;
 using drateTro.Session;
 using privoRo.Session;
-using drateTro.Config;
 using drateTro.Global;
 
 namespace drateTro.GlobalPages

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using drateTro.Global;
 using Telerik.Windows.Controls;
 using System.Windows.Threading;
-using privoRo.SessionData;
-using drateTro.Config;
 using privoRo.Session;
 using System.Runtime.CompilerServices;
 

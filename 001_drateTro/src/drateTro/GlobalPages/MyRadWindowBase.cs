@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using drateTro.Config;
 using privoRo.Global;
-using privoRo.SessionData;
 using Telerik.Windows.Controls;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 

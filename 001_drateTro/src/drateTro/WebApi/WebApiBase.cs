@@ -1,4 +1,3 @@
-using Common_Library.General;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using privoRo.Session;
