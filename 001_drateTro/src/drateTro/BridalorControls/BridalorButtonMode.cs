@@ -1,0 +1,10 @@
+namespace drateTro.BridalorControls
+{
+    /// <summary>
+    /// Display mode of BridalorButton and BridalorDropDownButton.
+    /// </summary>
+    public enum BridalorButtonMode
+    {
+        Default
+    }
+}

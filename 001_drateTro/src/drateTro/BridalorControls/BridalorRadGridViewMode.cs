@@ -1,0 +1,10 @@
+namespace drateTro.BridalorControls
+{
+    /// <summary>
+    /// View mode of BridalorRadGridView.
+    /// </summary>
+    public enum BridalorRadGridViewMode
+    {
+        Default
+    }
+}
