@@ -20,6 +20,7 @@ namespace drateTro.Global
             PfadDatenexportLohnFibu = "";
             PfadDatenexportLohnFibuPdf = "";
             PfadAblageSpeichern = "";
+            WebApiBaseAdresse = "http://localhost:5000/";
         }
 
         /// <summary>
@@ -63,6 +64,10 @@ namespace drateTro.Global
         public string PfadDatenexportLohnFibu { get; set; }
         public string PfadDatenexportLohnFibuPdf { get; set; }
         public string PfadAblageSpeichern { get; set; }
+        /// <summary>
+        /// Address of the web API the session talks to; by default the server on this machine.
+        /// </summary>
+        public string WebApiBaseAdresse { get; set; }
         [JsonIgnore()]
         public static bool IsUseBetrieblichePersonalnummer
         {
