@@ -23,7 +23,7 @@ namespace zendedor.Utils
 		/// <summary>
 		/// True when at least one dropped file passes the content type check.
 		/// </summary>
-		public static async Task<bool> GetIsValidFileTypeAsync(DragEventArgs e)
+		public static async Task<bool> GetIsValidFileTypeAsync(this DragEventArgs e)
 		{
 			string[] fileNames = await GetFileNames(e);
 			return fileNames.Any();
@@ -38,7 +38,7 @@ namespace zendedor.Utils
 		#endregion
 
 		#region public async Task<(string, byte[])[]> GetFileContentsAsync(DragEventArgs e, bool checkValid = true)
-		public static async Task<(string, byte[])[]> GetFileContentsAsync(DragEventArgs e, bool checkValid = true)
+		public static async Task<(string, byte[])[]> GetFileContentsAsync(this DragEventArgs e, bool checkValid = true)
 		{
 			return await GetFileNamesAndContents(e, true, checkValid);
 		}

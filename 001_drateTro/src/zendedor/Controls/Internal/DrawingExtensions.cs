@@ -318,7 +318,7 @@ namespace zendedor.Controls.Internal
 			return DpiToMm(pt, 72);
 		}
 
-		public static double MmToPoint(double mm)
+		public static double MmToPoint(this double mm)
 		{
 			return MmToDpi(mm, 72);
 		}

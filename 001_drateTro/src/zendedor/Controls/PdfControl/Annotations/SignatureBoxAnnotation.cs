@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Media;
 using zendedor.PdfModel;
+using eSignatureBoxVisibility = zendedor.PdfModel.SignatureBox.eSignaturBoxVisibility;
 
 namespace zendedor.Controls.PdfControl.Annotations
 {
