@@ -28,15 +28,8 @@ using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.WebApi;
 
-using privoRo.Base;
-using privoRo.Core;
-using privoRo.Firma;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Personalakte;
-using privoRo.PersonalCockpit;
-using privoRo.Security;
-using privoRo.Sepa;
 using privoRo.Session;
 
 using MyGlobal = drateTro.Global.MyGlobal;

@@ -6,7 +6,6 @@ using System.Windows.Interop;
 using drateTro.AblageModel;
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.Helpers;
 using drateTro.TelerikExtensions;
 using System;
 

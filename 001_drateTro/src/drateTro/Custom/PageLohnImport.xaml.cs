@@ -5,7 +5,6 @@ using drateTro.Session;
 using PostSharp.Patterns.Model;
 using drateTro.Global;
 using privoRo.Global;
-using drateTro.DataBase;
 
 namespace drateTro.Custom
 {

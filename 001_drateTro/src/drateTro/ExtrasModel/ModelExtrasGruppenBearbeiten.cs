@@ -1,4 +1,3 @@
-using drateTro.Globalisation;
 using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Global;

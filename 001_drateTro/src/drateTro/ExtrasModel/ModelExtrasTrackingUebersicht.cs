@@ -1,5 +1,4 @@
 using drateTro.ExtrasPages;
-using drateTro.ExtrasPages.UcControl;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.WebApi;

@@ -1,7 +1,6 @@
 using drateTro.ExtrasModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Services;
 using drateTro.WebApi;
 using privoRo.Extras;
 using System.Windows;

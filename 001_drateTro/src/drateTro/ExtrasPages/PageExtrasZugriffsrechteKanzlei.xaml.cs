@@ -1,7 +1,6 @@
 using drateTro.ExtrasModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.GlobalPages.ToolbarItems;
 using drateTro.TelerikExtensions;
 using privoRo.Extras;
 using Microsoft.Win32;

@@ -9,7 +9,6 @@ using drateTro.GlobalPages;
 using Telerik.Windows.Controls;
 using drateTro.Session;
 using privoRo.Global;
-using drateTro.Globalisation;
 using drateTro.WebApi;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;

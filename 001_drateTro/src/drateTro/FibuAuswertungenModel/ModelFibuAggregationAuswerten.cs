@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.WebApi;
-using privoRo.Attribute;
 using privoRo.DatevReweData;
 using privoRo.Dms;
 using privoRo.Excel;

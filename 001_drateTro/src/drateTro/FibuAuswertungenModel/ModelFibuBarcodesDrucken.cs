@@ -1,7 +1,6 @@
 using combit.Reporting;
 using drateTro.FibuAuswertungenPages;
 using drateTro.Global;
-using drateTro.GlobalModel;
 using drateTro.GlobalPages;
 using drateTro.Session;
 using drateTro.WebApi;

@@ -1,8 +1,6 @@
-using drateTro.Dialog;
 using drateTro.DmsModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Services;
 using drateTro.FibuAuswertungenPages;
 using drateTro.WebApi;
 using privoRo.Dms;

@@ -1,6 +1,5 @@
 using drateTro.FibuAuswertungenModel;
 using drateTro.Global;
-using drateTro.Services;
 using privoRo.Dms;
 using privoRo.Excel;
 using privoRo.Fibu;

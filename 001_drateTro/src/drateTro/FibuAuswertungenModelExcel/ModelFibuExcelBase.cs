@@ -1,5 +1,4 @@
 using drateTro.Global;
-using drateTro.Services;
 using privoRo.Dms;
 using privoRo.Excel;
 using privoRo.Fibu;

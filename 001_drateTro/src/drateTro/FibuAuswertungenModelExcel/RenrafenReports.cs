@@ -3,7 +3,6 @@ using GemBox.Spreadsheet;
 using drateTro.Global;
 using drateTro.FibuAuswertungenModel;
 using System.Collections.Generic;
-using privoRo.Wws.Mobile;
 using privoRo.Dms;
 using privoRo.Global;
 using privoRo.DatevReweData;

@@ -3,16 +3,12 @@ using System.Windows;
 using System.Windows.Controls;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using CloudApp.BaseObjects;
 using drateTro.FibuAuswertungenModel;
 using privoRo.Fibu;
-using privoRo.UmsMehrwert;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.ChartView;
 using System.Windows.Markup;
-using drateTro.WcfService;
 using privoRo.Dms;
-using privoRo.ProjektRechtEigenschaften;
 
 namespace drateTro.FibuAuswertungenPages
 {

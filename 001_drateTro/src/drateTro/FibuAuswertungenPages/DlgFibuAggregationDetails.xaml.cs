@@ -9,7 +9,6 @@ using drateTro.FibuAuswertungenModel;
 using drateTro.FibuModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.WcfService;
 using privoRo.Dms;
 using privoRo.Fibu;
 using Kjs.AppLife.Update.Controller;

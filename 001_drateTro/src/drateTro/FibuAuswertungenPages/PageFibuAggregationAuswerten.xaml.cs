@@ -8,15 +8,12 @@ using drateTro.GlobalPages;
 using privoRo.DatevReweData;
 using privoRo.Dms;
 using privoRo.Fibu;
-using privoRo.Zalvalin;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Kjs.AppLife.Update.Controller;
 using combit.Reporting;
 using drateTro.FibuAuswertungenModel;
-using drateTro.ZalvalinModel;
-using drateTro.WcfService;
 
 namespace drateTro.FibuAuswertungenPages
 {

@@ -10,19 +10,11 @@ using Telerik.Windows.Controls.GridView;
 using privoRo;
 using privoRo.DatevReweData;
 using privoRo.Dms;
-using privoRo.GlobalApplication;
-using privoRo.GlobalMessages;
-using privoRo.GlobalSupport;
-using privoRo.LieferantenRechnungen;
 
-using zendedorPortableModel;
-using zendedorPortableModel.Support;
 
 using drateTro.FibuAuswertungenModel;
 using drateTro.GlobalPages;
 using drateTro.FibuPages;
-using drateTro.FibuAuswertungen;
-using drateTro.FibuDialoge;
 using Telerik.Windows.Controls.DataVisualization.Primitives;
 
 using Telerik.Windows.Data;

@@ -1,6 +1,5 @@
 using drateTro.FibuAuswertungenModel;
 using drateTro.FibuPages;
-using drateTro.DmsPages;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;

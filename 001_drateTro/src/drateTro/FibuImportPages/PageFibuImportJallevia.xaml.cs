@@ -1,4 +1,3 @@
-using drateTro.Fibu.Model;
 using drateTro.FibuImportModel;
 using drateTro.FibuImportModel.Jallevia;
 using drateTro.FibuPages;

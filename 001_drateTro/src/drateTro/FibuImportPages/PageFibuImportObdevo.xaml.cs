@@ -5,7 +5,6 @@ using drateTro.FibuImportModel.Obdevo;
 using drateTro.FibuPages;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using privoRo.Camt;
 using privoRo;
 
 namespace drateTro.FibuImportPages

@@ -6,7 +6,6 @@ using drateTro.FibuImportModel.Zenvoza;
 using drateTro.FibuPages;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using privoRo.Camt;
 using privoRo;
 
 namespace drateTro.FibuImportPages

@@ -1,6 +1,5 @@
 using drateTro.FibuModel;
 using privoRo.Global;
-using privoRo.ZeitarbeitsverwaltungData;
 using GdPicture14;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using drateTro.Global;
 using privoRo.Fibu;
-using privoRo.Messages.Response;
-using privoRo.UserdefinedIO;
 
 namespace drateTro.FibuModel
 {

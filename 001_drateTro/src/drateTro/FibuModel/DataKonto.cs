@@ -1,6 +1,5 @@
 using privoRo.DatevReweData;
 using privoRo.Global;
-using privoRo.Messages.Response;
 using Newtonsoft.Json;
 
 namespace drateTro.FibuModel

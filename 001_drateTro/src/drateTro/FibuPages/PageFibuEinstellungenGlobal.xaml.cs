@@ -1,16 +1,9 @@
 using drateTro.Global;
-using drateTro.Messages.Win;
 using drateTro.TelerikExtensions;
-using privoRo.Ia;
-using privoRo.Integration;
-using privoRo.IntegrationModel;
-using MyUpdateDownloader;
 using Newtonsoft.Json;
-using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using static drateTro.Ia.SeriendruckLoeschenService;
 
 namespace drateTro.FibuPages
 {

@@ -1,16 +1,11 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Messages.Win;
 using drateTro.TelerikExtensions;
 using privoRo.Fibu;
-using privoRo.Messages.Request;
-using privoRo.Messages.Response;
 using Microsoft.Win32;
-using MyUpdateDownloader;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.Reactive.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using static privoRo.Global.DashboardWidgetUpcomingBirthdaysData;
 using static System.Net.Mime.MediaTypeNames;
 using privoRo.Global;
 using privoRo.WorkflowsShared;

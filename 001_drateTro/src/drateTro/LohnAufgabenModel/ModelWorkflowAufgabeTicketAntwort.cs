@@ -11,8 +11,6 @@ using drateTro.Global;
 using drateTro.Session;
 using System;
 using privoRo.Zugriff;
-using privoRo.MandantDatenbank;
-using privoRo.Personal;
 
 namespace drateTro.LohnAufgabenModel
 {

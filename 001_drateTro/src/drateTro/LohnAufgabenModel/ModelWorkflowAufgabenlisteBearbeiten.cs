@@ -3,7 +3,6 @@ using drateTro.GlobalPages;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Personal;
 using privoRo.Lohn.Workflow;
 using privoRo.WorkflowsShared;
 using System;

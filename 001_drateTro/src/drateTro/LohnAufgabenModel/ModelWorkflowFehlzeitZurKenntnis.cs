@@ -2,7 +2,6 @@ using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.WebApi;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Bridalor_WebAPI;
 using privoRo.Lohn.Workflow;
 using privoRo.Lohn;
 using privoRo.WorkflowsShared;

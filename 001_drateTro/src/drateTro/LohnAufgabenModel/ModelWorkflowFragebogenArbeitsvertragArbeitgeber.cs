@@ -6,7 +6,6 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumenttyp;
-using privoRo.Lohn.Bridalor_WebAPI;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Workflow;
 using System;

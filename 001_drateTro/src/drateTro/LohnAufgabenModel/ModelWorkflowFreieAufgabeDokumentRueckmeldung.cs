@@ -1,4 +1,3 @@
-using zendedor.Cache;
 using zendedor.Controls;
 using zendedor.Controls.PdfControl;
 using zendedor.PdfModel;
@@ -6,13 +5,10 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnAufgabenModel;
 using drateTro.LohnAufgabenPages;
-using drateTro.SvgIcons;
 using drateTro.TelerikExtensions;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.DmsDocumentObserver;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.MonatserfassungLogik;
 using privoRo.Lohn.Workflow;
 using ReactiveUI;
 using ReactiveUI.Primitives;

@@ -3,7 +3,6 @@ using System.Linq;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using privoRo.Global;
-using privoRo.Global.WorkflowBase.Aenderungen;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;

@@ -4,7 +4,6 @@ using drateTro.Global;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Global.WorkflowBase.Aenderungen;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Workflow;

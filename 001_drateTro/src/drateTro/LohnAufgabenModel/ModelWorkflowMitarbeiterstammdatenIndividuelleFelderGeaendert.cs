@@ -10,7 +10,6 @@ using privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.Lohn.Workflow;
-using privoRo.Lohn.Benutzerfelder;
 
 namespace drateTro.LohnAufgabenModel;
 

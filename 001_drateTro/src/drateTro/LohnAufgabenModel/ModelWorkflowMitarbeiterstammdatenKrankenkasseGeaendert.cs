@@ -1,4 +1,3 @@
-using drateTro.Enums;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;

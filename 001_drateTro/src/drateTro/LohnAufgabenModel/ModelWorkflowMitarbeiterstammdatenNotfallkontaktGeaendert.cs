@@ -1,4 +1,3 @@
-using drateTro.Enums;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;

@@ -1,4 +1,3 @@
-using drateTro.Global.Dashboard;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalaktePages;
 using drateTro.TelerikExtensions;

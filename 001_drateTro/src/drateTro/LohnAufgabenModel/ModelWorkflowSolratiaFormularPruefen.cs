@@ -3,7 +3,6 @@ using zendedor.Controls.PdfControl;
 using zendedor.PdfModel;
 using drateTro.GlobalPages;
 using drateTro.LohnAufgabenPages;
-using drateTro.SvgIcons;
 using drateTro.TelerikExtensions;
 using privoRo.Global;
 using privoRo.Lohn;

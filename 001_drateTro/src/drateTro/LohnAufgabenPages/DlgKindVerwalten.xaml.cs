@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
-using drateTro.Style;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn;
 using privoRo.Lohn.Workflow;

@@ -1,8 +1,6 @@
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Enterp;
 using privoRo.Lohn.Workflow;
-using privoRoClient.Lohn.Enterp;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -7,7 +7,6 @@ using drateTro.GlobalPages;
 using drateTro.UserControls;
 using drateTro.Global;
 using Newtonsoft.Json.Linq;
-using drateTro.Global.Controls;
 
 namespace drateTro.LohnAufgabenPages
 {

@@ -10,7 +10,6 @@ using Telerik.Windows.Controls.Map;
 using Telerik.Windows.Data;
 using Color = System.Windows.Media.Color;
 using System.Linq;
-using drateTro.RestApi;
 using privoRo.Lohn;
 using drateTro.WebApi;
 using System;

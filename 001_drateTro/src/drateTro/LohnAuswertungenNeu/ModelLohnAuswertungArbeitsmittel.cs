@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
-using drateTro.Auswertungen;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnAuswertungenPagesNeu;

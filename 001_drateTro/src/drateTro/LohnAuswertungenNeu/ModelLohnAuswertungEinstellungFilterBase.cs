@@ -5,7 +5,6 @@ using System.Linq;
 using privoRo.Global;
 using Telerik.Windows.Data;
 using Telerik.Windows.Controls.ConversationalUI;
-using drateTro.ReportsNewNamespace;
 using static privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenBase;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 

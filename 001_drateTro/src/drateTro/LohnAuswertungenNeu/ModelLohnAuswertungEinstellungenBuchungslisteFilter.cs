@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using drateTro.Global;
 using privoRo.Global;
-using privoRo.Global.Interfaces;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using ReactiveUI;

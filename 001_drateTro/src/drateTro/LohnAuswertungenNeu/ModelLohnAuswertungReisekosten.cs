@@ -1,7 +1,6 @@
 using drateTro.Formatter;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Global.Lohn;
 using drateTro.LohnAuswertungenPagesNeu;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;

@@ -1,7 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.LohnAuswertungenPagesNeu;
-using drateTro.Reports;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo.Global;
@@ -12,7 +11,6 @@ using System;
 using System.IO;
 using System.Windows;
 using drateTro.WebApi;
-using privoRo.ManagementBuilder;
 using Telerik.Windows.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

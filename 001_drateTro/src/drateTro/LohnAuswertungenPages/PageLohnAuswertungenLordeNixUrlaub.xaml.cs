@@ -1,8 +1,6 @@
-using drateTro.Config;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.WebApi;
-using privoRo.CBIS;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;

@@ -2,7 +2,6 @@ using drateTro.LohnAuswertungenModel;
 using drateTro.GlobalPages;
 using privoRo.Lohn.Auswertungen;
 using System.Windows;
-using drateTro.MyControlLogic.Common;
 using drateTro.Global;
 using drateTro.Session;
 using privoRo.Session;

@@ -1,4 +1,3 @@
-using drateTro.Config;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using System;

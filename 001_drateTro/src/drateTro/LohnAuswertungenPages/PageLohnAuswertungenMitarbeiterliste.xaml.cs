@@ -2,11 +2,8 @@ using drateTro.LohnAuswertungenModel;
 using drateTro.GlobalPages;
 using privoRo.Lohn;
 using System.Windows;
-using drateTro.MyControlLogic.Common;
 using Telerik.Windows.Controls.GridView;
 using drateTro.Global;
-using drateTro.CommonObjects;
-using privoRo.Lohn.Personalstamm;
 
 namespace drateTro.LohnAuswertungenPages
 {

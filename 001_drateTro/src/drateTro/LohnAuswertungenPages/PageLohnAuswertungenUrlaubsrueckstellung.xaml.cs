@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.IO;
 using Microsoft.Win32;
 using drateTro.Global;
-using drateTro.MyControlLogic.Common;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls;

@@ -3,10 +3,8 @@ using drateTro.GlobalPages;
 using System.Windows;
 using System.Windows.Controls;
 using drateTro.Global;
-using drateTro.MyControlLogic.Common;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using privoRo.Lohn.Personalstamm;
 
 namespace drateTro.LohnAuswertungenPages
 {

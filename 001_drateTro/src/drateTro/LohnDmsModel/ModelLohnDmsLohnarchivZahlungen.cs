@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using privoRo.Global.VueNabla;
 using privoRo.Lohn;
 using drateTro.Global;
 using drateTro.GlobalPages;
@@ -14,7 +13,6 @@ using privoRo.Global;
 using privoRo.Lohn.Zahlungen;
 using Microsoft.Win32;
 using drateTro.TelerikExtensions;
-using privoRo.Lohn.Archiv;
 using drateTro.LohnDmsPages;
 using Telerik.Windows.Data;
 

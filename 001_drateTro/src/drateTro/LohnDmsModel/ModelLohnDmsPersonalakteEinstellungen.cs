@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using drateTro.DatenexportModel;
 using drateTro.Global;
 using drateTro.LohnAuswertungenPages;
 using drateTro.Session;

@@ -1,8 +1,5 @@
-using drateTro.DatenexportModel;
-using drateTro.Dms;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Lohn;
 using drateTro.LohnDmsPages;
 using drateTro.LohnModel;
 using drateTro.Session;

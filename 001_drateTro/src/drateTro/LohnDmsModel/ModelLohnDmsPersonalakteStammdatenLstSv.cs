@@ -1,16 +1,10 @@
 using System.Linq;
 using System.Windows;
-using drateTro.DatenexportModel;
-using drateTro.Dms;
 using drateTro.DmsModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Lohn;
 using drateTro.Session;
-using drateTro.TeilnehmerModel;
-using drateTro.Terminal;
 using drateTro.WebApi;
-using gv3kDmsDataObjects.Global;
 using privoRo.Dms;
 using privoRo.Global;
 using privoRo.Lohn;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using drateTro.LohnDmsModel;
 using drateTro.GlobalPages;
-using drateTro.PdfDocument;
 using Telerik.Windows.Controls;
 using privoRo.Lohn;
 using Microsoft.Win32;

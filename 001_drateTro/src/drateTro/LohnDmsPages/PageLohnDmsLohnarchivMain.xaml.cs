@@ -7,7 +7,6 @@ using drateTro.LohnDmsModel;
 using privoRo.Dms;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.LohnDms;
 using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.LohnDmsPages

@@ -1,6 +1,4 @@
-using drateTro.PdfDocument;
 using drateTro.Global;
-using drateTro.GlobalDialogs;
 using drateTro.LohnDmsModel;
 using Kjs.Controller.Zeitraum;
 using Microsoft.Win32;

@@ -1,19 +1,12 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.GlobalPages.KanzleiLohnAuswertung;
 using drateTro.LohnEinstellungenPages;
 using drateTro.Session;
 using drateTro.WebApi;
-using drateTro.Zeiterfassung;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;
 using privoRo.Lohn.Datenabgleich;
-using privoRo.Lohn.DTO;
-using privoRo.Lohn.JsonModel;
-using privoRo.Lohn.Liste;
-using privoRo.Lohn.Liste.TableModel;
-using privoRo.Lohn.LohnDaten;
 
 namespace drateTro.LohnEinstellungenModel
 {

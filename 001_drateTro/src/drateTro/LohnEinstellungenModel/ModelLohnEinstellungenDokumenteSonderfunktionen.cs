@@ -7,8 +7,6 @@ using drateTro.GlobalPages;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using System.Linq;
-using privoRo.MandantenSteuerberater;
-using drateTro.Lohn.Pages;
 using drateTro.LohnEinstellungenPages;
 using System.Collections.Generic;
 

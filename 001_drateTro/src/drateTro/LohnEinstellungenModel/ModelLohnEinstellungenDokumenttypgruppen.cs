@@ -8,8 +8,6 @@ using drateTro.GlobalPages;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using System.Linq;
-using privoRo.MandantenSteuerberater;
-using drateTro.Lohn.Pages;
 using System.Collections.Generic;
 using System;
 using drateTro.LohnEinstellungenPages;

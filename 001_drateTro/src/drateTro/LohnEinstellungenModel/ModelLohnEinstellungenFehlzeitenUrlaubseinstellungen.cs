@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
-using drateTro.Resources;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

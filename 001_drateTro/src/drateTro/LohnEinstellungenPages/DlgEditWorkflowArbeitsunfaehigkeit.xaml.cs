@@ -9,13 +9,11 @@ using norbeVo.Workflows;
 using norbeVo.Workflows.Templates;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using privoRo.Mitarbeiter;
 using Telerik.Windows.Controls.GridView;
 using System;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.Workflow;
 using privoRo.Global;
-using privoRo.Abrechnung.Summen;
 using privoRo.WorkflowsShared.Templates;
 
 namespace drateTro.LohnEinstellungenPages

@@ -1,5 +1,4 @@
 using drateTro.Global;
-using drateTro.Lohn;
 using drateTro.LohnEinstellungenPages.Workflow;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

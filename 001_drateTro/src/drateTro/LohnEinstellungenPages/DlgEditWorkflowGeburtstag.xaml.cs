@@ -5,7 +5,6 @@ using norbeVo.Workflows.Templates;
 
 using privoRo.Lohn.Compliance;
 using privoRo.Lohn.Funktionsmatrix;
-using privoRo.Lohn.UmlageChefs;
 using privoRo.Lohn.Workflow;
 
 using System;
@@ -14,12 +13,8 @@ using System.Windows;
 using System.Windows.Controls;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
-using privoRo.DbShared;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.Benefit;
-using privoRo.Lohn.BonusVZ;
-using privoRo.Lohn.Ressort;
 using Telerik.Pivot.Core;
 using Telerik.Windows.Data;
 using Telerik.Windows.Controls.GridView;

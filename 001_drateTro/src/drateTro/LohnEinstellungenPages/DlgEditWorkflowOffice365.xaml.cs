@@ -9,7 +9,6 @@ using privoRo.Lohn.Workflow;
 using privoRo.Lohn.Compliance;
 using System.Windows;
 using System.ComponentModel;
-using drateTro.Global.Renderer;
 using privoRo.WorkflowsShared.Templates;
 
 namespace drateTro.LohnEinstellungenPages

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.ComponentModel;
-using drateTro.Global.Renderer;
 using System;
 using ReactiveUI;
 using ReactiveUI.Primitives;

@@ -11,11 +11,8 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
-using privoRo.Lohn.Mitarbeiter;
 using Telerik.Windows.Data;
-using drateTro.Windows;
 using privoRo.Global;
-using privoRo.Kassenbuch;
 using Kjs.AppLife.Update.Controller;
 
 namespace drateTro.LohnEinstellungenPages

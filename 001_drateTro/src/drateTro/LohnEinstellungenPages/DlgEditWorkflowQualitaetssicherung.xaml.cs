@@ -6,7 +6,6 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using norbeVo.Workflows.Templates;
 using privoRo.Global;
-using privoRo.Kassenbuch;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Workflow;

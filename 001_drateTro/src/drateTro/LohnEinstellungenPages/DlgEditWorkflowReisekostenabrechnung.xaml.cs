@@ -2,7 +2,6 @@ using drateTro.Global;
 using drateTro.WebApi;
 using norbeVo.Workflows.Templates;
 using privoRo.Global;
-using privoRo.Kassenbuch;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Workflow;

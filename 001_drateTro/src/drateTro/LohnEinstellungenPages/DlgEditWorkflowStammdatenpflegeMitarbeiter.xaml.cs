@@ -1,13 +1,11 @@
 using drateTro.Global;
 using drateTro.LohnEinstellungenPages.Workflow;
 using drateTro.WebApi;
-using drateTro.WebApiBasis;
 using norbeVo.Workflows;
 using norbeVo.Workflows.Templates;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Workflow;
-using privoRo.Mandanten;
 using System;
 using System.Windows;
 

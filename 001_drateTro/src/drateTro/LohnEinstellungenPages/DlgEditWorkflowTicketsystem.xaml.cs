@@ -1,13 +1,11 @@
 using drateTro.Global;
 using drateTro.LohnEinstellungenPages.Workflow;
 using drateTro.WebApi;
-using drateTro.WebApiBasis;
 using norbeVo.Workflows;
 using norbeVo.Workflows.Templates;
 using System;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
-using privoRo.Mandanten;
 using System.Windows;
 using privoRo.WorkflowsShared.Templates;
 

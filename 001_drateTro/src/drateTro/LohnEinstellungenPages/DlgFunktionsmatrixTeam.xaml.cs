@@ -2,7 +2,6 @@ using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Zugriffsrechte;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
-using privoRo.MandantInformationen;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -3,7 +3,6 @@ using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
-using privoRo.MandantInformationen;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,11 +9,8 @@ using System.Windows.Controls;
 using privoRo.Dms;
 using System.Collections.Generic;
 using privoRo.Lohn.Dokumenttyp;
-using privoRo.Lohn.Filter;
 using drateTro.Global;
-using privoRo.Lohn.DokumentFilter;
 using drateTro.TelerikExtensions;
-using privoRo.Lohnaufgabe;
 
 namespace drateTro.LohnEinstellungenPages
 {

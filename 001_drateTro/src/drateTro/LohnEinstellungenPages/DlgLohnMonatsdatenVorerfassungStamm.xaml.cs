@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Monatserfassung;
-using drateTro.PickerWindow;
 using privoRo.Global;
 
 using privoRo.Lohn;

@@ -4,7 +4,6 @@ using drateTro.LohnEinstellungenModel.Reisekosten;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
-using privoRo.Stammdaten;
 using System;
 using System.Collections.Generic;
 using System.Windows;

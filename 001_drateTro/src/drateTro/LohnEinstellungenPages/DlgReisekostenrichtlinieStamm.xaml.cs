@@ -3,7 +3,6 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
-using privoRo.Stammdaten;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;

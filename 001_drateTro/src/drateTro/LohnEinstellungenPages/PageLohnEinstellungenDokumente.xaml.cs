@@ -2,9 +2,7 @@ using drateTro.LohnEinstellungenModel.Dokumente;
 using drateTro.GlobalPages;
 using System.Windows;
 using privoRo.Dms;
-using privoRo.DmsDocuments;
 using drateTro.Global;
-using privoRo.Lohn.Filter;
 
 namespace drateTro.LohnEinstellungenPages
 {

@@ -7,8 +7,6 @@ using privoRo.Ablage;
 using privoRo.Dms;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using privoRo.Global;
-using drateTro.Emails;
-using privoRo.DmsDocuments;
 
 namespace drateTro.LohnEinstellungenPages
 {

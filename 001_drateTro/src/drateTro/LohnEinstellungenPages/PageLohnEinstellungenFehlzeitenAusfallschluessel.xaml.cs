@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using drateTro.Application;
 using drateTro.GlobalPages;
-using drateTro.GlobalWindow;
 using drateTro.LohnEinstellungenModel.Fehlzeiten;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Lug;
 using Telerik.Windows.Controls;
 
 namespace drateTro.LohnEinstellungenPages

@@ -8,11 +8,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel;
 using privoRo.Global;
-using privoRo.Hr;
 using privoRo.Lohn;
-using privoRo.Lohn.DauerauftragModule;
-using privoRo.Sys;
-using drateTro.LohnUebersichten;
 
 namespace drateTro.LohnEinstellungenPages
 {

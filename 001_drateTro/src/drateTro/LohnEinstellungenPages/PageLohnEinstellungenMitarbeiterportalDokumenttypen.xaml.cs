@@ -10,14 +10,7 @@ using drateTro.LohnEinstellungenModel;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Dms;
-using privoRo.Sys;
-using drateTro.LohnUebersichten;
-using privoRo.Hr;
-using privoRo.Lohn.DauerauftragModule;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.GeberModule;
-using privoRo.Lohn.Stamm;
-using privoRo.Lohn.Stamm.Geber;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Rtf.Working;
 using Telerik.Windows.Documents.Fixed.Model.Editing.Flow;
 namespace drateTro.LohnEinstellungenPages

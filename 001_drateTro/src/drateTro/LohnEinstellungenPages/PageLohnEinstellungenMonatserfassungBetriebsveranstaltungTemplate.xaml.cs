@@ -1,12 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using Extensions;
 using drateTro.GlobalPages;
 using drateTro.BridalorControls;
-using drateTro.LohnControlsUser;
 using drateTro.LohnEinstellungenModel.Monatserfassung;
 using drateTro.LohnEinstellungenPages.Monatserfassung;
-using drateTro.LohnTemplates;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 

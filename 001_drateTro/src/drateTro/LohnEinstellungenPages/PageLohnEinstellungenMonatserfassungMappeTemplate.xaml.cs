@@ -1,14 +1,10 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Extensions;
 using drateTro.GlobalPages;
-using drateTro.LohnAllgemeineControls;
 using drateTro.BridalorControls;
-using drateTro.LohnControlsUser;
 using drateTro.LohnEinstellungenModel.Monatserfassung;
 using drateTro.LohnEinstellungenPages.Monatserfassung;
-using drateTro.LohnTemplates;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 

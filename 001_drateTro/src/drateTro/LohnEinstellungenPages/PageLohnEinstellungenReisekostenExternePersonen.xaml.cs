@@ -1,7 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.BridalorControls;
 using drateTro.LohnEinstellungenModel.Reisekosten;
-using zendedorPortableCore.Models.Global;
 using privoRo.Lohn.Betriebsveranstaltung;
 using privoRo.Lohn.Reisekosten;
 using Kjs.AppLife.Log;

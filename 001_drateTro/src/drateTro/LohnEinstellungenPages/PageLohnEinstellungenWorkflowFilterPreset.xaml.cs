@@ -5,7 +5,6 @@ using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Workflow;
 using privoRo.Lohn.Workflow;
 using Kjs.AppLife.Logging;
-using GlobalText = drateTro.Properties.GlobalText;
 
 namespace drateTro.LohnEinstellungenPages
 {

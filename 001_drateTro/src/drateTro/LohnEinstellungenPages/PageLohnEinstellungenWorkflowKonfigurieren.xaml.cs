@@ -1,7 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.LohnEinstellungenModel.Workflow;
-using drateTro.Services;
 using norbeVo.Workflows;
 using norbeVo.Workflows.Templates;
 using Kjs.AppLife.Logging;
@@ -9,9 +8,6 @@ using privoRo.Lohn.Workflow;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using drateTro.GlobalGemBox;
-using GlobalConfig = drateTro.Properties.GlobalConfig;
-using GlobalText = drateTro.Properties.GlobalText;
 
 namespace drateTro.LohnEinstellungenPages
 {

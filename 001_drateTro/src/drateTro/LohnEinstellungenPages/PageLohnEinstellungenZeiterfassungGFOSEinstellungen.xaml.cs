@@ -3,7 +3,6 @@ using drateTro.LohnEinstellungenModel.Zeiterfassung;
 using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Controls;
-using GlobalText = drateTro.Properties.GlobalText;
 
 namespace drateTro.LohnEinstellungenPages
 {

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using GlobalText = drateTro.Properties.GlobalText;
 
 namespace drateTro.LohnEinstellungenPages
 {

@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Reisekosten;
-using drateTro.LohnModel.Reisekosten;
 using privoRo.Lohn.Reisekosten;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Reisekosten;
-using drateTro.LohnModel.Reisekosten;
 using privoRo.Lohn.Reisekosten;
 using Microsoft.Win32;
 using System;

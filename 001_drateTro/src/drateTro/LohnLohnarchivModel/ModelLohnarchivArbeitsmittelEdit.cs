@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivPages;
-using drateTro.LohnPersonalakten;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;

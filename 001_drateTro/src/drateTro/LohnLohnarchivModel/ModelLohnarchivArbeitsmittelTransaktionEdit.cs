@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Ink;
 using System.Windows.Markup;
-using System.Web.Http.Dependencies;
 using Microsoft.AspNetCore.SignalR.Client;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;

@@ -1,9 +1,7 @@
-using drateTro.BusyIndicator;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivPages;
 using drateTro.Session;
-using drateTro.Templates;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;

@@ -4,7 +4,6 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Global.Request;
 using privoRo.Lohn;
 using privoRo.Lohn.Betriebsveranstaltung;
 using privoRo.WorkflowsShared;

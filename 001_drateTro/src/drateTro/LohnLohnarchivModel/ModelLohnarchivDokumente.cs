@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivPages;
-using drateTro.TelerikControls.MyTimelineControl;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;

@@ -7,7 +7,6 @@ using privoRo;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Lohnarchiv;
-using privoRo.Lohn.Lohnarchiv.Berechnungsschema;
 using System;
 using System.Collections.Generic;
 using System.Linq;

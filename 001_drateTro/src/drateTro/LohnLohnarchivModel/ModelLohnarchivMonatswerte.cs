@@ -14,12 +14,9 @@ namespace drateTro.LohnLohnarchivModel
 	using System.Windows.Controls;
 	using Telerik.Windows.Controls;
 	using TelerikExtensions;
-	using PdfGenerierung.Report;
 	using privoRo.Lohn;
-	using privoRo.Lohn.LohnOrdner;
 	using privoRo.Lohn.Monatswerte;
 	using privoRo.Global;
-	using PdfGenerierung.Report.Lohn;
 
 	public class ModelLohnarchivMonatswerte : ModelLohnarchivBase
 	{

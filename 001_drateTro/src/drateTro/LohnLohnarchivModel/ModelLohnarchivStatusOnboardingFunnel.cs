@@ -6,7 +6,6 @@ using privoRo.Lohn;
 using drateTro.WebApi;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using drateTro.Comprehend;
 using System.Windows.Controls;
 using drateTro.Global;
 using Telerik.Windows.Controls;

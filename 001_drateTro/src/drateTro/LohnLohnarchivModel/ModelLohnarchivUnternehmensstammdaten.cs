@@ -3,13 +3,11 @@ using privoRo.Lohn;
 using drateTro.WebApi;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using drateTro.Comprehend;
 using System.Windows.Controls;
 using drateTro.Global;
 using Telerik.Windows.Controls;
 using drateTro.TelerikExtensions;
 using Microsoft.Win32;
-using drateTro.ServerListe;
 using static privoRo.Lohn.LohnRequestXamarin;
 using drateTro.LohnLohnarchivPages;
 

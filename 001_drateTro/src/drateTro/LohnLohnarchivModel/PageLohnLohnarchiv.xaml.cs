@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
-using drateTro.MyViewer;
 using privoRo.Global;
 using privoRo.Lohn;
 using ReactiveUI;

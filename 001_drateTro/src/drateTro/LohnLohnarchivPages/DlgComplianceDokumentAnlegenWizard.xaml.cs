@@ -2,7 +2,6 @@ using drateTro.GlobalPages;
 using drateTro.BridalorControls.BridalorLookup;
 using drateTro.LohnLohnarchivModel;
 using drateTro.UserControls.Wizard;
-using gv3kHelper;
 using ReactiveUI.Primitives;
 using System;
 using System.Windows;

@@ -3,8 +3,6 @@ using drateTro.LohnLohnarchivModel;
 using drateTro.TelerikExtensions;
 using privoRo;
 using privoRo.Lohn;
-using privoRo.User;
-using gv3kHelper;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -4,7 +4,6 @@ using drateTro.TelerikExtensions;
 using privoRo;
 using privoRo.Lohn;
 using privoRo.Lohn.Arbeitsmittel;
-using privoRo.User;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

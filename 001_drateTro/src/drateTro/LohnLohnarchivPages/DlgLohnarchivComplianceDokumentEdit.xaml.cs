@@ -2,7 +2,6 @@ using System.Linq;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
-using drateTro.LohnLohnarchivPages.PagePopup;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;

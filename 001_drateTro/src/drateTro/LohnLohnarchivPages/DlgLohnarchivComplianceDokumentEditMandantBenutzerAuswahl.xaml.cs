@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.LohnLohnarchiv;
-using drateTro.LohnLohnarchivPages.PagePopup;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using privoRo;

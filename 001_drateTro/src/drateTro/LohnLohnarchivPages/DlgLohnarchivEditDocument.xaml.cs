@@ -6,11 +6,7 @@ using drateTro.LohnLohnarchivModel;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Controls;
 using drateTro.UserControls;
-using zendedorDmsApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Parameter;
-using zendedorRestApi;
-using zendedorRestApi.Lohn;
 
 namespace drateTro.LohnLohnarchivPages
 {

@@ -1,18 +1,12 @@
 using drateTro.TelerikExtensions;
 using System.Windows;
 using System.Windows.Controls;
-using IResult = zendedorRestApi.IResult;
 using drateTro.GlobalPages;
-using zendedorRestApi;
 using drateTro.Global;
 using drateTro.LohnLohnarchivModel;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using drateTro.UserControls.Login;
-using zendedorDmsApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Parameter;
-using zendedorRestApi.Lohn;
 
 namespace drateTro.LohnLohnarchivPages
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using drateTro.Dialogs;
 using drateTro.Global;
 using drateTro.BridalorControls;
 using drateTro.LohnLohnarchivModel;

@@ -3,7 +3,6 @@ namespace drateTro.LohnLohnarchivPages
     using System.Windows;
     using drateTro.Global;
     using drateTro.LohnLohnarchivModel;
-    using privoRo.Helper;
     using privoRo.Lohn.Compliance;
     using ReactiveUI.Primitives;
     using Telerik.Windows.Controls;

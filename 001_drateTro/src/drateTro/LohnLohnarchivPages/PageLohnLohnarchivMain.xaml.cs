@@ -1,7 +1,4 @@
-using drateTro.Dialoge;
 using drateTro.Global;
-using drateTro.GlobalData;
-using drateTro.GlobalModel;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
 using drateTro.TelerikExtensions;

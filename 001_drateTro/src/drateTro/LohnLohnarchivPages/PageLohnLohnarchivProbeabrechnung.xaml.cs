@@ -1,14 +1,11 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using drateTro.ExcelModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
-using drateTro.LohnTicketBlazorModel;
 using drateTro.LohnTicketPages;
 using drateTro.LohnTicketPages.Control;
-using drateTro.Pages.Templates;
 using drateTro.UserControls;
 using privoRo.Lohn;
 using Telerik.Windows.Controls;

@@ -2,7 +2,6 @@ using System.Windows;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
-using drateTro.Pages.Templates;
 using privoRo.Lohn;
 using privoRo.Lohn.Vorlage;
 using privoRo.Global;

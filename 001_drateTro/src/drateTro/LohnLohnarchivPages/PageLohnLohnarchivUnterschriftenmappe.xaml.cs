@@ -4,7 +4,6 @@ using System.Windows.Interop;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
-using drateTro.Pages.Templates;
 using privoRo.Lohn.Vorlage;
 using Telerik.Windows;
 using Telerik.Windows.Controls;

@@ -1,4 +1,3 @@
-using drateTro.Dms.Uploader;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.Session;

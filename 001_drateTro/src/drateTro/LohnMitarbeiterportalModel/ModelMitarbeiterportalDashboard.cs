@@ -1,5 +1,4 @@
 using drateTro.Global;
-using drateTro.Heartbeat;
 using drateTro.LohnAufgabenPages;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.LohnReisekostenModel;
@@ -11,9 +10,7 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dashboard;
-using privoRo.Lohn.Default;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Print;
 using privoRo.Lohn.Reisekosten;
 using privoRo.Lohn.Workflow;
 using System;

@@ -1,6 +1,5 @@
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.UserControls;
-using drateTro.WebService;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;

@@ -1,20 +1,16 @@
 using System;
 using System.Linq;
 using drateTro.Global;
-using drateTro.WebService;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.Workflow;
-using privoRo.Lohn.Disposition;
+using privoRo.Global;
 using drateTro.GlobalPages;
-using drateTro.ApiCommand;
-using drateTro.WorkflowModels;
 using System.Windows.Controls;
 using privoRo.Lohn.Zeiterfassung;
-using privoRo.Lohn.Schicht;
 using Telerik.Diagrams.Core.Drawing;
 
 namespace drateTro.LohnMitarbeiterportalModel

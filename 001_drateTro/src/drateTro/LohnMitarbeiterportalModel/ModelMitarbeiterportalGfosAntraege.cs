@@ -4,9 +4,7 @@ using System.Windows.Controls;
 using drateTro.Global;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.TelerikExtensions;
-using drateTro.WebService;
 using privoRo.Lohn;
-using privoRo.Lohn.Gfos;
 using privoRo.Lohn.Zeiterfassung;
 
 namespace drateTro.LohnMitarbeiterportalModel

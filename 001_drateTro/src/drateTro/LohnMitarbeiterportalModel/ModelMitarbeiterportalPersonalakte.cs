@@ -4,7 +4,6 @@ using drateTro.LohnMitarbeiterportalPages;
 using drateTro.LohnPages;
 using drateTro.Session;
 using drateTro.WebApi;
-using norbeVo.Workflows.Global.PortableComponents;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;

@@ -1,15 +1,10 @@
 using privoRo.Lohn.Mitarbeiterportal;
 using drateTro.LohnMitarbeiterportalPages;
 using privoRo.Lohn;
-using norbeVo.Global;
 using privoRo.Global;
 using Telerik.Windows.Controls;
 using norbeVo.Workflows.Templates;
-using norbeVo.Workflows.Global;
-using norbeVo.Workflows.StandardSim.LohnWorkflows.Global.SolratiaExtensions;
-using norbeVo.Workflows.StandardSim.LohnWorkflows.Global.PortableComponents;
 using drateTro.WebApi;
-using norbeVo.Global.Eingabefeld;
 using drateTro.GlobalPages;
 using drateTro.Global;
 using Telerik.Windows.Data;

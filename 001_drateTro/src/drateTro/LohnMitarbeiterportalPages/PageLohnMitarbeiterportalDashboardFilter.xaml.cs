@@ -8,10 +8,8 @@ using System.Windows.Controls;
 using System.ComponentModel;
 using Telerik.Windows.Controls;
 using privoRo.Global;
-using privoRo.Lohn.LohnData;
 using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
-using drateTro.GlobalPages.LohnDataPages;
 
 
 namespace drateTro.LohnMitarbeiterportalPages

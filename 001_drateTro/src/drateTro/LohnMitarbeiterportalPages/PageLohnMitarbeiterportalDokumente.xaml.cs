@@ -6,9 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnData;
-using privoRo.Lohn.WebDocument;
-using drateTro.GlobalPages.LohnWebDocument;
 
 namespace drateTro.LohnMitarbeiterportalPages
 {

@@ -5,7 +5,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalModel;
 using drateTro.TelerikExtensions;
-using drateTro.Toolkit;
 
 namespace drateTro.LohnMitarbeiterportalPages
 {

@@ -6,7 +6,6 @@ using Telerik.Windows.Data;
 
 using privoRo.Excel;
 using privoRo.Global;
-using privoRo.Kalender;
 using privoRo.Lohn;
 
 using GemBox.Spreadsheet;

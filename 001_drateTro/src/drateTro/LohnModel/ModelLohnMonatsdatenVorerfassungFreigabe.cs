@@ -8,10 +8,8 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.Enums;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
-using MyString = drateTro.Global.MyString;
 
 namespace drateTro.LohnModel
 {

@@ -10,20 +10,15 @@ using System.Windows.Navigation;
 
 using Telerik.Windows.Data;
 
-using privoRo.Design;
-using drateTro.ExcelFunktionen;
 using privoRo.Lohn;
 using privoRo.Session;
-using privoRo.Datev;
 using ReactiveUI;
 using drateTro.LohnPages;
 using drateTro.WebApi;
 using privoRo.Global;
 using drateTro.LohnMonatsdatenPages;
-using drateTro.LohnMonatsdatenProperties;
 using drateTro.GlobalPages;
 using drateTro.UserControls;
-using gv3kHelperTools.Design;
 using Telerik.Windows.Controls;
 using drateTro.LohnPersonalaktePages;
 using drateTro.Session;
@@ -33,12 +28,9 @@ using drateTro.TelerikExtensions;
 using Telerik.Windows.Controls.Data.CollectionNavigation;
 using combit.Reporting;
 using Telerik.Windows.Controls.Navigation;
-using drateTro.LohnReportLabelBindings;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Dokumenttyp;
-using gv3kHelperTools.Helpers;
 using privoRo.Lohn.Tickets;
-using gv3kHelperTools;
 using Telerik.Windows.Controls.Calendar;
 
 namespace drateTro.LohnModel

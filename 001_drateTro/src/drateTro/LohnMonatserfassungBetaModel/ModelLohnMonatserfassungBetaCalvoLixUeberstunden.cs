@@ -7,7 +7,6 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Integrationen.Planday;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.UserData;
 using System;
 using System.IO;
 using System.Windows;

@@ -6,7 +6,6 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.UserData;
 using System;
 using System.IO;
 

@@ -6,13 +6,10 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.UserData;
 using Microsoft.Win32;
 using ReactiveUI;
 using System;
 using System.IO;
-using System.Reactive;
-using System.Reactive.Linq;
 using System.Text.Json;
 using System.Windows;
 

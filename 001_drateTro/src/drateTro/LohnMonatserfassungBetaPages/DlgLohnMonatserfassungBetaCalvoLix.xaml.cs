@@ -4,7 +4,6 @@ using drateTro.GlobalPages;
 using drateTro.BridalorControls;
 using drateTro.LohnMonatserfassungBetaModel;
 using drateTro.TelerikExtensions;
-using privoRo.Data;
 using privoRo.Lohn;
 using Microsoft.Win32;
 

@@ -2,8 +2,6 @@ using System.Windows;
 using drateTro.TelerikExtensions;
 
 using privoRo.Lohn;
-using privoRo.Lohn.ExportDaten;
-using privoRo.Lohn.ImportDaten;
 namespace drateTro.LohnMonatserfassungBetaPages
 {
 	/// <summary>

@@ -3,9 +3,7 @@ using System.Windows;
 using drateTro.BridalorControls;
 using drateTro.LohnMonatserfassungBetaModel;
 using drateTro.TelerikExtensions;
-using privoRo.Data;
 using privoRo.Lohn;
-using privoRo.Lohn.ImportDaten;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
 

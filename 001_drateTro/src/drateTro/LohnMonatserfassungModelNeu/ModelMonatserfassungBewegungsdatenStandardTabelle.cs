@@ -1,7 +1,5 @@
 using drateTro.GlobalPages;
-using drateTro.GlobalPages.MainMenuItems;
 using drateTro.TelerikExtensions;
-using privoRo.Controller;
 using privoRo.Lohn.Monatsdaten;
 using System.Linq;
 using System.Windows;

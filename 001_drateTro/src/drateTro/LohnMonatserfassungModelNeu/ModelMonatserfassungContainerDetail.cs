@@ -6,9 +6,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.Session;
 using drateTro.LohnMonatserfassungPagesNeu;
-using drateTro.MandantenPages;
-using drateTro.MasterPages;
-using drateTro.NavigationPages;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using Telerik.Windows.Controls;
@@ -17,13 +14,6 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumenttyp;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.Lohn.Monatsdaten.Hinweis;
-using privoRo.Lohn.Stammdaten;
-using privoRo.Lohn.StammdatenMandant;
-using privoRo.Lohn.Urlaub;
-using privoRo.Service;
-using BaseMasterLib.Global;
-using privoRo.Lohn.StammdatenKanzlei;
 
 namespace drateTro.LohnMonatserfassungModelNeu
 {

@@ -10,8 +10,6 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungSonderzahlung;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungSonderzulagen;
 namespace drateTro.LohnMonatserfassungModelNeu;
 
 /// <summary>

@@ -11,8 +11,6 @@ using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungSonderzahlung;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungSonderzulagen;
 namespace drateTro.LohnMonatserfassungModelNeu;
 
 /// <summary>

@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
 
-using drateTro.CommunicationHub;
-using drateTro.Dialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnMonatserfassungModelNeu;
 using privoRo.Lohn.Monatserfassung;
@@ -15,7 +13,6 @@ using drateTro.LohnMonatserfassungModel;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.Lohn.Standard;
 using drateTro.TelerikExtensions;
 
 namespace drateTro.LohnMonatserfassungPagesNeu

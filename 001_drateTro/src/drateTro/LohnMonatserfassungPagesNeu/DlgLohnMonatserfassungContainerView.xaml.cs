@@ -7,19 +7,14 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
 
-using drateTro.CommunicationHub;
-using drateTro.Dialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnMonatserfassungModelNeu;
 using drateTro.Global;
 using drateTro.LohnMonatserfassungModel;
-using drateTro.MonatserfassungModel;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
-using privoRo.Lohn.Standard;
-using privoRo.Lohn.ViewModel;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.Monatserfassung;
 

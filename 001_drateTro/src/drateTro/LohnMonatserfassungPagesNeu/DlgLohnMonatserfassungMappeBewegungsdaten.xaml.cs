@@ -3,19 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 
-using drateTro.CommunicationHub;
-using drateTro.Dialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnMonatserfassungModelNeu;
 using drateTro.Global;
-using drateTro.MonatserfassungModel;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Monatserfassung;
-using privoRo.Lohn.Standard;
 using drateTro.TelerikExtensions;
-using drateTro.Infrastructure;
 
 namespace drateTro.LohnMonatserfassungPagesNeu
 {

@@ -1,11 +1,8 @@
-using drateTro.CommunicationHub;
-using drateTro.Dialogs;
 using drateTro.GlobalPages;
 using drateTro.WebApi;
 using privoRo;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.Lohn.Standard;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,9 +9,7 @@ using privoRo.Lohn;
 using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using drateTro.TelerikExtensions;
-using drateTro.Dialoge;
 using drateTro.Session;
-using drateTro.DmsProvider;
 using drateTro.WebApi;
 using drateTro.Global;
 

@@ -1,7 +1,6 @@
 using drateTro.LohnModel;
 using drateTro.GlobalPages;
 using privoRo.Lohn;
-using privoRo.DatenbankMapper.Lohn;
 using privoRo.Global;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,8 +1,6 @@
-using drateTro.Base;
 using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using privoRo.Global;
-using privoRo.Global.Helpers;
 using privoRo.Lohn;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 using Telerik.Windows.Controls.GridView;
 using drateTro.LohnModel;
 using drateTro.GlobalPages;
-using privoRo.Lohn.Stammdaten;
 using privoRo.Lohn.Fehlzeiten;
 using System.Windows;
 using System.Windows.Controls;

@@ -8,7 +8,6 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Solratia;
-using privoRo.Lohn.Utils;
 using Telerik.Windows.Data;
 
 namespace drateTro.LohnPersonalakteModel {

@@ -4,12 +4,10 @@ using drateTro.LohnPersonalaktePages;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
-using privoRo.auth;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
 using System.Linq;
 using drateTro.GlobalPages;
-using drateTro.Reporting;
 
 namespace drateTro.LohnPersonalakteModel {
     /// <summary>

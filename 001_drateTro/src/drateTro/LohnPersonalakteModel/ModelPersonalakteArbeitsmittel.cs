@@ -1,11 +1,9 @@
 using System;
-using drateTro.DialogPages;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
 using drateTro.LohnLohnarchivPages;
 using drateTro.LohnPersonalaktePages;
-using drateTro.Reporting;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;

@@ -1,6 +1,5 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.LohnArbeitsmittelPages;
 using drateTro.LohnLohnarchivModel;
 using drateTro.LohnLohnarchivPages;
 using drateTro.LohnPersonalaktePages;

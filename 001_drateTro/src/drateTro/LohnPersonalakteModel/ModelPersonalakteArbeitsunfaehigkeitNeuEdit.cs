@@ -7,18 +7,14 @@ using privoRo.Global;
 using privoRo.Lohn.Fehlzeiten;
 using drateTro.LohnPersonalaktePages;
 using Telerik.Windows.Controls;
-using privoRo.Adresse;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using drateTro.UserControls;
 using Telerik.Windows.Data;
-using drateTro.Language;
 using Telerik.Windows.Controls.DragDrop;
 using Telerik.Windows.Controls.Primitives;
 using System.Runtime.CompilerServices;
-using drateTro.GlobalDialog;
 using drateTro.GlobalPages;
-using drateTro.GlobalDialog.GlobalPopupMessage;
 using privoRo;
 
 namespace drateTro.LohnPersonalakteModel

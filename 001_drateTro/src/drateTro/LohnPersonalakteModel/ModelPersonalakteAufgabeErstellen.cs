@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Telerik.Windows.Data;
-using drateTro.ControlsPages;
 using drateTro.Global;
 using drateTro.Session;
 using drateTro.WebApi;

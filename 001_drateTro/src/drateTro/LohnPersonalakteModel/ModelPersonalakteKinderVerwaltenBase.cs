@@ -10,7 +10,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnAufgabenPages;
 using drateTro.TelerikExtensions;
-using privoRo.Began;
 using privoRo.Global;
 using privoRo.Lohn;
 using drateTro.LohnPersonalaktePages;

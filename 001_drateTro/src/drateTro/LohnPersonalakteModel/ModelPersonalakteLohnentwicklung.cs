@@ -7,7 +7,6 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.Global;
 using System.Windows;
-using drateTro.Extensions;
 using drateTro.WebApi;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;

@@ -5,7 +5,6 @@ using drateTro.LohnPersonalaktePages;
 using drateTro.Session;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.Personalakte;
 using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Data;
 

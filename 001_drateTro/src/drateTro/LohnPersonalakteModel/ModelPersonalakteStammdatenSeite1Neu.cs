@@ -1,13 +1,10 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalaktePages;
-using drateTro.MyDialogs;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.MyLookup;
-using privoRo.Str;
 using System.Windows;
 using System;
 using Telerik.Windows.Controls;

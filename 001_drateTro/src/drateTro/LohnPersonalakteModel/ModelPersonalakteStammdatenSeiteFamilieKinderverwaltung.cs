@@ -6,7 +6,6 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Workflow;
-using privoRo.SyncDaten;
 using System;
 using System.Linq;
 using System.Windows;

@@ -9,7 +9,6 @@ using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.Common;
 using privoRo.Lohn.Zeiterfassung;
 using Telerik.Windows.Data;
 

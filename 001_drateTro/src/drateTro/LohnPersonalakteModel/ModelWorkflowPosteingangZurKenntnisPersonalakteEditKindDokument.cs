@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using privoRo.Global;
-using privoRo.Global.Enum;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Workflow;

@@ -1,6 +1,5 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using privoRo.Began;
 using privoRo.Global;
 using privoRo.Lohn;
 using System;

@@ -5,7 +5,6 @@ namespace drateTro.LohnPersonalaktePages
     using drateTro.WebApi;
     using privoRo.Global;
     using privoRo.Lohn;
-    using privoRo.Users;
     using GdPicture14;
     using System.Windows;
     using System.Windows.Controls;

@@ -5,14 +5,9 @@ using Telerik.Windows.Controls;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.Global;
-using gv3kClientJsonRpcClasses.ObjectMapper;
-using gv3kClientJsonRpcClasses.objMapLohn.Fehlzeiten;
 using drateTro.LohnPersonalakteModel;
 using privoRo.Global;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Personal;
-using gv3kClientJsonRpcClasses.eventArgs;
-using gv3kClientJsonRpcClasses.Fehlzeiten;
 using Telerik.Windows.Data;
 
 namespace drateTro.LohnPersonalaktePages

@@ -9,8 +9,6 @@ using drateTro.Global;
 using drateTro.LohnPersonalakteModel;
 using privoRo.Global;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Personalakte;
-using gv3kClientJsonRpcClasses.ObjectMapper;
 
 namespace drateTro.LohnPersonalaktePages
 	{

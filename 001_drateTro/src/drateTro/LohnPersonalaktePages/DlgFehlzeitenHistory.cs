@@ -5,8 +5,6 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.Global;
 
-using gv3kClientJsonRpcClasses.ObjectMapper;
-using gv3kClientJsonRpcClasses.objMapLohn.Fehlzeiten;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;
 

@@ -1,6 +1,5 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.Models;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -1,5 +1,4 @@
 using drateTro.Global;
-using drateTro.GlobalBg.Rest;
 using privoRo;
 using privoRo.Lohn;
 using System.Windows;

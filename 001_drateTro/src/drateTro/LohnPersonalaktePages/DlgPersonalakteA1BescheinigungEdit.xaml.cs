@@ -1,13 +1,10 @@
 using drateTro.Global;
-using drateTro.GlobalBg.Rest;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.TelerikExtensions;
 using privoRo;
 using privoRo.Lohn;
 using privoRo.Lohn.Solratia;
-using privoRo.Lohn.Solratia.DataSolratiaVorDoku;
-using privoRo.System.Global;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

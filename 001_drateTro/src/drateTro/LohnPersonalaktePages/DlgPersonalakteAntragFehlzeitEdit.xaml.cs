@@ -1,5 +1,4 @@
 using drateTro.Global;
-using drateTro.GlobalBg.Rest;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.TelerikExtensions;

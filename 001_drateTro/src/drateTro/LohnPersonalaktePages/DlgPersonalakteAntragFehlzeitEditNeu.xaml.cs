@@ -1,14 +1,9 @@
 using drateTro.Global;
-using drateTro.GlobalBg;
-using drateTro.GlobalBg.Rest;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo;
-using privoRo.Lohn.ElektronischeArbeitsunfaehigkeit;
-using privoRo.Lohn.ElektronischeArbeitsunfaehigkeit.Dokumente;
-using privoRo.Lohn.ElektronischeArbeitsunfaehigkeit.FormularModel;
 using System.Windows;
 using System.Windows.Controls;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;

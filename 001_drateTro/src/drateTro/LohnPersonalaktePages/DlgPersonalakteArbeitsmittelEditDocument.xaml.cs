@@ -3,7 +3,6 @@ using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn;
-using privoRo.PlatformProvider;
 using System;
 using System.Windows;
 using System.Windows.Controls;

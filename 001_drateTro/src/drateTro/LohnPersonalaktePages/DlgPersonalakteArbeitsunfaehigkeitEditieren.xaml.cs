@@ -7,13 +7,10 @@ using System.Windows;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using privoRo.Lohn.Fehlzeiten;
 using System.Windows.Controls;
-using drateTro.DialogBoxes;
 using Telerik.Windows.DragDrop;
-using privoRo.Lohn.Signature;
 using privoRo.Global;
 using drateTro.TelerikExtensions;
 using privoRo.WorkflowsShared;
-using privoRo.CmGremiumsmitgliedfunktion;
 
 namespace drateTro.LohnPersonalaktePages
 {

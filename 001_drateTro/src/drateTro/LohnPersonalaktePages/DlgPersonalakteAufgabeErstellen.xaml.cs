@@ -1,4 +1,3 @@
-using drateTro.DialogBoxes;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.TelerikExtensions;

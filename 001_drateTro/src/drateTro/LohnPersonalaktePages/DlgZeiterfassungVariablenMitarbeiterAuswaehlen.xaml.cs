@@ -3,11 +3,8 @@ using drateTro.LohnPersonalakteModel;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
-using privoRo.Global.EnvironmentEnums;
-using privoRo.Global.GlobalHeaderNew;
 using privoRo.Lohn;
 using privoRo.Lohn.Zeiterfassung;
-using gv3kShared.View;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 

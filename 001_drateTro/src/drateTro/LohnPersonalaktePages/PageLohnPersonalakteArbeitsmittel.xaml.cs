@@ -4,7 +4,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using privoRo.Lohn.Arbeitsmittel;
-using privoRo.That.Personen;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 

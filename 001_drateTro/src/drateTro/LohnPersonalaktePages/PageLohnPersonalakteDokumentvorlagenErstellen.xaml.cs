@@ -7,8 +7,6 @@ using System.Linq;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using static drateTro.GlobalPages.MyRadWindowBase;
-using privoRo.That.Personen;
-using privoRo.That.Lizenzierung;
 
 namespace drateTro.LohnPersonalaktePages
 {

@@ -2,11 +2,7 @@
 using drateTro.Global;
 using drateTro.LohnPersonalakteModel;
 using drateTro.UserControls;
-using drateTro.UserControls.ConversationalUI;
-using privoRo.GlobalClasses;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Mitarbeiter;
-using privoRo.Lohn.Periode;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.AspNetCore.SignalR.Client;

@@ -2,7 +2,6 @@
 using drateTro.Global;
 using drateTro.LohnPersonalakteModel;
 using drateTro.UserControls;
-using drateTro.UserControls.Filter;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
-using drateTro.PagesCommon;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.Monatswerte;

@@ -3,13 +3,10 @@ using System.Windows.Controls;
 
 using Telerik.Windows.Controls;
 
-using GlobalHelperNETStd;
 using privoRo;
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.GlobalToolbar;
 using drateTro.UserControls;
-using gv3kServiceDefinitionsPortable;
 using drateTro.LohnPersonalakteModel;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 

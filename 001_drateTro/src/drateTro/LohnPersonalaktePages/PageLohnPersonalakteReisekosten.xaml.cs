@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
-using drateTro.PagesCommon;
 using privoRo.Global;
 using privoRo.Lohn.Reisekosten;
 using System.Windows;

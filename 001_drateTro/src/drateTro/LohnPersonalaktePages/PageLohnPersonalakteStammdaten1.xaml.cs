@@ -5,11 +5,9 @@ using Telerik.Windows.Controls;
 
 using privoRo;
 using privoRo.Lohn;
-using GlobalHelperNETStd;
 
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.GlobalToolbar;
 using drateTro.LohnPersonalakteModel;
 
 namespace drateTro.LohnPersonalaktePages

@@ -6,12 +6,10 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.Pivot;
 
-using GlobalHelperNETStd;
 using privoRo;
 
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.GlobalToolbar;
 using drateTro.LohnPersonalakteModel;
 
 namespace drateTro.LohnPersonalaktePages

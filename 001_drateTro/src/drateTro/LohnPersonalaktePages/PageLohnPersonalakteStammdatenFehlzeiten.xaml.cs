@@ -1,12 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using GlobalHelperNETStd;
 using privoRo;
 using drateTro.UserControls;
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.GlobalToolbar;
 using drateTro.LohnPersonalakteModel;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 

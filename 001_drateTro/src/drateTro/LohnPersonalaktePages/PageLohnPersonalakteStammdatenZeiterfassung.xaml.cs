@@ -2,7 +2,6 @@ using drateTro.Formatter;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
-using drateTro.Modell;
 using privoRo.Global;
 using privoRo.Lohn.Zeiterfassung;
 using iTextSharp.text.pdf.qrcode;

@@ -1,13 +1,7 @@
-using drateTro.Dialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.UserControls;
-using drateTro.ViewModel.LohnPersonalaktenView;
 using privoRo.Lohn;
-using privoRo.Lohn.Taetigkeitsschluessel;
-using zendedorServiceClassLibrary;
-using zendedorServiceClassLibrary.DBMasterSql;
-using zendedorServiceClassLibrary.DBSlaveSql;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -4,11 +4,8 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Scheduler;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using drateTro.ViewModel.LohnPersonalaktenView;
 using privoRo.Lohn.Fehlzeiten;
 using privoRo.Lohn;
-using drateTro.ViewModel;
-using ModelPortableData;
 
 namespace drateTro.LohnPersonalaktePages
 {

@@ -1,6 +1,5 @@
 using drateTro.GlobalPages;
 using drateTro.UserControls;
-using drateTro.Windows;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;

@@ -1,4 +1,3 @@
-using drateTro.GlobalFramework;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using privoRo.Global;

@@ -5,7 +5,6 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Internet;
 using privoRo.Lohn;
 using privoRo.Lohn.Gehaltsplanung;
 using System;

@@ -1,6 +1,4 @@
-using drateTro.GlobalControllers;
 using drateTro.GlobalPages;
-using drateTro.LohnClientSession;
 using drateTro.LohnReisekostenModel;
 using privoRo.Global;
 using privoRo.Lohn;

@@ -1,6 +1,5 @@
 namespace drateTro.LohnReisekostenPages;
 
-using privoRo.Aufgaben;
 using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
 using System;

@@ -11,8 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Data.Common;
-using privoRo.Base;
-using privoRo.Extensions;
 using System.ComponentModel;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;

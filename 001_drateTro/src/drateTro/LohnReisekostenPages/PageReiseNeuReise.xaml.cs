@@ -8,10 +8,7 @@ using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using System.Windows.Controls;
-using drateTro.LohnReisekostenWindows;
 using System.Data.Common;
-using privoRo.Base;
-using privoRo.Extensions;
 using Telerik.Windows.Data;
 
 namespace drateTro.LohnReisekostenPages

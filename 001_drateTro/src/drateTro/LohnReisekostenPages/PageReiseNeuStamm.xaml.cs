@@ -2,8 +2,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnReisekostenModel;
 using drateTro.TelerikExtensions;
-using privoRo.Base;
-using privoRo.Extensions;
 using privoRo.Global;
 using privoRo.Lohn;
 using System.Windows;

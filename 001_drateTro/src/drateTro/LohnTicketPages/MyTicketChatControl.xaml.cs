@@ -1,12 +1,9 @@
 using drateTro.GlobalPages;
 using drateTro.LohnTicketModel.Control;
-using drateTro.Telerik.CardView.Templates.Columns;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
-using privoRo.Lohn.Groups;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Tickets;
-using privoRo.User;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,13 +1,11 @@
 using drateTro.Datev;
 using drateTro.Global;
 using drateTro.Session;
-using drateTro.Telerik.GridView.Global;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Excel;
 using privoRo.Fibu;
 using privoRo.Lohn;
-using privoRo.User;
 using GemBox.Spreadsheet;
 using Microsoft.Win32;
 using System;

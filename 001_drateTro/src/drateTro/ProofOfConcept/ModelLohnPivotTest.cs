@@ -3,7 +3,6 @@ namespace drateTro.ProofOfConcept
     using drateTro.WebApi;
     using privoRo.Lohn;
     using privoRo.Lohn.DataMitarbeiterEntgeltAggregiert;
-    using privoRo.Personalakte;
     using privoRo.Global;
     using System;
     using System.Collections.Generic;

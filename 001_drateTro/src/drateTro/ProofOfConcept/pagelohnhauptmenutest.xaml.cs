@@ -5,7 +5,6 @@ namespace drateTro.ProofOfConcept
     using drateTro.WebApi;
     using privoRo.Global;
     using privoRo.Lohn;
-    using privoRo.Personalakte;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -6,7 +6,6 @@ namespace drateTro.ProofOfConcept
     using Telerik.Pivot.Core;
     using privoRo.Global;
     using privoRo.Lohn;
-    using privoRo.Personalakte;
     using System.Windows;
     using System.Windows.Controls;
 

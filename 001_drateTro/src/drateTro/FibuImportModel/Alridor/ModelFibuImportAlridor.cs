@@ -8,17 +8,10 @@ using System.Windows;
 
 using drateTro.Global;
 using privoRo.Fibu;
-using privoRo.Artikel;
-using privoRo.Common;
 using privoRo.Excel;
 using drateTro.Session;
-using privoRo.Geraete;
 using drateTro.WebApi;
-using privoRo.Reparatur;
 using privoRo.Global;
-using privoRo.Kunden;
-using privoRo.Lieferant;
-using privoRo.Visitor;
 using GemBox.Spreadsheet;
 
 namespace drateTro.FibuImportModel.Alridor

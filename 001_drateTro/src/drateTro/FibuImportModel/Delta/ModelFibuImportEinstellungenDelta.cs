@@ -1,7 +1,5 @@
-using drateTro.Binding;
 using drateTro.Global;
 using drateTro.Session;
-using drateTro.Wpf;
 using privoRo.Fibu;
 using privoRo.Global;
 using System.Collections.Generic;

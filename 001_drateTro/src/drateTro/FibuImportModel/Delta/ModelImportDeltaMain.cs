@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using drateTro.Binding;
 using drateTro.Datev;
 using drateTro.DmsModel;
 using drateTro.Session;

@@ -9,7 +9,6 @@ using GemBox.Spreadsheet;
 using drateTro.FibuModel;
 using privoRo.Excel;
 using drateTro.Global;
-using privoRo.Service;
 using System.Text;
 using static privoRo.Fibu.DataFibuImportEinstellungen;
 

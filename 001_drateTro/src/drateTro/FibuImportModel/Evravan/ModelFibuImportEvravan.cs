@@ -11,9 +11,6 @@ using drateTro.Global;
 using drateTro.WebApi;
 using drateTro.DmsModel;
 using privoRo.Dms;
-using drateTro.Article;
-using drateTro.Binding;
-using privoRo.Article;
 using Telerik.Windows.Data;
 
 namespace drateTro.FibuImportModel.Evravan

@@ -15,7 +15,6 @@ namespace drateTro.FibuImportModel.Obdevo
     using PostSharp.Patterns.Model;
     using PostSharp.Patterns.Collections;
 
-    using drateTro.Import;
     using drateTro.FibuImportModel;
     using drateTro.Datev;
     

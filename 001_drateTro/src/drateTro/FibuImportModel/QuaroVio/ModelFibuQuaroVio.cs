@@ -14,7 +14,6 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
 using GdPicture14;
-using drateTro.ImportModel;
 using GemBox.Spreadsheet;
 
 namespace drateTro.FibuImportModel.QuaroVio

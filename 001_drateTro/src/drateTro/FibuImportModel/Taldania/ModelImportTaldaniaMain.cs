@@ -11,7 +11,6 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Fibu;
 using privoRo.Global;
-using privoRo.PayService;
 using GdPicture14;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;

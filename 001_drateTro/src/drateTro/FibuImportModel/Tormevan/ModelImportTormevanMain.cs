@@ -2,18 +2,15 @@ using System;
 using Telerik.Windows.Data;
 using drateTro.Datev;
 using drateTro.Global;
-using drateTro.Stammdaten;
 using System.Collections.Generic;
 using System.Linq;
 using GemBox.Spreadsheet;
 using System.Windows;
 using drateTro.FibuModel;
 using drateTro.Session;
-using privoRo.Common;
 using privoRo.Global;
 using privoRo.Excel;
 using privoRo.Fibu;
-using privoRo.Kunden;
 using drateTro.WebApi;
 
 namespace drateTro.FibuImportModel.Tormevan

@@ -3,7 +3,6 @@ using drateTro.LohnEinstellungenPages;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;
-using privoRo.Mitarbeiter;
 using Telerik.Windows.Data;
 
 namespace drateTro.LohnEinstellungenModel.Auswertung

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using drateTro.ContentPages.DmsNames;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
 using drateTro.Session;
-using drateTro.Telerik;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;

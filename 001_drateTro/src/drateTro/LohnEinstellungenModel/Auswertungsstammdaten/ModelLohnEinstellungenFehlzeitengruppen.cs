@@ -7,7 +7,6 @@ using privoRo.Global;
 using privoRo.Lohn;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
-using drateTro.Windows;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;

@@ -1,12 +1,9 @@
-using drateTro.UserAppRights.Lohn;
 using privoRo.Lohn;
 using drateTro.Global;
 using drateTro.LohnEinstellungenPages;
 using drateTro.GlobalPages;
 using drateTro.Session;
 using drateTro.WebApi;
-using drateTro.WebApi.Resources;
-using drateTro.WebApi.Tools;
 using privoRo.Global;
 using privoRo.Extras;
 using System;

@@ -3,7 +3,6 @@ using drateTro.LohnEinstellungenPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Global.Enums;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;

@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages.Integrationen;
-using drateTro.Saetze;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 using drateTro.Global;
-using drateTro.GlobalModel;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages.Integrationen;
 using drateTro.Session;

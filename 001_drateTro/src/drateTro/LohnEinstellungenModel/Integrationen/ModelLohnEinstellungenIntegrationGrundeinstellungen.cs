@@ -3,7 +3,6 @@ using Telerik.Windows.Data;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
-using drateTro.Framework.I18N;
 using drateTro.GlobalPages;
 using drateTro.Session;
 using privoRo.Global;

@@ -5,7 +5,6 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages.Integrationen;
 using drateTro.Session;
-using drateTro.Telerik;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.WebApi;

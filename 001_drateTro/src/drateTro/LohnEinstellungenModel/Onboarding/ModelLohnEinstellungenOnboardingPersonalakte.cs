@@ -1,13 +1,9 @@
 using drateTro.Controls;
 using drateTro.Global;
-using drateTro.LohnEinstellungenModel.Onboarding.Temp;
 using drateTro.LohnEinstellungenPages.Onboarding;
-using drateTro.LohnEinstellungenPages.Onboarding.Temp;
-using drateTro.ModelConnector;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo;
-using privoRo.AuthusersViaBase;
 using privoRo.Lohn;
 using privoRo.Lohn.Onboarding;
 using ReactiveUI;

@@ -5,8 +5,6 @@ using privoRo.Global;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using drateTro.Global;
-using drateTro.GlobalResources.ImagesAndShapes;
-using drateTro.Resources;
 using Telerik.Windows.Data;
 using privoRo.Lohn.Onboarding;
 using privoRo.Lohn.Gehaltsplanung;

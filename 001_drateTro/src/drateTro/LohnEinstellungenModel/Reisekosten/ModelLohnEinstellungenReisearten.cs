@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
-using drateTro.MCPBasicControls;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;

@@ -1,4 +1,3 @@
-using GlobalResources.Manager;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;

@@ -1,6 +1,5 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Localize;
 using drateTro.LohnEinstellungenPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -1,7 +1,6 @@
 using privoRo.Global;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.LohnEinstellungenModel.Mandanten;
 using privoRo.Lohn;
 using privoRo.Lohn.Workflow;
 using drateTro.Session;
@@ -10,9 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using drateTro.LohnEinstellungenPages;
 using drateTro.LohnEinstellungenPages.Workflow;
-using drateTro.OhvonContext;
 using drateTro.UserControls;
-using privoRo.Account;
 using Telerik.Windows.Data;
 using privoRo.Lohn.Funktionsmatrix;
 

@@ -1,6 +1,5 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.GlobalWindows;
 using drateTro.LohnEinstellungenPages;
 using drateTro.WebApi;
 using norbeVo.Workflows;

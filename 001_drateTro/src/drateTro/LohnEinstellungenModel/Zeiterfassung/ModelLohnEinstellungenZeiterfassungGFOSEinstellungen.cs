@@ -3,7 +3,6 @@ using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
-using drateTro.Translation;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;

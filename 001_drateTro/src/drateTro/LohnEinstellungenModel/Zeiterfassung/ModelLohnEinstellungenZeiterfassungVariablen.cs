@@ -14,7 +14,6 @@ using privoRo.Global;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Zeiterfassung;
-using privoRo.Resources;
 
 namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 {

@@ -1,4 +1,3 @@
-using drateTro.Extensions;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages.Zugriffsrechte;

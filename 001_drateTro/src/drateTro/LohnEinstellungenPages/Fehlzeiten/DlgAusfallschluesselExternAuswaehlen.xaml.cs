@@ -1,10 +1,7 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Fehlzeiten;
-using privoRo.Lohn.DATEV;
 using privoRo.Lohn.Fehlzeiten;
 using privoRo.Lohn.ZeiterfassungGateway;
-using privoRo.Proxies;
-using privoRo.Proxies.Lohn;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

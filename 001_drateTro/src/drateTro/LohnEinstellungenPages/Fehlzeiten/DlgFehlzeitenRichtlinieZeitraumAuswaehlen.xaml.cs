@@ -1,7 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Fehlzeiten;
 using drateTro.TelerikExtensions;
-using gv3kClientServices.Helpers;
 using privoRo.Lohn.Fehlzeiten;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,15 +1,8 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Workflow;
-using privoRo.Lohn.Bridalor;
 using privoRo.Lohn.Workflow;
-using privoRo.Proxies;
-using privoRo.Proxies.Lohn;
-using privoRo.Proxies.Lohn.Bridalor;
-using privoRo.XMLDoc;
 using System.Windows;
 using System.Windows.Controls;
-using drateTro.APFunctions.Workflow;
-using drateTro.APFunctions.Lohn;
 using Telerik.Windows.Controls;
 
 namespace drateTro.LohnEinstellungenPages.Finanzbuchhaltung

@@ -1,4 +1,3 @@
-using drateTro.GlobalModel;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Integrationen;
 using drateTro.LohnEinstellungenPages.Integrationen;

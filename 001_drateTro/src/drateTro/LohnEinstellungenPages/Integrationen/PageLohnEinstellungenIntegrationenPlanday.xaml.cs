@@ -1,13 +1,8 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Integrationen;
 using drateTro.LohnEinstellungenPages;
-using drateTro.LohnEinstellungenPages.Abteilungen;
-using drateTro.LohnEinstellungenPages.Kontentypen;
-using drateTro.LohnEinstellungenPages.Lohnarten;
-using drateTro.Services;
 using privoRo.Lohn;
 using privoRo.Lohn.Integrationen.Planday;
-using zendedorPortableService;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

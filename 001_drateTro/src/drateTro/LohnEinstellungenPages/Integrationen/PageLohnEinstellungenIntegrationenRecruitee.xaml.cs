@@ -1,16 +1,8 @@
-using drateTro.Clients;
-using drateTro.DialogPages;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Integrationen;
 using drateTro.LohnEinstellungenPages;
-using drateTro.LohnEinstellungenPages.Abteilungen;
-using drateTro.LohnEinstellungenPages.Kontentypen;
-using drateTro.LohnEinstellungenPages.Lohnarten;
-using drateTro.ProtokollPages;
-using drateTro.Services;
 using privoRo.Lohn;
 using privoRo.Lohn.Integrationen;
-using zendedorPortableService;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

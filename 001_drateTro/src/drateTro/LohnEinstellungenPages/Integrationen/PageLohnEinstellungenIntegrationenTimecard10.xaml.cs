@@ -1,10 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Integrationen;
 using drateTro.LohnEinstellungenPages;
-using drateTro.LohnEinstellungenPages.Abteilungen;
-using drateTro.LohnEinstellungenPages.Kontentypen;
-using drateTro.LohnEinstellungenPages.Lohnarten;
-using drateTro.Services;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,15 +1,11 @@
 using drateTro.BridalorControls;
 using privoRo.Lohn;
 using privoRo.Lohn.Integrationen;
-using privoRo.Lohn.Integrationen.Ueberleitungen;
-using zendedorPortableService;
 using System.Collections.Concurrent;
 using System.Windows.Controls;
 using System.Windows;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using drateTro.LohnEinstellungenModel.Integrationen;
-using drateTro.Services;
-using privoRo.Lohn.EntgelteTypen;
 using drateTro.GlobalPages;
 
 namespace drateTro.LohnEinstellungenPages.Integrationen

@@ -1,7 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Onboarding;
-using drateTro.LohnGlobalPages;
 using privoRo;
 using privoRo.Lohn;
 using privoRo.Lohn.Integrationen.Gfos;

@@ -1,6 +1,5 @@
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Onboarding;
-using privoRo.Lohn.Integrationen.Personal.Nativ;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -2,7 +2,6 @@
 
 using CommunityToolkit.Mvvm.Messaging;
 using drateTro.GlobalPages;
-using privoRo.Kern.Core;
 using Kjs.Windows.MessageBoxesWindow;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;

@@ -1,4 +1,3 @@
-using privoRoMapper;
 using Newtonsoft.Json;
 using privoRo.Lohn;
 using privoRo.Lohn.Zeiterfassung;

@@ -5,7 +5,6 @@ using Telerik.Windows.Controls.GridView;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
-using MyApplication;
 using drateTro.UserControls;
 using privoRo.Lohn.Zeiterfassung;
 using drateTro.WebApi;

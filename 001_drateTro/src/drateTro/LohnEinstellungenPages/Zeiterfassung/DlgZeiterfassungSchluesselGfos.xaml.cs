@@ -5,7 +5,6 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
 using privoRo.Lohn.Integrationen.Gfos.DataGfosMitarbeiterStammdatenZusatzinfo;
-using MyApplication;
 using drateTro.UserControls;
 
 namespace drateTro.LohnEinstellungenPages.Zeiterfassung

@@ -10,7 +10,6 @@ using drateTro.TelerikExtensions;
 using privoRo.Lohn.Zeiterfassung;
 using privoRo.Global;
 using drateTro.LohnEinstellungenModel.Zeiterfassung;
-using MyApplication;
 
 namespace drateTro.LohnEinstellungenPages.Zeiterfassung
 {

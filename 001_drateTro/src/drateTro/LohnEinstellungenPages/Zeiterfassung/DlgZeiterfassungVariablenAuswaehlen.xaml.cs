@@ -3,7 +3,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
-using MyApplication;
 using drateTro.LohnEinstellungenModel.Zeiterfassung;
 using privoRo.Lohn.Zeiterfassung;
 

@@ -1,6 +1,5 @@
 using drateTro.GlobalPages;
 using Telerik.Windows.Controls;
-using drateTro.Converters;
 using drateTro.LohnEinstellungenModel.Zeiterfassung;
 using privoRo.Lohn.Zeiterfassung;
 using drateTro.Global;

@@ -2,7 +2,6 @@ using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Controls;
-using drateTro.Converters;
 using drateTro.LohnEinstellungenModel.Zeiterfassung;
 using privoRo.Lohn;
 

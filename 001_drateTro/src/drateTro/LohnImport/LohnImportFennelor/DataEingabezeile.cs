@@ -1,12 +1,7 @@
-using drateTro.GlobalFunctions;
 using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using drateTro.TelerikExtensions;
-using gv3kMapper.Service;
-using gv3kPageLoadData.Model;
-using privoRo.Enums;
 using privoRo.Lohn;
-using privoRo.Mitarbeiter;
 using Microsoft.Win32;
 using System;
 using System.Windows.Controls;

@@ -1,9 +1,7 @@
 using drateTro.Global;
-using drateTro.GlobalDialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using drateTro.LohnPages;
-using drateTro.MyDataControls;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Excel;

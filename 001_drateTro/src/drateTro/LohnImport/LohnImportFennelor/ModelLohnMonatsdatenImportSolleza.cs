@@ -15,7 +15,6 @@ using drateTro.GlobalPages;
 using drateTro.WebApi;
 using drateTro.Session;
 using drateTro.Global;
-using drateTro.Printing;
 using privoRo.Excel;
 
 namespace drateTro.LohnImport.LohnImportFennelor

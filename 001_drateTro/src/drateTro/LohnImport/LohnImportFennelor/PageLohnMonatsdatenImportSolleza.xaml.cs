@@ -1,4 +1,3 @@
-using drateTro.GlobalDialogs;
 using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using drateTro.LohnPages;

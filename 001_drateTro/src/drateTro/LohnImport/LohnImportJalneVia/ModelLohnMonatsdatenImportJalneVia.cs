@@ -12,7 +12,6 @@ using static drateTro.GlobalPages.MyBackgroundWorkerPage;
 using drateTro.TelerikExtensions;
 using privoRo.Excel;
 using privoRo.Global;
-using drateTro.Timer;
 using GemBox.Spreadsheet;
 
 namespace drateTro.LohnImport.LohnImportJalneVia

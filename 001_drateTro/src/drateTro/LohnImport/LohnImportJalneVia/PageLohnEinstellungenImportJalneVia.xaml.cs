@@ -1,7 +1,5 @@
 using drateTro.GlobalPages;
 using drateTro.LohnImport.LohnImportJalneVia;
-using drateTro.LohnImport.LohnImportSchablone;
-using privoRo.Lohn.LohnImport;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using System.Windows.Controls;

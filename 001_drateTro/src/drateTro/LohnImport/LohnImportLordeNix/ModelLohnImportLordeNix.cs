@@ -1,10 +1,7 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.LohnExportPages;
-using drateTro.ReportPages;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
-using drateTro.TelerikHilfsklassen;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;

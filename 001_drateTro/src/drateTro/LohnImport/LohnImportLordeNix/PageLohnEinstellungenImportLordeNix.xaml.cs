@@ -10,9 +10,7 @@ using Telerik.Windows.Controls.GridView;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
-using drateTro.TelerikHilfsklassen;
 using drateTro.WebApi;
-using privoRo.Kalender;
 using privoRo.Lohn.Fehlzeiten;
 
 namespace drateTro.LohnImport.LohnImportLordeNix

@@ -10,8 +10,6 @@ using System.Windows.Controls;
 using drateTro.WebApi;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.LohnContent;
-using drateTro.Lohn;
 using drateTro.LohnModel;
 using drateTro.Session;
 using privoRo.Excel;

@@ -1,7 +1,5 @@
 using zendedor.PdfModel;
 using drateTro.Global;
-using drateTro.UserControlsLohnPersonalakte.Dokumentvorlagen.Verwalten;
-using drateTro.UserControlsLohnPersonalakte.Workflow;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumentvorlagen;

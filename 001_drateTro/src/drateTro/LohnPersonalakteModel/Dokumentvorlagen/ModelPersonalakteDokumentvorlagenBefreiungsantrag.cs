@@ -1,4 +1,3 @@
-using drateTro.Dialogs.GdPictureDialog;
 using Telerik.Document.Common.Model;
 using Telerik.Windows.Data;
 using Telerik.Windows.Documents.Fixed.Model;
@@ -12,12 +11,9 @@ using privoRo.Lohn;
 using privoRo.Global;
 using static System.Windows.Forms.LinkLabel;
 using privoRo.Lohn.Dokumentvorlagen;
-using drateTro.Commands.DokumentView;
 using Newtonsoft.Json.Linq;
 using static privoRo.Global.MyGlobalEnums;
-using drateTro.Datenzugriff;
 using drateTro.Session;
-using drateTro.QueryViews;
 using Microsoft.AspNetCore.SignalR;
 using ReactiveUI;
 using Telerik.Windows.Controls;

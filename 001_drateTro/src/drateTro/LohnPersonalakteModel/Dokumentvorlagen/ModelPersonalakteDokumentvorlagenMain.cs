@@ -1,13 +1,12 @@
 using System;
 using drateTro.Global;
-using drateTro.Lohn;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumentvorlagen;
 using Telerik.Windows.Controls;
-using static MainWindow;
+using static drateTro.MainWindow;
 using Telerik.Windows.Data;
 using ReactiveUI;
 using ReactiveUI.Primitives;

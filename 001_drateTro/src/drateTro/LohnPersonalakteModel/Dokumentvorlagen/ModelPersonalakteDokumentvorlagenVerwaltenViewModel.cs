@@ -1,7 +1,6 @@
 using zendedor.Controls;
 using zendedor.PdfModel;
 using drateTro.Global;
-using drateTro.Lohn;
 using drateTro.TelerikExtensions;
 using drateTro.Session;
 using drateTro.LohnPersonalaktePages;

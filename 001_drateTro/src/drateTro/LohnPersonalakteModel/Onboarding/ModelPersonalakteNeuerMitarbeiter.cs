@@ -4,7 +4,6 @@ using Telerik.Windows.Data;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalaktePages.Onboarding;
-using drateTro.LohnWerkzeugePages.Import;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

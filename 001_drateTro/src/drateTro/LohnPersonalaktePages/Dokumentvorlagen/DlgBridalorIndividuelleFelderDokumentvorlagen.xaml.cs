@@ -5,7 +5,6 @@ using drateTro.TelerikExtensions;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumenttyp;
-using zendedorWPFLib.Extensions;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 using ReactiveUI.Primitives.Signals;

@@ -6,9 +6,6 @@ using System.Windows.Controls;
 using privoRo.Lohn;
 using Telerik.Windows.Controls;
 using privoRo.Lohn.Dokumentvorlagen;
-using drateTro.Services;
-using drateTro.ExportWindows.Dokumentexport;
-using drateTro.LohnViewModels.Dokumentvorlagen;
 using ReactiveUI;
 
 namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
