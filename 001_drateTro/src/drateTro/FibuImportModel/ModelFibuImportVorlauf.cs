@@ -6,7 +6,7 @@ using Telerik.Windows.Data;
 using Telerik.Windows.Controls;
 using privoRo.Excel;
 using privoRo.Fibu;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using drateTro.Session;
 using drateTro.WebApi;
 using drateTro.Global;

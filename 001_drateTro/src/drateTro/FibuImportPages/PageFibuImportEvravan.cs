@@ -9,7 +9,7 @@ using drateTro.FibuImportModel.Evravan;
 using drateTro.FibuPages;
 using drateTro.Global;
 using privoRo;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using privoRo.Fibu;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;

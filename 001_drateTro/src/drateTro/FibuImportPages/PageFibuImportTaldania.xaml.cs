@@ -2,7 +2,7 @@ using drateTro.FibuImportModel;
 using drateTro.FibuImportModel.Taldania;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using privoRo.Fibu;
 using Microsoft.Win32;
 using System;

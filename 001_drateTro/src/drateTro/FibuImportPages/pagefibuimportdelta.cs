@@ -7,7 +7,7 @@ using drateTro.FibuImportModel.Delta;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
 using privoRo;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using privoRo.Fibu;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;

@@ -1,6 +1,6 @@
 using drateTro.Global;
 using privoRo.DatevReweData;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using privoRo.Fibu;
 using privoRo.Global;
 using System;

@@ -7,7 +7,7 @@ using drateTro.FibuPages;
 using drateTro.Global;
 using drateTro.Session;
 using drateTro.WebApi;
-using privoRo.DatevReweData.XmlDatevReweStamm;
+using static privoRo.DatevReweData.XmlDatevReweStamm;
 using privoRo.Excel;
 using privoRo.Fibu;
 using GemBox.Spreadsheet;

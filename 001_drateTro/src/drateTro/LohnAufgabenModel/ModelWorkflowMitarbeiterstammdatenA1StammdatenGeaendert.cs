@@ -5,7 +5,7 @@ using Telerik.Windows.Data;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.Lohn.Workflow;
 using drateTro.WebApi;
 using drateTro.GlobalPages;

@@ -11,7 +11,7 @@ using Telerik.Windows.Controls;
 using UploadCancellingEventArgs = Telerik.Windows.Controls.UploadCancellingEventArgs;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 
 namespace drateTro.LohnAufgabenModel
 {

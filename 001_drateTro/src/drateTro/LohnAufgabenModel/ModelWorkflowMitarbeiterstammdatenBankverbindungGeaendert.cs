@@ -7,10 +7,10 @@ using privoRo.Lohn.Dashboard;
 using privoRo.Lohn.Mitarbeiterportal;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Workflow;
 using drateTro.GlobalPages;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 
 namespace drateTro.LohnAufgabenModel;
 

@@ -4,7 +4,7 @@ using drateTro.LohnMitarbeiterportalPages;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Workflow;
 using Telerik.Windows.Controls;
 

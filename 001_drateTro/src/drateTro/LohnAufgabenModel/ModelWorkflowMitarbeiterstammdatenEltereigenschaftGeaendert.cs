@@ -7,7 +7,7 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Dashboard;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Workflow;
 

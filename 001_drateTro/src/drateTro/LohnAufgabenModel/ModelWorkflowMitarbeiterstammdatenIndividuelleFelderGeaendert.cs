@@ -6,9 +6,9 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.Lohn.Workflow;
 
 namespace drateTro.LohnAufgabenModel;

@@ -5,7 +5,7 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dashboard;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.Lohn.Workflow;
 using System.Linq;
 using System.Windows;

@@ -1,7 +1,7 @@
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;

@@ -3,7 +3,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnAufgabenModel;
 using drateTro.LohnTicketPages;
 using drateTro.TelerikExtensions;
-using privoRo.Lohn.Dashboard.DataDashboardWidgetAufgabenZusatzinfo;
+using static privoRo.Lohn.Dashboard.DataDashboardWidgetAufgabenZusatzinfo;
 using privoRo.Lohn.Workflow;
 using System;
 using System.Windows;

@@ -1,10 +1,10 @@
 using drateTro.Global;
-using drateTro.GlobalPages.MyPageBackgroundWorker;
+using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using drateTro.LohnAuswertungenPagesNeu;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Auswertungen;
 using privoRo.Lohn.Auswertungen.Einstellungen;

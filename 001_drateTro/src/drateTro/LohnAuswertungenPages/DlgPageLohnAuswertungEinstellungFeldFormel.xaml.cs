@@ -1,6 +1,6 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.LohnAuswertungenNeu.ModelLohnAuswertungEinstellungFeldBearbeiten;
+using static drateTro.LohnAuswertungenNeu.ModelLohnAuswertungEinstellungFeldBearbeiten;
 using drateTro.UserControls;
 using NCalc;
 using NCalc.Handlers;

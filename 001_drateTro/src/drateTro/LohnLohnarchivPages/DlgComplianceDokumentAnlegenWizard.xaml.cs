@@ -1,5 +1,5 @@
 using drateTro.GlobalPages;
-using drateTro.BridalorControls.BridalorLookup;
+using static drateTro.BridalorControls.BridalorLookup;
 using drateTro.LohnLohnarchivModel;
 using drateTro.UserControls.Wizard;
 using ReactiveUI.Primitives;

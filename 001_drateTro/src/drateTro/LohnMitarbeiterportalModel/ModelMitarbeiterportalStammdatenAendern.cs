@@ -10,7 +10,7 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Personalstammdaten;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.WorkflowsShared;
 using drateTro.WebApi;
 using drateTro.GlobalPages;

@@ -4,7 +4,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalModel;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn;
-using privoRo.Lohn.Solratia.DataSolratiaA1ClientEntsendung;
+using static privoRo.Lohn.Solratia.DataSolratiaA1ClientEntsendung;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 

@@ -2,7 +2,7 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
+using static privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

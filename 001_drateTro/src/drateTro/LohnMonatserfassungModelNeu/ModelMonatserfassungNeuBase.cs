@@ -9,7 +9,7 @@ using drateTro.UserControls;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
+using static privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
 namespace drateTro.LohnMonatserfassungModelNeu;
 
 /// <summary>

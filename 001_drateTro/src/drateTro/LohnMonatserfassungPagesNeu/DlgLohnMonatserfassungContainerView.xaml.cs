@@ -14,7 +14,7 @@ using drateTro.LohnMonatserfassungModel;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
+using static privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.Monatserfassung;
 

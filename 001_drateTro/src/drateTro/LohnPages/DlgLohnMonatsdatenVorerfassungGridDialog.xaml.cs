@@ -10,8 +10,8 @@ using privoRo.Lohn;
 using drateTro.GlobalPages;
 using Telerik.Windows.Controls.Spreadsheet;
 using Telerik.Windows.Documents.Spreadsheet.Model;
-using privoRo.Lohn.DataLohnMonatsdatenVorerfassungGridDialog;
-using privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
+using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungGridDialog;
+using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
 using privoRo.Global;
 
 namespace drateTro.LohnPages

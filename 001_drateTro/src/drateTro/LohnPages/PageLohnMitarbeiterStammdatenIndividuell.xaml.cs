@@ -4,7 +4,7 @@ using privoRo.Lohn;
 using privoRo.Global;
 using System.Windows;
 using System.Windows.Controls;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.LohnPages
 {

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.LohnPages
 {

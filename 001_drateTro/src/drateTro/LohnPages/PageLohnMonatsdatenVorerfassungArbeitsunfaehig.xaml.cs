@@ -5,7 +5,7 @@ using privoRo.Lohn.Fehlzeiten;
 using System.Windows;
 using System.Windows.Controls;
 using privoRo.Lohn;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using Telerik.Windows.Controls;
 
 

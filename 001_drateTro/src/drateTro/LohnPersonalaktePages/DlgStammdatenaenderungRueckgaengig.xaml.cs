@@ -2,7 +2,7 @@ using drateTro.Global;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using Telerik.Windows.Data;
 
 namespace drateTro.LohnPersonalaktePages

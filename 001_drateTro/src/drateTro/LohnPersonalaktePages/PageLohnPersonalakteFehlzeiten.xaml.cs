@@ -3,7 +3,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.UserControls;
-using drateTro.UserControls.MyCalendarModel;
+using static drateTro.UserControls.MyCalendarModel;
 using privoRo.Lohn.Fehlzeiten;
 using System;
 using System.Linq;

@@ -2,7 +2,7 @@ namespace drateTro.ProofOfConcept
 {
     using drateTro.WebApi;
     using privoRo.Lohn;
-    using privoRo.Lohn.DataMitarbeiterEntgeltAggregiert;
+    using static privoRo.Lohn.DataMitarbeiterEntgeltAggregiert;
     using privoRo.Global;
     using System;
     using System.Collections.Generic;

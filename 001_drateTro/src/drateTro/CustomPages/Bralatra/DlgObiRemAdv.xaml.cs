@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using drateTro.Custom.Bralatra;
-using drateTro.Custom.Bralatra.DataRemAdv;
+using static drateTro.Custom.Bralatra.DataRemAdv;
 using privoRo.Global;
 using Microsoft.Win32;
 using Telerik.Windows.Data;

@@ -1,5 +1,5 @@
 using drateTro.Custom.Bralatra;
-using drateTro.Custom.Bralatra.DataRemAdv;
+using static drateTro.Custom.Bralatra.DataRemAdv;
 using privoRo.Global;
 using Microsoft.Win32;
 using System;

@@ -6,7 +6,7 @@ using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.DataLohnZugriffsrechte;
+using static privoRo.Lohn.DataLohnZugriffsrechte;
 using System;
 using System.Collections.Generic;
 using Telerik.Windows.Controls;

@@ -9,7 +9,7 @@ using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Lohn.DataLohnZugriffsrechte;
+using static privoRo.Lohn.DataLohnZugriffsrechte;
 
 namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 {

@@ -1,7 +1,7 @@
 #nullable disable
 
 using privoRo.Lohn;
-using privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
+using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
 using Telerik.Windows.Controls;
 
 namespace drateTro.LohnEinstellungenPages.Monatserfassung

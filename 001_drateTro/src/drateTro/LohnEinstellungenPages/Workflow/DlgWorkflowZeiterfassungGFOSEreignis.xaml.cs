@@ -4,7 +4,7 @@ using drateTro.TelerikExtensions;
 using privoRo.Global;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Monatsdaten;
-using privoRo.WorkflowsShared.Templates.DataWorkflowZeiterfassungGFOS;
+using static privoRo.WorkflowsShared.Templates.DataWorkflowZeiterfassungGFOS;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,7 @@ using Telerik.Windows.Controls.GridView;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
-using privoRo.Lohn.Integrationen.Gfos.DataGfosMitarbeiterStammdatenZusatzinfo;
+using static privoRo.Lohn.Integrationen.Gfos.DataGfosMitarbeiterStammdatenZusatzinfo;
 using drateTro.UserControls;
 
 namespace drateTro.LohnEinstellungenPages.Zeiterfassung
