@@ -26,7 +26,7 @@ namespace drateTro.LohnPersonalaktePages
         /// </summary>
         public void Refresh(LohnResult result)
         {
-            MandantMitarbeiterStammClient? mitarbeiterClient = result?.MandantMitarbeiterStammClient;
+            DataLohnMandantMitarbeiterStammClient? mitarbeiterClient = result?.MandantMitarbeiterStammClient;
             
             if (mitarbeiterClient == null)
                 return;

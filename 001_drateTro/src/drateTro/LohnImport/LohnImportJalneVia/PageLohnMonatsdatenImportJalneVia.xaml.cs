@@ -34,7 +34,7 @@ namespace drateTro.LohnImport.LohnImportJalneVia
 
       #region Interface IMyPageLohnMonatsdaten
 
-      public drateTro.LohnProcessPages.PageLohnMonatsdatenMain ParentPage { get; set; }
+      public drateTro.LohnPages.PageLohnMonatsdatenVorerfassungMain ParentPage { get; set; }
       public MyToolbarItems ToolbarItems { get; set; }
 
       public void OnPageExit()
