@@ -4,7 +4,6 @@ using drateTro.Global;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
-using privoRo.Global.WorkflowBase.Aenderungen;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Workflow;
@@ -12,7 +11,7 @@ using Telerik.Windows.Controls;
 using UploadCancellingEventArgs = Telerik.Windows.Controls.UploadCancellingEventArgs;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 
 namespace drateTro.LohnAufgabenModel
 {

@@ -1,11 +1,10 @@
 using drateTro.LohnModel;
 using drateTro.GlobalPages;
 using privoRo.Lohn;
-using privoRo.DatenbankMapper.Lohn;
 using privoRo.Global;
 using System.Windows;
 using System.Windows.Controls;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.LohnPages
 {
