@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ClosedXML.Excel;
 using ExcelDataReader;
@@ -186,7 +187,10 @@ namespace GemBox.Spreadsheet
         private object Convert(string text)
         {
             if (ParseNumbers && double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double number)) return number;
-            if (ParseDates && DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime date)) return date;
+            // Only a whole date of the current culture, with or without its time, reads as a date.
+            var info = CultureInfo.CurrentCulture.DateTimeFormat;
+            if (ParseDates && DateTime.TryParseExact(text, info.GetAllDateTimePatterns('d').Concat(info.GetAllDateTimePatterns('G')).ToArray(),
+                CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime date)) return date;
             return text;
         }
 
