@@ -1,0 +1,572 @@
+// Stand-in for Telerik UI for WPF: grid columns on the WPF DataGridColumn; cells are built by CreateCellElement.
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
+using Telerik.Windows.Controls.GridView;
+using Telerik.Windows.Data;
+
+namespace Telerik.Windows.Controls
+{
+    public enum GridViewLengthUnitType
+    {
+        Auto,
+        Pixel,
+        SizeToCells,
+        SizeToHeader,
+        Star
+    }
+
+    /// <summary>Column width: a pixel value, Auto, size-to-cells, size-to-header or a star share.</summary>
+    [TypeConverter(typeof(GridViewLengthConverter))]
+    public struct GridViewLength : IEquatable<GridViewLength>
+    {
+        public GridViewLength(double pixels) : this(pixels, GridViewLengthUnitType.Pixel)
+        {
+        }
+
+        public GridViewLength(double value, GridViewLengthUnitType type)
+        {
+            Value = value;
+            UnitType = type;
+        }
+
+        public double Value { get; }
+
+        public GridViewLengthUnitType UnitType { get; }
+
+        public bool IsAuto => UnitType == GridViewLengthUnitType.Auto;
+
+        public bool IsStar => UnitType == GridViewLengthUnitType.Star;
+
+        public bool IsAbsolute => UnitType == GridViewLengthUnitType.Pixel;
+
+        public static GridViewLength Auto => new GridViewLength(1, GridViewLengthUnitType.Auto);
+
+        public static GridViewLength SizeToCells => new GridViewLength(1, GridViewLengthUnitType.SizeToCells);
+
+        public static GridViewLength SizeToHeader => new GridViewLength(1, GridViewLengthUnitType.SizeToHeader);
+
+        public static GridViewLength Star => new GridViewLength(1, GridViewLengthUnitType.Star);
+
+        public static implicit operator DataGridLength(GridViewLength length)
+        {
+            switch (length.UnitType)
+            {
+                case GridViewLengthUnitType.Auto: return DataGridLength.Auto;
+                case GridViewLengthUnitType.SizeToCells: return DataGridLength.SizeToCells;
+                case GridViewLengthUnitType.SizeToHeader: return DataGridLength.SizeToHeader;
+                case GridViewLengthUnitType.Star: return new DataGridLength(length.Value, DataGridLengthUnitType.Star);
+                default: return new DataGridLength(length.Value);
+            }
+        }
+
+        public static implicit operator GridViewLength(DataGridLength length)
+        {
+            switch (length.UnitType)
+            {
+                case DataGridLengthUnitType.Auto: return Auto;
+                case DataGridLengthUnitType.SizeToCells: return SizeToCells;
+                case DataGridLengthUnitType.SizeToHeader: return SizeToHeader;
+                case DataGridLengthUnitType.Star: return new GridViewLength(length.Value, GridViewLengthUnitType.Star);
+                default: return new GridViewLength(length.Value);
+            }
+        }
+
+        public static implicit operator GridViewLength(double pixels) => new GridViewLength(pixels);
+
+        public bool Equals(GridViewLength other) => UnitType == other.UnitType && Value.Equals(other.Value);
+
+        public override bool Equals(object obj) => obj is GridViewLength other && Equals(other);
+
+        public override int GetHashCode() => Value.GetHashCode() ^ (int)UnitType;
+
+        public static bool operator ==(GridViewLength a, GridViewLength b) => a.Equals(b);
+
+        public static bool operator !=(GridViewLength a, GridViewLength b) => !a.Equals(b);
+
+        public override string ToString() => ((DataGridLength)this).ToString();
+    }
+
+    public class GridViewLengthConverter : TypeConverter
+    {
+        private static readonly DataGridLengthConverter Inner = new DataGridLengthConverter();
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => Inner.CanConvertFrom(context, sourceType);
+
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+            => (GridViewLength)(DataGridLength)Inner.ConvertFrom(context, culture, value);
+
+        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType) => destinationType == typeof(string);
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            => value is GridViewLength length ? Inner.ConvertTo(context, culture, (DataGridLength)length, destinationType) : base.ConvertTo(context, culture, value, destinationType);
+    }
+
+    public enum SortingState
+    {
+        None,
+        Ascending,
+        Descending
+    }
+
+    /// <summary>A grid column; the cell content comes from CellTemplate, CellTemplateSelector or CreateCellElement.</summary>
+    public class GridViewColumn : DataGridColumn
+    {
+        public static new readonly DependencyProperty WidthProperty = DependencyProperty.Register(
+            nameof(Width), typeof(GridViewLength), typeof(GridViewColumn),
+            new PropertyMetadata(GridViewLength.Auto, (d, e) => ((DataGridColumn)d).Width = (GridViewLength)e.NewValue));
+
+        public static readonly DependencyProperty UniqueNameProperty = DependencyProperty.Register(
+            nameof(UniqueName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register(
+            nameof(IsVisible), typeof(bool), typeof(GridViewColumn),
+            new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed));
+
+        public static readonly DependencyProperty IsFilterableProperty = DependencyProperty.Register(
+            nameof(IsFilterable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty IsGroupableProperty = DependencyProperty.Register(
+            nameof(IsGroupable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty IsResizableProperty = DependencyProperty.Register(
+            nameof(IsResizable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).CanUserResize = (bool)e.NewValue));
+
+        public static readonly DependencyProperty IsSortableProperty = DependencyProperty.Register(
+            nameof(IsSortable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).CanUserSort = (bool)e.NewValue));
+
+        public static readonly DependencyProperty SortingStateProperty = DependencyProperty.Register(
+            nameof(SortingState), typeof(SortingState), typeof(GridViewColumn), new PropertyMetadata(SortingState.None, (d, e) =>
+            {
+                var state = (SortingState)e.NewValue;
+                ((DataGridColumn)d).SortDirection = state == SortingState.None ? (ListSortDirection?)null
+                    : state == SortingState.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
+            }));
+
+        public static readonly DependencyProperty TextAlignmentProperty = DependencyProperty.Register(
+            nameof(TextAlignment), typeof(TextAlignment), typeof(GridViewColumn), new PropertyMetadata(TextAlignment.Left));
+
+        public static readonly DependencyProperty CellTemplateProperty = DependencyProperty.Register(
+            nameof(CellTemplate), typeof(DataTemplate), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CellTemplateSelectorProperty = DependencyProperty.Register(
+            nameof(CellTemplateSelector), typeof(DataTemplateSelector), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CellEditTemplateProperty = DependencyProperty.Register(
+            nameof(CellEditTemplate), typeof(DataTemplate), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty FooterProperty = DependencyProperty.Register(
+            nameof(Footer), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty ColumnGroupNameProperty = DependencyProperty.Register(
+            nameof(ColumnGroupName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty ShowDistinctFiltersProperty = DependencyProperty.Register(
+            nameof(ShowDistinctFilters), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty HeaderTextAlignmentProperty = DependencyProperty.Register(
+            nameof(HeaderTextAlignment), typeof(TextAlignment), typeof(GridViewColumn), new PropertyMetadata(TextAlignment.Left));
+
+        private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
+
+        [TypeConverter(typeof(GridViewLengthConverter))]
+        public new GridViewLength Width
+        {
+            get => (GridViewLength)GetValue(WidthProperty);
+            set => SetValue(WidthProperty, value);
+        }
+
+        public string UniqueName
+        {
+            get => (string)GetValue(UniqueNameProperty);
+            set => SetValue(UniqueNameProperty, value);
+        }
+
+        public bool IsVisible
+        {
+            get => (bool)GetValue(IsVisibleProperty);
+            set => SetValue(IsVisibleProperty, value);
+        }
+
+        public bool IsFilterable
+        {
+            get => (bool)GetValue(IsFilterableProperty);
+            set => SetValue(IsFilterableProperty, value);
+        }
+
+        public bool IsGroupable
+        {
+            get => (bool)GetValue(IsGroupableProperty);
+            set => SetValue(IsGroupableProperty, value);
+        }
+
+        public bool IsResizable
+        {
+            get => (bool)GetValue(IsResizableProperty);
+            set => SetValue(IsResizableProperty, value);
+        }
+
+        public bool IsSortable
+        {
+            get => (bool)GetValue(IsSortableProperty);
+            set => SetValue(IsSortableProperty, value);
+        }
+
+        public SortingState SortingState
+        {
+            get => (SortingState)GetValue(SortingStateProperty);
+            set => SetValue(SortingStateProperty, value);
+        }
+
+        public TextAlignment TextAlignment
+        {
+            get => (TextAlignment)GetValue(TextAlignmentProperty);
+            set => SetValue(TextAlignmentProperty, value);
+        }
+
+        public DataTemplate CellTemplate
+        {
+            get => (DataTemplate)GetValue(CellTemplateProperty);
+            set => SetValue(CellTemplateProperty, value);
+        }
+
+        public DataTemplateSelector CellTemplateSelector
+        {
+            get => (DataTemplateSelector)GetValue(CellTemplateSelectorProperty);
+            set => SetValue(CellTemplateSelectorProperty, value);
+        }
+
+        public DataTemplate CellEditTemplate
+        {
+            get => (DataTemplate)GetValue(CellEditTemplateProperty);
+            set => SetValue(CellEditTemplateProperty, value);
+        }
+
+        public object Footer
+        {
+            get => GetValue(FooterProperty);
+            set => SetValue(FooterProperty, value);
+        }
+
+        public string ColumnGroupName
+        {
+            get => (string)GetValue(ColumnGroupNameProperty);
+            set => SetValue(ColumnGroupNameProperty, value);
+        }
+
+        public bool ShowDistinctFilters
+        {
+            get => (bool)GetValue(ShowDistinctFiltersProperty);
+            set => SetValue(ShowDistinctFiltersProperty, value);
+        }
+
+        public TextAlignment HeaderTextAlignment
+        {
+            get => (TextAlignment)GetValue(HeaderTextAlignmentProperty);
+            set => SetValue(HeaderTextAlignmentProperty, value);
+        }
+
+        /// <summary>The aggregates shown in the column footer and the group footers.</summary>
+        public AggregateFunctionCollection AggregateFunctions => aggregateFunctions;
+
+        /// <summary>The grid that shows this column.</summary>
+        public GridViewDataControl DataControl => DataGridOwner as GridViewDataControl;
+
+        /// <summary>The dependency property of the cell element that carries the bound value.</summary>
+        public DependencyProperty BindingTarget { get; set; }
+
+        /// <summary>Builds the element of a cell in view mode.</summary>
+        public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
+        {
+            return new TextBlock();
+        }
+
+        /// <summary>Builds the element of a cell in edit mode.</summary>
+        public virtual FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
+        {
+            return CreateCellElement(cell, dataItem);
+        }
+
+        /// <summary>Returns the value that an editor holds.</summary>
+        public virtual object GetNewValueFromEditor(object editor)
+        {
+            return editor is DependencyObject d && BindingTarget != null ? d.GetValue(BindingTarget) : null;
+        }
+
+        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+        {
+            var template = CellTemplateSelector?.SelectTemplate(dataItem, cell) ?? CellTemplate;
+            if (template != null)
+                return new ContentPresenter { Content = dataItem, ContentTemplate = template };
+            var element = CreateCellElement(cell as GridViewCell, dataItem);
+            if (element is TextBlock text && TextAlignment != TextAlignment.Left)
+                text.TextAlignment = TextAlignment;
+            return element;
+        }
+
+        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
+        {
+            if (CellEditTemplate != null)
+                return new ContentPresenter { Content = dataItem, ContentTemplate = CellEditTemplate };
+            return CreateCellEditElement(cell as GridViewCell, dataItem);
+        }
+
+        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
+        {
+            if (editingElement is TextBox textBox)
+            {
+                textBox.Focus();
+                textBox.SelectAll();
+                return textBox.Text;
+            }
+            var focusable = editingElement is ContentPresenter presenter && System.Windows.Media.VisualTreeHelper.GetChildrenCount(presenter) > 0
+                ? System.Windows.Media.VisualTreeHelper.GetChild(presenter, 0) as UIElement
+                : editingElement;
+            focusable?.Focus();
+            return GetNewValueFromEditor(editingElement);
+        }
+
+        protected override bool CommitCellEdit(FrameworkElement editingElement)
+        {
+            foreach (var expression in BindingOperations.GetSourceUpdatingBindings(editingElement))
+                expression.UpdateSource();
+            return true;
+        }
+    }
+
+    /// <summary>A column bound to one member of the row item through DataMemberBinding.</summary>
+    public class GridViewBoundColumnBase : GridViewColumn
+    {
+        public static readonly DependencyProperty DataFormatStringProperty = DependencyProperty.Register(
+            nameof(DataFormatString), typeof(string), typeof(GridViewBoundColumnBase), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty DataTypeProperty = DependencyProperty.Register(
+            nameof(DataType), typeof(Type), typeof(GridViewBoundColumnBase), new PropertyMetadata(null));
+
+        private Binding dataMemberBinding;
+
+        public Binding DataMemberBinding
+        {
+            get => dataMemberBinding;
+            set
+            {
+                dataMemberBinding = value;
+                if (value?.Path != null)
+                {
+                    if (string.IsNullOrEmpty(SortMemberPath))
+                        SortMemberPath = value.Path.Path;
+                    if (Header == null)
+                        Header = value.Path.Path;
+                }
+            }
+        }
+
+        public string DataFormatString
+        {
+            get => (string)GetValue(DataFormatStringProperty);
+            set => SetValue(DataFormatStringProperty, value);
+        }
+
+        public Type DataType
+        {
+            get => (Type)GetValue(DataTypeProperty);
+            set => SetValue(DataTypeProperty, value);
+        }
+
+        /// <summary>Returns a copy of DataMemberBinding for one cell element.</summary>
+        protected Binding CreateValueBinding(BindingMode mode)
+        {
+            var source = DataMemberBinding;
+            if (source == null)
+                return null;
+            var binding = new Binding
+            {
+                Path = source.Path,
+                Mode = mode,
+                Converter = source.Converter,
+                ConverterParameter = source.ConverterParameter,
+                ConverterCulture = source.ConverterCulture ?? CultureInfo.CurrentCulture,
+                StringFormat = source.StringFormat,
+                TargetNullValue = source.TargetNullValue,
+                FallbackValue = source.FallbackValue,
+                ValidatesOnDataErrors = source.ValidatesOnDataErrors,
+                ValidatesOnExceptions = source.ValidatesOnExceptions,
+                NotifyOnValidationError = source.NotifyOnValidationError,
+                UpdateSourceTrigger = mode == BindingMode.TwoWay ? UpdateSourceTrigger.Explicit : source.UpdateSourceTrigger,
+            };
+            if (source.Source != null)
+                binding.Source = source.Source;
+            else if (source.RelativeSource != null)
+                binding.RelativeSource = source.RelativeSource;
+            else if (source.ElementName != null)
+                binding.ElementName = source.ElementName;
+            if (mode != BindingMode.TwoWay && !string.IsNullOrEmpty(DataFormatString) && binding.Converter == null)
+                binding.StringFormat = DataFormatString.Contains("{") ? DataFormatString : "{0:" + DataFormatString + "}";
+            foreach (var rule in source.ValidationRules)
+                binding.ValidationRules.Add(rule);
+            return binding;
+        }
+
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
+        {
+            var text = new TextBlock { TextAlignment = TextAlignment, TextTrimming = TextTrimming.CharacterEllipsis, VerticalAlignment = VerticalAlignment.Center };
+            var binding = CreateValueBinding(BindingMode.OneWay);
+            if (binding != null)
+                text.SetBinding(TextBlock.TextProperty, binding);
+            BindingTarget = TextBlock.TextProperty;
+            return text;
+        }
+
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
+        {
+            var box = new TextBox { TextAlignment = TextAlignment, BorderThickness = new Thickness(0), Padding = new Thickness(0) };
+            var binding = CreateValueBinding(BindingMode.TwoWay);
+            if (binding != null)
+                box.SetBinding(TextBox.TextProperty, binding);
+            BindingTarget = TextBox.TextProperty;
+            return box;
+        }
+    }
+
+    public class GridViewDataColumn : GridViewBoundColumnBase
+    {
+    }
+
+    /// <summary>Shows the item of ItemsSource whose SelectedValueMemberPath matches the bound value.</summary>
+    public class GridViewComboBoxColumn : GridViewBoundColumnBase
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
+            nameof(ItemsSource), typeof(IEnumerable), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty DisplayMemberPathProperty = DependencyProperty.Register(
+            nameof(DisplayMemberPath), typeof(string), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty SelectedValueMemberPathProperty = DependencyProperty.Register(
+            nameof(SelectedValueMemberPath), typeof(string), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty ItemTemplateProperty = DependencyProperty.Register(
+            nameof(ItemTemplate), typeof(DataTemplate), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
+
+        public IEnumerable ItemsSource
+        {
+            get => (IEnumerable)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public string DisplayMemberPath
+        {
+            get => (string)GetValue(DisplayMemberPathProperty);
+            set => SetValue(DisplayMemberPathProperty, value);
+        }
+
+        public string SelectedValueMemberPath
+        {
+            get => (string)GetValue(SelectedValueMemberPathProperty);
+            set => SetValue(SelectedValueMemberPathProperty, value);
+        }
+
+        public DataTemplate ItemTemplate
+        {
+            get => (DataTemplate)GetValue(ItemTemplateProperty);
+            set => SetValue(ItemTemplateProperty, value);
+        }
+
+        private ComboBox CreateComboBox(bool editable)
+        {
+            var combo = new RadComboBox
+            {
+                ItemsSource = ItemsSource,
+                DisplayMemberPath = ItemTemplate == null ? DisplayMemberPath : null,
+                ItemTemplate = ItemTemplate,
+                SelectedValuePath = SelectedValueMemberPath,
+                IsHitTestVisible = editable,
+                Focusable = editable,
+                BorderThickness = new Thickness(editable ? 1 : 0),
+                Background = editable ? null : System.Windows.Media.Brushes.Transparent,
+            };
+            var binding = CreateValueBinding(editable ? BindingMode.TwoWay : BindingMode.OneWay);
+            if (binding != null)
+            {
+                binding.StringFormat = null;
+                if (string.IsNullOrEmpty(SelectedValueMemberPath))
+                    combo.SetBinding(Selector.SelectedItemProperty, binding);
+                else
+                    combo.SetBinding(Selector.SelectedValueProperty, binding);
+            }
+            BindingTarget = string.IsNullOrEmpty(SelectedValueMemberPath) ? Selector.SelectedItemProperty : Selector.SelectedValueProperty;
+            return combo;
+        }
+
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateComboBox(false);
+
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateComboBox(true);
+    }
+
+    public class GridViewCheckBoxColumn : GridViewBoundColumnBase
+    {
+        private CheckBox CreateCheckBox(bool editable)
+        {
+            var box = new CheckBox { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, IsHitTestVisible = editable, Focusable = editable };
+            var binding = CreateValueBinding(editable ? BindingMode.TwoWay : BindingMode.OneWay);
+            if (binding != null)
+            {
+                binding.StringFormat = null;
+                box.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, binding);
+            }
+            BindingTarget = System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty;
+            return box;
+        }
+
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateCheckBox(false);
+
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateCheckBox(true);
+    }
+
+    /// <summary>A check box per row that shows and changes whether the row is selected.</summary>
+    public class GridViewSelectColumn : GridViewColumn
+    {
+        public GridViewSelectColumn()
+        {
+            IsReadOnly = true;
+            Width = GridViewLength.Auto;
+        }
+
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
+        {
+            var box = new CheckBox { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
+            box.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, new Binding(nameof(DataGridRow.IsSelected))
+            {
+                RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(DataGridRow), 1),
+                Mode = BindingMode.TwoWay,
+            });
+            return box;
+        }
+    }
+
+    /// <summary>A named header over several columns (ColumnGroupName).</summary>
+    public class GridViewColumnGroup : DependencyObject
+    {
+        public string Name { get; set; }
+
+        public object Header { get; set; }
+
+        public DataTemplate HeaderTemplate { get; set; }
+
+        public ObservableCollection<GridViewColumnGroup> ChildGroups { get; } = new ObservableCollection<GridViewColumnGroup>();
+    }
+
+    /// <summary>The columns of a grid; they can be found by UniqueName.</summary>
+    public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
+    {
+        public GridViewColumn this[string uniqueName]
+            => this.FirstOrDefault(c => c.UniqueName == uniqueName)
+               ?? this.OfType<GridViewBoundColumnBase>().FirstOrDefault(c => c.DataMemberBinding?.Path?.Path == uniqueName);
+    }
+}

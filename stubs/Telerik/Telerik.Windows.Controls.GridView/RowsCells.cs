@@ -1,0 +1,270 @@
+// Stand-in for Telerik UI for WPF: grid rows, cells and the grid's event arguments.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace Telerik.Windows.Controls
+{
+    /// <summary>A row of a data control; Item is the data item it shows.</summary>
+    public class RadRowItem : DataGridRow
+    {
+        public virtual bool IsCurrent => DataGridOwnerOf(this)?.CurrentItem == Item && Item != null;
+
+        internal static DataGrid DataGridOwnerOf(DependencyObject row) => ItemsControl.ItemsControlFromItemContainer(row) as DataGrid;
+    }
+
+    /// <summary>The cell of a grid column and row: item, column, value.</summary>
+    public struct GridViewCellInfo
+    {
+        public GridViewCellInfo(object item, GridViewColumn column)
+        {
+            Item = item;
+            Column = column;
+        }
+
+        public object Item { get; }
+
+        public GridViewColumn Column { get; }
+    }
+
+    /// <summary>Resource key of the grid theme styles (GridViewCenterAlignedCellStyle and the like).</summary>
+    public class GridViewThemeResourceKey : ResourceKey
+    {
+        public string ResourceKey { get; set; }
+
+        public override System.Reflection.Assembly Assembly => typeof(GridViewThemeResourceKey).Assembly;
+
+        public override bool Equals(object obj) => obj is GridViewThemeResourceKey other && other.ResourceKey == ResourceKey;
+
+        public override int GetHashCode() => (ResourceKey ?? string.Empty).GetHashCode();
+
+        public override string ToString() => ResourceKey;
+    }
+
+    public class GridViewCellEditEndedEventArgs : RadRoutedEventArgs
+    {
+        public GridViewCellEditEndedEventArgs(RoutedEvent routedEvent, GridView.GridViewCell cell, object oldData, object newData, GridViewEditAction editAction)
+            : base(routedEvent, cell)
+        {
+            Cell = cell;
+            OldData = oldData;
+            NewData = newData;
+            EditAction = editAction;
+        }
+
+        public GridView.GridViewCell Cell { get; }
+
+        public object OldData { get; }
+
+        public object NewData { get; }
+
+        public GridViewEditAction EditAction { get; }
+
+        public FrameworkElement EditingElement { get; set; }
+    }
+
+    public enum GridViewEditAction
+    {
+        Commit,
+        Cancel
+    }
+
+    public enum GridViewEditOperationType
+    {
+        None,
+        Insert,
+        Edit
+    }
+
+    public class GridViewRowEditEndedEventArgs : RadRoutedEventArgs
+    {
+        public GridViewRowEditEndedEventArgs(RoutedEvent routedEvent, GridView.GridViewRow row, GridViewEditAction editAction, GridViewEditOperationType operationType)
+            : base(routedEvent, row)
+        {
+            Row = row;
+            NewData = row?.Item;
+            EditAction = editAction;
+            EditOperationType = operationType;
+        }
+
+        public GridView.GridViewRow Row { get; }
+
+        public object NewData { get; }
+
+        public GridViewEditAction EditAction { get; }
+
+        public GridViewEditOperationType EditOperationType { get; }
+    }
+
+    public class GridViewBeginningEditRoutedEventArgs : RadRoutedEventArgs
+    {
+        public GridViewBeginningEditRoutedEventArgs(RoutedEvent routedEvent, GridView.GridViewCell cell) : base(routedEvent, cell)
+        {
+            Cell = cell;
+            Row = cell?.ParentRow;
+        }
+
+        public GridView.GridViewCell Cell { get; }
+
+        public GridView.GridViewRow Row { get; }
+
+        public bool? Cancel { get; set; }
+    }
+
+    public class GridViewPreparingCellForEditEventArgs : RadRoutedEventArgs
+    {
+        public GridViewPreparingCellForEditEventArgs(RoutedEvent routedEvent, GridViewColumn column, GridView.GridViewRow row, FrameworkElement editingElement)
+            : base(routedEvent, row)
+        {
+            Column = column;
+            Row = row;
+            EditingElement = editingElement;
+        }
+
+        public GridViewColumn Column { get; }
+
+        public GridView.GridViewRow Row { get; }
+
+        public FrameworkElement EditingElement { get; }
+    }
+
+    public class GridViewCurrentCellInfoChangedEventArgs : RadRoutedEventArgs
+    {
+        public GridViewCurrentCellInfoChangedEventArgs(RoutedEvent routedEvent, GridViewCellInfo oldCell, GridViewCellInfo newCell) : base(routedEvent)
+        {
+            OldCell = oldCell;
+            NewCell = newCell;
+        }
+
+        public GridViewCellInfo OldCell { get; }
+
+        public GridViewCellInfo NewCell { get; }
+    }
+
+    public class GridViewSelectionChangingEventArgs : RadRoutedEventArgs
+    {
+        public GridViewSelectionChangingEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems) : base(routedEvent)
+        {
+            RemovedItems = removedItems;
+            AddedItems = addedItems;
+        }
+
+        public IList<object> AddedItems { get; }
+
+        public IList<object> RemovedItems { get; }
+
+        public bool Cancel { get; set; }
+    }
+}
+
+namespace Telerik.Windows.Controls.GridView
+{
+    /// <summary>A row of a grid with its data item.</summary>
+    public class GridViewRowItem : RadRowItem
+    {
+        public GridViewDataControl GridViewDataControl => RadRowItem.DataGridOwnerOf(this) as GridViewDataControl;
+    }
+
+    public class GridViewRow : GridViewRowItem
+    {
+        static GridViewRow()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(GridViewRow), new FrameworkPropertyMetadata(typeof(GridViewRow)));
+        }
+
+        /// <summary>The cells of the row.</summary>
+        public IEnumerable<GridViewCell> Cells => this.ChildrenOfType<GridViewCell>();
+
+        public bool IsExpanded
+        {
+            get => DetailsVisibility == Visibility.Visible;
+            set => DetailsVisibility = value ? Visibility.Visible : Visibility.Collapsed;
+        }
+    }
+
+    public class GridViewCellBase : DataGridCell
+    {
+    }
+
+    /// <summary>A cell of a grid row.</summary>
+    public class GridViewCell : GridViewCellBase
+    {
+        static GridViewCell()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(typeof(GridViewCell)));
+        }
+
+        public new GridViewColumn Column => base.Column as GridViewColumn;
+
+        public GridViewRow ParentRow => this.ParentOfType<GridViewRow>();
+
+        public GridViewDataControl DataControl => ParentRow?.GridViewDataControl;
+
+        public object Value => Column is GridViewBoundColumnBase bound && bound.DataMemberBinding?.Path != null && DataContext != null
+            ? ReadPath(DataContext, bound.DataMemberBinding.Path.Path)
+            : null;
+
+        public bool IsInEditMode => IsEditing;
+
+        private static object ReadPath(object source, string path)
+        {
+            foreach (var part in path.Split('.'))
+                source = source?.GetType().GetProperty(part)?.GetValue(source);
+            return source;
+        }
+    }
+
+    /// <summary>The cells panel of a grid row; it makes GridViewCell containers.</summary>
+    public class GridViewCellsPresenter : DataGridCellsPresenter
+    {
+        protected override DependencyObject GetContainerForItemOverride() => new GridViewCell();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewCell;
+    }
+
+    public class RowEventArgs : RadRoutedEventArgs
+    {
+        public RowEventArgs(RoutedEvent routedEvent, GridViewRowItem row) : base(routedEvent, row)
+        {
+            Row = row;
+        }
+
+        public RowEventArgs(GridViewRowItem row)
+        {
+            Row = row;
+        }
+
+        public GridViewRowItem Row { get; }
+    }
+
+    public class RowLoadedEventArgs : EventArgs
+    {
+        public RowLoadedEventArgs(GridViewRowItem row, GridViewDataControl control)
+        {
+            Row = row;
+            DataElement = row?.Item;
+            GridViewDataControl = control;
+        }
+
+        public GridViewRowItem Row { get; }
+
+        public object DataElement { get; }
+
+        public GridViewDataControl GridViewDataControl { get; }
+    }
+
+    public class GridViewSelectedCellsChangedEventArgs : EventArgs
+    {
+        public GridViewSelectedCellsChangedEventArgs(IList<GridViewCellInfo> addedCells, IList<GridViewCellInfo> removedCells)
+        {
+            AddedCells = addedCells;
+            RemovedCells = removedCells;
+        }
+
+        public IList<GridViewCellInfo> AddedCells { get; }
+
+        public IList<GridViewCellInfo> RemovedCells { get; }
+    }
+}

@@ -1,0 +1,109 @@
+// Stand-in for Telerik UI for WPF: buttons built on the WPF buttons.
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadButton : Button
+    {
+        public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register(
+            nameof(CornerRadius), typeof(CornerRadius), typeof(RadButton), new PropertyMetadata(default(CornerRadius)));
+
+        public CornerRadius CornerRadius
+        {
+            get => (CornerRadius)GetValue(CornerRadiusProperty);
+            set => SetValue(CornerRadiusProperty, value);
+        }
+    }
+
+    public class RadToggleButton : ToggleButton
+    {
+    }
+
+    public class RadRadioButton : RadioButton
+    {
+    }
+
+    public class RadToggleSwitchButton : ToggleButton
+    {
+    }
+
+    public class RadHyperlinkButton : Button
+    {
+        public static readonly DependencyProperty NavigateUriProperty = DependencyProperty.Register(
+            nameof(NavigateUri), typeof(System.Uri), typeof(RadHyperlinkButton), new PropertyMetadata(null));
+
+        public System.Uri NavigateUri
+        {
+            get => (System.Uri)GetValue(NavigateUriProperty);
+            set => SetValue(NavigateUriProperty, value);
+        }
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            if (NavigateUri != null)
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(NavigateUri.ToString()) { UseShellExecute = true });
+        }
+    }
+
+    /// <summary>A button that opens its DropDownContent in a popup below itself.</summary>
+    public class RadDropDownButton : Button
+    {
+        public static readonly DependencyProperty DropDownContentProperty = DependencyProperty.Register(
+            nameof(DropDownContent), typeof(object), typeof(RadDropDownButton), new PropertyMetadata(null, (d, e) => ((RadDropDownButton)d).popup.Child = e.NewValue as UIElement ?? new ContentControl { Content = e.NewValue }));
+
+        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(
+            nameof(IsOpen), typeof(bool), typeof(RadDropDownButton), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RadDropDownButton)d).popup.IsOpen = (bool)e.NewValue));
+
+        public static readonly DependencyProperty DropDownIndicatorVisibilityProperty = DependencyProperty.Register(
+            nameof(DropDownIndicatorVisibility), typeof(Visibility), typeof(RadDropDownButton), new PropertyMetadata(Visibility.Visible));
+
+        public static readonly DependencyProperty CloseOnEnterProperty = DependencyProperty.Register(
+            nameof(CloseOnEnter), typeof(bool), typeof(RadDropDownButton), new PropertyMetadata(false));
+
+        private readonly Popup popup;
+
+        public RadDropDownButton()
+        {
+            popup = new Popup { PlacementTarget = this, Placement = PlacementMode.Bottom, StaysOpen = false };
+            popup.Closed += (s, e) => IsOpen = false;
+        }
+
+        public object DropDownContent
+        {
+            get => GetValue(DropDownContentProperty);
+            set => SetValue(DropDownContentProperty, value);
+        }
+
+        public bool IsOpen
+        {
+            get => (bool)GetValue(IsOpenProperty);
+            set => SetValue(IsOpenProperty, value);
+        }
+
+        public Visibility DropDownIndicatorVisibility
+        {
+            get => (Visibility)GetValue(DropDownIndicatorVisibilityProperty);
+            set => SetValue(DropDownIndicatorVisibilityProperty, value);
+        }
+
+        public bool CloseOnEnter
+        {
+            get => (bool)GetValue(CloseOnEnterProperty);
+            set => SetValue(CloseOnEnterProperty, value);
+        }
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            IsOpen = !IsOpen;
+        }
+    }
+
+    /// <summary>A button with a separate drop-down part; clicking the button itself raises Click.</summary>
+    public class RadSplitButton : RadDropDownButton
+    {
+    }
+}

@@ -1,0 +1,423 @@
+// Stand-in for Telerik UI for WPF: date/time pickers and calendar on the WPF DatePicker and Calendar.
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Telerik.Windows.Controls.Calendar
+{
+    public enum DateSelectionMode
+    {
+        Day,
+        Month,
+        Year,
+        Decade
+    }
+
+    public enum CalendarButtonType
+    {
+        Date,
+        Day = Date,
+        TodayDate,
+        Month,
+        Year,
+        Decade,
+        WeekName,
+        WeekNumber
+    }
+
+    /// <summary>The content of one calendar cell as the day selectors see it.</summary>
+    public class CalendarButtonContent
+    {
+        public CalendarButtonContent()
+        {
+        }
+
+        public CalendarButtonContent(DateTime date, string text, CalendarButtonType buttonType)
+        {
+            Date = date;
+            Text = text;
+            ButtonType = buttonType;
+        }
+
+        public DateTime Date { get; private set; }
+
+        public string Text { get; private set; }
+
+        public CalendarButtonType ButtonType { get; private set; }
+
+        public bool IsSelected { get; set; }
+
+        public bool IsEnabled { get; set; } = true;
+
+        public bool IsInAnotherView { get; set; }
+    }
+
+    /// <summary>The day cell of the calendar; target type of the styles a DayButtonStyleSelector returns.</summary>
+    public class CalendarButton : System.Windows.Controls.Button
+    {
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    using Telerik.Windows.Controls.Calendar;
+
+    public enum InputMode
+    {
+        DatePicker,
+        TimePicker,
+        DateTimePicker
+    }
+
+    public enum DateTimePickerDisplayMode
+    {
+        Normal,
+        MonthYear
+    }
+
+    public class ParseDateTimeEventArgs : EventArgs
+    {
+        public ParseDateTimeEventArgs(string textToParse, DateTime? result, bool isParsingSuccessful)
+        {
+            TextToParse = textToParse;
+            Result = result;
+            IsParsingSuccessful = isParsingSuccessful;
+        }
+
+        public string TextToParse { get; }
+
+        public DateTime? Result { get; set; }
+
+        public bool IsParsingSuccessful { get; set; }
+    }
+
+    /// <summary>Date and time picker over the WPF DatePicker, with SelectedValue and a parse hook for typed text.</summary>
+    public class RadDateTimePicker : DatePicker
+    {
+        public static readonly DependencyProperty SelectedValueProperty = DependencyProperty.Register(
+            nameof(SelectedValue), typeof(DateTime?), typeof(RadDateTimePicker),
+            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedValueChanged));
+
+        public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
+            nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadDateTimePicker));
+
+        public static readonly DependencyProperty InputModeProperty = DependencyProperty.Register(
+            nameof(InputMode), typeof(InputMode), typeof(RadDateTimePicker), new PropertyMetadata(InputMode.DateTimePicker));
+
+        public static readonly DependencyProperty DateSelectionModeProperty = DependencyProperty.Register(
+            nameof(DateSelectionMode), typeof(DateSelectionMode), typeof(RadDateTimePicker), new PropertyMetadata(DateSelectionMode.Day));
+
+        public static readonly DependencyProperty DisplayModeProperty = DependencyProperty.Register(
+            nameof(DisplayMode), typeof(DateTimePickerDisplayMode), typeof(RadDateTimePicker), new PropertyMetadata(DateTimePickerDisplayMode.Normal));
+
+        public static readonly DependencyProperty HeaderVisibilityProperty = DependencyProperty.Register(
+            nameof(HeaderVisibility), typeof(Visibility), typeof(RadDateTimePicker), new PropertyMetadata(Visibility.Visible));
+
+        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
+            nameof(IsReadOnly), typeof(bool), typeof(RadDateTimePicker), new PropertyMetadata(false, (d, e) => ((RadDateTimePicker)d).IsHitTestVisible = !(bool)e.NewValue));
+
+        public static readonly DependencyProperty SelectableDateStartProperty = DependencyProperty.Register(
+            nameof(SelectableDateStart), typeof(DateTime?), typeof(RadDateTimePicker), new PropertyMetadata(null, (d, e) => ((RadDateTimePicker)d).DisplayDateStart = (DateTime?)e.NewValue));
+
+        public static readonly DependencyProperty SelectableDateEndProperty = DependencyProperty.Register(
+            nameof(SelectableDateEnd), typeof(DateTime?), typeof(RadDateTimePicker), new PropertyMetadata(null, (d, e) => ((RadDateTimePicker)d).DisplayDateEnd = (DateTime?)e.NewValue));
+
+        public static readonly DependencyProperty CultureProperty = DependencyProperty.Register(
+            nameof(Culture), typeof(CultureInfo), typeof(RadDateTimePicker), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty DateTimeWatermarkContentProperty = DependencyProperty.Register(
+            nameof(DateTimeWatermarkContent), typeof(object), typeof(RadDateTimePicker), new PropertyMetadata(null));
+
+        private bool syncing;
+
+        public RadDateTimePicker()
+        {
+            SelectedDateChanged += (s, e) =>
+            {
+                if (syncing)
+                    return;
+                syncing = true;
+                try
+                {
+                    var time = SelectedValue?.TimeOfDay ?? TimeSpan.Zero;
+                    SelectedValue = SelectedDate.HasValue ? SelectedDate.Value.Date + (InputMode == InputMode.DatePicker ? TimeSpan.Zero : time) : (DateTime?)null;
+                }
+                finally
+                {
+                    syncing = false;
+                }
+            };
+            DateValidationError += (s, e) =>
+            {
+                var args = new ParseDateTimeEventArgs(e.Text, null, false);
+                ParseDateTimeValue?.Invoke(this, args);
+                if (args.IsParsingSuccessful && args.Result.HasValue)
+                {
+                    SelectedValue = args.Result;
+                    e.ThrowException = false;
+                }
+            };
+        }
+
+        public DateTime? SelectedValue
+        {
+            get => (DateTime?)GetValue(SelectedValueProperty);
+            set => SetValue(SelectedValueProperty, value);
+        }
+
+        public DateTime? SelectedDateTime => SelectedValue;
+
+        public TimeSpan? SelectedTime
+        {
+            get => SelectedValue?.TimeOfDay;
+            set => SelectedValue = (SelectedValue ?? DateTime.Today).Date + (value ?? TimeSpan.Zero);
+        }
+
+        public InputMode InputMode
+        {
+            get => (InputMode)GetValue(InputModeProperty);
+            set => SetValue(InputModeProperty, value);
+        }
+
+        public DateSelectionMode DateSelectionMode
+        {
+            get => (DateSelectionMode)GetValue(DateSelectionModeProperty);
+            set => SetValue(DateSelectionModeProperty, value);
+        }
+
+        public DateTimePickerDisplayMode DisplayMode
+        {
+            get => (DateTimePickerDisplayMode)GetValue(DisplayModeProperty);
+            set => SetValue(DisplayModeProperty, value);
+        }
+
+        public Visibility HeaderVisibility
+        {
+            get => (Visibility)GetValue(HeaderVisibilityProperty);
+            set => SetValue(HeaderVisibilityProperty, value);
+        }
+
+        public bool IsReadOnly
+        {
+            get => (bool)GetValue(IsReadOnlyProperty);
+            set => SetValue(IsReadOnlyProperty, value);
+        }
+
+        public DateTime? SelectableDateStart
+        {
+            get => (DateTime?)GetValue(SelectableDateStartProperty);
+            set => SetValue(SelectableDateStartProperty, value);
+        }
+
+        public DateTime? SelectableDateEnd
+        {
+            get => (DateTime?)GetValue(SelectableDateEndProperty);
+            set => SetValue(SelectableDateEndProperty, value);
+        }
+
+        /// <summary>The culture used to show and read dates; the thread culture when not set.</summary>
+        public CultureInfo Culture
+        {
+            get => (CultureInfo)GetValue(CultureProperty);
+            set => SetValue(CultureProperty, value);
+        }
+
+        public object DateTimeWatermarkContent
+        {
+            get => GetValue(DateTimeWatermarkContentProperty);
+            set => SetValue(DateTimeWatermarkContentProperty, value);
+        }
+
+        public bool IsDropDownOpen
+        {
+            get => IsDropDownOpenInternal;
+            set => IsDropDownOpenInternal = value;
+        }
+
+        private bool IsDropDownOpenInternal
+        {
+            get => base.IsDropDownOpen;
+            set => base.IsDropDownOpen = value;
+        }
+
+        /// <summary>Raised when typed text cannot be read as a date; a handler may supply the result.</summary>
+        public event EventHandler<ParseDateTimeEventArgs> ParseDateTimeValue;
+
+        public event SelectionChangedEventHandler SelectionChanged
+        {
+            add => AddHandler(SelectionChangedEvent, value);
+            remove => RemoveHandler(SelectionChangedEvent, value);
+        }
+
+        public event RoutedEventHandler DropDownOpened
+        {
+            add => CalendarOpened += value;
+            remove => CalendarOpened -= value;
+        }
+
+        public event RoutedEventHandler DropDownClosed
+        {
+            add => CalendarClosed += value;
+            remove => CalendarClosed -= value;
+        }
+
+        private static void OnSelectedValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var picker = (RadDateTimePicker)d;
+            var newValue = (DateTime?)e.NewValue;
+            if (!picker.syncing)
+            {
+                picker.syncing = true;
+                try
+                {
+                    picker.SelectedDate = newValue?.Date;
+                }
+                finally
+                {
+                    picker.syncing = false;
+                }
+            }
+            var removed = e.OldValue == null ? new object[0] : new[] { e.OldValue };
+            var added = newValue == null ? new object[0] : new object[] { newValue };
+            picker.RaiseEvent(new SelectionChangedEventArgs(SelectionChangedEvent, removed, added));
+        }
+    }
+
+    public class RadDatePicker : RadDateTimePicker
+    {
+        public RadDatePicker()
+        {
+            InputMode = InputMode.DatePicker;
+        }
+    }
+
+    public class RadTimePicker : RadDateTimePicker
+    {
+        public RadTimePicker()
+        {
+            InputMode = InputMode.TimePicker;
+        }
+    }
+
+    /// <summary>Calendar over the WPF Calendar with rows and columns of months.</summary>
+    public class RadCalendar : System.Windows.Controls.Calendar
+    {
+        public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
+            nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadCalendar));
+
+        public static readonly DependencyProperty SelectedDateProperty2 = DependencyProperty.Register(
+            "SelectedValue", typeof(DateTime?), typeof(RadCalendar), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RadCalendar)d).SelectedDate = (DateTime?)e.NewValue));
+
+        public static readonly DependencyProperty ColumnsProperty = DependencyProperty.Register(
+            nameof(Columns), typeof(int), typeof(RadCalendar), new PropertyMetadata(1));
+
+        public static readonly DependencyProperty RowsProperty = DependencyProperty.Register(
+            nameof(Rows), typeof(int), typeof(RadCalendar), new PropertyMetadata(1));
+
+        public static readonly DependencyProperty DayTemplateSelectorProperty = DependencyProperty.Register(
+            nameof(DayTemplateSelector), typeof(DataTemplateSelector), typeof(RadCalendar), new PropertyMetadata(null, (d, e) => ((RadCalendar)d).DecorateDays()));
+
+        public static readonly DependencyProperty DayButtonStyleSelectorProperty = DependencyProperty.Register(
+            nameof(DayButtonStyleSelector), typeof(StyleSelector), typeof(RadCalendar), new PropertyMetadata(null, (d, e) => ((RadCalendar)d).DecorateDays()));
+
+        public static readonly DependencyProperty SelectableDateStartProperty = DependencyProperty.Register(
+            nameof(SelectableDateStart), typeof(DateTime?), typeof(RadCalendar), new PropertyMetadata(null, (d, e) => ((RadCalendar)d).DisplayDateStart = (DateTime?)e.NewValue));
+
+        public static readonly DependencyProperty SelectableDateEndProperty = DependencyProperty.Register(
+            nameof(SelectableDateEnd), typeof(DateTime?), typeof(RadCalendar), new PropertyMetadata(null, (d, e) => ((RadCalendar)d).DisplayDateEnd = (DateTime?)e.NewValue));
+
+        public RadCalendar()
+        {
+            Loaded += (s, e) => DecorateDays();
+            DisplayDateChanged += (s, e) => Dispatcher.BeginInvoke(new Action(DecorateDays), System.Windows.Threading.DispatcherPriority.Loaded);
+            DisplayModeChanged += (s, e) => Dispatcher.BeginInvoke(new Action(DecorateDays), System.Windows.Threading.DispatcherPriority.Loaded);
+            SelectedDatesChanged += (s, e) =>
+            {
+                SetCurrentValue(SelectedDateProperty2, SelectedDate);
+                RaiseEvent(new SelectionChangedEventArgs(SelectionChangedEvent, e.RemovedItems, e.AddedItems));
+            };
+        }
+
+        public DateTime? SelectedValue
+        {
+            get => (DateTime?)GetValue(SelectedDateProperty2);
+            set => SetValue(SelectedDateProperty2, value);
+        }
+
+        public int Columns
+        {
+            get => (int)GetValue(ColumnsProperty);
+            set => SetValue(ColumnsProperty, value);
+        }
+
+        public int Rows
+        {
+            get => (int)GetValue(RowsProperty);
+            set => SetValue(RowsProperty, value);
+        }
+
+        public DataTemplateSelector DayTemplateSelector
+        {
+            get => (DataTemplateSelector)GetValue(DayTemplateSelectorProperty);
+            set => SetValue(DayTemplateSelectorProperty, value);
+        }
+
+        public StyleSelector DayButtonStyleSelector
+        {
+            get => (StyleSelector)GetValue(DayButtonStyleSelectorProperty);
+            set => SetValue(DayButtonStyleSelectorProperty, value);
+        }
+
+        public DateTime? SelectableDateStart
+        {
+            get => (DateTime?)GetValue(SelectableDateStartProperty);
+            set => SetValue(SelectableDateStartProperty, value);
+        }
+
+        public DateTime? SelectableDateEnd
+        {
+            get => (DateTime?)GetValue(SelectableDateEndProperty);
+            set => SetValue(SelectableDateEndProperty, value);
+        }
+
+        /// <summary>Runs the day selectors over the day cells shown now.</summary>
+        private void DecorateDays()
+        {
+            foreach (var button in this.ChildrenOfType<System.Windows.Controls.Primitives.CalendarDayButton>())
+            {
+                if (!(button.DataContext is DateTime date))
+                    continue;
+                var type = date.Date == DateTime.Today ? CalendarButtonType.TodayDate : CalendarButtonType.Date;
+                var content = new CalendarButtonContent(date, date.Day.ToString(CultureInfo.CurrentCulture), type)
+                {
+                    IsSelected = SelectedDates.Contains(date),
+                    IsInAnotherView = date.Month != DisplayDate.Month,
+                };
+                button.ClearValue(ForegroundProperty);
+                button.ClearValue(BackgroundProperty);
+                var style = DayButtonStyleSelector?.SelectStyle(content, button);
+                for (var current = style; current != null; current = current.BasedOn)
+                {
+                    foreach (var setter in current.Setters)
+                    {
+                        if (setter is Setter plain && plain.Property != null && plain.Property.OwnerType.IsAssignableFrom(typeof(System.Windows.Controls.Control)) && button.ReadLocalValue(plain.Property) == DependencyProperty.UnsetValue)
+                            button.SetValue(plain.Property, plain.Value);
+                    }
+                }
+                var template = DayTemplateSelector?.SelectTemplate(content, button);
+                if (template != null)
+                {
+                    button.Content = content;
+                    button.ContentTemplate = template;
+                }
+            }
+        }
+
+        public event SelectionChangedEventHandler SelectionChanged
+        {
+            add => AddHandler(SelectionChangedEvent, value);
+            remove => RemoveHandler(SelectionChangedEvent, value);
+        }
+    }
+}

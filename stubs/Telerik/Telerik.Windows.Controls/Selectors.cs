@@ -1,0 +1,321 @@
+// Stand-in for Telerik UI for WPF: combo box, list box, tabs, menus, tree view and navigation view on the WPF selectors.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadComboBox : ComboBox
+    {
+        public static readonly DependencyProperty AllowMultipleSelectionProperty = DependencyProperty.Register(
+            nameof(AllowMultipleSelection), typeof(bool), typeof(RadComboBox), new PropertyMetadata(false));
+
+        public static readonly DependencyProperty EmptyTextProperty = DependencyProperty.Register(
+            nameof(EmptyText), typeof(string), typeof(RadComboBox), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty ClearSelectionButtonVisibilityProperty = DependencyProperty.Register(
+            nameof(ClearSelectionButtonVisibility), typeof(Visibility), typeof(RadComboBox), new PropertyMetadata(Visibility.Collapsed));
+
+        public static readonly DependencyProperty OpenDropDownOnFocusProperty = DependencyProperty.Register(
+            nameof(OpenDropDownOnFocus), typeof(bool), typeof(RadComboBox), new PropertyMetadata(false));
+
+        public bool AllowMultipleSelection
+        {
+            get => (bool)GetValue(AllowMultipleSelectionProperty);
+            set => SetValue(AllowMultipleSelectionProperty, value);
+        }
+
+        public string EmptyText
+        {
+            get => (string)GetValue(EmptyTextProperty);
+            set => SetValue(EmptyTextProperty, value);
+        }
+
+        public Visibility ClearSelectionButtonVisibility
+        {
+            get => (Visibility)GetValue(ClearSelectionButtonVisibilityProperty);
+            set => SetValue(ClearSelectionButtonVisibilityProperty, value);
+        }
+
+        public bool OpenDropDownOnFocus
+        {
+            get => (bool)GetValue(OpenDropDownOnFocusProperty);
+            set => SetValue(OpenDropDownOnFocusProperty, value);
+        }
+
+        protected override void OnGotKeyboardFocus(KeyboardFocusChangedEventArgs e)
+        {
+            base.OnGotKeyboardFocus(e);
+            if (OpenDropDownOnFocus)
+                IsDropDownOpen = true;
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadComboBoxItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadComboBoxItem;
+    }
+
+    public class RadComboBoxItem : ComboBoxItem
+    {
+    }
+
+    public class RadListBox : ListBox
+    {
+        protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadListBoxItem;
+    }
+
+    public class RadListBoxItem : ListBoxItem
+    {
+    }
+
+    public class RadTabControl : TabControl
+    {
+        protected override DependencyObject GetContainerForItemOverride() => new RadTabItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTabItem;
+    }
+
+    public class RadTabItem : TabItem
+    {
+    }
+
+    public class RadExpander : Expander
+    {
+    }
+
+    public class RadToolBar : System.Windows.Controls.ToolBar
+    {
+    }
+
+    public class RadSlider : Slider
+    {
+    }
+
+    public class RadMenuItem : MenuItem
+    {
+        protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is MenuItem || item is Separator;
+    }
+
+    /// <summary>Menu that reports a click on any of its items through ItemClick.</summary>
+    public class RadMenu : Menu
+    {
+        public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
+            nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadMenu));
+
+        public RadMenu()
+        {
+            AddHandler(MenuItem.ClickEvent, new RoutedEventHandler((s, e) =>
+                RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, e.OriginalSource))));
+        }
+
+        public event Telerik.Windows.RadRoutedEventHandler ItemClick
+        {
+            add => AddHandler(ItemClickEvent, value);
+            remove => RemoveHandler(ItemClickEvent, value);
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is MenuItem || item is Separator;
+    }
+
+    /// <summary>Context menu that is attached to an element by RadContextMenu.ContextMenu and reports item clicks.</summary>
+    public class RadContextMenu : ContextMenu
+    {
+        public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
+            nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadContextMenu));
+
+        public static readonly DependencyProperty ContextMenuProperty = DependencyProperty.RegisterAttached(
+            "ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null, OnContextMenuChanged));
+
+        public RadContextMenu()
+        {
+            AddHandler(MenuItem.ClickEvent, new RoutedEventHandler((s, e) =>
+                RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, e.OriginalSource))));
+            Opened += (s, e) => ClickedElement = Mouse.DirectlyOver as UIElement;
+        }
+
+        public event Telerik.Windows.RadRoutedEventHandler ItemClick
+        {
+            add => AddHandler(ItemClickEvent, value);
+            remove => RemoveHandler(ItemClickEvent, value);
+        }
+
+        /// <summary>The element the menu is attached to.</summary>
+        public UIElement UIElement => PlacementTarget;
+
+        /// <summary>The element under the mouse when the menu opened.</summary>
+        public UIElement ClickedElement { get; private set; }
+
+        public T GetClickedElement<T>() where T : DependencyObject
+        {
+            return ClickedElement as T ?? (ClickedElement as DependencyObject)?.ParentOfType<T>();
+        }
+
+        public static RadContextMenu GetContextMenu(DependencyObject element) => (RadContextMenu)element.GetValue(ContextMenuProperty);
+
+        public static void SetContextMenu(DependencyObject element, RadContextMenu value) => element.SetValue(ContextMenuProperty, value);
+
+        private static void OnContextMenuChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (d is FrameworkElement fe)
+                fe.ContextMenu = e.NewValue as ContextMenu;
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is MenuItem || item is Separator;
+    }
+
+    /// <summary>Tree view with a SelectionChanged event in the form of the other selectors.</summary>
+    public class RadTreeView : System.Windows.Controls.TreeView
+    {
+        public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
+            nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadTreeView));
+
+        public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register(
+            nameof(SelectionMode), typeof(SelectionMode), typeof(RadTreeView), new PropertyMetadata(SelectionMode.Single));
+
+        public static readonly DependencyProperty IsDragDropEnabledProperty = DependencyProperty.Register(
+            nameof(IsDragDropEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+        public static readonly DependencyProperty IsLineEnabledProperty = DependencyProperty.Register(
+            nameof(IsLineEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
+
+        public SelectionMode SelectionMode
+        {
+            get => (SelectionMode)GetValue(SelectionModeProperty);
+            set => SetValue(SelectionModeProperty, value);
+        }
+
+        public bool IsDragDropEnabled
+        {
+            get => (bool)GetValue(IsDragDropEnabledProperty);
+            set => SetValue(IsDragDropEnabledProperty, value);
+        }
+
+        public bool IsLineEnabled
+        {
+            get => (bool)GetValue(IsLineEnabledProperty);
+            set => SetValue(IsLineEnabledProperty, value);
+        }
+
+        public event SelectionChangedEventHandler SelectionChanged
+        {
+            add => AddHandler(SelectionChangedEvent, value);
+            remove => RemoveHandler(SelectionChangedEvent, value);
+        }
+
+        /// <summary>The selected item, as a list (single selection).</summary>
+        public IList SelectedItems => SelectedItem == null ? new List<object>() : new List<object> { SelectedItem };
+
+        protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
+        {
+            base.OnSelectedItemChanged(e);
+            var removed = e.OldValue == null ? new object[0] : new[] { e.OldValue };
+            var added = e.NewValue == null ? new object[0] : new[] { e.NewValue };
+            RaiseEvent(new RadSelectionChangedEventArgs(SelectionChangedEvent, removed, added));
+        }
+
+        /// <summary>Returns the container of an item of the first level or below.</summary>
+        public RadTreeViewItem ContainerFromItemRecursive(object item)
+        {
+            return FindContainer(this, item);
+        }
+
+        private static RadTreeViewItem FindContainer(ItemsControl parent, object item)
+        {
+            if (parent.ItemContainerGenerator.ContainerFromItem(item) is RadTreeViewItem direct)
+                return direct;
+            foreach (var child in parent.Items)
+            {
+                if (parent.ItemContainerGenerator.ContainerFromItem(child) is RadTreeViewItem container)
+                {
+                    var found = FindContainer(container, item);
+                    if (found != null)
+                        return found;
+                }
+            }
+            return null;
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTreeViewItem;
+    }
+
+    public class RadTreeViewItem : TreeViewItem
+    {
+        public RadTreeView ParentTreeView => this.ParentOfType<RadTreeView>();
+
+        public RadTreeViewItem ParentItem => ItemsControl.ItemsControlFromItemContainer(this) as RadTreeViewItem;
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadTreeViewItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTreeViewItem;
+    }
+
+    /// <summary>Navigation pane: a list whose item clicks are reported through ItemClick.</summary>
+    public class RadNavigationView : ListBox
+    {
+        public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
+            nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadNavigationView));
+
+        public static readonly DependencyProperty PaneHeaderTemplateProperty = DependencyProperty.Register(
+            nameof(PaneHeaderTemplate), typeof(DataTemplate), typeof(RadNavigationView), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty PaneHeaderProperty = DependencyProperty.Register(
+            nameof(PaneHeader), typeof(object), typeof(RadNavigationView), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty IsPaneOpenProperty = DependencyProperty.Register(
+            nameof(IsPaneOpen), typeof(bool), typeof(RadNavigationView), new PropertyMetadata(true));
+
+        public DataTemplate PaneHeaderTemplate
+        {
+            get => (DataTemplate)GetValue(PaneHeaderTemplateProperty);
+            set => SetValue(PaneHeaderTemplateProperty, value);
+        }
+
+        public object PaneHeader
+        {
+            get => GetValue(PaneHeaderProperty);
+            set => SetValue(PaneHeaderProperty, value);
+        }
+
+        public bool IsPaneOpen
+        {
+            get => (bool)GetValue(IsPaneOpenProperty);
+            set => SetValue(IsPaneOpenProperty, value);
+        }
+
+        public event Telerik.Windows.RadRoutedEventHandler ItemClick
+        {
+            add => AddHandler(ItemClickEvent, value);
+            remove => RemoveHandler(ItemClickEvent, value);
+        }
+
+        protected override DependencyObject GetContainerForItemOverride() => new RadNavigationViewItem();
+
+        protected override bool IsItemItsOwnContainerOverride(object item) => item is RadNavigationViewItem;
+
+        protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseLeftButtonUp(e);
+            var container = (e.OriginalSource as DependencyObject)?.ParentOfType<RadNavigationViewItem>();
+            if (container != null)
+                RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, container));
+        }
+    }
+
+    public class RadNavigationViewItem : ListBoxItem
+    {
+    }
+}
