@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Telerik.Windows.Data;
+using drateTro.GlobalPages;
 
 namespace drateTro.LohnAuswertungenNeu
 {

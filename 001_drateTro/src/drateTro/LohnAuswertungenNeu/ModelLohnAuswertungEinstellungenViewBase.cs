@@ -14,6 +14,7 @@ using privoRo.Lohn.Auswertungen.Ausfuehren;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using privoRo.Lohn.Funktionsmatrix;
 
 namespace drateTro.LohnAuswertungenNeu
 {

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using privoRo.Dms;
 using System.Windows.Media.Media3D;
+using privoRo.Lohn;
 
 namespace drateTro.LohnDmsPages
 {

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Telerik.Windows.Data;
+using drateTro.LohnPages;
 
 namespace drateTro.LohnModel
 {

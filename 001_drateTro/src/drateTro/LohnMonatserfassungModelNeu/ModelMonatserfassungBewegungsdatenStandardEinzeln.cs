@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using privoRo.Lohn.Monatsdaten;
 
 namespace drateTro.LohnMonatserfassungModelNeu
 {

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls.SyntaxEditor;
 using Telerik.Windows.Controls.SyntaxEditor.Tagging.Taggers;
 using Telerik.Windows.SyntaxEditor.Core.Tagging;
+using drateTro.TelerikExtensions;
 
 namespace drateTro.LohnPersonalaktePages
 {

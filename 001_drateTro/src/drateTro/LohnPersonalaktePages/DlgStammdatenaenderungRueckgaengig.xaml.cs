@@ -4,6 +4,7 @@ using drateTro.WebApi;
 using privoRo.Lohn;
 using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using Telerik.Windows.Data;
+using privoRo.Lohn.Personalstammdaten;
 
 namespace drateTro.LohnPersonalaktePages
 {

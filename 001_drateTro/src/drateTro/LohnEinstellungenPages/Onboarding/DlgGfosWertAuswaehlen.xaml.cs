@@ -13,6 +13,7 @@ using System.Windows.Documents;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using drateTro.GlobalPages;
 
 namespace drateTro.LohnEinstellungenPages.Onboarding
 {
