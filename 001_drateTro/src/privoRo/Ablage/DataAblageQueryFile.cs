@@ -1,5 +1,4 @@
 using System;
-using privoRo.Auftrag;
 using privoRo.Global;
 using Newtonsoft.Json;
 

@@ -86,6 +86,24 @@ namespace privoRo.Global
             return true;
         }
 
+        /// <summary>
+        /// As above with up to five extra names.
+        /// </summary>
+        protected bool SetPropertyEx<T>(ref T storage, T value, string onPropertyChanged1, string onPropertyChanged2, string onPropertyChanged3, string onPropertyChanged4, string onPropertyChanged5, [CallerMemberName] string propertyName = null)
+        {
+            if (!SetPropertyEx(ref storage, value, onPropertyChanged1, onPropertyChanged2, onPropertyChanged3, propertyName))
+            {
+                return false;
+            }
+
+            if (!string.IsNullOrWhiteSpace(onPropertyChanged4))
+                OnPropertyChanged(onPropertyChanged4);
+            if (!string.IsNullOrWhiteSpace(onPropertyChanged5))
+                OnPropertyChanged(onPropertyChanged5);
+
+            return true;
+        }
+
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             // The null-conditional call reads the handler once and skips the call when nothing is

@@ -1,4 +1,3 @@
-using drateTro.Global;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

@@ -1,4 +1,3 @@
-using privoRo.Extensions;
 using System.Collections.Generic;
 using privoRo.Global;
 using Newtonsoft.Json;

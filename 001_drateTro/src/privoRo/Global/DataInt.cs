@@ -1,4 +1,3 @@
-using privoRo.Extensions;
 using Newtonsoft.Json;
 
 namespace privoRo.Global

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Controls.Chart;
 using static privoRo.Global.MyGlobal;
 
 namespace privoRo.Global
@@ -585,6 +584,18 @@ namespace privoRo.Global
         {
             get { return Instance._sprache; }
             set { Instance._sprache = value; }
+        }
+
+        /// <summary>
+        /// The text of a translation key from the program's resources (the client merges the
+        /// dictionary of the current language); "Combobox-Empty" and an unknown key give "".
+        /// </summary>
+        public static string GetTranslation(string key)
+        {
+            if (key == "Combobox-Empty")
+                return "";
+
+            return Application.Current?.TryFindResource(key) as string ?? "";
         }
         #endregion
 

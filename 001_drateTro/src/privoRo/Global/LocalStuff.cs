@@ -1,18 +1,9 @@
-using drateTro.Global;
-using privoRo.DataFuerGui;
-using privoRo.DataFuerGui.DataFahrdatenAnalyse;
-using privoRo.DataFuerGui.DataSchnittstellen;
-using privoRo.DataFuerGui.DataVerwaltung;
-using privoRo.DataFuerGui.DataZuordnung;
-using privoRo.DataFuerWeb;
 using privoRo.Global;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using Telerik.Windows.Data;
-using static drateTro.Global.MyGlobal;
 
 
 namespace privoRo.Global
@@ -222,7 +213,7 @@ namespace privoRo.Global
             {
                 if (String.IsNullOrWhiteSpace(BezeichnungKey))
                 {
-                    switch (drateTro.Global.MyGlobal.Sprache)
+                    switch (MyGlobal.Sprache)
                     {
                         case MyGlobal.eSprache.deutsch:
                             return BezeichnungDeutsch;
@@ -271,7 +262,7 @@ namespace privoRo.Global
                     }
                 }
 
-                return drateTro.Global.MyGlobal.GetTranslation(BezeichnungKey);
+                return MyGlobal.GetTranslation(BezeichnungKey);
             }
             // Writes only the field for the current user language and leaves the others untouched.
             // A language with no case of its own stores nothing. If BezeichnungKey is set, the
@@ -279,7 +270,7 @@ namespace privoRo.Global
             // through BezeichnungGlobal until the key is blank again.
             set
             {
-                switch (drateTro.Global.MyGlobal.Sprache)
+                switch (MyGlobal.Sprache)
                 {
                     case MyGlobal.eSprache.deutsch:
                         BezeichnungDeutsch = value;
@@ -413,7 +404,7 @@ namespace privoRo.Global
 
             // The key path ignores the sprache argument. The translation always follows whatever
             // GetTranslation uses, not the language passed in.
-            return drateTro.Global.MyGlobal.GetTranslation(BezeichnungKey);
+            return MyGlobal.GetTranslation(BezeichnungKey);
         }
 
 
@@ -643,6 +634,16 @@ namespace privoRo.Global
                 return comparable.CompareTo(other._wert);
             }
             return 0;
+        }
+
+
+        /// <summary>
+        /// Two entries are equal when their Wert is, as in CompareTo; labels and IsSelected play
+        /// no part.
+        /// </summary>
+        public bool Equals(DataComboboxAuswahl<T> other)
+        {
+            return other != null && Object.Equals(_wert, other._wert);
         }
 
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using privoRo.Common;
-using privoRo.Collection;
 using System.Linq;
 
 namespace privoRo.Global

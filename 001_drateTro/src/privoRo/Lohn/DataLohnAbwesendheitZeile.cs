@@ -1,6 +1,5 @@
 using privoRo.Global;
 using privoRo.Lohn;
-using privoRo.Mitarbeiter;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

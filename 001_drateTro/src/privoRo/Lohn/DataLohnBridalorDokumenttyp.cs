@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Personal;
 using Newtonsoft.Json;
 using System;
 

@@ -1,6 +1,4 @@
-using privoRo.Formatter;
 using privoRo.Global;
-using ZendeDor.Portable.Comparer;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

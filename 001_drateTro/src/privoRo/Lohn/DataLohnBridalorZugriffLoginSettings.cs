@@ -1,5 +1,4 @@
 using privoRo.Global;
-using ZendeDor.Portable.Comparer;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

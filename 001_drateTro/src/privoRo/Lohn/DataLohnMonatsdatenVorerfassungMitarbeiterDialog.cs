@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using privoRo.Global;
-using static privoRo.Global.MyGlobalVariables;
 using System.Collections.ObjectModel;
 using privoRo.Lohn.Monatsdaten;
 

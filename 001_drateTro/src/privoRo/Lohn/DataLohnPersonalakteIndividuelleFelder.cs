@@ -59,7 +59,7 @@ namespace privoRo.Lohn
         private int fkMandantLfdNr;
         private Guid id;
         private string bezeichnung;
-        private DataLohnMonatsdatenVorerfassungStamm.eEinheit einheit;
+        private MyGlobalEnums.eEinheit einheit;
         private int zeile;
         private int spalte;
         private string code;
@@ -80,7 +80,7 @@ namespace privoRo.Lohn
             // Each Clear assigns a fresh Guid, so a cleared field never keeps the identity of the
             // one it replaced.
             Id = Guid.NewGuid();
-            Einheit = DataLohnMonatsdatenVorerfassungStamm.eEinheit.Anzahl;
+            Einheit = MyGlobalEnums.eEinheit.Anzahl;
             Bezeichnung = "";
             Code = "";
             Zeile = 0;
@@ -132,7 +132,7 @@ namespace privoRo.Lohn
             get { return this.bezeichnung; }
             set { this.SetProperty(ref this.bezeichnung, value); }
         }
-        public DataLohnMonatsdatenVorerfassungStamm.eEinheit Einheit
+        public MyGlobalEnums.eEinheit Einheit
         {
             get { return this.einheit; }
             set { this.SetProperty(ref this.einheit, value); }

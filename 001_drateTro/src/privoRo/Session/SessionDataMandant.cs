@@ -32,6 +32,8 @@ namespace privoRo.Session
             // Mitarbeiter
             Mitarbeiter = new ObservableCollection<SessionDataMandantMitarbeiter>();
             Einstellungen = new List<DataGlobalEinstellungen>();
+            ExtrasEinstellungenLohnMandant = null;
+            Rollen = new Dictionary<int, string>();
         }
 
         /// <summary>
@@ -71,6 +73,10 @@ namespace privoRo.Session
             // No null checks are made here. A null source, or a null collection on the source,
             // throws.
             Einstellungen.AddRange(source.Einstellungen);
+            ExtrasEinstellungenLohnMandant = source.ExtrasEinstellungenLohnMandant;
+            Rollen.Clear();
+            foreach (KeyValuePair<int, string> rol in source.Rollen)
+                Rollen.Add(rol.Key, rol.Value);
         }
         /// <summary>
         /// Mandant laufende Nummer
@@ -136,6 +142,13 @@ namespace privoRo.Session
         /// Datev-Rewe Stamm Daten
         /// </summary>
         public XmlDatevReweStamm DatevReweStamm { get; set; }
+
+        public Extras.DataExtrasEinstellungenLohnMandant ExtrasEinstellungenLohnMandant { get; set; }
+
+        /// <summary>
+        /// Role names of the client by role number.
+        /// </summary>
+        public Dictionary<int, string> Rollen { get; set; }
 
     }
 }

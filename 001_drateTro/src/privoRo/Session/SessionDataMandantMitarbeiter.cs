@@ -26,6 +26,8 @@ namespace privoRo.Session
             Mitarbeitername = "";
             Mitarbeiternummer = 0;
             IsAktiv = false;
+            BetrieblichePersonalnummer = "";
+            Austritt = DateTime.MinValue;
         }
 
         /// <summary>
@@ -45,6 +47,8 @@ namespace privoRo.Session
             Mitarbeitername = source.Mitarbeitername;
             Mitarbeiternummer = source.Mitarbeiternummer;
             IsAktiv = source.IsAktiv;
+            BetrieblichePersonalnummer = source.BetrieblichePersonalnummer;
+            Austritt = source.Austritt;
         }
         /// <summary>
         /// Mitarbeiter mehrmandanten Lfd. Nr.
@@ -66,6 +70,13 @@ namespace privoRo.Session
         /// </summary>
         public bool IsAktiv { get; set; }
 
+        public string BetrieblichePersonalnummer { get; set; }
+
+        /// <summary>
+        /// DateTime.MinValue when no leaving date is set.
+        /// </summary>
+        public DateTime Austritt { get; set; }
+
         /// <summary>
         /// holt Mitarbeiter Name mit Nummer
         /// </summary>
@@ -77,5 +88,15 @@ namespace privoRo.Session
             return Mitarbeitername.Trim() + " (" + Mitarbeiternummer.ToString().Trim() + ")";
         }
 
+        /// <summary>
+        /// Like GetKurzname(), with the company's own personnel number in brackets when asked for.
+        /// </summary>
+        public string GetKurzname(bool isUseBetrieblichePersonalnummer)
+        {
+            if (isUseBetrieblichePersonalnummer)
+                return Mitarbeitername.Trim() + " (" + BetrieblichePersonalnummer.Trim() + ")";
+            else
+                return GetKurzname();
+        }
     }
 }

@@ -65,6 +65,7 @@ namespace privoRo.Session
             // flow continues with that tenant's number.
             MandantLfdNr = 0;
             DeviceToken = "";
+            IsMitarbeiterNichtLaden = false;
         }
 
         /// <summary>
@@ -148,5 +149,10 @@ namespace privoRo.Session
         /// Device Token. Ist ggf. erzwungen
         /// </summary>
         public string DeviceToken { get; set; }
+
+        /// <summary>
+        /// Login without loading the employee lists of the clients.
+        /// </summary>
+        public bool IsMitarbeiterNichtLaden { get; set; }
     }
 }

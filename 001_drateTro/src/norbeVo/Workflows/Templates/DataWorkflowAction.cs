@@ -5,11 +5,7 @@ using System.Linq;
 using Newtonsoft.Json;
 
 using privoRo.Global;
-using norbeVo.Global;
 using System.Collections.ObjectModel;
-using norbeVo.Benutzerkonfiguration;
-using norbeVo.Workflows.Instanzen;
-using norbeVo.Portal;
 
 namespace norbeVo.Workflows.Templates
 {

@@ -1,4 +1,3 @@
-using GvLib.Enums;
 
 namespace norbeVo.Workflows.Templates {
     /// <summary>

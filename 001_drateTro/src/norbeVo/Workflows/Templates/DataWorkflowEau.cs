@@ -1,4 +1,3 @@
-using GvLib.Enums;
 using System;
 
 namespace norbeVo.Workflows.Templates {

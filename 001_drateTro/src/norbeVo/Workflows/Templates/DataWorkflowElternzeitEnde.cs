@@ -1,4 +1,3 @@
-using GvLib.Enums;
 using privoRo.Global;
 using privoRo.WorkflowsShared.Templates;
 using System;

@@ -1,7 +1,3 @@
-using norbeVo.ServerPersonenmanagement;
-using norbeVo.Workflows.Actions;
-using norbeVo.Workflows.DataConverter;
-using norbeVo.Workflows.TokenGenerator;
 using privoRo;
 using privoRo.Global;
 using Newtonsoft.Json;

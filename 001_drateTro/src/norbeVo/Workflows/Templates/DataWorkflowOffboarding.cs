@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using privoRo.Global;
 using System.Text.Json.Serialization;
-using privoRo.WorkflowsShared.Templates;
 using gv3kServerShared.Json;
+using privoRo.WorkflowsShared.Templates;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 

@@ -1,9 +1,9 @@
 using privoRo.Global;
 using privoRo.WorkflowsShared.Templates;
-using gv3kServerShared.Json;
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
+using gv3kServerShared.Json;
 
 namespace norbeVo.Workflows.Templates
 {

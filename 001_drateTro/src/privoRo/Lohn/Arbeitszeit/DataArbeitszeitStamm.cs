@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using privoRo.Global;
-using privoRo.Extensions;
 
 namespace privoRo.Lohn.Arbeitszeit
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 
-using privoRo.ApiDownUpload;
 using privoRo.Global;
-using privoRo.Extensions;
 using System.IO.Compression;
 
 namespace privoRo.Lohn.Arbeitszeit

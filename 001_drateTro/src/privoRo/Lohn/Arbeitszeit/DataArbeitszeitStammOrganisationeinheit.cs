@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 
-using privoRo.ApiDownUpload;
 using privoRo.Global;
-using privoRo.Extensions;
 using System.IO.Compression;
 
 namespace privoRo.Lohn.Arbeitszeit

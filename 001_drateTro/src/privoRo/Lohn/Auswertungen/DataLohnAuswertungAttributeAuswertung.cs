@@ -173,26 +173,69 @@ namespace privoRo.Lohn.Auswertungen
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string feldName, string translationKey, string tooltipKey,
-            int breite, int breiteExcel,
+            int breite, int spaltenbreite,
             eSpalteFormatierung formatierung, eKategorie kategorie,
             eEinstellungenAnzeigen einstellungenAnzeigen = eEinstellungenAnzeigen.Keine,
             eIndividuellesFeld individuellesFeld = eIndividuellesFeld.Unbekannt,
-            eParameter parameter = eParameter.Keine, string bezeichnungParameter1Key = "", string bezeichnungParameter2Key = "")
+            eParameter parameter = eParameter.Keine, string parameterLabel01 = "", string parameterLabel02 = "")
         {
             FeldName = feldName;
             DesktopAnzeigename1 = translationKey;
             ExcelAnzeigeName1 = translationKey;
             EinstellungenAnzeigename = translationKey;
             BreiteWpf = breite;
-            BreiteExcel = breiteExcel;
+            BreiteExcel = spaltenbreite;
             Formatierung = formatierung;
             Kategorie = kategorie;
             IndividuellesFeld = individuellesFeld;
             TooltipKey = tooltipKey;
             EinstellungenAnzeigen = einstellungenAnzeigen;
             Parameter = parameter;
-            BezeichnungParameter1Key = bezeichnungParameter1Key;
-            BezeichnungParameter2Key = bezeichnungParameter2Key;
+            BezeichnungParameter1Key = parameterLabel01;
+            BezeichnungParameter2Key = parameterLabel02;
+        }
+
+
+        /// <summary>
+        /// The same settings as the overload above under the names the contact columns use:
+        /// d_DataGridColumnWidth is the width in pixels and d_IsOrdinal the Excel column width.
+        /// </summary>
+        public DataLohnAuswertungAttributeAuswertung(
+            string feldName, string translationKey, string tooltipKey,
+            int d_DataGridColumnWidth, int d_IsOrdinal,
+            eSpalteFormatierung d_Format, eKategorie d_Kategorie)
+            : this(feldName, translationKey, tooltipKey, d_DataGridColumnWidth, d_IsOrdinal, d_Format, d_Kategorie, eEinstellungenAnzeigen.Keine)
+        {
+        }
+
+        /// <summary>
+        /// The same settings by the names the health insurance columns use: eBeschriftungid is the
+        /// caption key, PropertyName the field, iBreiteInPixel the width in pixels and iSortierung
+        /// the Excel column width.
+        /// </summary>
+        public DataLohnAuswertungAttributeAuswertung(
+            string eBeschriftungid, string PropertyName, eKategorie eKategorie,
+            int iBreiteInPixel, int iSortierung,
+            eSpalteFormatierung eSpaltenFormatierung, eEinstellungenAnzeigen eEinstellungenAnzeigen,
+            string eTooltip = null)
+            : this(PropertyName, eBeschriftungid, eTooltip, iBreiteInPixel, iSortierung, eSpaltenFormatierung, eKategorie, eEinstellungenAnzeigen)
+        {
+        }
+
+        /// <summary>
+        /// The same settings by the names the monthly value rows use: Breite is the width in pixels,
+        /// Standardsort the Excel column width. SqlAlias and SqlSumme are kept as given.
+        /// </summary>
+        public DataLohnAuswertungAttributeAuswertung(
+            string Id_Feldname, string Id_Header, string Tooltip,
+            int Breite, int Standardsort,
+            eSpalteFormatierung SpaltenFormatierung, eKategorie Kategorie,
+            eEinstellungenAnzeigen EinstellungenAnzeigen, eIndividuellesFeld IndividuellesFeld,
+            string SqlAlias, string SqlSumme, eParameter Parameter)
+            : this(Id_Feldname, Id_Header, Tooltip, Breite, Standardsort, SpaltenFormatierung, Kategorie, EinstellungenAnzeigen, IndividuellesFeld, Parameter)
+        {
+            this.SqlAlias = SqlAlias;
+            this.SqlSumme = SqlSumme;
         }
 
         public string FeldName { get; set; }
@@ -212,6 +255,8 @@ namespace privoRo.Lohn.Auswertungen
         public eIndividuellesFeld IndividuellesFeld { get; set; }
         public eEinstellungenAnzeigen EinstellungenAnzeigen { get; set; }
         public eParameter Parameter { get; set; }
+        public string SqlAlias { get; set; }
+        public string SqlSumme { get; set; }
 
         /// <summary>
         /// Builds a new list on every access, so callers may modify the result freely. The order is

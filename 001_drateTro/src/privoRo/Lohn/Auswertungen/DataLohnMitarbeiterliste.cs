@@ -1,5 +1,3 @@
-using gv3kPortableBase.Helper.Extensions;
-using privoRo.Mandant_Benutzer;
 using System;
 using System.Collections.Generic;
 

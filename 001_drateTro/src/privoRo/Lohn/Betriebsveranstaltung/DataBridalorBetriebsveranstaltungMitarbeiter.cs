@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Lohn.Mandant;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

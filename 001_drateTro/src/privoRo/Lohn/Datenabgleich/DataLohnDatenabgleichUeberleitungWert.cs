@@ -6,10 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
-using Telerik.Windows.Controls;
-using Telerik.Windows.Data;
 using privoRo.Lohn;
-using privoRo.Lohn.Benutzer;
 
 namespace privoRo.Lohn.Datenabgleich
 {

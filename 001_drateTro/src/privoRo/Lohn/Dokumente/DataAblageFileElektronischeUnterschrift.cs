@@ -1,8 +1,5 @@
-using privoRo.Appverwaltung.System;
 using privoRo.Global;
 using privoRo.WorkflowsShared;
-using privoRo.Lohn.Firmendaten;
-using privoRo.Lohn.Stammdaten;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Converters;

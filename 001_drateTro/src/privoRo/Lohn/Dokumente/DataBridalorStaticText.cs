@@ -1,11 +1,9 @@
-using privoRo.Appverwaltung.System;
 using privoRo.Global;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using System.Linq;
-using privoRo.Lohn.Abteilung;
 
 namespace privoRo.Lohn.Dokumente
 {

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Data.SqlClient;
 
 using privoRo.Global;
-using privoRo.Global.MyGlobalEnums;
-using privoRo.Global.MyGlobalObjects;
+using static privoRo.Global.MyGlobalEnums;
 using System.ComponentModel;
 using Newtonsoft.Json;
 
 
 using System.Windows.Markup;
-using Telerik.Windows.Controls;
 
 
 namespace privoRo.Lohn.Fehlzeiten

@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Global.Csv;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

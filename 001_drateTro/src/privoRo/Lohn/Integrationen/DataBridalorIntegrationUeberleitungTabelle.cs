@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Global.Csv;
 using privoRo.Lohn.Datenabgleich;
 using Newtonsoft.Json;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Newtonsoft.Json;
 using privoRo.Global;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.WorkflowsShared;
 
 namespace privoRo.Lohn.Mitarbeiterportal

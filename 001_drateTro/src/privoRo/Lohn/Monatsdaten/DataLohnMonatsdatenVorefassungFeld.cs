@@ -1,6 +1,4 @@
-using zendedorPortable.Lohn.Monatsdaten;
 using privoRo.Global;
-using L2S_GlobalFunctions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
-using zendedorPortable.Lohn.Monatsdaten;
 using privoRo.Global;
 using privoRo.Lohn.Monatserfassung;
-using L2S_GlobalFunctions;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using privoRo.Lohn.FehlendeAngaben;
 using System;
 using System.Collections.Generic;
 

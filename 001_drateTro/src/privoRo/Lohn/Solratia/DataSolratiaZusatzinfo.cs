@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Global.Validierung;
 using System;
 
 namespace privoRo.Lohn.Solratia

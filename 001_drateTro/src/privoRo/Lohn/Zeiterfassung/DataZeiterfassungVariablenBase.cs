@@ -1,5 +1,6 @@
 using System;
 using privoRo.Global;
+using TimeOnly = privoRo.Global.TimeOnly;
 
 namespace privoRo.Lohn.Zeiterfassung
 {

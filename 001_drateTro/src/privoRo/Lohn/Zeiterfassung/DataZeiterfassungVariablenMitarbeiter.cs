@@ -1,6 +1,4 @@
 using privoRo.Global;
-using privoRo.Properties;
-using privoRo.Validation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using privoRo.Global;
-using privoRo.WorkflowsShared.Approves;
-using privoRo.WorkflowsShared.Approves.Aenderungsantraege;
 using norbeVo.Workflows;
 using norbeVo.Workflows.Templates;
 using Newtonsoft.Json;

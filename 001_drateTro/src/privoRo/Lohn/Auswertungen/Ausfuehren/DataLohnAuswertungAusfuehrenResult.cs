@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Newtonsoft.Json;
-using privoRo.ApiDownUpload;
 using privoRo.Global;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 

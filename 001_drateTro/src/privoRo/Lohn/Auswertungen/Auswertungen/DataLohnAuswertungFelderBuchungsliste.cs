@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Newtonsoft.Json;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace privoRo.Lohn.Auswertungen.Auswertungen {
     public class DataLohnAuswertungFelderBuchungsliste : DataLohnAuswertungFelderMitarbeiterBase {

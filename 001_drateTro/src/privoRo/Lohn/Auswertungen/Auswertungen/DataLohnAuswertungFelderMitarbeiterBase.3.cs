@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Lohn.Mandanten;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

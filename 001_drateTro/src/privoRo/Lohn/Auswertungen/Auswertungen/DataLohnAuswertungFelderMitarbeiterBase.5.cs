@@ -1,5 +1,4 @@
 using System;
-using Telerik.Windows.Data;
 using Newtonsoft.Json;
 
 using privoRo.Global;
@@ -13,7 +12,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
     /// column by nameof, which keeps the column key in step with the property name when a property
     /// is renamed.
     /// </summary>
-    public class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
+    public partial class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
     {
         #region Mitarbeiter_Beschaeftigung
 
@@ -23,7 +22,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The null-versus-empty rule of the other string fields applies here too, since no
         /// initializer sets the field to "".
         /// </summary>
-        private string _vmsWeiteresArbeitsverhaeltnisBezeichnung;
 
         #endregion
 
@@ -60,9 +58,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         #region Variablen
 
-        private DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten.eZahlungsart _vmsZahlungsart;
 
-        private string _vmsEntgeltgruppe;
         #endregion
 
         #region Properties
@@ -111,11 +107,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// These Ms fields follow the same pattern as the Vms fields: plain backing fields with no
         /// initializers, so each starts at its type default.
         /// </summary>
-        private DataLohnMandantMitarbeiterStamm.eAustrittsgrund _msAustrittsgrund;
-        private DateTime _msEintrittAbweichend;
-        private DateTime _msEintrittAbweichendUrlaub;
-        private DateTime _msEndeProbezeit;
-        private decimal _msVollzeitaequivalent;
 
         #endregion
 
@@ -227,42 +218,18 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The daily working-time fields are declared in alphabetical order, not in weekday order.
         /// Their order here does not affect the columns, because each one is named through nameof.
         /// </summary>
-        private decimal _vmsArbeitszeitDienstag;
-        private decimal _vmsArbeitszeitDonnerstag;
-        private decimal _vmsArbeitszeitFreitag;
-        private decimal _vmsArbeitszeitMittwoch;
-        private decimal _vmsArbeitszeitMontag;
-        private decimal _vmsArbeitszeitSamstag;
-        private decimal _vmsArbeitszeitSonntag;
         /// <summary>
         /// The daily hours for Monday to Sunday, the full-time daily hours and the weekly hours are
         /// independent fields. No setter here keeps the week in line with the sum of the days.
         /// </summary>
-        private decimal _vmsArbeitszeitVollzeit;
-        private decimal _vmsArbeitszeitWoche;
         /// <summary>
         /// An unset DateTime field holds DateTime.MinValue. Code that reads these dates must treat
         /// that value as "no date" rather than as a real date.
         /// </summary>
-        private DateTime _vmsAustritt;
-        private int _vmsBefristung;
-        private DateTime _vmsBeginnAusbildung;
-        private string _vmsBerufsbezeichnung;
-        private int _vmsBetriebsstaetteLfdNr;
-        private int _vmsBetriebsstaetteBetriebsnummer;
-        private DateTime _vmsArbeitserlaubnisBis;
-        private DateTime _vmsAufenthaltserlaubnisBis;
         /// <summary>
         /// The entry date, the deviating entry dates and the exit date offer grouping. Because of
         /// that, MinValue rows fall into a group of their own.
         /// </summary>
-        private DateTime _vmsEintritt;
-        private DateTime _vmsEndeAusbildung;
-        private DateTime _vmsStudienbescheinigungBis;
-        private DateTime _vmsErsteintrittsdatum;
-        private DateTime _vmsVoraussichtlichesEndeAusbildung;
-        private int _vmsHauptbetriebBetriebsnummer;
-        private int _vmsHauptbetriebLfdNr;
         #endregion
 
         #region Properties
@@ -520,7 +487,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The backing field is declared next to its property, unlike the other fields, which are
         /// grouped in the Variablen region.
         /// </summary>
-        private string _vmsBetriebsstaetteBezeichnung;
         [DataLohnAuswertungAttributeAuswertung(
             nameof(VmsBetriebsstaetteBezeichnung),
             "GlobalHeader-BetriebsstaetteBezeichnung", /* Bezeichnung */
@@ -698,15 +664,12 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Age is a decimal shown with two places, so it can hold fractional years. Birth year is a
         /// whole number.
         /// </summary>
-        private decimal _calcAlter;
-        private int _calcGeburtsjahr;
 
         /// <summary>
         /// This is the start of the evaluation period, and it is the only field that lets the user
         /// choose a unit. Its category is ErrechneteWerte, which places it among the calculated
         /// values and not among the master data.
         /// </summary>
-        private DateTime _calcAuswertungVon;
         #endregion
 
         #region Properties

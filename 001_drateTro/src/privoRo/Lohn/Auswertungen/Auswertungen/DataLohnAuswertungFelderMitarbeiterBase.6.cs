@@ -9,13 +9,12 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
     /// DataLohnAuswertungAttributeAuswertung whose first argument repeats the property name as a
     /// string literal. A rename does not update that literal, so change both together.
     /// </summary>
-    public class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
+    public partial class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
     {
         /// <summary>
         /// DateTime defaults to DateTime.MinValue, so an instance whose evaluation date was never
         /// set reports that value rather than an empty date.
         /// </summary>
-        private DateTime _calcAuswertungBis;
 
         /// <summary>
         /// Formatted as Datum and placed in ErrechneteWerte. Of the attributed properties, only
@@ -40,7 +39,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// They use Wert2OhneNull and ListeMitZeitraumGruppierung, so keep them aligned when one is
         /// changed.
         /// </summary>
-        private decimal _calcFluktuationEintritt;
         /// <summary>
         /// Decimal, not int, so fractional contributions can be stored. Unset values stay 0.
         /// </summary>
@@ -51,7 +49,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcFluktuationEintritt, value); }
         }
 
-        private decimal _calcFluktuationAustritt;
         [DataLohnAuswertungAttributeAuswertung("CalcFluktuationAustritt", "GlobalHeader-CalcFluktuationAustritt", "Tooltip-CalcFluktuationAustritt", 130, 3500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcFluktuationAustritt
         {
@@ -59,7 +56,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcFluktuationAustritt, value); }
         }
 
-        private decimal _calcFluktuationBeschaeftigung;
         [DataLohnAuswertungAttributeAuswertung("CalcFluktuationBeschaeftigung", "GlobalHeader-CalcFluktuationBeschaeftigung", "Tooltip-CalcFluktuationBeschaeftigung", 130, 3500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcFluktuationBeschaeftigung
         {
@@ -73,7 +69,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// DataLohnAuswertungAttributeAuswertung. Any code that builds columns from that attribute
         /// will not see it.
         /// </summary>
-        private DataLohnMandantMitarbeiterStamm.eAnstellungsartMitarbeiter _calcAnstellungsartMitarbeiter;
         public DataLohnMandantMitarbeiterStamm.eAnstellungsartMitarbeiter CalcAnstellungsartMitarbeiter
         {
             get { return _calcAnstellungsartMitarbeiter; }
@@ -84,14 +79,12 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Also has no column attribute, so it gets no header, tooltip, format or category metadata
         /// the way the attributed properties do.
         /// </summary>
-        private DataLohnMandantMitarbeiterStamm.eBeschaeftigungsstatusMitarbeiter _calcBeschaeftigungsstatusMitarbeiter;
         public DataLohnMandantMitarbeiterStamm.eBeschaeftigungsstatusMitarbeiter CalcBeschaeftigungsstatusMitarbeiter
         {
             get { return _calcBeschaeftigungsstatusMitarbeiter; }
             set { SetProperty(ref _calcBeschaeftigungsstatusMitarbeiter, value); }
         }
 
-        private decimal _calcBetriebszugehoerigkeit;
         /// <summary>
         /// The header and tooltip keys drop the Calc prefix that the property name and first
         /// argument carry. A lookup built from the property name alone would not match these keys.
@@ -110,7 +103,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Same DateTime.MinValue default as CalcAuswertungBis when no entry date has been
         /// assigned.
         /// </summary>
-        private DateTime _calcEintritt;
         /// <summary>
         /// The date column is categorised under Beschaeftigung rather than Kennzahlen, and it
         /// allows period grouping.
@@ -125,7 +117,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             }
         }
 
-        private decimal _calcFte;
         /// <summary>
         /// The named EinstellungenAnzeigen assignment is applied after the attribute constructor
         /// has run. The property therefore ends up as BetragAggregationGruppierung, even though
@@ -139,7 +130,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcFte, value); }
         }
 
-        private decimal _calcFteAktiv;
         /// <summary>
         /// Same rule as CalcFte: the named EinstellungenAnzeigen argument is assigned after the
         /// constructor. BetragAggregationGruppierung is therefore the value the attribute holds,
@@ -160,7 +150,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Calc-prefixed properties sometimes do. Keep the key and resource names consistent when
         /// renaming.
         /// </summary>
-        private decimal _msEtrlMedianWeiblich;
         /// <summary>
         /// Median and average amounts use the Betrag format. The FTE columns beside them use Wert2,
         /// and the head counts use Anzahl.
@@ -172,7 +161,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _msEtrlMedianWeiblich, value); }
         }
 
-        private decimal _msEtrlDurchschnittWeiblich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlDurchschnittWeiblich", "GlobalHeader-EtrlDurchschnittWeiblich", "Tooltip-EtrlDurchschnittWeiblich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Betrag, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public decimal MsEtrlDurchschnittWeiblich
         {
@@ -180,7 +168,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _msEtrlDurchschnittWeiblich, value); }
         }
 
-        private decimal _msEtrlFteWeiblich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlFteWeiblich", "GlobalHeader-EtrlFteWeiblich", "Tooltip-EtrlFteWeiblich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public decimal MsEtrlFteWeiblich
         {
@@ -192,7 +179,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The head count is int, while the matching FTE figure is decimal. A sum of FTE can be
         /// fractional, but this count cannot.
         /// </summary>
-        private int _msEtrlAnzahlWeiblich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlAnzahlWeiblich", "GlobalHeader-EtrlAnzahlWeiblich", "Tooltip-EtrlAnzahlWeiblich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int MsEtrlAnzahlWeiblich
         {
@@ -205,7 +191,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// have the same widths and formats, so a change to one side usually belongs on the other
         /// too.
         /// </summary>
-        private decimal _msEtrlMedianMaennlich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlMedianMaennlich", "GlobalHeader-EtrlMedianMaennlich", "Tooltip-EtrlMedianMaennlich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Betrag, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public decimal MsEtrlMedianMaennlich
         {
@@ -213,7 +198,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _msEtrlMedianMaennlich, value); }
         }
 
-        private decimal _msEtrlDurchschnittMaennlich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlDurchschnittMaennlich", "GlobalHeader-EtrlDurchschnittMaennlich", "Tooltip-EtrlDurchschnittMaennlich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Betrag, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public decimal MsEtrlDurchschnittMaennlich
         {
@@ -221,7 +205,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _msEtrlDurchschnittMaennlich, value); }
         }
 
-        private decimal _msEtrlFteMaennlich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlFteMaennlich", "GlobalHeader-EtrlFteMaennlich", "Tooltip-EtrlFteMaennlich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public decimal MsEtrlFteMaennlich
         {
@@ -229,7 +212,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _msEtrlFteMaennlich, value); }
         }
 
-        private int _msEtrlAnzahlMaennlich;
         [DataLohnAuswertungAttributeAuswertung("MsEtrlAnzahlMaennlich", "GlobalHeader-EtrlAnzahlMaennlich", "Tooltip-EtrlAnzahlMaennlich", 120, 2500, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int MsEtrlAnzahlMaennlich
         {
@@ -241,7 +223,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Stored independently of CalcAnzahlKinder. Nothing in this class keeps the flag and the
         /// count consistent, so whoever fills them must set both.
         /// </summary>
-        private bool _calcIsKinderVorhanden;
         [DataLohnAuswertungAttributeAuswertung("CalcIsKinderVorhanden", "GlobalHeader-IsKinderVorhanden", "Tooltip-IsKinderVorhanden", 120, 2500, MyGlobalEnums.eSpalteFormatierung.JaNein, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public bool CalcIsKinderVorhanden
         {
@@ -253,7 +234,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The child-count columns use a different width pair (150, 3000) from the key-figure
         /// columns (120, 2500). Copy the pair of the group a new column belongs to.
         /// </summary>
-        private int _calcAnzahlKinder;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinder", "GlobalHeader-CalcAnzahlKinder", "Tooltip-CalcAnzahlKinder", 150, 3000, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int CalcAnzahlKinder
         {
@@ -268,7 +248,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The Unter12, Unter18 and Unter25 counts are separate ints with no relation enforced
         /// here. Nothing prevents Unter12 from exceeding Unter18 if they are filled inconsistently.
         /// </summary>
-        private int _calcAnzahlKinderUnter12;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinderUnter12", "GlobalHeader-CalcAnzahlKinderUnter12", "Tooltip-CalcAnzahlKinderUnter12", 150, 3000, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int CalcAnzahlKinderUnter12
         {
@@ -279,7 +258,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             }
         }
 
-        private int _calcAnzahlKinderUnter18;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinderUnter18", "GlobalHeader-CalcAnzahlKinderUnter18", "Tooltip-CalcAnzahlKinderUnter18", 150, 3000, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int CalcAnzahlKinderUnter18
         {
@@ -290,7 +268,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             }
         }
 
-        private int _calcAnzahlKinderUnter25;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinderUnter25", "GlobalHeader-CalcAnzahlKinderUnter25", "Tooltip-CalcAnzahlKinderUnter25", 150, 3000, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int CalcAnzahlKinderUnter25
         {
@@ -305,7 +282,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Stored as an int next to CalcAnzahlKinder. The text in CalcAnzahlKinderAbweichung is a
         /// separate value and is not derived from these two in this class.
         /// </summary>
-        private int _calcAnzahlKinderRueckmeldung;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinderRueckmeldung", "GlobalHeader-CalcAnzahlKinderRueckmeldung", "Tooltip-CalcAnzahlKinderRueckmeldung", 150, 3000, MyGlobalEnums.eSpalteFormatierung.Anzahl, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         public int CalcAnzahlKinderRueckmeldung
         {
@@ -320,7 +296,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// This is the only text-typed column in the class. It is also the only one with serializer
         /// attributes, so it is the one place where null and "" can reach the output differently.
         /// </summary>
-        private string _calcAnzahlKinderAbweichung;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlKinderAbweichung", "GlobalHeader-CalcAnzahlKinderAbweichung", "Tooltip-CalcAnzahlKinderAbweichung", 250, 5000, MyGlobalEnums.eSpalteFormatierung.Text, DataLohnAuswertungAttributeAuswertung.eKategorie.Familie, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [Newtonsoft.Json.JsonProperty(DefaultValueHandling = Newtonsoft.Json.DefaultValueHandling.Include)]
         [System.ComponentModel.DefaultValue("")]
@@ -337,7 +312,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The quarterly values are decimal and formatted as Wert2OhneNull, although the name says
         /// Anzahl. They can therefore hold fractional amounts, unlike the int child counts.
         /// </summary>
-        private decimal _calcAnzahlAnhangHgbQuartal1;
         /// <summary>
         /// Each quarter is its own property rather than an indexed collection, so adding a period
         /// means adding a property and its attribute.
@@ -349,7 +323,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal1, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal2;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal2", "GlobalHeader-CalcAnzahlAnhangHgbQuartal2", "Tooltip-CalcAnzahlAnhangHgbQuartal2", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal2
         {
@@ -357,7 +330,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal2, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal3;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal3", "GlobalHeader-CalcAnzahlAnhangHgbQuartal3", "Tooltip-CalcAnzahlAnhangHgbQuartal3", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal3
         {
@@ -365,7 +337,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal3, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal4;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal4", "GlobalHeader-CalcAnzahlAnhangHgbQuartal4", "Tooltip-CalcAnzahlAnhangHgbQuartal4", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal4
         {
@@ -378,7 +349,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The Alle variants repeat the metadata of the quarterly properties above. Only the name
         /// and keys differ, so both sets must be changed together to stay alike.
         /// </summary>
-        private decimal _calcAnzahlAnhangHgbQuartal1Alle;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal1Alle", "GlobalHeader-CalcAnzahlAnhangHgbQuartal1Alle", "Tooltip-CalcAnzahlAnhangHgbQuartal1Alle", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal1Alle
         {
@@ -386,7 +356,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal1Alle, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal2Alle;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal2Alle", "GlobalHeader-CalcAnzahlAnhangHgbQuartal2Alle", "Tooltip-CalcAnzahlAnhangHgbQuartal2Alle", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal2Alle
         {
@@ -394,7 +363,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal2Alle, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal3Alle;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal3Alle", "GlobalHeader-CalcAnzahlAnhangHgbQuartal3Alle", "Tooltip-CalcAnzahlAnhangHgbQuartal3Alle", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal3Alle
         {
@@ -402,7 +370,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _calcAnzahlAnhangHgbQuartal3Alle, value); }
         }
 
-        private decimal _calcAnzahlAnhangHgbQuartal4Alle;
         [DataLohnAuswertungAttributeAuswertung("CalcAnzahlAnhangHgbQuartal4Alle", "GlobalHeader-CalcAnzahlAnhangHgbQuartal4Alle", "Tooltip-CalcAnzahlAnhangHgbQuartal4Alle", 150, 2500, MyGlobalEnums.eSpalteFormatierung.Wert2OhneNull, DataLohnAuswertungAttributeAuswertung.eKategorie.Kennzahlen, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.ListeMitZeitraumGruppierung)]
         public decimal CalcAnzahlAnhangHgbQuartal4Alle
         {

@@ -1,10 +1,10 @@
 using System;
+using static privoRo.Lohn.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 using System.Collections.Generic;
 using System.ComponentModel;
 using privoRo.Global;
 using Newtonsoft.Json;
 using static privoRo.Global.MyGlobalEnums;
-using static privoRo.Lohn.Auswertungen.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 
 namespace privoRo.Lohn.Auswertungen.Auswertungen;
     public partial class DataLohnAuswertungFelderMitarbeiterBase : BindableBase

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using privoRo.Global;
-using privoRo.Sonstige;
 using System.ComponentModel;
 using Newtonsoft.Json;
 
@@ -15,7 +14,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 	/// that attribute. Every setter goes through SetProperty or SetPropertyEx rather than writing
 	/// the field directly, so that bound views are told of the change.
 	/// </summary>
-	public class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
+	public partial class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
 	{
 		#region Felder
 
@@ -23,75 +22,42 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 		/// The int fields start at 0, and the string fields start at null rather than at the ""
 		/// named in their DefaultValue attributes.
 		/// </summary>
-		private int _mandantennummer;
 
-		private int _personioId;
 
-		private DateTime _stichtagDaten;
 
-		private DataLohnMandantMitarbeiterStamm.eMitarbeitergruppeHgb _msMitarbeitergruppeJahresabschlussAnhang;
 
-		private int _vmsGruppennummerFibu;
 
-		private int _vmsLeistungsgruppeStatistischeAemter;
 
-		private int _vmsMitarbeitergruppennnummer;
 
-		private int _vmsOrganisationseinheitNummer;
 
 		/// <summary>
 		/// Every headcount field starts at 0 in a new object, even though MsHeadcount declares 1 as
 		/// its default.
 		/// </summary>
-		private decimal _msHeadcount;
 
-		private decimal _msHeadcount01;
 
-		private decimal _msHeadcount02;
 
-		private string _mandantenname;
 
-		private string _msGemeindeGewSt;
 
-		private string _msGruppe01;
 
-		private string _msGruppe02;
 
-		private string _msGruppe03;
 
-		private string _msGruppe04;
 
-		private string _msGruppe05;
 
-		private string _msGruppe06;
 
-		private string _msGruppe07;
 
-		private string _msGruppe08;
 
-		private string _msGruppe09;
 
-		private string _msGruppe10;
 
-		private string _vmsAbteilungBezeichnung;
 
-		private string _vmsAbteilungsnummer;
 
-		private string _vmsFibugruppeBezeichnung;
 
-		private string _vmsKostenstelleBezeichnung;
 
-		private string _vmsKostenstelleNummer;
 
-		private string _vmsKostentraegerBezeichnung;
 
-		private string _vmsKostentraegerNummer;
 
-		private string _vmsMitarbeitergruppeBezeichnung;
 
-		private string _vmsKostenstellenverteilungsbezeichnung;
 
-		private string _vmsKostenstellenverteilungsdetails;
 
 		#endregion
 

@@ -14,64 +14,21 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Headcount backing fields start at zero, so an employee with no assigned figure reports 0
         /// rather than an empty value.
         /// </summary>
-        private decimal _msHeadcount03;
-        private decimal _msHeadcount04;
-        private decimal _msHeadcount05;
-        private decimal _msHeadcount06;
-        private decimal _msHeadcount07;
-        private decimal _msHeadcount08;
-        private decimal _msHeadcount09;
-        private decimal _msHeadcount10;
 
         /// <summary>
         /// Yes/no backing fields start as false, so an unassigned field reports the same as an
         /// explicit "no".
         /// </summary>
-        private bool _msWertBool01;
-        private bool _msWertBool02;
-        private bool _msWertBool03;
-        private bool _msWertBool04;
-        private bool _msWertBool05;
-        private bool _msWertBool06;
-        private bool _msWertBool07;
-        private bool _msWertBool08;
-        private bool _msWertBool09;
-        private bool _msWertBool10;
 
         /// <summary>
         /// Date backing fields start at DateTime.MinValue until assigned; report code that formats
         /// these columns sees that value for any field never set.
         /// </summary>
-        private DateTime _msWertDateTime01;
-        private DateTime _msWertDateTime02;
-        private DateTime _msWertDateTime03;
-        private DateTime _msWertDateTime04;
-        private DateTime _msWertDateTime05;
 
         /// <summary>
         /// Amount backing fields start at zero, so an unassigned amount cannot be told apart from a
         /// real zero.
         /// </summary>
-        private decimal _msWertDecimal01;
-        private decimal _msWertDecimal02;
-        private decimal _msWertDecimal03;
-        private decimal _msWertDecimal04;
-        private decimal _msWertDecimal05;
-        private decimal _msWertDecimal06;
-        private decimal _msWertDecimal07;
-        private decimal _msWertDecimal08;
-        private decimal _msWertDecimal09;
-        private decimal _msWertDecimal10;
-        private decimal _msWertDecimal11;
-        private decimal _msWertDecimal12;
-        private decimal _msWertDecimal13;
-        private decimal _msWertDecimal14;
-        private decimal _msWertDecimal15;
-        private decimal _msWertDecimal16;
-        private decimal _msWertDecimal17;
-        private decimal _msWertDecimal18;
-        private decimal _msWertDecimal19;
-        private decimal _msWertDecimal20;
 
         #endregion
 

@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using privoRo.Global;
-using privoRo.Lohn.AuswertungenFilter;
-using privoRo.Lohn.AuswertungenFilterConverter;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using static privoRo.Global.MyGlobalEnums;
 using static privoRo.Lohn.Auswertungen.DataLohnAuswertungAttributeAuswertung;
-using static privoRo.Lohn.AuswertungenFilter.DataLohnAuswertungFilterBase;
-using static privoRo.Lohn.AuswertungenFormatierung.DataLohnAuswertungAuswertungVisualisierungProperty;
-using static privoRo.Global.DataAggregationBase;
 
 namespace privoRo.Lohn.Auswertungen.Auswertungen
 {

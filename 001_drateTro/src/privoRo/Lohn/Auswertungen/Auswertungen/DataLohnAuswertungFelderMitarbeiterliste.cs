@@ -1,9 +1,9 @@
 using privoRo.Global;
 using Newtonsoft.Json;
 using System;
+using static privoRo.Lohn.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 using System.Collections.Generic;
 using System.ComponentModel;
-using static privoRo.Lohn.Auswertungen.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 
 namespace privoRo.Lohn.Auswertungen.Auswertungen
 {

@@ -1,11 +1,10 @@
 using privoRo.Global;
 using privoRo.Lohn.Auswertungen.Auswertungen;
-using ZENDEDORTools;
 using Newtonsoft.Json;
 using System;
+using static privoRo.Lohn.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 using System.Collections.Generic;
 using System.ComponentModel;
-using static privoRo.Lohn.Auswertungen.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 
 namespace privoRo.Lohn.Auswertungen.Auswertungen
 {

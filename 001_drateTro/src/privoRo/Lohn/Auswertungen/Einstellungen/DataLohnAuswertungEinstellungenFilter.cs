@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using privoRo.Global;
-using static privoRo.Global.MyGlobalClasses;
-using privoRo.Lohn.APIs;
 
 namespace privoRo.Lohn.Auswertungen.Einstellungen
 {

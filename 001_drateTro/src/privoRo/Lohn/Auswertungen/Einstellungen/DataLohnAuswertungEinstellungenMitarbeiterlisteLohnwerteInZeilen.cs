@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using privoRo.Global;
-using privoRo.Lohn.APIs;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using static privoRo.Global.MyGlobalClasses;
 using System.ComponentModel;
 
 namespace privoRo.Lohn.Auswertungen.Einstellungen

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 
 using privoRo.Global;
-using privoRo.Lohn.Mitarbeiter.Stamm;
 
 namespace privoRo.Lohn.Auswertungen.Organigramm
 {
