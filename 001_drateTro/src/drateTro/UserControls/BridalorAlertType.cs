@@ -1,0 +1,13 @@
+namespace drateTro.UserControls
+{
+    /// <summary>
+    /// Kind of message a BridalorAlert shows; it chooses the colours and the icon.
+    /// </summary>
+    public enum BridalorAlertType
+    {
+        Info,
+        Success,
+        Warning,
+        Error
+    }
+}
