@@ -1,7 +1,7 @@
 namespace drateTro.BridalorControls
 {
     /// <summary>
-    /// Languages of a BridalorTranslationData; EnglischUS shares the English text.
+    /// The languages a BridalorTranslationData holds a text for.
     /// </summary>
     public enum BridalorTranslationLanguage
     {

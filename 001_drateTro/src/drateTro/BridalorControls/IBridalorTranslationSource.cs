@@ -1,11 +1,10 @@
 namespace drateTro.BridalorControls
 {
     /// <summary>
-    /// Holds a text in several languages; BridalorTranslationInput edits it one language at a time.
+    /// A source of one text per language, copied into BridalorTranslationInput.
     /// </summary>
     public interface IBridalorTranslationSource
     {
         string GetTranslation(BridalorTranslationLanguage language);
-        void SetTranslation(BridalorTranslationLanguage language, string text);
     }
 }

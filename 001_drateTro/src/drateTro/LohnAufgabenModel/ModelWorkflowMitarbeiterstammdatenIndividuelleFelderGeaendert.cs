@@ -6,11 +6,10 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using privoRo.Lohn.Mitarbeiterportal;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using privoRo.Lohn.Workflow;
-using privoRo.Lohn.Benutzerfelder;
 
 namespace drateTro.LohnAufgabenModel;
 

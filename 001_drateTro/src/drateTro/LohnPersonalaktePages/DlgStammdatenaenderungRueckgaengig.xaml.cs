@@ -2,8 +2,9 @@ using drateTro.Global;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
 using Telerik.Windows.Data;
+using privoRo.Lohn.Personalstammdaten;
 
 namespace drateTro.LohnPersonalaktePages
 {

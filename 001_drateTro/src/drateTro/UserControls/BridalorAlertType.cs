@@ -1,7 +1,7 @@
 namespace drateTro.UserControls
 {
     /// <summary>
-    /// Kind of message a BridalorAlert shows; it chooses the colours and the icon.
+    /// Kind of message a BridalorAlert shows; it picks the colours and the icon.
     /// </summary>
     public enum BridalorAlertType
     {

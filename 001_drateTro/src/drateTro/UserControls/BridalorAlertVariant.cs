@@ -1,7 +1,7 @@
 namespace drateTro.UserControls
 {
     /// <summary>
-    /// Look of a BridalorAlert: a full frame, or a coloured border on the left only.
+    /// Frame of a BridalorAlert: a full border, or a coloured border on the left only.
     /// </summary>
     public enum BridalorAlertVariant
     {
