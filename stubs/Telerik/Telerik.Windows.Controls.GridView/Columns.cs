@@ -174,6 +174,15 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty HeaderTextAlignmentProperty = DependencyProperty.Register(
             nameof(HeaderTextAlignment), typeof(TextAlignment), typeof(GridViewColumn), new PropertyMetadata(TextAlignment.Left));
 
+        public static readonly DependencyProperty FooterTextAlignmentProperty = DependencyProperty.Register(
+            nameof(FooterTextAlignment), typeof(TextAlignment), typeof(GridViewColumn), new PropertyMetadata(TextAlignment.Left));
+
+        public static readonly DependencyProperty CellStyleSelectorProperty = DependencyProperty.Register(
+            nameof(CellStyleSelector), typeof(StyleSelector), typeof(GridViewColumn), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty TagProperty = DependencyProperty.Register(
+            nameof(Tag), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null));
+
         private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
 
         [TypeConverter(typeof(GridViewLengthConverter))]
@@ -273,6 +282,25 @@ namespace Telerik.Windows.Controls
             set => SetValue(HeaderTextAlignmentProperty, value);
         }
 
+        public TextAlignment FooterTextAlignment
+        {
+            get => (TextAlignment)GetValue(FooterTextAlignmentProperty);
+            set => SetValue(FooterTextAlignmentProperty, value);
+        }
+
+        /// <summary>Picks the style of each cell of the column from its row item.</summary>
+        public StyleSelector CellStyleSelector
+        {
+            get => (StyleSelector)GetValue(CellStyleSelectorProperty);
+            set => SetValue(CellStyleSelectorProperty, value);
+        }
+
+        public object Tag
+        {
+            get => GetValue(TagProperty);
+            set => SetValue(TagProperty, value);
+        }
+
         /// <summary>The aggregates shown in the column footer and the group footers.</summary>
         public AggregateFunctionCollection AggregateFunctions => aggregateFunctions;
 
@@ -302,6 +330,9 @@ namespace Telerik.Windows.Controls
 
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
         {
+            var cellStyle = CellStyleSelector?.SelectStyle(dataItem, cell);
+            if (cellStyle != null)
+                cell.Style = cellStyle;
             var template = CellTemplateSelector?.SelectTemplate(dataItem, cell) ?? CellTemplate;
             if (template != null)
                 return new ContentPresenter { Content = dataItem, ContentTemplate = template };
@@ -554,6 +585,8 @@ namespace Telerik.Windows.Controls
     public class GridViewColumnGroup : DependencyObject
     {
         public string Name { get; set; }
+
+        public Style HeaderStyle { get; set; }
 
         public object Header { get; set; }
 

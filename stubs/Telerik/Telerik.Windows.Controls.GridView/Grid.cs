@@ -238,7 +238,11 @@ namespace Telerik.Windows.Controls.GridView
 
         public new IList<GridViewCellInfo> SelectedCells => base.SelectedCells.Select(ToCellInfo).ToList();
 
-        public GridViewCellInfo CurrentCellInfo => new GridViewCellInfo(CurrentCell.Item, CurrentCell.Column as GridViewColumn);
+        public GridViewCellInfo CurrentCellInfo
+        {
+            get => new GridViewCellInfo(CurrentCell.Item, CurrentCell.Column as GridViewColumn);
+            set => CurrentCell = value == null || value.Column == null ? new DataGridCellInfo() : new DataGridCellInfo(value.Item, value.Column);
+        }
 
         public new event EventHandler<SelectionChangeEventArgs> SelectionChanged;
 

@@ -16,12 +16,16 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>The cell of a grid column and row: item, column, value.</summary>
-    public struct GridViewCellInfo
+    public class GridViewCellInfo
     {
         public GridViewCellInfo(object item, GridViewColumn column)
         {
             Item = item;
             Column = column;
+        }
+
+        public GridViewCellInfo(GridView.GridViewCell cell) : this(cell?.DataContext, cell?.Column)
+        {
         }
 
         public object Item { get; }
@@ -169,6 +173,10 @@ namespace Telerik.Windows.Controls.GridView
 
     public class GridViewRow : GridViewRowItem
     {
+        /// <summary>Whether the row shows in the alternate style (odd index when AlternationCount is 2).</summary>
+        public bool IsAlternating => ItemsControl.GetAlternationIndex(this) % 2 == 1
+            || (GridViewDataControl?.AlternationCount == 0 && GetIndex() % 2 == 1 && GridViewDataControl?.AlternatingRowBackground != null);
+
         static GridViewRow()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(GridViewRow), new FrameworkPropertyMetadata(typeof(GridViewRow)));

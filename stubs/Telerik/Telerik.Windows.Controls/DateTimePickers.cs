@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WPF: date/time pickers and calendar on the WPF DatePicker and Calendar.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -27,7 +28,7 @@ namespace Telerik.Windows.Controls.Calendar
     }
 
     /// <summary>The content of one calendar cell as the day selectors see it.</summary>
-    public class CalendarButtonContent
+    public class CalendarButtonContent : System.ComponentModel.INotifyPropertyChanged
     {
         public CalendarButtonContent()
         {
@@ -42,7 +43,7 @@ namespace Telerik.Windows.Controls.Calendar
 
         public DateTime Date { get; private set; }
 
-        public string Text { get; private set; }
+        public string Text { get; set; }
 
         public CalendarButtonType ButtonType { get; private set; }
 
@@ -51,6 +52,19 @@ namespace Telerik.Windows.Controls.Calendar
         public bool IsEnabled { get; set; } = true;
 
         public bool IsInAnotherView { get; set; }
+
+        public bool IsFromCurrentView
+        {
+            get => !IsInAnotherView;
+            set => IsInAnotherView = !value;
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        }
     }
 
     /// <summary>The day cell of the calendar; target type of the styles a DayButtonStyleSelector returns.</summary>
@@ -68,6 +82,12 @@ namespace Telerik.Windows.Controls
         DatePicker,
         TimePicker,
         DateTimePicker
+    }
+
+    public enum DateTimePickerFormat
+    {
+        Long,
+        Short
     }
 
     public enum DateTimePickerDisplayMode
@@ -125,6 +145,13 @@ namespace Telerik.Windows.Controls
 
         public static readonly DependencyProperty CultureProperty = DependencyProperty.Register(
             nameof(Culture), typeof(CultureInfo), typeof(RadDateTimePicker), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty DisplayFormatProperty = DependencyProperty.Register(
+            nameof(DisplayFormat), typeof(DateTimePickerFormat), typeof(RadDateTimePicker),
+            new PropertyMetadata(DateTimePickerFormat.Short, (d, e) => ((DatePicker)d).SelectedDateFormat = (DateTimePickerFormat)e.NewValue == DateTimePickerFormat.Long ? DatePickerFormat.Long : DatePickerFormat.Short));
+
+        public static readonly DependencyProperty OpenDropDownOnFocusProperty = DependencyProperty.Register(
+            nameof(OpenDropDownOnFocus), typeof(bool), typeof(RadDateTimePicker), new PropertyMetadata(false));
 
         public static readonly DependencyProperty DateTimeWatermarkContentProperty = DependencyProperty.Register(
             nameof(DateTimeWatermarkContent), typeof(object), typeof(RadDateTimePicker), new PropertyMetadata(null));
@@ -221,6 +248,40 @@ namespace Telerik.Windows.Controls
         {
             get => (CultureInfo)GetValue(CultureProperty);
             set => SetValue(CultureProperty, value);
+        }
+
+        public DateTimePickerFormat DisplayFormat
+        {
+            get => (DateTimePickerFormat)GetValue(DisplayFormatProperty);
+            set => SetValue(DisplayFormatProperty, value);
+        }
+
+        public bool OpenDropDownOnFocus
+        {
+            get => (bool)GetValue(OpenDropDownOnFocusProperty);
+            set => SetValue(OpenDropDownOnFocusProperty, value);
+        }
+
+        /// <summary>The text in the input box as the user sees it.</summary>
+        public string CurrentDateTimeText
+        {
+            get => this.ChildrenOfType<System.Windows.Controls.Primitives.DatePickerTextBox>().FirstOrDefault()?.Text
+                   ?? (SelectedValue.HasValue ? SelectedValue.Value.ToString((Culture ?? CultureInfo.CurrentCulture).DateTimeFormat.ShortDatePattern, Culture ?? CultureInfo.CurrentCulture) : string.Empty);
+        }
+
+        /// <summary>Rewrites the input text from the selected value.</summary>
+        public void UpdateText()
+        {
+            var box = this.ChildrenOfType<System.Windows.Controls.Primitives.DatePickerTextBox>().FirstOrDefault();
+            if (box != null)
+                box.Text = SelectedValue.HasValue ? SelectedValue.Value.ToString((Culture ?? CultureInfo.CurrentCulture).DateTimeFormat.ShortDatePattern, Culture ?? CultureInfo.CurrentCulture) : string.Empty;
+        }
+
+        protected override void OnGotKeyboardFocus(System.Windows.Input.KeyboardFocusChangedEventArgs e)
+        {
+            base.OnGotKeyboardFocus(e);
+            if (OpenDropDownOnFocus && !IsDropDownOpen)
+                IsDropDownOpen = true;
         }
 
         public object DateTimeWatermarkContent

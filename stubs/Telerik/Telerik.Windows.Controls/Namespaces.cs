@@ -1,12 +1,4 @@
 // Stand-in for Telerik UI for WPF: namespaces that the client imports without using a type of them.
-namespace Telerik.Charting
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Diagrams.Core.Drawing
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -47,30 +39,6 @@ namespace Telerik.Licensing
     }
 }
 
-namespace Telerik.Pivot.Core
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Pivot.Core.Aggregates
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Pivot.Core.Fields
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Pivot.Core.Totals
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -88,22 +56,6 @@ namespace Telerik.Windows.Controls.Badge
 }
 
 namespace Telerik.Windows.Controls.Carousel
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.ChartView
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.ConversationalUI
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker
@@ -151,14 +103,6 @@ namespace Telerik.Windows.Controls.Diagrams
     }
 }
 
-namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.DragDrop
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -175,14 +119,6 @@ namespace Telerik.Windows.Controls.FieldList
     }
 }
 
-namespace Telerik.Windows.Controls.FileDialogs
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.FloatingWindow
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -192,14 +128,6 @@ namespace Telerik.Windows.Controls.FloatingWindow
 }
 
 namespace Telerik.Windows.Controls.Input
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.Map
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker
@@ -231,30 +159,6 @@ namespace Telerik.Windows.Controls.Pivot
     }
 }
 
-namespace Telerik.Windows.Controls.Pivot.Export
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.Primitives
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.ScheduleView
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.Scheduler
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -263,31 +167,7 @@ namespace Telerik.Windows.Controls.Scheduler
     }
 }
 
-namespace Telerik.Windows.Controls.Spreadsheet
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.StepProgressBar
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.SyntaxEditor
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Controls.SyntaxEditor.Taggers
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker
@@ -351,22 +231,6 @@ namespace Telerik.Windows.Controls.TreeView
     }
 }
 
-namespace Telerik.Windows.Controls.Wizard
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Diagrams.Core
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Documents
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -383,14 +247,6 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders
     }
 }
 
-namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Export
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -399,23 +255,7 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Export
     }
 }
 
-namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Documents.Fixed.FormatProviders.Rtf.Working
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Documents.Fixed.Model
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker
@@ -511,14 +351,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Expressions.Functions
     }
 }
 
-namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Utils
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -527,31 +359,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Utils
     }
 }
 
-namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.Xlsx
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Documents.Spreadsheet.Model
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.Documents.Spreadsheet.Model.Protection
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker
@@ -607,14 +415,6 @@ namespace Telerik.Windows.Documents.UI.Context
     }
 }
 
-namespace Telerik.Windows.DragDrop
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.DragDrop.Behaviors
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
@@ -656,22 +456,6 @@ namespace Telerik.Windows.Shapes
 }
 
 namespace Telerik.Windows.SyntaxEditor.Core.Styling
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.SyntaxEditor.Core.Tagging
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace Telerik.Windows.SyntaxEditor.Core.Text
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
     internal static class NamespaceMarker

@@ -190,6 +190,8 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsLineEnabledProperty = DependencyProperty.Register(
             nameof(IsLineEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
 
+        public string PathSeparator { get; set; } = "\\";
+
         public SelectionMode SelectionMode
         {
             get => (SelectionMode)GetValue(SelectionModeProperty);
@@ -254,6 +256,27 @@ namespace Telerik.Windows.Controls
 
     public class RadTreeViewItem : TreeViewItem
     {
+        /// <summary>The header texts from the root down to this item, joined by the tree's PathSeparator.</summary>
+        public string FullPath
+        {
+            get
+            {
+                var parts = new System.Collections.Generic.List<string>();
+                for (DependencyObject current = this; current is TreeViewItem item; current = ItemsControl.ItemsControlFromItemContainer(item))
+                    parts.Insert(0, HeaderText(item));
+                return string.Join(ParentTreeView?.PathSeparator ?? "\\", parts);
+            }
+        }
+
+        private static string HeaderText(TreeViewItem item)
+        {
+            var header = item.Header ?? item.DataContext;
+            var path = ItemsControl.ItemsControlFromItemContainer(item)?.GetValue(TextSearch.TextPathProperty) as string;
+            if (!string.IsNullOrEmpty(path) && header != null)
+                return header.GetType().GetProperty(path)?.GetValue(header)?.ToString() ?? string.Empty;
+            return header is HeaderedItemsControl h ? h.Header?.ToString() : header?.ToString() ?? string.Empty;
+        }
+
         public RadTreeView ParentTreeView => this.ParentOfType<RadTreeView>();
 
         public RadTreeViewItem ParentItem => ItemsControl.ItemsControlFromItemContainer(this) as RadTreeViewItem;

@@ -1,0 +1,553 @@
+// Stand-in for Telerik UI for WPF: diagram with shapes and connections from a graph source, laid out as a tree.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Telerik.Windows.Controls.Diagrams.Extensions.ViewModels;
+using Telerik.Windows.Diagrams.Core;
+
+namespace Telerik.Windows.Diagrams.Core
+{
+    public enum TreeLayoutType
+    {
+        Undefined,
+        TreeDown,
+        TreeUp,
+        TreeLeft,
+        TreeRight,
+        TipOverTree,
+        RadialTree,
+        MindmapHorizontal,
+        MindmapVertical
+    }
+
+    public enum LayoutType
+    {
+        Sugiyama,
+        Tree
+    }
+
+    public interface IDiagramItem
+    {
+        object Content { get; set; }
+
+        Visibility Visibility { get; set; }
+    }
+
+    public interface IShape : IDiagramItem
+    {
+        Point Position { get; set; }
+
+        Rect Bounds { get; }
+
+        double Width { get; set; }
+
+        double Height { get; set; }
+
+        IEnumerable<IConnection> IncomingLinks { get; }
+
+        IEnumerable<IConnection> OutgoingLinks { get; }
+    }
+
+    public interface IConnection : IDiagramItem
+    {
+        IShape Source { get; set; }
+
+        IShape Target { get; set; }
+
+        Point StartPoint { get; set; }
+
+        Point EndPoint { get; set; }
+
+        string SourceConnectorPosition { get; set; }
+
+        string TargetConnectorPosition { get; set; }
+
+        IList<Point> ConnectionPoints { get; }
+    }
+
+    /// <summary>Computes the intermediate points of a connection.</summary>
+    public interface IRouter
+    {
+        IList<Point> GetRoutePoints(IConnection connection, bool showLastLine);
+    }
+
+    /// <summary>Routes tree connections with one bend halfway between parent and child.</summary>
+    public class OrgTreeRouter : IRouter
+    {
+        public TreeLayoutType TreeLayoutType { get; set; } = TreeLayoutType.TreeDown;
+
+        public double ConnectionOuterSpacing { get; set; } = 20;
+
+        public IList<Point> GetRoutePoints(IConnection connection, bool showLastLine)
+        {
+            var start = connection.StartPoint;
+            var end = connection.EndPoint;
+            bool vertical = TreeLayoutType == TreeLayoutType.TreeDown || TreeLayoutType == TreeLayoutType.TreeUp || TreeLayoutType == TreeLayoutType.TipOverTree;
+            if (vertical)
+            {
+                double midY = (start.Y + end.Y) / 2;
+                return new List<Point> { new Point(start.X, midY), new Point(end.X, midY) };
+            }
+            double midX = (start.X + end.X) / 2;
+            return new List<Point> { new Point(midX, start.Y), new Point(midX, end.Y) };
+        }
+    }
+
+    public class TreeLayoutSettings
+    {
+        public TreeLayoutType TreeLayoutType { get; set; } = TreeLayoutType.TreeDown;
+
+        public double HorizontalSeparation { get; set; } = 40;
+
+        public double VerticalSeparation { get; set; } = 60;
+
+        public double UnderneathHorizontalOffset { get; set; } = 20;
+
+        public double UnderneathVerticalSeparation { get; set; } = 20;
+
+        public double UnderneathVerticalTopOffset { get; set; } = 20;
+
+        public IList<IShape> Roots { get; } = new List<IShape>();
+
+        public bool AnimateTransitions { get; set; }
+    }
+}
+
+namespace Telerik.Windows.DragDrop
+{
+    /// <summary>What an element offers to auto-scrolling during a drag.</summary>
+    public interface IScrollingServiceCore
+    {
+        double ExtentHeight { get; }
+
+        double ExtentWidth { get; }
+
+        double HorizontalOffset { get; }
+
+        double VerticalOffset { get; }
+
+        double ViewportHeight { get; }
+
+        double ViewportWidth { get; }
+
+        void ScrollHorizontal(double offsetX);
+
+        void ScrollVertical(double offsetY);
+
+        Point TransformFromDropTargetToViewPort(Point positionInDropTarget);
+    }
+}
+
+namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
+{
+    public abstract class ViewModelBaseNotify : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    public class NodeViewModelBase : ViewModelBaseNotify
+    {
+        private Point position;
+        private object content;
+        private double width = double.NaN;
+        private double height = double.NaN;
+        private Visibility visibility = Visibility.Visible;
+
+        public Point Position
+        {
+            get => position;
+            set { position = value; OnPropertyChanged(nameof(Position)); }
+        }
+
+        public object Content
+        {
+            get => content;
+            set { content = value; OnPropertyChanged(nameof(Content)); }
+        }
+
+        public double Width
+        {
+            get => width;
+            set { width = value; OnPropertyChanged(nameof(Width)); }
+        }
+
+        public double Height
+        {
+            get => height;
+            set { height = value; OnPropertyChanged(nameof(Height)); }
+        }
+
+        public Visibility Visibility
+        {
+            get => visibility;
+            set { visibility = value; OnPropertyChanged(nameof(Visibility)); }
+        }
+    }
+
+    public class HierarchicalNodeViewModel : NodeViewModelBase
+    {
+        private bool isExpanded = true;
+
+        public ObservableCollection<HierarchicalNodeViewModel> Children { get; } = new ObservableCollection<HierarchicalNodeViewModel>();
+
+        public bool HasChildren => Children.Count > 0;
+
+        public bool IsExpanded
+        {
+            get => isExpanded;
+            set { isExpanded = value; OnPropertyChanged(nameof(IsExpanded)); }
+        }
+    }
+
+    public class LinkViewModelBase<T> : ViewModelBaseNotify where T : class
+    {
+        private T source;
+        private T target;
+        private Visibility visibility = Visibility.Visible;
+
+        public LinkViewModelBase()
+        {
+        }
+
+        public LinkViewModelBase(T source, T target)
+        {
+            this.source = source;
+            this.target = target;
+        }
+
+        public T Source
+        {
+            get => source;
+            set { source = value; OnPropertyChanged(nameof(Source)); }
+        }
+
+        public T Target
+        {
+            get => target;
+            set { target = value; OnPropertyChanged(nameof(Target)); }
+        }
+
+        public Visibility Visibility
+        {
+            get => visibility;
+            set { visibility = value; OnPropertyChanged(nameof(Visibility)); }
+        }
+    }
+
+    public interface IObservableGraphSource
+    {
+        IEnumerable Items { get; }
+
+        IEnumerable Links { get; }
+    }
+
+    /// <summary>Nodes and links of a diagram, observable so the diagram follows changes.</summary>
+    public class ObservableGraphSourceBase<TNode, TLink> : ViewModelBaseNotify, IObservableGraphSource
+        where TLink : LinkViewModelBase<TNode>
+        where TNode : class
+    {
+        public ObservableCollection<TNode> InternalItems { get; } = new ObservableCollection<TNode>();
+
+        public ObservableCollection<TLink> InternalLinks { get; } = new ObservableCollection<TLink>();
+
+        public IEnumerable Items => InternalItems;
+
+        public IEnumerable Links => InternalLinks;
+
+        public virtual void AddNode(TNode node)
+        {
+            if (node != null && !InternalItems.Contains(node))
+                InternalItems.Add(node);
+        }
+
+        public virtual void AddLink(TLink link)
+        {
+            if (link != null && !InternalLinks.Contains(link))
+                InternalLinks.Add(link);
+        }
+
+        public virtual bool RemoveItem(TNode node)
+        {
+            foreach (var link in InternalLinks.Where(l => l.Source == node || l.Target == node).ToList())
+                InternalLinks.Remove(link);
+            return InternalItems.Remove(node);
+        }
+
+        public virtual bool RemoveLink(TLink link) => InternalLinks.Remove(link);
+
+        public void Clear()
+        {
+            InternalLinks.Clear();
+            InternalItems.Clear();
+        }
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    public class RadDiagramItem : ContentControl
+    {
+    }
+
+    /// <summary>A node of the diagram, placed at Position.</summary>
+    public class RadDiagramShape : RadDiagramItem, IShape
+    {
+        public static readonly DependencyProperty PositionProperty = DependencyProperty.Register(
+            nameof(Position), typeof(Point), typeof(RadDiagramShape), new PropertyMetadata(default(Point), (d, e) => ((RadDiagramShape)d).OnPositionChanged()));
+
+        internal RadDiagram Diagram { get; set; }
+
+        public Point Position
+        {
+            get => (Point)GetValue(PositionProperty);
+            set => SetValue(PositionProperty, value);
+        }
+
+        public Rect Bounds => new Rect(Position, new Size(ActualWidth > 0 ? ActualWidth : (double.IsNaN(Width) ? 0 : Width), ActualHeight > 0 ? ActualHeight : (double.IsNaN(Height) ? 0 : Height)));
+
+        public IEnumerable<IConnection> IncomingLinks => Diagram?.Connections.Where(c => c.Target == this) ?? Enumerable.Empty<IConnection>();
+
+        public IEnumerable<IConnection> OutgoingLinks => Diagram?.Connections.Where(c => c.Source == this) ?? Enumerable.Empty<IConnection>();
+
+        private void OnPositionChanged()
+        {
+            Canvas.SetLeft(this, Position.X);
+            Canvas.SetTop(this, Position.Y);
+            Diagram?.UpdateConnections();
+        }
+    }
+
+    /// <summary>A line between two shapes through the router's points.</summary>
+    public class RadDiagramConnection : RadDiagramItem, IConnection
+    {
+        private readonly System.Windows.Shapes.Polyline line = new System.Windows.Shapes.Polyline { Stroke = Brushes.Gray, StrokeThickness = 1 };
+
+        public RadDiagramConnection()
+        {
+            Content = line;
+            IsHitTestVisible = false;
+        }
+
+        public IShape Source { get; set; }
+
+        public IShape Target { get; set; }
+
+        public Point StartPoint { get; set; }
+
+        public Point EndPoint { get; set; }
+
+        public string SourceConnectorPosition { get; set; } = "Auto";
+
+        public string TargetConnectorPosition { get; set; } = "Auto";
+
+        public IList<Point> ConnectionPoints { get; } = new List<Point>();
+
+        public Brush Stroke
+        {
+            get => line.Stroke;
+            set => line.Stroke = value;
+        }
+
+        internal void Update(IRouter router)
+        {
+            if (Source == null || Target == null)
+                return;
+            var s = Source.Bounds;
+            var t = Target.Bounds;
+            StartPoint = new Point(s.Left + s.Width / 2, s.Bottom);
+            EndPoint = new Point(t.Left + t.Width / 2, t.Top);
+            ConnectionPoints.Clear();
+            foreach (var p in router?.GetRoutePoints(this, true) ?? new List<Point>())
+                ConnectionPoints.Add(p);
+            line.Points = new PointCollection(new[] { StartPoint }.Concat(ConnectionPoints).Concat(new[] { EndPoint }));
+            Visibility = Source.Visibility == Visibility.Visible && Target.Visibility == Visibility.Visible ? Visibility.Visible : Visibility.Collapsed;
+        }
+    }
+
+    public class DiagramRoutingService
+    {
+        public IRouter Router { get; set; } = new OrgTreeRouter();
+    }
+
+    /// <summary>Shows the nodes and links of GraphSource as shapes and connections on a canvas.</summary>
+    public class RadDiagram : ItemsControl
+    {
+        public static readonly DependencyProperty GraphSourceProperty = DependencyProperty.Register(
+            nameof(GraphSource), typeof(object), typeof(RadDiagram), new PropertyMetadata(null, (d, e) => ((RadDiagram)d).OnGraphSourceChanged(e.OldValue, e.NewValue)));
+
+        public static readonly DependencyProperty ZoomProperty = DependencyProperty.Register(
+            nameof(Zoom), typeof(double), typeof(RadDiagram), new PropertyMetadata(1d, (d, e) => ((RadDiagram)d).canvas.LayoutTransform = new ScaleTransform((double)e.NewValue, (double)e.NewValue)));
+
+        private readonly Canvas canvas = new Canvas();
+        private readonly List<RadDiagramShape> shapes = new List<RadDiagramShape>();
+        private readonly List<RadDiagramConnection> connections = new List<RadDiagramConnection>();
+        private readonly Dictionary<object, RadDiagramShape> shapeOf = new Dictionary<object, RadDiagramShape>();
+
+        public RadDiagram()
+        {
+            var scroller = new ScrollViewer { HorizontalScrollBarVisibility = ScrollBarVisibility.Auto, VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Content = canvas };
+            var template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = new FrameworkElementFactory(typeof(ContentPresenter)) };
+            Template = template;
+            Loaded += (s, e) =>
+            {
+                if (VisualTreeHelper.GetChildrenCount(this) > 0 && VisualTreeHelper.GetChild(this, 0) is ContentPresenter presenter && presenter.Content == null)
+                    presenter.Content = scroller;
+            };
+        }
+
+        public object GraphSource
+        {
+            get => GetValue(GraphSourceProperty);
+            set => SetValue(GraphSourceProperty, value);
+        }
+
+        public double Zoom
+        {
+            get => (double)GetValue(ZoomProperty);
+            set => SetValue(ZoomProperty, value);
+        }
+
+        public DiagramRoutingService RoutingService { get; } = new DiagramRoutingService();
+
+        public bool RouteConnections { get; set; } = true;
+
+        public IEnumerable<IShape> Shapes => shapes;
+
+        public IEnumerable<IConnection> Connections => connections;
+
+        public DataTemplate ShapeTemplate { get; set; }
+
+        public Style ShapeStyle { get; set; }
+
+        public Style ConnectionStyle { get; set; }
+
+        /// <summary>Arranges the shapes as a tree from the roots (shapes without incoming links).</summary>
+        public void Layout(LayoutType type = LayoutType.Tree, object settings = null)
+        {
+            UpdateLayout();
+            var tree = settings as TreeLayoutSettings ?? new TreeLayoutSettings();
+            var roots = tree.Roots.Count > 0 ? tree.Roots.OfType<RadDiagramShape>().ToList() : shapes.Where(s => !s.IncomingLinks.Any()).ToList();
+            bool vertical = tree.TreeLayoutType != TreeLayoutType.TreeLeft && tree.TreeLayoutType != TreeLayoutType.TreeRight;
+            double offset = 0;
+            var placed = new HashSet<RadDiagramShape>();
+            foreach (var root in roots)
+                offset = Place(root, 0, offset, tree, vertical, placed) + (vertical ? tree.HorizontalSeparation : tree.VerticalSeparation);
+            if (tree.TreeLayoutType == TreeLayoutType.TreeUp || tree.TreeLayoutType == TreeLayoutType.TreeLeft)
+            {
+                double maxDepth = shapes.Count == 0 ? 0 : shapes.Max(s => vertical ? s.Position.Y + s.Bounds.Height : s.Position.X + s.Bounds.Width);
+                foreach (var s in shapes)
+                    s.Position = vertical ? new Point(s.Position.X, maxDepth - s.Position.Y - s.Bounds.Height) : new Point(maxDepth - s.Position.X - s.Bounds.Width, s.Position.Y);
+            }
+            UpdateConnections();
+        }
+
+        private double Place(RadDiagramShape shape, double depth, double offset, TreeLayoutSettings tree, bool vertical, HashSet<RadDiagramShape> placed)
+        {
+            if (!placed.Add(shape))
+                return offset;
+            var children = shape.OutgoingLinks.Select(c => c.Target).OfType<RadDiagramShape>().Where(c => c.Visibility == Visibility.Visible).ToList();
+            double size = vertical ? shape.Bounds.Width : shape.Bounds.Height;
+            double depthSize = vertical ? shape.Bounds.Height : shape.Bounds.Width;
+            double childOffset = offset;
+            double start = offset;
+            foreach (var child in children)
+                childOffset = Place(child, depth + depthSize + (vertical ? tree.VerticalSeparation : tree.HorizontalSeparation), childOffset, tree, vertical, placed) + (vertical ? tree.HorizontalSeparation : tree.VerticalSeparation);
+            double end = children.Count > 0 ? childOffset - (vertical ? tree.HorizontalSeparation : tree.VerticalSeparation) : offset + size;
+            double at = Math.Max(offset, (start + end - size) / 2);
+            shape.Position = vertical ? new Point(at, depth) : new Point(depth, at);
+            return Math.Max(end, at + size);
+        }
+
+        /// <summary>Zooms so that all shapes fit the control.</summary>
+        public void AutoFit()
+        {
+            if (shapes.Count == 0 || ActualWidth <= 0 || ActualHeight <= 0)
+                return;
+            double width = shapes.Max(s => s.Bounds.Right);
+            double height = shapes.Max(s => s.Bounds.Bottom);
+            Zoom = Math.Min(1, Math.Min(ActualWidth / Math.Max(1, width), ActualHeight / Math.Max(1, height)));
+        }
+
+        public void BringIntoView(Rect bounds)
+        {
+            canvas.BringIntoView(bounds);
+        }
+
+        public void BringIntoView(Point position, double zoom)
+        {
+            Zoom = zoom;
+            canvas.BringIntoView(new Rect(position, new Size(1, 1)));
+        }
+
+        internal void UpdateConnections()
+        {
+            foreach (var connection in connections)
+                connection.Update(RouteConnections ? RoutingService.Router : null);
+        }
+
+        private void OnGraphSourceChanged(object oldValue, object newValue)
+        {
+            if (oldValue is IObservableGraphSource oldSource)
+            {
+                if (oldSource.Items is INotifyCollectionChanged oldItems) oldItems.CollectionChanged -= Source_Changed;
+                if (oldSource.Links is INotifyCollectionChanged oldLinks) oldLinks.CollectionChanged -= Source_Changed;
+            }
+            if (newValue is IObservableGraphSource newSource)
+            {
+                if (newSource.Items is INotifyCollectionChanged newItems) newItems.CollectionChanged += Source_Changed;
+                if (newSource.Links is INotifyCollectionChanged newLinks) newLinks.CollectionChanged += Source_Changed;
+            }
+            Rebuild();
+        }
+
+        private void Source_Changed(object sender, NotifyCollectionChangedEventArgs e) => Rebuild();
+
+        private void Rebuild()
+        {
+            canvas.Children.Clear();
+            shapes.Clear();
+            connections.Clear();
+            shapeOf.Clear();
+            if (!(GraphSource is IObservableGraphSource source))
+                return;
+            foreach (var item in source.Items)
+            {
+                var shape = new RadDiagramShape { Content = item, DataContext = item, Diagram = this, ContentTemplate = ShapeTemplate };
+                if (ShapeStyle != null)
+                    shape.Style = ShapeStyle;
+                if (item is NodeViewModelBase node)
+                {
+                    shape.Position = node.Position;
+                    shape.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Visibility)) { Source = node });
+                    shape.SetBinding(RadDiagramShape.PositionProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Position)) { Source = node, Mode = System.Windows.Data.BindingMode.TwoWay });
+                }
+                shapes.Add(shape);
+                shapeOf[item] = shape;
+                canvas.Children.Add(shape);
+            }
+            foreach (var link in source.Links)
+            {
+                var type = link.GetType();
+                var from = type.GetProperty("Source")?.GetValue(link);
+                var to = type.GetProperty("Target")?.GetValue(link);
+                if (from == null || to == null || !shapeOf.ContainsKey(from) || !shapeOf.ContainsKey(to))
+                    continue;
+                var connection = new RadDiagramConnection { Source = shapeOf[from], Target = shapeOf[to], DataContext = link };
+                if (ConnectionStyle != null)
+                    connection.Style = ConnectionStyle;
+                connections.Add(connection);
+                canvas.Children.Insert(0, connection);
+            }
+            Dispatcher.BeginInvoke(new Action(UpdateConnections), System.Windows.Threading.DispatcherPriority.Loaded);
+        }
+    }
+}
