@@ -267,7 +267,7 @@ namespace drateTro.WebApi
                 using var aesGcm = new System.Security.Cryptography.AesGcm(key, tag.Length);
                 // No AAD here, matching the empty AAD passed to Create, so this envelope
                 // serialises with four fields.
-                aesGcm.Encrypt(nonce, plainText, cipherText, tag, aad: null);
+                aesGcm.Encrypt(nonce, plainText, cipherText, tag, associatedData: null);
             }
             return EnvelopeV1.Create(nonce, tag, cipherText, []);
         }
