@@ -2,13 +2,14 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Lohn;
-using privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
+using static privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using privoRo.Lohn.Monatsdaten;
 
 namespace drateTro.LohnMonatserfassungModelNeu
 {
