@@ -1,3 +1,4 @@
+using System.Windows.Controls;
 using drateTro.LohnEinstellungenModel.Dokumente;
 using drateTro.GlobalPages;
 using System.Windows;

@@ -1,5 +1,7 @@
 #nullable disable
 
+using System;
+using System.Windows;
 using Telerik.Windows.Controls;
 
 namespace drateTro.LohnEinstellungenPages.Monatserfassung

@@ -1,5 +1,6 @@
 #nullable disable
 
+using System.Windows;
 using privoRo.Lohn;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
 using Telerik.Windows.Controls;

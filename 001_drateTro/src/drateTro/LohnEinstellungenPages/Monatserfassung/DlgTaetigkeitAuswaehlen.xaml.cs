@@ -1,5 +1,6 @@
 #nullable disable
 
+using System.Windows;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenModel.Monatserfassung;
 using privoRo.Global;

@@ -102,6 +102,12 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
 
         public bool IsNotReadOnly => !IsReadOnly;
 
+        public string TranslateAbbrechen => MyGlobal.GetTranslation(@"GlobalHeader-Abbrechen");
+
+        public string TranslateSpeichern => MyGlobal.GetTranslation(@"GlobalHeader-Speichern");
+
+        public string TranslateOk => MyGlobal.GetTranslation(@"GlobalHeader-Ok");
+
         public bool ShowNummerAndName
         {
             get { return _showNummerAndName; }
