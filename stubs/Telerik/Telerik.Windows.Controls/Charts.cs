@@ -121,6 +121,19 @@ namespace Telerik.Windows.Controls.ChartView
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) => new PropertyNameDataPointBinding((string)value);
     }
 
+    public struct AngleRange
+    {
+        public AngleRange(double startAngle, double sweepAngle)
+        {
+            StartAngle = startAngle;
+            SweepAngle = sweepAngle;
+        }
+
+        public double StartAngle { get; set; }
+
+        public double SweepAngle { get; set; }
+    }
+
     public class ChartSeriesLabelConnectorsSettings
     {
         public Style Style { get; set; }
@@ -233,6 +246,11 @@ namespace Telerik.Windows.Controls.ChartView
 
         public double RadiusFactor { get; set; } = 0.9;
 
+        public AngleRange AngleRange { get; set; } = new AngleRange(-90, 360);
+
+        /// <summary>Styles of the slices in turn; a Fill setter gives the slice colour.</summary>
+        public List<Style> SliceStyles { get; } = new List<Style>();
+
         internal override IEnumerable<SingleValueDataPoint> Points => dataPoints;
 
         protected override SingleValueDataPoint CreatePoint(object item) => new PieDataPoint { Label = LabelBinding?.GetValue(item) };
@@ -275,6 +293,9 @@ namespace Telerik.Windows.Controls.ChartView
         public Brush Stroke { get; set; }
 
         public string LegendTitle { get; set; }
+
+        /// <summary>Picks the style of each bar; a Fill setter gives the bar colour.</summary>
+        public StyleSelector DefaultVisualStyleSelector { get; set; }
 
         internal override IEnumerable<SingleValueDataPoint> Points => dataPoints;
 
@@ -368,6 +389,20 @@ namespace Telerik.Windows.Controls
             return entries != null && entries.Count > 0 ? entries[index % entries.Count] : DefaultBrushes[index % DefaultBrushes.Length];
         }
 
+        /// <summary>The brush of the Fill setter of a style, if it has one.</summary>
+        protected static Brush FillOf(Style style)
+        {
+            for (var current = style; current != null; current = current.BasedOn)
+            {
+                foreach (var setter in current.Setters.OfType<Setter>())
+                {
+                    if (setter.Property?.Name == "Fill" || setter.Property?.Name == "Background")
+                        return setter.Value as Brush;
+                }
+            }
+            return null;
+        }
+
         protected void RaiseSelection(DataPoint point)
         {
             point.IsSelected = true;
@@ -396,10 +431,11 @@ namespace Telerik.Windows.Controls
                 return;
             var center = new Point(RenderSize.Width / 2, RenderSize.Height / 2);
             double radius = Math.Min(RenderSize.Width, RenderSize.Height) / 2 * (pie.RadiusFactor <= 0 ? 0.9 : pie.RadiusFactor);
-            double angle = -90;
+            double angle = pie.AngleRange.StartAngle;
+            double range = pie.AngleRange.SweepAngle == 0 ? 360 : pie.AngleRange.SweepAngle;
             for (int i = 0; i < points.Count; i++)
             {
-                double sweep = points[i].Value / total * 360;
+                double sweep = points[i].Value / total * range;
                 Geometry slice;
                 if (sweep >= 359.999)
                     slice = new EllipseGeometry(center, radius, radius);
@@ -412,7 +448,8 @@ namespace Telerik.Windows.Controls
                     figure.Segments.Add(new ArcSegment(end, new Size(radius, radius), 0, sweep > 180, SweepDirection.Clockwise, true));
                     slice = new PathGeometry(new[] { figure });
                 }
-                dc.DrawGeometry(BrushAt(i), new Pen(Background ?? Brushes.White, 1), slice);
+                var sliceStyle = pie.SliceStyles.Count > 0 ? pie.SliceStyles[i % pie.SliceStyles.Count] : null;
+                dc.DrawGeometry(FillOf(sliceStyle) ?? BrushAt(i), new Pen(Background ?? Brushes.White, 1), slice);
                 slices.Add((points[i], slice));
                 if (pie.ShowLabels)
                 {
@@ -534,7 +571,7 @@ namespace Telerik.Windows.Controls
                     foreach (var p in s.DataPoints.Where(p => Convert.ToString(p.Category, CultureInfo.CurrentCulture) == categories[c]))
                     {
                         var rect = new Rect(new Point(x0 + barWidth * slotIndex, Y(Math.Max(0, p.Value))), new Point(x0 + barWidth * (slotIndex + 1), Y(Math.Min(0, p.Value))));
-                        dc.DrawRectangle(s.Fill ?? BrushAt(all.IndexOf(s)), null, rect);
+                        dc.DrawRectangle(FillOf(s.DefaultVisualStyleSelector?.SelectStyle(p, this)) ?? s.Fill ?? BrushAt(all.IndexOf(s)), null, rect);
                         hits.Add((p, rect));
                     }
                     slotIndex++;
@@ -548,7 +585,7 @@ namespace Telerik.Windows.Controls
                         double to = from + p.Value;
                         if (p.Value >= 0) pos = to; else neg = to;
                         var rect = new Rect(new Point(x0 + barWidth * slotIndex, Y(Math.Max(from, to))), new Point(x0 + barWidth * (slotIndex + 1), Y(Math.Min(from, to))));
-                        dc.DrawRectangle(s.Fill ?? BrushAt(all.IndexOf(s)), null, rect);
+                        dc.DrawRectangle(FillOf(s.DefaultVisualStyleSelector?.SelectStyle(p, this)) ?? s.Fill ?? BrushAt(all.IndexOf(s)), null, rect);
                         hits.Add((p, rect));
                     }
                 }

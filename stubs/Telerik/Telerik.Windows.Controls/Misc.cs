@@ -48,7 +48,13 @@ namespace Telerik.Windows.Controls
             nameof(Geometry), typeof(Geometry), typeof(RadBadge), new PropertyMetadata(null));
 
         public static readonly DependencyProperty BadgeTypeProperty = DependencyProperty.Register(
-            nameof(BadgeType), typeof(BadgeType), typeof(RadBadge), new PropertyMetadata(BadgeType.ContentOnly));
+            nameof(BadgeType), typeof(Badge.BadgeType), typeof(RadBadge), new PropertyMetadata(Badge.BadgeType.ContentOnly));
+
+        public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register(
+            nameof(Stroke), typeof(Brush), typeof(RadBadge), new PropertyMetadata(null, (d, e) => ((RadBadge)d).BorderBrush = (Brush)e.NewValue));
+
+        public static readonly DependencyProperty StrokeThicknessProperty = DependencyProperty.Register(
+            nameof(StrokeThickness), typeof(double), typeof(RadBadge), new PropertyMetadata(0d, (d, e) => ((RadBadge)d).BorderThickness = new Thickness((double)e.NewValue)));
 
         public RadBadge()
         {
@@ -66,10 +72,22 @@ namespace Telerik.Windows.Controls
             set => SetValue(GeometryProperty, value);
         }
 
-        public BadgeType BadgeType
+        public Badge.BadgeType BadgeType
         {
-            get => (BadgeType)GetValue(BadgeTypeProperty);
+            get => (Badge.BadgeType)GetValue(BadgeTypeProperty);
             set => SetValue(BadgeTypeProperty, value);
+        }
+
+        public Brush Stroke
+        {
+            get => (Brush)GetValue(StrokeProperty);
+            set => SetValue(StrokeProperty, value);
+        }
+
+        public double StrokeThickness
+        {
+            get => (double)GetValue(StrokeThicknessProperty);
+            set => SetValue(StrokeThicknessProperty, value);
         }
 
         public static RadBadge GetBadge(DependencyObject element) => (RadBadge)element.GetValue(BadgeProperty);
@@ -126,15 +144,6 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public enum BadgeType
-    {
-        ContentOnly,
-        Available,
-        Away,
-        Busy,
-        DoNotDisturb,
-        Offline
-    }
 
     /// <summary>Colours of the VisualStudio2013 theme.</summary>
     public class VisualStudio2013Palette
@@ -237,6 +246,29 @@ namespace Telerik.Windows.Controls
     }
 }
 
+namespace Telerik.Windows.Controls.Badge
+{
+    public enum BadgeType
+    {
+        ContentOnly,
+        CornerIcon,
+        DotOnly
+    }
+}
+
+namespace Telerik.Windows.Documents.Converters
+{
+    /// <summary>True shows, false collapses.</summary>
+    public class BoolToVisibilityConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+            => value is bool b && b ? Visibility.Visible : Visibility.Collapsed;
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+            => value is Visibility v && v == Visibility.Visible;
+    }
+}
+
 namespace Telerik.Windows.Controls.Animation
 {
     /// <summary>Switches the control animations on and off; the stand-in controls do not animate.</summary>
@@ -301,11 +333,34 @@ namespace Telerik.Windows.Controls
 
         public string Title { get; set; }
 
+        /// <summary>The dialog title (same as Title).</summary>
+        public string Header
+        {
+            get => Title;
+            set => Title = value;
+        }
+
+        public string DefaultExt { get; set; }
+
+        /// <summary>Extra folders in the side bar: paths or Win32 FileDialogCustomPlace objects.</summary>
+        public IList<object> CustomPlaces { get; } = new List<object>();
+
         public ContentControl Owner { get; set; }
 
         public bool? DialogResult { get; protected set; }
 
         public abstract bool? ShowDialog();
+
+        protected void AddPlaces(Microsoft.Win32.FileDialog dialog)
+        {
+            foreach (var place in CustomPlaces)
+            {
+                if (place is Microsoft.Win32.FileDialogCustomPlace custom)
+                    dialog.CustomPlaces.Add(custom);
+                else if (place is string path && !string.IsNullOrEmpty(path))
+                    dialog.CustomPlaces.Add(new Microsoft.Win32.FileDialogCustomPlace(path));
+            }
+        }
 
         protected Window OwnerWindow => Owner as Window ?? (Owner != null ? Window.GetWindow(Owner) : Application.Current?.MainWindow);
     }
@@ -333,7 +388,9 @@ namespace Telerik.Windows.Controls
                 RestoreDirectory = RestoreDirectory,
                 Title = Title ?? string.Empty,
                 FileName = FileName ?? string.Empty,
+                DefaultExt = DefaultExt ?? string.Empty,
             };
+            AddPlaces(dialog);
             DialogResult = OwnerWindow != null ? dialog.ShowDialog(OwnerWindow) : dialog.ShowDialog();
             if (DialogResult == true)
             {
@@ -347,8 +404,6 @@ namespace Telerik.Windows.Controls
     public class RadSaveFileDialog : FileDialogBase
     {
         public string FileName { get; set; }
-
-        public string DefaultExt { get; set; }
 
         public Stream OpenFile() => File.Create(FileName);
 
@@ -364,6 +419,7 @@ namespace Telerik.Windows.Controls
                 FileName = FileName ?? string.Empty,
                 DefaultExt = DefaultExt ?? string.Empty,
             };
+            AddPlaces(dialog);
             DialogResult = OwnerWindow != null ? dialog.ShowDialog(OwnerWindow) : dialog.ShowDialog();
             if (DialogResult == true)
                 FileName = dialog.FileName;

@@ -74,8 +74,18 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    /// <summary>Tab control whose SelectionChanged carries RadSelectionChangedEventArgs.</summary>
     public class RadTabControl : TabControl
     {
+        public new event RadSelectionChangedEventHandler SelectionChanged;
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (e.OriginalSource == this)
+                SelectionChanged?.Invoke(this, new RadSelectionChangedEventArgs(Selector.SelectionChangedEvent, e.RemovedItems, e.AddedItems));
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadTabItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTabItem;
@@ -97,8 +107,17 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    /// <summary>Menu item whose Click carries RadRoutedEventArgs; the WPF click still reaches RadMenu.ItemClick.</summary>
     public class RadMenuItem : MenuItem
     {
+        public new event Telerik.Windows.RadRoutedEventHandler Click;
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            Click?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(MenuItem.ClickEvent, this));
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is MenuItem || item is Separator;
