@@ -1,5 +1,8 @@
 // Stand-in for Telerik UI for WPF: XAML namespace mapping of the controls assembly.
+using System.Windows;
 using System.Windows.Markup;
+
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Charting")]
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Pivot.Core")]
