@@ -174,19 +174,54 @@ namespace Telerik.Windows.Data
 
     public class FilterDescriptorCollection : ObservableCollection<IFilterDescriptor>
     {
+        private readonly Dictionary<(IFilterDescriptor, Type), Delegate> compiled = new Dictionary<(IFilterDescriptor, Type), Delegate>();
+
         /// <summary>Returns whether the item passes every filter of the collection.</summary>
         public bool Matches(object item)
         {
+            if (Count > 0 && item == null)
+                return false;
             foreach (var descriptor in this)
             {
-                if (item == null)
-                    return false;
-                var parameter = Expression.Parameter(item.GetType(), "item");
-                var lambda = Expression.Lambda(descriptor.CreateFilterExpression(parameter), parameter);
-                if (!(bool)lambda.Compile().DynamicInvoke(item))
+                var key = (descriptor, item.GetType());
+                if (!compiled.TryGetValue(key, out var predicate))
+                {
+                    var parameter = Expression.Parameter(item.GetType(), "item");
+                    predicate = Expression.Lambda(descriptor.CreateFilterExpression(parameter), parameter).Compile();
+                    compiled[key] = predicate;
+                }
+                if (!(bool)predicate.DynamicInvoke(item))
                     return false;
             }
             return true;
+        }
+
+        protected override void InsertItem(int index, IFilterDescriptor item)
+        {
+            base.InsertItem(index, item);
+            if (item != null)
+                item.PropertyChanged += Descriptor_PropertyChanged;
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this[index].PropertyChanged -= Descriptor_PropertyChanged;
+            base.RemoveItem(index);
+            compiled.Clear();
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var item in this)
+                item.PropertyChanged -= Descriptor_PropertyChanged;
+            base.ClearItems();
+            compiled.Clear();
+        }
+
+        private void Descriptor_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            compiled.Clear();
+            OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
         }
     }
 
