@@ -36,6 +36,22 @@ namespace drateTro.Tests.privoRo
         }
 
         [Fact]
+        public void GetAsDecimalConvertsOtherColumnTypes()
+        {
+            Assert.Equal(300m, Row("a", typeof(long), 300L).GetAsDecimal("a"));
+            Assert.Equal(1234m, Row("a", typeof(string), "1 234").GetAsDecimal("a"));
+        }
+
+        [Fact]
+        public void TimestampKeepsRowversionOrder()
+        {
+            byte[] bytes = DataRowExtension.ToTimeStampBytes(2001);
+
+            Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 7, 0xD1 }, bytes);
+            Assert.Equal(2001, Row("a", typeof(byte[]), bytes).GetTimestamp("a"));
+        }
+
+        [Fact]
         public void GetAsDateTimeReadsGermanDates()
         {
             Assert.Equal(new DateTime(2021, 4, 3), Row("a", typeof(string), "03.04.2021").GetAsDateTime("a", DateTime.Today));

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests read the SQL that MySqlInsertUpdate builds.
+[assembly: InternalsVisibleTo("drateTro.Tests")]
