@@ -35,7 +35,16 @@ namespace privoRo.Dms
             /// <summary>
             /// Ein bestehendes Document updaten
             /// </summary>
-            UpdateFibuBelegPeriode = 6
+            UpdateFibuBelegPeriode = 6,
+            // Commands the client sends that this list did not hold yet.
+            FilterDocumentsKreditorenKostenstellen,
+            LohnarchivDokumenteFuerMitarbeiterFreigeben,
+            LohnarchivDokumenteFuerMitarbeiterSperren,
+            SelectFolderLohnarchiv,
+            SelectFolderPersonalakte,
+            SelectKreditorenByKostenstelle,
+            SelectKreditorenKostenstellen,
+            SelectPostartenPersonalakte,
 
         }
 

@@ -64,6 +64,8 @@ namespace privoRo.Extras
             InsertRolle,                                            // InsertRolle
             RemoveRolle,                                            // DeleteRolle
             RenameRolle,                                            // RenameRolle
+            // Commands the client sends that this list did not hold yet.
+            UpdateEinstellungenLohnPersonalakteFelder,
         }
 
         //--------------------------------------------------------------------------------------------------------------
@@ -194,6 +196,9 @@ namespace privoRo.Extras
 
         //--------------------------------------------------------------------------------------------------------------
         public DataExtrasRolleVerwalten ExtrasRolleVerwalten { get; set; }
+
+        //--------------------------------------------------------------------------------------------------------------
+        public DataExtrasEinstellungenLohnMandant ExtrasEinstellungenLohnMandant { get; set; }
 
         //--------------------------------------------------------------------------------------------------------------
         public DateTime PeriodeVon { get; set; }

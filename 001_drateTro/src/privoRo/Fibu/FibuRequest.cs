@@ -32,7 +32,21 @@ namespace privoRo.Fibu
 			SelectPersonenkonten,
 			SelectSachkontenFromWirtschaftsjahr,
 			SelectVolltextsuche,
-			SelectWirtschaftsjahre
+			SelectWirtschaftsjahre,
+			// Commands the client sends that this list did not hold yet.
+			CreateBarcodes,
+			InsertFibuAggregationZeile,
+			RemoveFibuAggregationZeile,
+			SelectAggregationAuswertung,
+			SelectAllFibuAggregationZeile,
+			SelectAllelor,
+			SelectBarcodesFromKost2,
+			SelectJournalbuchungenMitBelegen,
+			SelectKostenstellenliste,
+			SelectOffenePosten,
+			SelectOffenePostenKonto,
+			SelectSummenSaldenliste,
+			UpdateFibuAggregationZeile,
         }
         public int DatevFibuBelegtransferLfdNr { get; set; }
         public DateTime PeriodeVon { get; set; }
@@ -62,6 +76,7 @@ namespace privoRo.Fibu
         public List<DataKasseQuorionRaw> KasseQuorionRaw { get; set; }
         public DataFibuVorlauf DatevFibuVorlauf { get; set; }
         public List<DataFibuVorlaufBuchung> DatevFibuVorlaufBuchungen { get; set; }
+        public DataFibuAggregationZeile FibuAggregationZeile { get; set; }
         public int DatevFibuVorlaufLfdNr { get; set; }
         public int AllelorForm { get; set; }
         public List<int> Bereiche { get; set; }
@@ -109,6 +124,7 @@ namespace privoRo.Fibu
             KasseQuorionRaw = null;
             DatevFibuVorlauf = null;
             DatevFibuVorlaufBuchungen = null;
+            FibuAggregationZeile = null;
             DatevFibuVorlaufLfdNr = 0;
             // German is the default language.
             Sprache = MyGlobal.eSprache.deutsch;

@@ -25,6 +25,9 @@ namespace privoRo.Fibu
         public List<DataFibuVorlaufBuchung> DatevFibuVorlaufBuchungen { get; set; }
         public List<string> FibuVorlauf { get; set; }
         public XmlDatevReweStamm DatevReweStamm { get; set; }
+        public DataFibuAggregationZeile FibuAggregationZeile { get; set; }
+        public List<DataFibuAggregationZeile> FibuAggregationZeilen { get; set; }
+        public List<DataOposZeile> OffenePosten { get; set; }
         /// <summary>
         /// When true, the session was rejected, and the data members should not be relied on.
         /// </summary>

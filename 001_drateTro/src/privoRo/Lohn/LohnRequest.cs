@@ -328,6 +328,20 @@ namespace privoRo.Lohn
       this.ZeiterfassungVariablenMonat = null;
       this.ZeiterfassungVariablenTag = null;
       this.ZeiterfassungVariablenWoche = null;
+      this.BridalorDokumenttypSonderfunktion = null;
+      this.FehlzeitenStammMitarbeiterportal = null;
+      this.Frage = null;
+      this.LohnAuswertungEinstellungenDaltaLinUrlaub = null;
+      this.LohnAuswertungLordeNixUrlaub = null;
+      this.LohnDatenabgleichFeldExtern = null;
+      this.LohnDatenabgleichUeberleitungTabelle = null;
+      this.LohnDatenabgleichUeberleitungWert = null;
+      this.LohnMandantMitarbeiterStammKindFehlzeit = null;
+      this.LohnPersonalakteIndividuellesFeld = null;
+      this.ZeiterfassungUeberleitungAusfallschluessel = null;
+      this.ZeiterfassungUeberleitungLohnart = null;
+      this.ZeiterfassungZeileMonat = null;
+      this.ZeiterfassungZeileTag = null;
       }
 
     /// <summary>
@@ -648,6 +662,20 @@ namespace privoRo.Lohn
       this.ZeiterfassungVariablenMonat = source.ZeiterfassungVariablenMonat;
       this.ZeiterfassungVariablenTag = source.ZeiterfassungVariablenTag;
       this.ZeiterfassungVariablenWoche = source.ZeiterfassungVariablenWoche;
+      this.BridalorDokumenttypSonderfunktion = source.BridalorDokumenttypSonderfunktion;
+      this.FehlzeitenStammMitarbeiterportal = source.FehlzeitenStammMitarbeiterportal;
+      this.Frage = source.Frage;
+      this.LohnAuswertungEinstellungenDaltaLinUrlaub = source.LohnAuswertungEinstellungenDaltaLinUrlaub;
+      this.LohnAuswertungLordeNixUrlaub = source.LohnAuswertungLordeNixUrlaub;
+      this.LohnDatenabgleichFeldExtern = source.LohnDatenabgleichFeldExtern;
+      this.LohnDatenabgleichUeberleitungTabelle = source.LohnDatenabgleichUeberleitungTabelle;
+      this.LohnDatenabgleichUeberleitungWert = source.LohnDatenabgleichUeberleitungWert;
+      this.LohnMandantMitarbeiterStammKindFehlzeit = source.LohnMandantMitarbeiterStammKindFehlzeit;
+      this.LohnPersonalakteIndividuellesFeld = source.LohnPersonalakteIndividuellesFeld;
+      this.ZeiterfassungUeberleitungAusfallschluessel = source.ZeiterfassungUeberleitungAusfallschluessel;
+      this.ZeiterfassungUeberleitungLohnart = source.ZeiterfassungUeberleitungLohnart;
+      this.ZeiterfassungZeileMonat = source.ZeiterfassungZeileMonat;
+      this.ZeiterfassungZeileTag = source.ZeiterfassungZeileTag;
       }
     
     /// <summary>
@@ -1004,5 +1032,25 @@ namespace privoRo.Lohn
     public Zeiterfassung.DataZeiterfassungVariablenTag ZeiterfassungVariablenTag { get; set; }
     public Zeiterfassung.DataZeiterfassungVariablenWoche ZeiterfassungVariablenWoche { get; set; }
     #endregion
+    /// <summary>
+    /// Payloads of the commands for document special functions, absence settings of the portal,
+    /// the chatbot question, the LordeNix holiday evaluation, data matching, child absences,
+    /// individual fields and time recording transfers.
+    /// </summary>
+    public DataLohnBridalorDokumenttypSonderfunktion BridalorDokumenttypSonderfunktion { get; set; }
+    public Fehlzeiten.DataFehlzeitenStammMitarbeiterportal FehlzeitenStammMitarbeiterportal { get; set; }
+    public string Frage { get; set; }
+    public Auswertungen.DataLohnAuswertungEinstellungenLordeNixUrlaub LohnAuswertungEinstellungenDaltaLinUrlaub { get; set; }
+    public Auswertungen.DataLohnAuswertungLordeNixUrlaub LohnAuswertungLordeNixUrlaub { get; set; }
+    public Datenabgleich.DataLohnDatenabgleichFeldExtern LohnDatenabgleichFeldExtern { get; set; }
+    public Datenabgleich.DataLohnDatenabgleichUeberleitungTabelle LohnDatenabgleichUeberleitungTabelle { get; set; }
+    public Datenabgleich.DataLohnDatenabgleichUeberleitungWert LohnDatenabgleichUeberleitungWert { get; set; }
+    public DataLohnMandantMitarbeiterStammKindFehlzeit LohnMandantMitarbeiterStammKindFehlzeit { get; set; }
+    public DataLohnPersonalakteIndividuellesFeld LohnPersonalakteIndividuellesFeld { get; set; }
+    public Zeiterfassung.DataLohnZeiterfassungUeberleitungAusfallschluessel ZeiterfassungUeberleitungAusfallschluessel { get; set; }
+    public Zeiterfassung.DataLohnZeiterfassungUeberleitungLohnart ZeiterfassungUeberleitungLohnart { get; set; }
+    public List<Zeiterfassung.DataLohnZeiterfassungZeileMonat> ZeiterfassungZeileMonat { get; set; }
+    public List<Zeiterfassung.DataLohnZeiterfassungZeileTag> ZeiterfassungZeileTag { get; set; }
+
   }
 }

@@ -866,5 +866,18 @@ namespace privoRo.Lohn
         public List<DataLohnBetriebspruefungDokumenttyp> LohnBetriebspruefungDokumenttypen { get; set; }
         public List<DataReisekostenStammFibukonto> ReisekostenStammFibukonto { get; set; }
         public DataLohnChatbotAntwort LohnChatbotAntwort { get; set; }
+        public List<DataLohnBridalorDokumenttypSonderfunktion> BridalorDokumenttypSonderfunktion { get; set; }
+        public List<DataFehlzeitenStammMitarbeiterportal> FehlzeitenStammMitarbeiterportal { get; set; }
+        public DataLohnAuswertungEinstellungenLordeNixUrlaub LohnAuswertungEinstellungenLordeNixUrlaub { get; set; }
+        public List<DataLohnAuswertungLordeNixUrlaub> LohnAuswertungLordeNixUrlaub { get; set; }
+        public List<DataLohnDatenabgleichFeldExtern> LohnDatenabgleichFeldExtern { get; set; }
+        public List<DataLohnDatenabgleichUeberleitungTabelle> LohnDatenabgleichUeberleitungTabelle { get; set; }
+        public List<DataLohnDatenabgleichUeberleitungWert> LohnDatenabgleichUeberleitungWert { get; set; }
+        public List<DataLohnDatenabgleichUeberleitungZeileDatev> LohnDatenabgleichUeberleitungZeileDatev { get; set; }
+        public List<DataLohnMandantMitarbeiterStammKindFehlzeit> LohnMandantMitarbeiterStammKindFehlzeit { get; set; }
+        public List<DataLohnPersonalakteIndividuellesFeld> LohnPersonalakteIndividuellesFeld { get; set; }
+        public List<DataLohnZeiterfassungUeberleitungAusfallschluessel> ZeiterfassungUeberleitungAusfallschluessel { get; set; }
+        public List<DataLohnZeiterfassungUeberleitungLohnart> ZeiterfassungUeberleitungLohnart { get; set; }
+        public List<DataLohnZeiterfassungZeileMonat> ZeiterfassungZeileMonat { get; set; }
     }
 }
