@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using drateTro.LohnImport.LohnImportJalneVia;
-using drateTro.Lohnimport;
+using drateTro.Global;
 using drateTro.LohnImport.LohnImportSchablone;
-using drateTro.LohnLohnabrechnungPages;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.LohnImport;
 using Telerik.Windows.Controls;
@@ -35,7 +34,7 @@ namespace drateTro.LohnImport.LohnImportJalneVia
 
       #region Interface IMyPageLohnMonatsdaten
 
-      public drateTro.LohnProcessPages.PageLohnMonatsdatenMain ParentPage { get; set; }
+      public drateTro.LohnPages.PageLohnMonatsdatenVorerfassungMain ParentPage { get; set; }
       public MyToolbarItems ToolbarItems { get; set; }
 
       public void OnPageExit()
