@@ -60,6 +60,15 @@ namespace privoRo.Dms
             FibuBetragHaben = 0m;
             Beleg1 = "";
             Bemerkung = "";
+            Id = Guid.Empty;
+            ContentId = Guid.Empty;
+            Periode = DateTime.MinValue;
+            DatumDokument = DateTime.MinValue;
+            IsReadOnly = false;
+            Kost1 = "";
+            Kost2 = "";
+            FibuBetrag = 0m;
+            Barcode = "";
         }
 
         public int Kontonummer { get; set; }
@@ -79,6 +88,30 @@ namespace privoRo.Dms
         public string Beleg1 { get; set; }
 
         public string Bemerkung { get; set; }
+
+        /// <summary>
+        /// The document info and content of the receipt in the DMS; Guid.Empty when none is filed.
+        /// </summary>
+        public Guid Id { get; set; }
+
+        public Guid ContentId { get; set; }
+
+        public DateTime Periode { get; set; }
+
+        public DateTime DatumDokument { get; set; }
+
+        public bool IsReadOnly { get; set; }
+
+        public string Kost1 { get; set; }
+
+        public string Kost2 { get; set; }
+
+        /// <summary>
+        /// The amount as one signed figure, for lists that show debit and credit in one column.
+        /// </summary>
+        public decimal FibuBetrag { get; set; }
+
+        public string Barcode { get; set; }
     }
 
     /// <summary>
@@ -299,21 +332,16 @@ namespace privoRo.Dms
         public DataDmsDocumentLohnIntern()
         {
             Lohnauswertungstyp = "";
-            Postart = "";
             Mitarbeitername = "";
         }
 
         public string Lohnauswertungstyp { get; set; }
-
-        public string Postart { get; set; }
 
         public string Mitarbeitername { get; set; }
 
         public int Mitarbeiternummer { get; set; }
 
         public int Versionsnummer { get; set; }
-
-        public bool IsAktuelleAbrechnung { get; set; }
 
         public int DmsDocumentInfoLfdNr { get; set; }
 

@@ -67,6 +67,10 @@ namespace privoRo.Lohn
             ZeitraumMonatserfassung = DateTime.MinValue;
             FeldStatus = eFeldStatus.Unbekannt;
             FkInternetMandantMitarbeiterStammKindLfdNr = 0;
+            Postart = "";
+            SortString = "";
+            IsAktuelleAbrechnung = false;
+            DatumMandantGedruckt = DateTime.MinValue;
         }
 
         /// <summary>
@@ -110,9 +114,23 @@ namespace privoRo.Lohn
             // FkArbeitsmittelStammArbeitsmittelLfdNr is not copied, so the target keeps its own
             // value.
             FkInternetMandantMitarbeiterStammKindLfdNr = source.FkInternetMandantMitarbeiterStammKindLfdNr;
+            Postart = source.Postart;
+            SortString = source.SortString;
+            IsAktuelleAbrechnung = source.IsAktuelleAbrechnung;
+            DatumMandantGedruckt = source.DatumMandantGedruckt;
         }
 
         #region -------------------  Properties
+        /// <summary>
+        /// Document type the archive groups the document under, the key lists are sorted by,
+        /// whether it is the current version of a payroll, and when the client printed it
+        /// (DateTime.MinValue: not yet).
+        /// </summary>
+        public string Postart { get; set; }
+        public string SortString { get; set; }
+        public bool IsAktuelleAbrechnung { get; set; }
+        public DateTime DatumMandantGedruckt { get; set; }
+
         public int FkLohnPersonalakteStichwortPostartLfdNr
         {
             get { return _fkLohnPersonalakteStichwortPostartLfdNr; }
