@@ -1,12 +1,11 @@
 using Telerik.Windows.Controls.GridView;
 using drateTro.LohnModel;
 using drateTro.GlobalPages;
-using privoRo.Lohn.Stammdaten;
 using privoRo.Lohn.Fehlzeiten;
 using System.Windows;
 using System.Windows.Controls;
 using privoRo.Lohn;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using Telerik.Windows.Controls;
 
 

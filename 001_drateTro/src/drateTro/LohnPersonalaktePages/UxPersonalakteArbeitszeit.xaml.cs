@@ -4,11 +4,8 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Scheduler;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
-using drateTro.ViewModel.LohnPersonalaktenView;
 using privoRo.Lohn.Fehlzeiten;
 using privoRo.Lohn;
-using drateTro.ViewModel;
-using ModelPortableData;
 
 namespace drateTro.LohnPersonalaktePages
 {
@@ -29,7 +26,7 @@ namespace drateTro.LohnPersonalaktePages
         /// </summary>
         public void Refresh(LohnResult result)
         {
-            MandantMitarbeiterStammClient? mitarbeiterClient = result?.MandantMitarbeiterStammClient;
+            DataLohnMandantMitarbeiterStammClient? mitarbeiterClient = result?.MandantMitarbeiterStammClient;
             
             if (mitarbeiterClient == null)
                 return;
