@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Windows.Data;
-using drateTro.Tools;
 using privoRo.Lohn.Auswertungen.Ausfuehren;
 using privoRo.Global;
 using privoRo.Lohn.Auswertungen.Auswertungen;

@@ -6,7 +6,7 @@ using drateTro.Formatter;
 using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Lohn;
-using privoRo.Lohn.LohnRequestXamarin;
+using static privoRo.Lohn.LohnRequestXamarin;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;

@@ -1,6 +1,5 @@
 using drateTro.Formatter;
 using drateTro.WebApi;
-using gv3kLibPool.GeneralExtensions;
 using privoRo.Global;
 using privoRo.Lohn;
 using NCalc;

@@ -1,4 +1,3 @@
-using drateTro.Converter;
 using drateTro.LohnPersonalaktePages;
 using privoRo.Lohn;
 using System.Collections;

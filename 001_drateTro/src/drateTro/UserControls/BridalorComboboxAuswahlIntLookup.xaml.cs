@@ -1,8 +1,4 @@
-using drateTro.BaseControls;
 using drateTro.Global;
-using drateTro.ViewModels;
-using drateTro.Views;
-using drateTro.Windows;
 using privoRo.Global;
 using System;
 using System.Collections.Specialized;

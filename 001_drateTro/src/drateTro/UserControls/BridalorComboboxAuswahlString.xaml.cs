@@ -1,7 +1,4 @@
-using drateTro.BaseControls;
 using drateTro.Global;
-using drateTro.ViewModels;
-using drateTro.Views;
 using privoRo.Global;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,7 +9,6 @@ using zendedor.PdfModel;
 using Telerik.Windows.Data;
 using ReactiveUI.Primitives;
 using zendedor.Controls;
-using gv3k.Clientservice;
 using zendedor.Controls.PdfControl;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -17,15 +16,11 @@ using drateTro.TelerikExtensions;
 using System.Windows.Controls;
 using drateTro.UserControls;
 using drateTro.Global;
-using zendedor.Controls.CommandButton;
 using System.IO;
 using System.Windows.Media.Effects;
-using drateTro.Enums;
-using privoRo.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using System.Windows.Media.Animation;
 using Telerik.Windows.Controls;
-using privoRo.UserData;
-using gv3k.Services.MyErrorMessageService;
 using System.Reflection;
 
 namespace drateTro.UserControls

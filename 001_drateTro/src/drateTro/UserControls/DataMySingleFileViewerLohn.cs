@@ -1,11 +1,6 @@
-using drateTro.Eingangsbuch;
 using drateTro.Global;
 using drateTro.GlobalPages;
-using drateTro.Lohn;
 using drateTro.BridalorControls;
-using drateTro.LohnMonatsdaten.Global;
-using drateTro.Stammdaten.Global;
-using privoRo.Eingangsbuch;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Mitarbeiterportal;

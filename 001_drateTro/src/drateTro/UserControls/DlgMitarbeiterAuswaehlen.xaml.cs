@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
-using ctrlGlobalLib;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn;

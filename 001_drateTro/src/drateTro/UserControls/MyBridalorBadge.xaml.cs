@@ -1,7 +1,4 @@
-using drateTro.Messaging;
-using drateTro.ViewModels;
 using privoRo.Global;
-using privoRo.Helpers;
 using System;
 using System.Security.Cryptography;
 using System.Windows;

@@ -1,5 +1,4 @@
 using privoRo.Global;
-using privoRo.Global.DataStore.ResearchUserUsageCases;
 using System.Collections.Generic;
 using System.Windows;
 using Telerik.Windows.Data;

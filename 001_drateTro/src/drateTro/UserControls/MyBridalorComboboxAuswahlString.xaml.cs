@@ -1,6 +1,4 @@
-using privoRo.Base;
 using privoRo.Global;
-using privoRo.Global.DataStore.ResearchUserUsageCases;
 using System.Windows;
 using Telerik.Windows.Data;
 

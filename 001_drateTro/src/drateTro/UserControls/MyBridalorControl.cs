@@ -1,5 +1,4 @@
 using drateTro.Global;
-using privoRo.Base;
 using privoRo.Global;
 using System;
 using System.ComponentModel;

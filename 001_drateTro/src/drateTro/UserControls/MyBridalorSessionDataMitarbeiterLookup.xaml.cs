@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using GenLib.ReportLib;
-using gv3kLib;
 using privoRo.Lohn;
 using Telerik.Windows;
 using Telerik.Windows.Controls;

@@ -1,5 +1,3 @@
-using Gembox.Cellular.Helpers;
-using GenericHelpers;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;

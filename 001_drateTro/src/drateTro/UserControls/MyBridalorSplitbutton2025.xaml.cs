@@ -2,8 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using drateTro.ViewModels;
-using GenericHelpers;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 

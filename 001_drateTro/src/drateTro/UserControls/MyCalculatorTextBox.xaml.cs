@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using drateTro.Global;
 using drateTro.Session;
-using drateTro.WpfControl;
 using privoRo.Global;
 using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Controls;

@@ -1,11 +1,4 @@
-using drateTro.APIs;
 using drateTro.Global;
-using drateTro.SerialPortComponent;
-using drateTro.Windows.Mitarbeiter.Lohn.Fehlzeiten;
-using privoRo.Admin.Global;
-using privoRo.Admin.Lohn;
-using privoRo.Api.RequestResponse;
-using privoRo.Api.RequestResponse.Mitarbeiter.Lohn.Fehlzeiten;
 using privoRo.Global;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;

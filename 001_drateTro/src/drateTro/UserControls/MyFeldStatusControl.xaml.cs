@@ -1,4 +1,3 @@
-using drateTro.Helper;
 using drateTro.Session;
 using privoRo.Global;
 using privoRo.Lohn;

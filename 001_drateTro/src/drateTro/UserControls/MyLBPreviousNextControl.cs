@@ -1,6 +1,4 @@
-using drateTro.Events;
 using drateTro.Global;
-using drateTro.UserControls.Planungen;
 using privoRo.Global;
 using privoRo.Lohn.Monatsdaten;
 using System;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
-using drateTro.UserControls.Models;
 using privoRo.Lohn.Dokumenttyp;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Tickets;

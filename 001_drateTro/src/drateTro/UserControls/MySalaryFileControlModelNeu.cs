@@ -5,7 +5,7 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Dokumenttyp;
-using privoRo.Lohn.DataLohnMonatsdatenVorerfassungMitarbeiterDialog;
+using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungMitarbeiterDialog;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,7 @@ using Telerik.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
-using privoRo.Lohn.DataLohnMonatsdatenVorerfassungMitarbeiterDialog;
+using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungMitarbeiterDialog;
 
 namespace drateTro.UserControls
 {

@@ -1,6 +1,5 @@
 using drateTro.Global;
 using privoRo.Ablage;
-using privoRo.Portable;
 using Microsoft.Win32;
 using System;
 using System.ComponentModel;

@@ -11,17 +11,11 @@ using Telerik.Windows.DragDrop.Behaviors;
 using Telerik.Windows.Documents.Fixed.Model;
 using Telerik.Windows.Documents.Fixed.Model.Resources;
 using drateTro.Global;
-using drateTro.Services;
 using drateTro.TelerikExtensions;
 using privoRo.Ablage;
-using privoRo.DMS;
-using privoRo.Lohn.Update;
 using Telerik.Windows.Data;
 using privoRo.Lohn;
-using drateTro.Views.MainControl;
 using System.Runtime.CompilerServices;
-using privoRo.Lohn.Arbeitgeber;
-using privoRo.Lohn.Lohn;
 
 namespace drateTro.UserControls
 {

@@ -1,7 +1,6 @@
 using GdPicture14;
 using GdPicture14.WPF;
 using zendedor.Controls;
-using zendedor.Controls.Nutzung;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.Session;
@@ -10,7 +9,6 @@ using drateTro.WebApi;
 using privoRo.Ablage;
 using privoRo.Global;
 using privoRo.Lohn;
-using gv3kStartup;
 using Kjs.AppLife.Update.Controller;
 using Microsoft.Win32;
 using ReactiveUI;

@@ -13,8 +13,6 @@ using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import;
 using Telerik.Windows.Documents.Fixed.Print;
 using privoRo.Lohn;
 using drateTro.TelerikExtensions;
-using drateTro.BestFormExtensions;
-using privoRo.Sonstiges;
 using privoRo.Ablage;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
 using GiveFeedbackEventArgs = Telerik.Windows.DragDrop.GiveFeedbackEventArgs;

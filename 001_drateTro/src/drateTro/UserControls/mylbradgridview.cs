@@ -8,8 +8,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using drateTro.GlobalPages;
 using drateTro.Global;
-using drateTro.Models.DataRequest;
-using drateTro.Models.Response;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 using Telerik.Windows.Controls.DragDrop;
