@@ -7,6 +7,7 @@ using privoRo.Lohn.ZeiterfassungGateway;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.AutoSuggestBox;
 using Telerik.Windows.Data;
+using TextChangedEventArgs = Telerik.Windows.Controls.AutoSuggestBox.TextChangedEventArgs;
 
 namespace drateTro.UserControls
 {

@@ -10,6 +10,7 @@ using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using GridViewColumnCollection = Telerik.Windows.Controls.GridViewColumnCollection;
 
 namespace drateTro.UserControls
 {

@@ -1,3 +1,5 @@
+using Lohn = privoRo.Lohn;
+
 namespace drateTro.UserControls;
 
 /// <summary>

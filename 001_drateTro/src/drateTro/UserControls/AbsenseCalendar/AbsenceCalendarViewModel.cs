@@ -8,6 +8,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
 using privoRo.Lohn.Fehlzeiten.DataFehlzeitenKalenderMitarbeiterMobile;
 using Telerik.Windows.Data;
+using Absence = drateTro.UserControls.AbsenseCalendar.Models.Absence;
 
 using gVDataFehlzeitenTag = privoRo.Lohn.Fehlzeiten.DataFehlzeitenKalenderMitarbeiterMobile.DataFehlzeitenTag;
 
