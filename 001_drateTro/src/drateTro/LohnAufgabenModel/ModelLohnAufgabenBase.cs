@@ -52,7 +52,7 @@ namespace drateTro.LohnAufgabenModel
             get { return _dynamicButtons ?? (_dynamicButtons = GetDefaultButtons()); }
         }
 
-        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimaryStyleButton)
+        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimaryStyleButton = false)
         {
             var button = new Telerik.Windows.Controls.RadButton { Content = content };
 

@@ -6,7 +6,7 @@ using drateTro.TelerikExtensions;
 using privoRo.Global;
 using privoRo.Lohn;
 
-namespace drateTro.LohnPersonalaktePages
+namespace drateTro.LohnAufgabenPages
 {
     /// <summary>
     /// Interaktionslogik für UXPersonalakteKinder.xaml
