@@ -3,6 +3,7 @@ using drateTro.LohnAuswertungenPages;
 using drateTro.Global;
 using drateTro.TelerikExtensions;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;
 using System;

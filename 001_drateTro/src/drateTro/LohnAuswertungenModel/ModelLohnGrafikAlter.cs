@@ -2,6 +2,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnData;
 using drateTro.Global;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using privoRo.Global;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using drateTro.LohnData;
 using System;

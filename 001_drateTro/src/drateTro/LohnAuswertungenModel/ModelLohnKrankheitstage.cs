@@ -8,6 +8,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnAuswertungenModelExcel;
 using drateTro.LohnAuswertungenPages;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -7,6 +7,7 @@ using GemBox.Spreadsheet;
 using drateTro.GlobalPages;
 using drateTro.Global;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using privoRo.Lohn;

@@ -4,6 +4,7 @@ using drateTro.LohnAuswertungenPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;
 using Telerik.Windows.Data;

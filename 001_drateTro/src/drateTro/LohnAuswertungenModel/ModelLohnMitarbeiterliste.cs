@@ -9,6 +9,7 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using System.Collections.Generic;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyLohnAuswertungenPage;

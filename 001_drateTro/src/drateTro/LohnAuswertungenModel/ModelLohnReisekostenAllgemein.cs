@@ -3,6 +3,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnAuswertungenPages;
 using drateTro.TelerikExtensions;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using Telerik.Windows.Data;
 using int32 = System.Int32;

@@ -5,6 +5,7 @@ using drateTro.LohnAuswertungenPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using System;
 using Telerik.Windows.Data;

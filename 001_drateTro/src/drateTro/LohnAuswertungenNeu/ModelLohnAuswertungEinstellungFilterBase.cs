@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using Telerik.Windows.Data;
 using Telerik.Windows.Controls.ConversationalUI;
 using static privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenBase;

@@ -6,6 +6,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnAuswertungenPagesNeu;
 using drateTro.UserControls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using Telerik.Windows.Data;
 using static privoRo.Global.MyGlobalEnums;

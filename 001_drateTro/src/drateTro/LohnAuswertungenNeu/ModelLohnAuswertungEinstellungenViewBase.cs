@@ -9,6 +9,7 @@ using drateTro.LohnAuswertungenPagesNeu;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Ausfuehren;
 using privoRo.Lohn.Auswertungen.Einstellungen;

@@ -15,6 +15,7 @@ using static privoRo.Lohn.LohnRequestXamarin;
 using drateTro.LohnAuswertungenPagesNeu;
 using Window = System.Windows.Window;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using Newtonsoft.Json;
 using System.IO;
 using Telerik.Windows.Controls.Grid.Export;

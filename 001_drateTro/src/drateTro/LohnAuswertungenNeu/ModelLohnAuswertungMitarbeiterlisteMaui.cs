@@ -17,6 +17,7 @@ namespace drateTro.LohnAuswertungenNeu
   using drateTro.WebApi;
 
   using privoRo.Global;
+  using MyGlobal = drateTro.Global.MyGlobal;
   using privoRo.Lohn;
   using privoRo.Lohn.Auswertungen.Ausfuehren;
   using privoRo.Lohn.Auswertungen.Auswertungen;

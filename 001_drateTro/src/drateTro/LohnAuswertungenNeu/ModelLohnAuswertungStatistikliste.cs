@@ -4,6 +4,7 @@ using drateTro.LohnAuswertungenPagesNeu;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Auswertungen;
 using privoRo.Lohn.Auswertungen.Ausfuehren;

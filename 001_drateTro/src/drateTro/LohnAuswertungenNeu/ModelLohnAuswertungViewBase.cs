@@ -9,6 +9,7 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn.Auswertungen.Auswertungen;
 using privoRo.Lohn.Auswertungen.Ausfuehren;
 using privoRo.Lohn.Auswertungen.Einstellungen;

@@ -10,6 +10,7 @@ using drateTro.LohnAufgabenModel;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using static privoRo.Global.MyGlobalEnums;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Einstellungen;

@@ -18,6 +18,7 @@ using Telerik.Windows.Data;
 using System.Collections.Generic;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAuswertungenPages
 {

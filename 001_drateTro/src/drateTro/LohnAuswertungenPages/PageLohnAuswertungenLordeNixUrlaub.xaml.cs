@@ -2,6 +2,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen;
 using Microsoft.Win32;

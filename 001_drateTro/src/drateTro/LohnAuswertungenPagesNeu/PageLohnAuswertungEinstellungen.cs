@@ -5,6 +5,7 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;

@@ -5,6 +5,7 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Dashboard;
 using privoRo.Lohn.Fehlzeiten;

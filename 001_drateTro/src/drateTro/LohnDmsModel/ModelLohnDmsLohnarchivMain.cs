@@ -4,6 +4,7 @@ using drateTro.LohnDmsPages;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = privoRo.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Dms;
 using System;

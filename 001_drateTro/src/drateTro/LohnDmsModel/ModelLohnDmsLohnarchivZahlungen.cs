@@ -10,6 +10,7 @@ using System.IO;
 using Subsembly.Sepa;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn.Zahlungen;
 using Microsoft.Win32;
 using drateTro.TelerikExtensions;

@@ -19,6 +19,7 @@ using Microsoft.AspNetCore.SignalR.Client;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnLohnarchivModel
 {

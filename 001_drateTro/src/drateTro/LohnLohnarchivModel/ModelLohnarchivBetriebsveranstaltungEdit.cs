@@ -4,6 +4,7 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Betriebsveranstaltung;
 using privoRo.WorkflowsShared;
@@ -26,6 +27,8 @@ namespace drateTro.LohnLohnarchivModel
     /// </summary>
     public class ModelLohnarchivBetriebsveranstaltungEdit : ReactiveObject
     {
+        private void RaisePropertyChanged(string propertyName) => IReactiveObjectExtensions.RaisePropertyChanged(this, propertyName);
+
         private DataBridalorBetriebsveranstaltungStammTemplate _aktTemplate;
 
         private bool _isReadOnly;

@@ -4,6 +4,7 @@ using drateTro.LohnLohnarchivPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Datenabgleich;
 using Microsoft.Win32;
@@ -16,7 +17,7 @@ using Telerik.Windows.Data;
 
 namespace drateTro.LohnLohnarchivModel
 {
-    public class ModelLohnarchivDatenabgleich : ModelLohnarchivBase
+    public class ModelLohnarchivDatenabgleich : ModelLohnarchivBase, IModelLohnarchivFelderAuswahl
     {
         #region Properties
         public RadObservableCollection<DataLohnDatenabgleichFeldExtern> TableFelder { get; set; } = null!;
@@ -187,7 +188,7 @@ namespace drateTro.LohnLohnarchivModel
             _content = null;
             _felder.Clear();
 
-            var x = new DlgFelderAuswaehlenImportDatenabgleich(this);
+            var x = new DlgFelderAuswaehlen(this);
             x.ShowDialog();
             // Closing the field dialog with nothing chosen ends the import before any file is
             // asked for, so no request is sent.

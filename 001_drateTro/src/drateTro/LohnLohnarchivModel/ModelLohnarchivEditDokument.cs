@@ -6,6 +6,7 @@ using drateTro.GlobalPages;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo;
 using privoRo.Lohn.Lohnarchiv;

@@ -5,6 +5,7 @@ using drateTro.LohnLohnarchivPages;
 using drateTro.WebApi;
 using privoRo;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Lohnarchiv;
 using System;

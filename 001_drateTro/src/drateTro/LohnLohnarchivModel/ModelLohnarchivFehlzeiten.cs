@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Lohnarchiv;
 using Telerik.Windows.Data;

@@ -17,8 +17,9 @@ namespace drateTro.LohnLohnarchivModel
 	using privoRo.Lohn;
 	using privoRo.Lohn.Monatswerte;
 	using privoRo.Global;
+	using MyGlobal = drateTro.Global.MyGlobal;
 
-	public class ModelLohnarchivMonatswerte : ModelLohnarchivBase
+	public class ModelLohnarchivMonatswerte : ModelLohnarchivBase, IModelLohnarchivFelderAuswahl
 	{
 		#region Private members
 

@@ -5,6 +5,7 @@ using drateTro.LohnLohnarchivPages.Organigramm;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Auswertungen;
 using privoRo.Lohn.Auswertungen.Organigramm;

@@ -14,6 +14,7 @@ using Microsoft.Win32;
 using System.IO;
 using privoRo.Lohn.Fehlzeiten;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn.Lohnarchiv;
 using privoRo.Lohn.Onboarding;
 using static privoRo.Lohn.LohnRequestXamarin;

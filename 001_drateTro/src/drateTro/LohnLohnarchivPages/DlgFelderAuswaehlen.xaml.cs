@@ -15,7 +15,7 @@ namespace drateTro.LohnLohnarchivPages
 	public partial class DlgFelderAuswaehlen : MyRadWindowBase
 	{
 		// --- Steuerung des Ablaufes ----------------------------------------------
-		public DlgFelderAuswaehlen(ModelLohnarchivMonatswerte model)
+		public DlgFelderAuswaehlen(IModelLohnarchivFelderAuswahl model)
 		{
 			// Modele übernehmen.
 			this._model = model;
@@ -75,6 +75,6 @@ namespace drateTro.LohnLohnarchivPages
         // --------------------------------------------------
         // Haupt-Model
         // --------------------------------------------------
-        ModelLohnarchivMonatswerte _model;
+        IModelLohnarchivFelderAuswahl _model;
     }
 }

@@ -3,6 +3,7 @@ using System.Windows;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnLohnarchivPages
 {

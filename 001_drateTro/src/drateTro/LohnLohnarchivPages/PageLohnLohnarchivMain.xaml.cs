@@ -3,6 +3,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnLohnarchivModel;
 using drateTro.TelerikExtensions;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using System;
 using System.Windows;
 using System.Windows.Controls;

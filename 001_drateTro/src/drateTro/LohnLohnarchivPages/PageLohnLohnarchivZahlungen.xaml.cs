@@ -1,6 +1,6 @@
 using System.Windows;
 using drateTro.LohnLohnarchivModel;
-using drateTro.LohnUI;
+using privoRo.Excel;
 using drateTro.Global;
 
 namespace drateTro.LohnLohnarchivPages

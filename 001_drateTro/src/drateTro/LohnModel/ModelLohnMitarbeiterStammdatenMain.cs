@@ -8,6 +8,7 @@ using drateTro.GlobalPages;
 using Telerik.Windows.Controls;
 using System.Windows.Controls;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using drateTro.WebApi;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten;
 

@@ -4,6 +4,7 @@ using drateTro.LohnPages;
 using drateTro.TelerikExtensions;
 using privoRo.Excel;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using GemBox.Spreadsheet;
 using Microsoft.Win32;

@@ -5,6 +5,7 @@ using drateTro.ValidationFunctions;
 using drateTro.WebApi;
 using privoRo;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using System;
 using System.Collections;

@@ -4,6 +4,7 @@ using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 using System;

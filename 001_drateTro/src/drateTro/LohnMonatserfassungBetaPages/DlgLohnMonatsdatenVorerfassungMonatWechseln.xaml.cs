@@ -5,6 +5,7 @@ namespace drateTro.LohnMonatserfassungBetaPages
 	using drateTro.TelerikExtensions;
 	using drateTro.WebApi;
 	using privoRo.Global;
+	using MyGlobal = drateTro.Global.MyGlobal;
 	using privoRo.Lohn;
 	using System;
 	using System.Windows;

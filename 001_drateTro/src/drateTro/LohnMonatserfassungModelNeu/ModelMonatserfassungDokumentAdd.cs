@@ -8,6 +8,7 @@ using drateTro.LohnMonatserfassungPagesNeu;
 using drateTro.UserControls;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using static privoRo.Lohn.Monatsdaten.DataLohnMonatsdatenVorerfassungBewegungsdatenStandard;
 namespace drateTro.LohnMonatserfassungModelNeu;

@@ -13,6 +13,7 @@ using Telerik.Windows.Documents.Spreadsheet.Model;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungGridDialog;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPages
 {

@@ -10,6 +10,7 @@ using drateTro.LohnModel;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungGridDialog;
 using static privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm;

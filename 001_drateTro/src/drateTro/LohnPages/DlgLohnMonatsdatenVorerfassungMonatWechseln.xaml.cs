@@ -3,6 +3,7 @@ using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using System;
 using System.Collections.Generic;

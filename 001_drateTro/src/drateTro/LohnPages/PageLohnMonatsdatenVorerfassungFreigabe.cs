@@ -7,6 +7,7 @@ using Telerik.Windows.Controls;
 using drateTro.Global;
 using drateTro.LohnModel;
 using privoRo.Global;
+using MyGlobal = privoRo.Global.MyGlobal;
 using privoRo.Lohn;
 using drateTro.GlobalPages;
 

@@ -2,6 +2,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnModel;
 using drateTro.Global;
 using privoRo.Global;
+using MyGlobal = privoRo.Global.MyGlobal;
 using Telerik.Windows.Controls;
 
 namespace drateTro.LohnPages

@@ -5,6 +5,7 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using drateTro.LohnReisekostenPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -4,6 +4,7 @@ using drateTro.LohnTicketModel;
 using drateTro.Session;
 using drateTro.UserControls.Wizard;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Tickets;

@@ -34,85 +34,8 @@ namespace drateTro.LohnImport.LohnImportJalneVia
 
       #region Interface IMyPageLohnMonatsdaten
 
-      public drateTro.LohnPages.PageLohnMonatsdatenVorerfassungMain ParentPage { get; set; }
       public MyToolbarItems ToolbarItems { get; set; }
-
-      public void OnPageExit()
-      {
-         _model.OnPageExit();
-      }
-
-      public void OnPrint()
-      {
-         _model.OnPrint();
-      }
-
-      public void OnListLabel()
-      {
-         _model.OnListLabel();
-      }
-
-      public void OnOpenZeiterfassung()
-      {
-         _model.OnOpenZeiterfassung();
-      }
-
-      public void OnClock()
-      {
-         _model.OnClock();
-      }
-
-      public void OnCook()
-      {
-         _model.OnCook();
-      }
-      public void OnProcess()
-      {
-         _model.OnProcess();
-      }
-
-      public void OnTableEdit()
-      {
-         _model.OnTableEdit();
-      }
-
-      public void OnFilter()
-      {
-         _model.OnFilter();
-      }
-
-      public void OnImportExcel()
-      {
-         _model.OnImportExcel();
-      }
-
-      public void OnDebug()
-      {
-         _model.OnDebug();
-      }
-
-      public void OnRefresh()
-      {
-         _model.OnRefresh();
-      }
-
-      public void BeginRefresh(MyBackgroundWorkerPage.eAction action)
-      {
-         _model.BeginRefresh(action);
-      }
-
-      public void EndRefresh(MyBackgroundWorkerPage.eAction action)
-      {
-         _model.EndRefresh(action);
-      }
-
-      public void CheckButtons()
-      {
-         _model.CheckButtons();
-      }
       #endregion
-
-      private ModelLohnMonatsdatenImportJalneVia _model;
 
       private void Button_Click(object sender, RoutedEventArgs e)
       {

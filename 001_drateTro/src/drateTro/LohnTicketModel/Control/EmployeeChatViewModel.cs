@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Data;
 using drateTro.Global;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Qualitaetssicherung;
 using privoRo.Lohn.Tickets;

@@ -23,6 +23,7 @@ using drateTro.WebApi;
 using norbeVo.Workflows.Templates;
 
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Qualitaetssicherung;
 using privoRo.Lohn.Tickets;
