@@ -30,6 +30,8 @@ namespace drateTro
         protected override void OnStartup(StartupEventArgs sea)
         {
             base.OnStartup(sea);
+            // Code page 1252 and the other legacy encodings used by the imports and exports.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 
             // The renderer is chosen before any window exists so every PDF document uses PDF4NET.
             MyPdfDocumentFactory.UseRenderer(MyPdfDocumentFactory.eRenderer.O2SPdf4Net); 

@@ -9,7 +9,7 @@ using privoRo.Global;
 namespace drateTro.Custom
 {
     [NotifyPropertyChanged]
-    [MyPage(MenuItem = "Menu-LohnImportieren", ZugriffsrechtModul = MyGlobal.eModul.Werkzeug)]
+    [MyPage(MenuItem = "Menu-LohnImportieren", ZugriffsrechtModul = privoRo.Global.MyGlobal.eModul.Werkzeug)]
     public partial class PageLohnImport : System.Windows.Controls.Page, IMyPage
     {
         private MyLohnZeitwirtschaftsschnittstelle _lohnZeitwirtschaftsschnittstelle;

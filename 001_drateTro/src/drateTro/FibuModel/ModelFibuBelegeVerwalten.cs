@@ -15,6 +15,7 @@ using GdPicture14;
 using Telerik.Windows.Data;
 
 namespace drateTro.FibuModel {
+    using DocumentFormat = GdPicture14.DocumentFormat;
     #region ModelFibuBelegeVerwalten
 
     /// <summary>

@@ -18,7 +18,7 @@ using Telerik.Windows.Data;
 
 namespace drateTro.FibuPages
 {
-    [MyPage(MenuItem = "Menu-Kontengruppen", ZugriffsrechtModul = MyGlobal.eModul.FibuAuswertungenAdmin)]
+    [MyPage(MenuItem = "Menu-Kontengruppen", ZugriffsrechtModul = privoRo.Global.MyGlobal.eModul.FibuAuswertungenAdmin)]
     public partial class PageFibuAggregation : Page, IMyPage
     {
         private ModelAggregationen _model;

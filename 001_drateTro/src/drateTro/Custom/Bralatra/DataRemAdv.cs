@@ -122,8 +122,8 @@ namespace drateTro.Custom.Bralatra
             /// Row colour required by IGridViewRowColor. Changing it raises a notification, so the
             /// grid can repaint the row.
             /// </summary>
-            private MyGlobal.eColor _rowBackground;
-            public MyGlobal.eColor RowBackground
+            private MyGlobalEnums.eColor _rowBackground;
+            public MyGlobalEnums.eColor RowBackground
             {
                 get { return _rowBackground; }
                 set

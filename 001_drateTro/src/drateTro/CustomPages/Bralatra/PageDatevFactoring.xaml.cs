@@ -14,7 +14,7 @@ namespace drateTro.CustomPages.Bralatra
     /// <summary>
     /// Interaktionslogik für PageDatevFactoring.xaml
     /// </summary>
-    [MyPage(MenuItem = "Menu-BralatraDatevFactoring", ZugriffsrechtModul = MyGlobal.eModul.ExtrasBralatraDatevExport)]
+    [MyPage(MenuItem = "Menu-BralatraDatevFactoring", ZugriffsrechtModul = privoRo.Global.MyGlobal.eModul.ExtrasBralatraDatevExport)]
     public partial class PageDatevFactoring : MyBackgroundWorkerPage, IMyPage
     {
         /// <summary>

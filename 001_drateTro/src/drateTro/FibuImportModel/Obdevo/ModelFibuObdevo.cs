@@ -82,6 +82,8 @@ namespace drateTro.FibuImportModel.Obdevo
 
         // **************************************
 
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public string Dateiname { get; set; }
 
         /// <summary>
