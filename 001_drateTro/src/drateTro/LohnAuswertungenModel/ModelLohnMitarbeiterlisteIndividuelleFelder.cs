@@ -146,32 +146,32 @@ namespace drateTro.LohnAuswertungenModel
             {
                 switch (feld.Einheit)
                 {
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Kost:
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Bearbeitungshinweis:
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Auswahl:
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Wert2:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Kost:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Bearbeitungshinweis:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Auswahl:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Wert2:
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Anzahl:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Anzahl:
                         worksheet.Columns[column].Width = 3500;
                         worksheet.Cells[0, column].SetStringRight(feld.Bezeichnung).SetBold();
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Betrag:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Betrag:
                         worksheet.Columns[column].Width = 3500;
                         worksheet.Cells[0, column].SetStringRight(feld.Bezeichnung).SetBold();
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Datum:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Datum:
                         worksheet.Columns[column].Width = 4000;
                         worksheet.Cells[0, column].SetStringRight(feld.Bezeichnung).SetBold();
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.DatumFristenueberwachung:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.DatumFristenueberwachung:
                         worksheet.Columns[column].Width = 4000;
                         worksheet.Cells[0, column].SetStringRight(feld.Bezeichnung).SetBold();
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.JaNein:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.JaNein:
                         worksheet.Columns[column].Width = 3000;
                         worksheet.Cells[0, column].SetStringCenter(feld.Bezeichnung).SetBold();
                         break;
-                    case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Text:
+                    case privoRo.Global.MyGlobalEnums.eEinheit.Text:
                         worksheet.Columns[column].Width = 5000;
                         worksheet.Cells[0, column].SetStringLeft(feld.Bezeichnung).SetBold();
                         break;
@@ -207,34 +207,34 @@ namespace drateTro.LohnAuswertungenModel
                                 {
                                     switch (feld.Einheit)
                                     {
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Kost:
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Bearbeitungshinweis:
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Auswahl:
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Wert2:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Kost:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Bearbeitungshinweis:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Auswahl:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Wert2:
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Anzahl:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Anzahl:
                                             worksheet.Cells[row, column].SetDecimal0(wert.WertDecimal);
                                             if (Math.Abs(wert.WertDecimal) > 0m) anyData = true;
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Betrag:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Betrag:
                                             worksheet.Cells[row, column].SetCurrency(wert.WertDecimal);
                                             if (Math.Abs(wert.WertDecimal) > 0m) anyData = true;
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Datum:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Datum:
                                             worksheet.Cells[row, column].SetDate(wert.WertDateTime);
                                             // WertDateTime compared with null suggests it can be
                                             // nullable; MinValue also counts as no date.
                                             if (wert != null && wert.WertDateTime != null && wert.WertDateTime != DateTime.MinValue) anyData = true;
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.DatumFristenueberwachung:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.DatumFristenueberwachung:
                                             worksheet.Cells[row, column].SetDate(wert.WertDateTime);
                                             if (wert != null && wert.WertDateTime != null && wert.WertDateTime != DateTime.MinValue) anyData = true;
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.JaNein:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.JaNein:
                                             worksheet.Cells[row, column].SetStringCenter(wert.WertBool ? "x" : "");
                                             if (wert.WertBool) anyData = true;
                                             break;
-                                        case DataLohnMonatsdatenVorerfassungStamm.eEinheit.Text:
+                                        case privoRo.Global.MyGlobalEnums.eEinheit.Text:
                                             worksheet.Cells[row, column].SetStringLeft(wert.WertString);
                                             if (!String.IsNullOrWhiteSpace(wert.WertString)) anyData = true;
                                             break;

@@ -401,8 +401,8 @@ namespace drateTro.LohnAuswertungenNeu
 
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesQuartal:
                     var range = MyDateTimeExtensions.GetQuarterDateRange((DateTime.Now).GetQuarter());
-                    DatumVon = range.startDate;
-                    DatumBis = range.endDate;
+                    DatumVon = range.BeginnDesQuartal;
+                    DatumBis = range.EndeDesQuartal;
                     break;
 
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesJahr:
@@ -441,14 +441,14 @@ namespace drateTro.LohnAuswertungenNeu
                     if (quarter == 4)
                     {
                         var rangeX = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), quarter);
-                        DatumVon = rangeX.startDate;
-                        DatumBis = rangeX.endDate;
+                        DatumVon = rangeX.BeginnDesQuartal;
+                        DatumBis = rangeX.EndeDesQuartal;
                     }
                     else
                     {
                         var rangeX = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, quarter);
-                        DatumVon = rangeX.startDate;
-                        DatumBis = rangeX.endDate;
+                        DatumVon = rangeX.BeginnDesQuartal;
+                        DatumBis = rangeX.EndeDesQuartal;
                     }
                     break;
 

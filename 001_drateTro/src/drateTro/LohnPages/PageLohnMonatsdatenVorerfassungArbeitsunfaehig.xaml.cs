@@ -129,6 +129,9 @@ namespace drateTro.LohnPages
         {
             _model.OnCook();
         }
+        public void OnClock()
+        {
+        }
         public void OnTravel()
         {
             _model.OnTravel();

@@ -191,6 +191,9 @@ namespace drateTro.LohnImport.LohnImportLordeNix
       {
          _model.OnCook();
       }
+      public void OnClock()
+      {
+      }
       public void OnTravel()
       {
          _modelVorlauf.OnTravel();

@@ -213,6 +213,9 @@ namespace drateTro.LohnImport.LohnImportObneLor
         {
             _model.OnCook();
         }
+        public void OnClock()
+        {
+        }
 
         public void OnTravel()
         {
