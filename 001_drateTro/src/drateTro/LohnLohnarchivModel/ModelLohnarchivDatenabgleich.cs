@@ -56,8 +56,9 @@ namespace drateTro.LohnLohnarchivModel
         /// Runs on the background worker; only the server call and the reply are handled here,
         /// while all dialogs and list changes wait for EndRefresh on the UI side.
         /// </summary>
-        public override void BeginRefresh(MyBackgroundWorkerPage.eAction action)
+        public override void BeginRefresh()
         {
+            var action = BackgroundAction;
             if (action == MyBackgroundWorkerPage.eAction.DatenEinlesen)
             {
                 var request = new LohnRequest();
@@ -97,8 +98,9 @@ namespace drateTro.LohnLohnarchivModel
             }
         }
 
-        public override void EndRefresh(MyBackgroundWorkerPage.eAction action)
+        public override void EndRefresh()
         {
+            var action = BackgroundAction;
             if (action == MyBackgroundWorkerPage.eAction.DatenEinlesen)
             {
                 // A missing reply counts as a load error just like an error code from the server.
