@@ -109,6 +109,17 @@ namespace Telerik.Windows.Controls
             => value is GridViewLength length ? Inner.ConvertTo(context, culture, (DataGridLength)length, destinationType) : base.ConvertTo(context, culture, value, destinationType);
     }
 
+    [Flags]
+    public enum GridViewEditTriggers
+    {
+        None = 0,
+        CellClick = 1,
+        CurrentCellClick = 2,
+        F2 = 4,
+        TextInput = 8,
+        Default = CurrentCellClick | F2 | TextInput
+    }
+
     public enum SortingState
     {
         None,
@@ -183,7 +194,14 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty TagProperty = DependencyProperty.Register(
             nameof(Tag), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null));
 
+        public static readonly DependencyProperty EditTriggersProperty = DependencyProperty.Register(
+            nameof(EditTriggers), typeof(GridViewEditTriggers), typeof(GridViewColumn), new PropertyMetadata(GridViewEditTriggers.Default));
+
+        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register(
+            nameof(IsEnabled), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
+
         private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
+        private readonly System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>> handlers = new System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>>();
 
         [TypeConverter(typeof(GridViewLengthConverter))]
         public new GridViewLength Width
@@ -300,6 +318,58 @@ namespace Telerik.Windows.Controls
             get => GetValue(TagProperty);
             set => SetValue(TagProperty, value);
         }
+
+        /// <summary>How the user starts editing a cell of the column; None keeps the cells from entering edit mode.</summary>
+        public GridViewEditTriggers EditTriggers
+        {
+            get => (GridViewEditTriggers)GetValue(EditTriggersProperty);
+            set => SetValue(EditTriggersProperty, value);
+        }
+
+        public bool IsEnabled
+        {
+            get => (bool)GetValue(IsEnabledProperty);
+            set => SetValue(IsEnabledProperty, value);
+        }
+
+        public void AddHandler(RoutedEvent routedEvent, Delegate handler)
+        {
+            if (routedEvent == null || handler == null)
+                return;
+            if (!handlers.TryGetValue(routedEvent, out var list))
+                handlers[routedEvent] = list = new System.Collections.Generic.List<Delegate>();
+            list.Add(handler);
+        }
+
+        public void RemoveHandler(RoutedEvent routedEvent, Delegate handler)
+        {
+            if (routedEvent != null && handlers.TryGetValue(routedEvent, out var list))
+                list.Remove(handler);
+        }
+
+        /// <summary>Calls the column's handlers of the event, then lets a bubbling event go on from the grid.</summary>
+        public void RaiseEvent(RoutedEventArgs e)
+        {
+            if (e.Source == null)
+                e.Source = this;
+            if (handlers.TryGetValue(e.RoutedEvent, out var list))
+            {
+                foreach (var handler in list.ToArray())
+                {
+                    handler.DynamicInvoke(this, e);
+                    if (e.Handled)
+                        return;
+                }
+            }
+            if (e.RoutedEvent.RoutingStrategy == RoutingStrategy.Bubble && DataGridOwner != null)
+                DataGridOwner.RaiseEvent(e);
+        }
+
+        public object FindResource(object resourceKey)
+            => TryFindResource(resourceKey) ?? throw new ResourceReferenceKeyNotFoundException("Resource not found: " + resourceKey, resourceKey);
+
+        public object TryFindResource(object resourceKey)
+            => DataGridOwner?.TryFindResource(resourceKey) ?? Application.Current?.TryFindResource(resourceKey);
 
         /// <summary>The aggregates shown in the column footer and the group footers.</summary>
         public AggregateFunctionCollection AggregateFunctions => aggregateFunctions;

@@ -414,6 +414,11 @@ namespace Telerik.Windows.Controls.GridView
 
         private void Base_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
+            if (e.Column is GridViewColumn column && (column.EditTriggers == GridViewEditTriggers.None || !column.IsEnabled))
+            {
+                e.Cancel = true;
+                return;
+            }
             var cell = e.Column?.GetCellContent(e.Row)?.ParentOfType<GridViewCell>();
             var args = new GridViewBeginningEditRoutedEventArgs(null, cell);
             BeginningEdit?.Invoke(this, args);

@@ -102,6 +102,13 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
             nameof(IsReadOnly), typeof(bool), typeof(RadAutoSuggestBox), new PropertyMetadata(false, (d, e) => ((RadAutoSuggestBox)d).textBox.IsReadOnly = (bool)e.NewValue));
 
+        public static readonly DependencyProperty QueryButtonCommandProperty = DependencyProperty.Register(
+            nameof(QueryButtonCommand), typeof(ICommand), typeof(RadAutoSuggestBox), new PropertyMetadata(null, (d, e) => ((RadAutoSuggestBox)d).UpdateQueryButton()));
+
+        public static readonly DependencyProperty QueryButtonVisibilityProperty = DependencyProperty.Register(
+            nameof(QueryButtonVisibility), typeof(Visibility), typeof(RadAutoSuggestBox), new PropertyMetadata(Visibility.Visible, (d, e) => ((RadAutoSuggestBox)d).UpdateQueryButton()));
+
+        private readonly Button queryButton = new Button { Content = "…", MinWidth = 22, Margin = new Thickness(2, 0, 0, 0), Visibility = Visibility.Collapsed };
         private readonly RadWatermarkTextBox textBox;
         private readonly ListBox list;
         private readonly Popup popup;
@@ -116,8 +123,17 @@ namespace Telerik.Windows.Controls
             popup = new Popup { Child = list, PlacementTarget = this, Placement = PlacementMode.Bottom, StaysOpen = false };
             popup.Closed += (s, e) => IsDropDownOpen = false;
             root = new Grid();
+            root.ColumnDefinitions.Add(new ColumnDefinition());
+            root.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            Grid.SetColumn(queryButton, 1);
             root.Children.Add(textBox);
+            root.Children.Add(queryButton);
             root.Children.Add(popup);
+            queryButton.Click += (s, e) =>
+            {
+                if (QueryButtonCommand?.CanExecute(Text) == true)
+                    QueryButtonCommand.Execute(Text);
+            };
             AddVisualChild(root);
             AddLogicalChild(root);
 
@@ -207,6 +223,19 @@ namespace Telerik.Windows.Controls
             set => SetValue(IsReadOnlyProperty, value);
         }
 
+        /// <summary>Run by the button beside the text (the "search" button); the button shows while a command is set.</summary>
+        public ICommand QueryButtonCommand
+        {
+            get => (ICommand)GetValue(QueryButtonCommandProperty);
+            set => SetValue(QueryButtonCommandProperty, value);
+        }
+
+        public Visibility QueryButtonVisibility
+        {
+            get => (Visibility)GetValue(QueryButtonVisibilityProperty);
+            set => SetValue(QueryButtonVisibilityProperty, value);
+        }
+
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
         public event EventHandler<QuerySubmittedEventArgs> QuerySubmitted;
@@ -249,6 +278,11 @@ namespace Telerik.Windows.Controls
             foreach (var part in TextMemberPath.Split('.'))
                 value = value?.GetType().GetProperty(part)?.GetValue(value);
             return value?.ToString() ?? string.Empty;
+        }
+
+        private void UpdateQueryButton()
+        {
+            queryButton.Visibility = QueryButtonCommand != null ? QueryButtonVisibility : Visibility.Collapsed;
         }
 
         private void Choose(object item)

@@ -72,6 +72,11 @@ namespace Telerik.Windows.Diagrams.Core
         IList<Point> ConnectionPoints { get; }
     }
 
+    public interface IHitTestService
+    {
+        IEnumerable<IShape> GetTopShapesUnderPoint(Point point);
+    }
+
     /// <summary>Computes the intermediate points of a connection.</summary>
     public interface IRouter
     {
@@ -122,6 +127,70 @@ namespace Telerik.Windows.Diagrams.Core
 
 namespace Telerik.Windows.DragDrop
 {
+    /// <summary>Scrolls an element that offers IScrollingServiceCore while a drag is near its edges.</summary>
+    public static class ScrollingSettingsBehavior
+    {
+        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.RegisterAttached(
+            "IsEnabled", typeof(bool), typeof(ScrollingSettingsBehavior), new PropertyMetadata(false, OnIsEnabledChanged));
+
+        public static readonly DependencyProperty ScrollAreaPaddingProperty = DependencyProperty.RegisterAttached(
+            "ScrollAreaPadding", typeof(Thickness), typeof(ScrollingSettingsBehavior), new PropertyMetadata(new Thickness(20)));
+
+        public static readonly DependencyProperty ScrollStepProperty = DependencyProperty.RegisterAttached(
+            "ScrollStep", typeof(double), typeof(ScrollingSettingsBehavior), new PropertyMetadata(10d));
+
+        public static readonly DependencyProperty ScrollStepTimeProperty = DependencyProperty.RegisterAttached(
+            "ScrollStepTime", typeof(TimeSpan), typeof(ScrollingSettingsBehavior), new PropertyMetadata(TimeSpan.FromMilliseconds(50)));
+
+        private static readonly DependencyProperty LastStepProperty = DependencyProperty.RegisterAttached(
+            "LastStep", typeof(DateTime), typeof(ScrollingSettingsBehavior), new PropertyMetadata(DateTime.MinValue));
+
+        public static bool GetIsEnabled(DependencyObject element) => (bool)element.GetValue(IsEnabledProperty);
+
+        public static void SetIsEnabled(DependencyObject element, bool value) => element.SetValue(IsEnabledProperty, value);
+
+        public static Thickness GetScrollAreaPadding(DependencyObject element) => (Thickness)element.GetValue(ScrollAreaPaddingProperty);
+
+        public static void SetScrollAreaPadding(DependencyObject element, Thickness value) => element.SetValue(ScrollAreaPaddingProperty, value);
+
+        public static double GetScrollStep(DependencyObject element) => (double)element.GetValue(ScrollStepProperty);
+
+        public static void SetScrollStep(DependencyObject element, double value) => element.SetValue(ScrollStepProperty, value);
+
+        public static TimeSpan GetScrollStepTime(DependencyObject element) => (TimeSpan)element.GetValue(ScrollStepTimeProperty);
+
+        public static void SetScrollStepTime(DependencyObject element, TimeSpan value) => element.SetValue(ScrollStepTimeProperty, value);
+
+        private static void OnIsEnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (!(d is UIElement element))
+                return;
+            if ((bool)e.NewValue)
+                element.AddHandler(System.Windows.DragDrop.DragOverEvent, new System.Windows.DragEventHandler(OnDragOver), true);
+            else
+                element.RemoveHandler(System.Windows.DragDrop.DragOverEvent, new System.Windows.DragEventHandler(OnDragOver));
+        }
+
+        private static void OnDragOver(object sender, System.Windows.DragEventArgs e)
+        {
+            if (!(sender is FrameworkElement element) || !(sender is IScrollingServiceCore service))
+                return;
+            var now = DateTime.Now;
+            if (now - (DateTime)element.GetValue(LastStepProperty) < GetScrollStepTime(element))
+                return;
+            var position = e.GetPosition(element);
+            var padding = GetScrollAreaPadding(element);
+            double step = GetScrollStep(element);
+            bool scrolled = false;
+            if (position.X < padding.Left) { service.ScrollHorizontal(service.HorizontalOffset - step); scrolled = true; }
+            else if (position.X > element.ActualWidth - padding.Right) { service.ScrollHorizontal(Math.Min(service.HorizontalOffset + step, Math.Max(0, service.ExtentWidth - service.ViewportWidth))); scrolled = true; }
+            if (position.Y < padding.Top) { service.ScrollVertical(service.VerticalOffset - step); scrolled = true; }
+            else if (position.Y > element.ActualHeight - padding.Bottom) { service.ScrollVertical(Math.Min(service.VerticalOffset + step, Math.Max(0, service.ExtentHeight - service.ViewportHeight))); scrolled = true; }
+            if (scrolled)
+                element.SetValue(LastStepProperty, now);
+        }
+    }
+
     /// <summary>What an element offers to auto-scrolling during a drag.</summary>
     public interface IScrollingServiceCore
     {
@@ -161,6 +230,13 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         private double width = double.NaN;
         private double height = double.NaN;
         private Visibility visibility = Visibility.Visible;
+        private bool isSelected;
+
+        public bool IsSelected
+        {
+            get => isSelected;
+            set { isSelected = value; OnPropertyChanged(nameof(IsSelected)); }
+        }
 
         public Point Position
         {
@@ -213,6 +289,7 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         private T source;
         private T target;
         private Visibility visibility = Visibility.Visible;
+        private bool isSelected;
 
         public LinkViewModelBase()
         {
@@ -234,6 +311,12 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         {
             get => target;
             set { target = value; OnPropertyChanged(nameof(Target)); }
+        }
+
+        public bool IsSelected
+        {
+            get => isSelected;
+            set { isSelected = value; OnPropertyChanged(nameof(IsSelected)); }
         }
 
         public Visibility Visibility
@@ -378,30 +461,65 @@ namespace Telerik.Windows.Controls
         public IRouter Router { get; set; } = new OrgTreeRouter();
     }
 
-    /// <summary>Shows the nodes and links of GraphSource as shapes and connections on a canvas.</summary>
+    /// <summary>Finds the shapes at a point of the diagram.</summary>
+    public class DiagramHitTestService : IHitTestService
+    {
+        private readonly RadDiagram diagram;
+
+        internal DiagramHitTestService(RadDiagram diagram)
+        {
+            this.diagram = diagram;
+        }
+
+        /// <summary>The shapes whose bounds hold the point, topmost first.</summary>
+        public IEnumerable<IShape> GetTopShapesUnderPoint(Point point)
+            => diagram.Shapes.Where(s => s.Visibility == Visibility.Visible && s.Bounds.Contains(point)).Reverse().ToList();
+    }
+
+    public class DiagramServiceLocator
+    {
+        private readonly RadDiagram diagram;
+
+        internal DiagramServiceLocator(RadDiagram diagram)
+        {
+            this.diagram = diagram;
+        }
+
+        public T GetService<T>() where T : class
+        {
+            if (typeof(T).IsAssignableFrom(typeof(DiagramHitTestService)))
+                return new DiagramHitTestService(diagram) as T;
+            if (typeof(T).IsAssignableFrom(typeof(DiagramRoutingService)))
+                return diagram.RoutingService as T;
+            return null;
+        }
+    }
+
+    /// <summary>Shows the nodes and links of GraphSource as shapes and connections on the canvas "ItemsHost".</summary>
     public class RadDiagram : ItemsControl
     {
         public static readonly DependencyProperty GraphSourceProperty = DependencyProperty.Register(
             nameof(GraphSource), typeof(object), typeof(RadDiagram), new PropertyMetadata(null, (d, e) => ((RadDiagram)d).OnGraphSourceChanged(e.OldValue, e.NewValue)));
 
         public static readonly DependencyProperty ZoomProperty = DependencyProperty.Register(
-            nameof(Zoom), typeof(double), typeof(RadDiagram), new PropertyMetadata(1d, (d, e) => ((RadDiagram)d).canvas.LayoutTransform = new ScaleTransform((double)e.NewValue, (double)e.NewValue)));
+            nameof(Zoom), typeof(double), typeof(RadDiagram), new PropertyMetadata(1d, (d, e) => ((RadDiagram)d).ApplyZoom()));
 
-        private readonly Canvas canvas = new Canvas();
         private readonly List<RadDiagramShape> shapes = new List<RadDiagramShape>();
         private readonly List<RadDiagramConnection> connections = new List<RadDiagramConnection>();
         private readonly Dictionary<object, RadDiagramShape> shapeOf = new Dictionary<object, RadDiagramShape>();
+        private Canvas canvas;
+        private ScrollViewer scroller;
 
         public RadDiagram()
         {
-            var scroller = new ScrollViewer { HorizontalScrollBarVisibility = ScrollBarVisibility.Auto, VerticalScrollBarVisibility = ScrollBarVisibility.Auto, Content = canvas };
-            var template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = new FrameworkElementFactory(typeof(ContentPresenter)) };
-            Template = template;
-            Loaded += (s, e) =>
-            {
-                if (VisualTreeHelper.GetChildrenCount(this) > 0 && VisualTreeHelper.GetChild(this, 0) is ContentPresenter presenter && presenter.Content == null)
-                    presenter.Content = scroller;
-            };
+            var viewer = new FrameworkElementFactory(typeof(ScrollViewer), "ScrollViewer");
+            viewer.SetValue(ScrollViewer.HorizontalScrollBarVisibilityProperty, ScrollBarVisibility.Auto);
+            viewer.SetValue(ScrollViewer.VerticalScrollBarVisibilityProperty, ScrollBarVisibility.Auto);
+            var host = new FrameworkElementFactory(typeof(Canvas), "ItemsHost");
+            host.SetValue(Panel.BackgroundProperty, Brushes.Transparent);
+            viewer.AppendChild(host);
+            Template = new ControlTemplate(typeof(RadDiagram)) { VisualTree = viewer };
+            ServiceLocator = new DiagramServiceLocator(this);
         }
 
         public object GraphSource
@@ -418,6 +536,8 @@ namespace Telerik.Windows.Controls
 
         public DiagramRoutingService RoutingService { get; } = new DiagramRoutingService();
 
+        public DiagramServiceLocator ServiceLocator { get; }
+
         public bool RouteConnections { get; set; } = true;
 
         public IEnumerable<IShape> Shapes => shapes;
@@ -429,6 +549,24 @@ namespace Telerik.Windows.Controls
         public Style ShapeStyle { get; set; }
 
         public Style ConnectionStyle { get; set; }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            canvas = GetTemplateChild("ItemsHost") as Canvas;
+            scroller = GetTemplateChild("ScrollViewer") as ScrollViewer;
+            ApplyZoom();
+            AttachElements();
+        }
+
+        /// <summary>Moves the view by the given amounts.</summary>
+        public void Scroll(double horizontal, double vertical)
+        {
+            if (scroller == null)
+                return;
+            scroller.ScrollToHorizontalOffset(scroller.HorizontalOffset + horizontal);
+            scroller.ScrollToVerticalOffset(scroller.VerticalOffset + vertical);
+        }
 
         /// <summary>Arranges the shapes as a tree from the roots (shapes without incoming links).</summary>
         public void Layout(LayoutType type = LayoutType.Tree, object settings = null)
@@ -457,12 +595,12 @@ namespace Telerik.Windows.Controls
             var children = shape.OutgoingLinks.Select(c => c.Target).OfType<RadDiagramShape>().Where(c => c.Visibility == Visibility.Visible).ToList();
             double size = vertical ? shape.Bounds.Width : shape.Bounds.Height;
             double depthSize = vertical ? shape.Bounds.Height : shape.Bounds.Width;
+            double gap = vertical ? tree.HorizontalSeparation : tree.VerticalSeparation;
             double childOffset = offset;
-            double start = offset;
             foreach (var child in children)
-                childOffset = Place(child, depth + depthSize + (vertical ? tree.VerticalSeparation : tree.HorizontalSeparation), childOffset, tree, vertical, placed) + (vertical ? tree.HorizontalSeparation : tree.VerticalSeparation);
-            double end = children.Count > 0 ? childOffset - (vertical ? tree.HorizontalSeparation : tree.VerticalSeparation) : offset + size;
-            double at = Math.Max(offset, (start + end - size) / 2);
+                childOffset = Place(child, depth + depthSize + (vertical ? tree.VerticalSeparation : tree.HorizontalSeparation), childOffset, tree, vertical, placed) + gap;
+            double end = children.Count > 0 ? childOffset - gap : offset + size;
+            double at = Math.Max(offset, (offset + end - size) / 2);
             shape.Position = vertical ? new Point(at, depth) : new Point(depth, at);
             return Math.Max(end, at + size);
         }
@@ -479,19 +617,42 @@ namespace Telerik.Windows.Controls
 
         public void BringIntoView(Rect bounds)
         {
-            canvas.BringIntoView(bounds);
+            canvas?.BringIntoView(bounds);
         }
 
         public void BringIntoView(Point position, double zoom)
         {
             Zoom = zoom;
-            canvas.BringIntoView(new Rect(position, new Size(1, 1)));
+            canvas?.BringIntoView(new Rect(position, new Size(1, 1)));
         }
 
         internal void UpdateConnections()
         {
             foreach (var connection in connections)
                 connection.Update(RouteConnections ? RoutingService.Router : null);
+            if (canvas != null && shapes.Count > 0)
+            {
+                canvas.Width = shapes.Max(s => s.Bounds.Right) + 20;
+                canvas.Height = shapes.Max(s => s.Bounds.Bottom) + 20;
+            }
+        }
+
+        private void ApplyZoom()
+        {
+            if (canvas != null)
+                canvas.LayoutTransform = new ScaleTransform(Zoom, Zoom);
+        }
+
+        private void AttachElements()
+        {
+            if (canvas == null)
+                return;
+            canvas.Children.Clear();
+            foreach (var connection in connections)
+                canvas.Children.Add(connection);
+            foreach (var shape in shapes)
+                canvas.Children.Add(shape);
+            Dispatcher.BeginInvoke(new Action(UpdateConnections), System.Windows.Threading.DispatcherPriority.Loaded);
         }
 
         private void OnGraphSourceChanged(object oldValue, object newValue)
@@ -513,41 +674,39 @@ namespace Telerik.Windows.Controls
 
         private void Rebuild()
         {
-            canvas.Children.Clear();
             shapes.Clear();
             connections.Clear();
             shapeOf.Clear();
-            if (!(GraphSource is IObservableGraphSource source))
-                return;
-            foreach (var item in source.Items)
+            if (GraphSource is IObservableGraphSource source)
             {
-                var shape = new RadDiagramShape { Content = item, DataContext = item, Diagram = this, ContentTemplate = ShapeTemplate };
-                if (ShapeStyle != null)
-                    shape.Style = ShapeStyle;
-                if (item is NodeViewModelBase node)
+                foreach (var item in source.Items)
                 {
-                    shape.Position = node.Position;
-                    shape.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Visibility)) { Source = node });
-                    shape.SetBinding(RadDiagramShape.PositionProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Position)) { Source = node, Mode = System.Windows.Data.BindingMode.TwoWay });
+                    var shape = new RadDiagramShape { Content = item, DataContext = item, Diagram = this, ContentTemplate = ShapeTemplate };
+                    if (ShapeStyle != null)
+                        shape.Style = ShapeStyle;
+                    if (item is NodeViewModelBase node)
+                    {
+                        shape.Position = node.Position;
+                        shape.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Visibility)) { Source = node });
+                        shape.SetBinding(RadDiagramShape.PositionProperty, new System.Windows.Data.Binding(nameof(NodeViewModelBase.Position)) { Source = node, Mode = System.Windows.Data.BindingMode.TwoWay });
+                    }
+                    shapes.Add(shape);
+                    shapeOf[item] = shape;
                 }
-                shapes.Add(shape);
-                shapeOf[item] = shape;
-                canvas.Children.Add(shape);
+                foreach (var link in source.Links)
+                {
+                    var type = link.GetType();
+                    var from = type.GetProperty("Source")?.GetValue(link);
+                    var to = type.GetProperty("Target")?.GetValue(link);
+                    if (from == null || to == null || !shapeOf.ContainsKey(from) || !shapeOf.ContainsKey(to))
+                        continue;
+                    var connection = new RadDiagramConnection { Source = shapeOf[from], Target = shapeOf[to], DataContext = link };
+                    if (ConnectionStyle != null)
+                        connection.Style = ConnectionStyle;
+                    connections.Add(connection);
+                }
             }
-            foreach (var link in source.Links)
-            {
-                var type = link.GetType();
-                var from = type.GetProperty("Source")?.GetValue(link);
-                var to = type.GetProperty("Target")?.GetValue(link);
-                if (from == null || to == null || !shapeOf.ContainsKey(from) || !shapeOf.ContainsKey(to))
-                    continue;
-                var connection = new RadDiagramConnection { Source = shapeOf[from], Target = shapeOf[to], DataContext = link };
-                if (ConnectionStyle != null)
-                    connection.Style = ConnectionStyle;
-                connections.Add(connection);
-                canvas.Children.Insert(0, connection);
-            }
-            Dispatcher.BeginInvoke(new Action(UpdateConnections), System.Windows.Threading.DispatcherPriority.Loaded);
+            AttachElements();
         }
     }
 }

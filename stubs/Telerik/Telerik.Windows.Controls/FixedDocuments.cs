@@ -1,9 +1,8 @@
-// Stand-in for Telerik UI for WPF: fixed (PDF) document model; import reads the page list of a PDF file, no rendering.
+// Stand-in for Telerik UI for WPF: fixed (PDF) document model; import reads the pages of a PDF file through PDFtoImage (PDFium).
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import;
 using Telerik.Windows.Documents.Fixed.Model;
@@ -46,12 +45,9 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import
 
 namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
 {
-    /// <summary>Reads a PDF file into a RadFixedDocument with one page per page object of the file.</summary>
+    /// <summary>Reads a PDF file into a RadFixedDocument with its pages and their sizes.</summary>
     public class PdfFormatProvider
     {
-        private static readonly Regex PageObject = new Regex(@"/Type\s*/Page(?![a-zA-Z])", RegexOptions.Compiled);
-        private static readonly Regex MediaBox = new Regex(@"/MediaBox\s*\[\s*([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s+([-\d.]+)\s*\]", RegexOptions.Compiled);
-
         public PdfImportSettings ImportSettings { get; set; } = PdfImportSettings.ReadAllAtOnce;
 
         public RadFixedDocument Import(Stream input)
@@ -67,15 +63,13 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
         {
             if (input == null || input.Length < 5 || Encoding.ASCII.GetString(input, 0, 5) != "%PDF-")
                 throw new InvalidDataException("The data is not a PDF file.");
-            var text = Encoding.Latin1.GetString(input);
             var document = new RadFixedDocument { SourceBytes = input };
-            var box = MediaBox.Match(text);
-            var size = box.Success
-                ? new Size(Math.Abs(Parse(box.Groups[3].Value) - Parse(box.Groups[1].Value)), Math.Abs(Parse(box.Groups[4].Value) - Parse(box.Groups[2].Value)))
-                : new Size(595, 842);
+#pragma warning disable CA1416
+            var sizes = PDFtoImage.Conversion.GetPageSizes(input);
+#pragma warning restore CA1416
             int number = 0;
-            foreach (Match unused in PageObject.Matches(text))
-                document.Pages.Add(new RadFixedPage { Size = size, PageNumber = ++number });
+            foreach (var size in sizes)
+                document.Pages.Add(new RadFixedPage { Size = new Size(size.Width, size.Height), PageNumber = ++number });
             return document;
         }
 
@@ -96,6 +90,23 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
             }
         }
 
-        private static double Parse(string value) => double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+        /// <summary>Renders a page (1-based) into a WPF bitmap.</summary>
+        internal static System.Windows.Media.Imaging.BitmapSource RenderPage(RadFixedDocument document, int pageNumber, double dpi)
+        {
+            using (var png = new MemoryStream())
+            {
+#pragma warning disable CA1416
+                PDFtoImage.Conversion.SavePng(png, document.SourceBytes, pageNumber - 1, null, new PDFtoImage.RenderOptions { Dpi = (int)Math.Round(dpi), WithAnnotations = true, WithFormFill = true });
+#pragma warning restore CA1416
+                png.Position = 0;
+                var bitmap = new System.Windows.Media.Imaging.BitmapImage();
+                bitmap.BeginInit();
+                bitmap.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+                bitmap.StreamSource = png;
+                bitmap.EndInit();
+                bitmap.Freeze();
+                return bitmap;
+            }
+        }
     }
 }
