@@ -100,6 +100,11 @@ namespace Telerik.Windows.Controls.GridView
         private GridViewCellInfo lastCurrentCell;
         private readonly Dictionary<GridViewCell, object> editStartValues = new Dictionary<GridViewCell, object>();
 
+        static GridViewDataControl()
+        {
+            GridViewThemeResourceKey.RegisterStyles();
+        }
+
         public GridViewDataControl()
         {
             CanUserAddRows = false;

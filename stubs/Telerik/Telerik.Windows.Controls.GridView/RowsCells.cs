@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
 {
@@ -36,6 +37,20 @@ namespace Telerik.Windows.Controls
     /// <summary>Resource key of the grid theme styles (GridViewCenterAlignedCellStyle and the like).</summary>
     public class GridViewThemeResourceKey : ResourceKey
     {
+        /// <summary>Puts the cell styles under their keys into the application's resources, once.</summary>
+        internal static void RegisterStyles()
+        {
+            var resources = Application.Current?.Resources;
+            if (resources == null || resources.Contains(new GridViewThemeResourceKey { ResourceKey = "GridViewLeftAlignedCellStyle" }))
+                return;
+            foreach (var (name, alignment) in new[] { ("GridViewLeftAlignedCellStyle", HorizontalAlignment.Left), ("GridViewCenterAlignedCellStyle", HorizontalAlignment.Center), ("GridViewRightAlignedCellStyle", HorizontalAlignment.Right) })
+            {
+                var style = new Style(typeof(GridView.GridViewCell));
+                style.Setters.Add(new Setter(Control.HorizontalContentAlignmentProperty, alignment));
+                resources.Add(new GridViewThemeResourceKey { ResourceKey = name }, style);
+            }
+        }
+
         public string ResourceKey { get; set; }
 
         public override System.Reflection.Assembly Assembly => typeof(GridViewThemeResourceKey).Assembly;
@@ -179,7 +194,57 @@ namespace Telerik.Windows.Controls.GridView
 
         static GridViewRow()
         {
+            // Same layout as the WPF row, with GridViewCellsPresenter so that the cells are GridViewCells.
             DefaultStyleKeyProperty.OverrideMetadata(typeof(GridViewRow), new FrameworkPropertyMetadata(typeof(GridViewRow)));
+            var border = new FrameworkElementFactory(typeof(Border), "DGR_Border");
+            border.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(BackgroundProperty));
+            border.SetValue(Border.BorderBrushProperty, new TemplateBindingExtension(BorderBrushProperty));
+            border.SetValue(Border.BorderThicknessProperty, new TemplateBindingExtension(BorderThicknessProperty));
+            border.SetValue(SnapsToDevicePixelsProperty, true);
+            var grid = new FrameworkElementFactory(typeof(SelectiveScrollingGrid));
+            var column0 = new FrameworkElementFactory(typeof(ColumnDefinition));
+            column0.SetValue(ColumnDefinition.WidthProperty, GridLength.Auto);
+            var column1 = new FrameworkElementFactory(typeof(ColumnDefinition));
+            column1.SetValue(ColumnDefinition.WidthProperty, new GridLength(1, GridUnitType.Star));
+            var row0 = new FrameworkElementFactory(typeof(RowDefinition));
+            row0.SetValue(RowDefinition.HeightProperty, new GridLength(1, GridUnitType.Star));
+            var row1 = new FrameworkElementFactory(typeof(RowDefinition));
+            row1.SetValue(RowDefinition.HeightProperty, GridLength.Auto);
+            grid.AppendChild(column0);
+            grid.AppendChild(column1);
+            grid.AppendChild(row0);
+            grid.AppendChild(row1);
+            var cells = new FrameworkElementFactory(typeof(GridViewCellsPresenter));
+            cells.SetValue(System.Windows.Controls.Grid.ColumnProperty, 1);
+            cells.SetValue(ItemsControl.ItemsPanelProperty, new TemplateBindingExtension(ItemsPanelProperty));
+            cells.SetValue(SnapsToDevicePixelsProperty, new TemplateBindingExtension(SnapsToDevicePixelsProperty));
+            var details = new FrameworkElementFactory(typeof(DataGridDetailsPresenter));
+            details.SetValue(System.Windows.Controls.Grid.ColumnProperty, 1);
+            details.SetValue(System.Windows.Controls.Grid.RowProperty, 1);
+            details.SetValue(VisibilityProperty, new TemplateBindingExtension(DetailsVisibilityProperty));
+            details.SetValue(SelectiveScrollingGrid.SelectiveScrollingOrientationProperty, new System.Windows.Data.Binding(nameof(DataGrid.AreRowDetailsFrozen))
+            {
+                RelativeSource = new System.Windows.Data.RelativeSource(System.Windows.Data.RelativeSourceMode.FindAncestor, typeof(DataGrid), 1),
+                Converter = DataGrid.RowDetailsScrollingConverter,
+                ConverterParameter = SelectiveScrollingOrientation.Vertical,
+            });
+            var header = new FrameworkElementFactory(typeof(DataGridRowHeader));
+            header.SetValue(System.Windows.Controls.Grid.RowSpanProperty, 2);
+            header.SetValue(SelectiveScrollingGrid.SelectiveScrollingOrientationProperty, SelectiveScrollingOrientation.Vertical);
+            header.SetValue(VisibilityProperty, new System.Windows.Data.Binding(nameof(DataGrid.HeadersVisibility))
+            {
+                RelativeSource = new System.Windows.Data.RelativeSource(System.Windows.Data.RelativeSourceMode.FindAncestor, typeof(DataGrid), 1),
+                Converter = DataGrid.HeadersVisibilityConverter,
+                ConverterParameter = DataGridHeadersVisibility.Row,
+            });
+            grid.AppendChild(cells);
+            grid.AppendChild(details);
+            grid.AppendChild(header);
+            border.AppendChild(grid);
+            var template = new ControlTemplate(typeof(GridViewRow)) { VisualTree = border };
+            template.Seal();
+            TemplateProperty.OverrideMetadata(typeof(GridViewRow), new FrameworkPropertyMetadata(template));
+            BackgroundProperty.OverrideMetadata(typeof(GridViewRow), new FrameworkPropertyMetadata(SystemColors.WindowBrush));
         }
 
         /// <summary>The cells of the row.</summary>
@@ -201,7 +266,35 @@ namespace Telerik.Windows.Controls.GridView
     {
         static GridViewCell()
         {
+            // A border around the content that honours Padding and the content alignments; selected cells are highlighted.
             DefaultStyleKeyProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(typeof(GridViewCell)));
+            var border = new FrameworkElementFactory(typeof(Border));
+            border.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(BackgroundProperty));
+            border.SetValue(Border.BorderBrushProperty, new TemplateBindingExtension(BorderBrushProperty));
+            border.SetValue(Border.BorderThicknessProperty, new TemplateBindingExtension(BorderThicknessProperty));
+            border.SetValue(SnapsToDevicePixelsProperty, true);
+            var presenter = new FrameworkElementFactory(typeof(ContentPresenter));
+            presenter.SetValue(MarginProperty, new TemplateBindingExtension(PaddingProperty));
+            presenter.SetValue(HorizontalAlignmentProperty, new TemplateBindingExtension(HorizontalContentAlignmentProperty));
+            presenter.SetValue(VerticalAlignmentProperty, new TemplateBindingExtension(VerticalContentAlignmentProperty));
+            presenter.SetValue(SnapsToDevicePixelsProperty, new TemplateBindingExtension(SnapsToDevicePixelsProperty));
+            border.AppendChild(presenter);
+            var template = new ControlTemplate(typeof(GridViewCell)) { VisualTree = border };
+            var selected = new Trigger { Property = IsSelectedProperty, Value = true };
+            selected.Setters.Add(new Setter(BackgroundProperty, SystemColors.HighlightBrush));
+            selected.Setters.Add(new Setter(ForegroundProperty, SystemColors.HighlightTextBrush));
+            selected.Setters.Add(new Setter(BorderBrushProperty, SystemColors.HighlightBrush));
+            template.Triggers.Add(selected);
+            var focused = new Trigger { Property = IsKeyboardFocusWithinProperty, Value = true };
+            focused.Setters.Add(new Setter(BorderBrushProperty, new DynamicResourceExtension(DataGrid.FocusBorderBrushKey)));
+            template.Triggers.Add(focused);
+            template.Seal();
+            TemplateProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(template));
+            BackgroundProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(Brushes.Transparent));
+            BorderBrushProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(Brushes.Transparent));
+            BorderThicknessProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(new Thickness(1)));
+            PaddingProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(new Thickness(3, 0, 3, 0)));
+            VerticalContentAlignmentProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(VerticalAlignment.Center));
         }
 
         public new GridViewColumn Column => base.Column as GridViewColumn;
