@@ -100,6 +100,11 @@ namespace Telerik.Windows.Controls.GridView
         private GridViewCellInfo lastCurrentCell;
         private readonly Dictionary<GridViewCell, object> editStartValues = new Dictionary<GridViewCell, object>();
 
+        static GridViewDataControl()
+        {
+            GridViewThemeResourceKey.RegisterStyles();
+        }
+
         public GridViewDataControl()
         {
             CanUserAddRows = false;
@@ -414,6 +419,11 @@ namespace Telerik.Windows.Controls.GridView
 
         private void Base_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
+            if (e.Column is GridViewColumn column && (column.EditTriggers == GridViewEditTriggers.None || !column.IsEnabled))
+            {
+                e.Cancel = true;
+                return;
+            }
             var cell = e.Column?.GetCellContent(e.Row)?.ParentOfType<GridViewCell>();
             var args = new GridViewBeginningEditRoutedEventArgs(null, cell);
             BeginningEdit?.Invoke(this, args);
