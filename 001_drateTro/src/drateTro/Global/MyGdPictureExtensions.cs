@@ -5,6 +5,9 @@ using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.Global
 {
+    // GdPicture14.DocumentFormat, not the DocumentFormat namespace of the OpenXml package.
+    using DocumentFormat = GdPicture14.DocumentFormat;
+
     public static class MyGdPictureExtensions
     {
         public static GdPictureStatus ConvertToPDF(this GdPictureDocumentConverter data, Stream InputStream, eDateiformat dateiformat, Stream OutputStream)
