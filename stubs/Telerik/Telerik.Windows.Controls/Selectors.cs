@@ -74,8 +74,18 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    /// <summary>Tab control whose SelectionChanged carries RadSelectionChangedEventArgs.</summary>
     public class RadTabControl : TabControl
     {
+        public new event RadSelectionChangedEventHandler SelectionChanged;
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (e.OriginalSource == this)
+                SelectionChanged?.Invoke(this, new RadSelectionChangedEventArgs(Selector.SelectionChangedEvent, e.RemovedItems, e.AddedItems));
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadTabItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTabItem;
@@ -97,8 +107,17 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    /// <summary>Menu item whose Click carries RadRoutedEventArgs; the WPF click still reaches RadMenu.ItemClick.</summary>
     public class RadMenuItem : MenuItem
     {
+        public new event Telerik.Windows.RadRoutedEventHandler Click;
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            Click?.Invoke(this, new Telerik.Windows.RadRoutedEventArgs(MenuItem.ClickEvent, this));
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is MenuItem || item is Separator;
@@ -190,6 +209,8 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsLineEnabledProperty = DependencyProperty.Register(
             nameof(IsLineEnabled), typeof(bool), typeof(RadTreeView), new PropertyMetadata(false));
 
+        public string PathSeparator { get; set; } = "\\";
+
         public SelectionMode SelectionMode
         {
             get => (SelectionMode)GetValue(SelectionModeProperty);
@@ -254,6 +275,27 @@ namespace Telerik.Windows.Controls
 
     public class RadTreeViewItem : TreeViewItem
     {
+        /// <summary>The header texts from the root down to this item, joined by the tree's PathSeparator.</summary>
+        public string FullPath
+        {
+            get
+            {
+                var parts = new System.Collections.Generic.List<string>();
+                for (DependencyObject current = this; current is TreeViewItem item; current = ItemsControl.ItemsControlFromItemContainer(item))
+                    parts.Insert(0, HeaderText(item));
+                return string.Join(ParentTreeView?.PathSeparator ?? "\\", parts);
+            }
+        }
+
+        private static string HeaderText(TreeViewItem item)
+        {
+            var header = item.Header ?? item.DataContext;
+            var path = ItemsControl.ItemsControlFromItemContainer(item)?.GetValue(TextSearch.TextPathProperty) as string;
+            if (!string.IsNullOrEmpty(path) && header != null)
+                return header.GetType().GetProperty(path)?.GetValue(header)?.ToString() ?? string.Empty;
+            return header is HeaderedItemsControl h ? h.Header?.ToString() : header?.ToString() ?? string.Empty;
+        }
+
         public RadTreeView ParentTreeView => this.ParentOfType<RadTreeView>();
 
         public RadTreeViewItem ParentItem => ItemsControl.ItemsControlFromItemContainer(this) as RadTreeViewItem;
