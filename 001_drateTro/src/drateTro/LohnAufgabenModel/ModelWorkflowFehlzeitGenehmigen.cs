@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
+using Absence = drateTro.UserControls.AbsenseCalendar.Models.Absence;
 
 namespace drateTro.LohnAufgabenModel
 {

@@ -14,6 +14,7 @@ using Telerik.Windows.Controls.Calendar;
 using System.Windows.Controls;
 using System.Windows;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {

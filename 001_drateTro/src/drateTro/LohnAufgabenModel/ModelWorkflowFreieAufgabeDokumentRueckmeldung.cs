@@ -27,6 +27,7 @@ using Telerik.Windows.Data;
 using Telerik.Windows.Data.QueryOperators;
 using Telerik.Windows.Documents.Fixed.Model.Content.Texts;
 using Telerik.Windows.Documents.Spreadsheet.Model;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {

@@ -19,6 +19,8 @@ using System.Linq;
 using Telerik.Windows.Controls;
 using ReactiveUI;
 using ReactiveUI.Primitives;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgKindVerwalten = drateTro.LohnAufgabenPages.DlgKindVerwalten;
 
 namespace drateTro.LohnAufgabenModel
 {

@@ -10,6 +10,7 @@ using privoRo.Lohn.Workflow;
 using drateTro.WebApi;
 using drateTro.GlobalPages;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {

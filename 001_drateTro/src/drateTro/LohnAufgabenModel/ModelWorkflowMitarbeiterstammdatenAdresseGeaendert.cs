@@ -12,6 +12,7 @@ using UploadCancellingEventArgs = Telerik.Windows.Controls.UploadCancellingEvent
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
 using static privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {

@@ -14,6 +14,7 @@ using privoRo.Lohn.Mitarbeiterportal;
 using privoRo.Lohn.Workflow;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel;
 

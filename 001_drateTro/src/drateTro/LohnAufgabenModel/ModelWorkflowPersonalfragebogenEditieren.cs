@@ -19,6 +19,7 @@ using System.ComponentModel;
 using System.Linq;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {

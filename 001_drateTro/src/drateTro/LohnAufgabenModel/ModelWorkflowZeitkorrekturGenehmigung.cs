@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using static drateTro.LohnAufgabenModel.ModelWorkflowZeitkorrekturGenehmigung;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel;
 

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 
 #endregion Using Directives

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

@@ -13,6 +13,7 @@ using drateTro.WebApi;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Input;
 using Telerik.Windows.Data;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

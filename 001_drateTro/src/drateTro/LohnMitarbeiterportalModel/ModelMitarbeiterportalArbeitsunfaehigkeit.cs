@@ -8,6 +8,7 @@ using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

@@ -18,6 +18,7 @@ using System.ComponentModel;
 using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

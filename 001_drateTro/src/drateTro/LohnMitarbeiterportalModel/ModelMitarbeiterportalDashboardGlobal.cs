@@ -15,6 +15,7 @@ using privoRo.Lohn.Workflow;
 using Telerik.Windows.Data;
 using drateTro.GlobalPages;
 using System.Windows.Controls;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

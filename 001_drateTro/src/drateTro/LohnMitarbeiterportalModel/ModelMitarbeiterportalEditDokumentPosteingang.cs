@@ -10,6 +10,7 @@ using privoRo.Lohn.Mitarbeiterportal;
 using Telerik.Windows.Controls.GridView;
 using privoRo.Global;
 using drateTro.Global;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

@@ -17,6 +17,7 @@ using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView.Resources;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

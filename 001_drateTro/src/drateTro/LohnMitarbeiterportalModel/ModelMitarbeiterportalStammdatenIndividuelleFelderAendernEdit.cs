@@ -11,6 +11,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.WebApi;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {

@@ -15,6 +15,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using static privoRo.Lohn.Solratia.DataSolratiaA1ClientEntsendung;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

@@ -17,6 +17,8 @@ using System.Windows.Controls;
 using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using static privoRo.Lohn.LohnRequestXamarin;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel
 {

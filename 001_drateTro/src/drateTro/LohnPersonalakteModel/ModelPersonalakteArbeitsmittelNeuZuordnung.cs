@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

@@ -14,6 +14,8 @@ using drateTro.LohnPersonalaktePages;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.Session;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel;
 

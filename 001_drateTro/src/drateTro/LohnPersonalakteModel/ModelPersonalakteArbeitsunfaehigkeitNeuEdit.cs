@@ -16,6 +16,8 @@ using Telerik.Windows.Controls.Primitives;
 using System.Runtime.CompilerServices;
 using drateTro.GlobalPages;
 using privoRo;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel
 {

@@ -17,6 +17,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Workflow;
 using drateTro.LohnPersonalaktePages;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

@@ -14,6 +14,7 @@ using ReactiveUI.Primitives.Signals;
 using System;
 using System.Linq;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

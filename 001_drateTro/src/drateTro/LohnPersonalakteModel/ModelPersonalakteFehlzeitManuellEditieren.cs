@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Linq;
 using System;
 using Telerik.Windows.Data;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel
 {

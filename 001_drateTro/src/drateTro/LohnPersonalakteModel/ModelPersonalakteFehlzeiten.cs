@@ -24,6 +24,7 @@ using drateTro.UserControls;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

@@ -13,6 +13,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel
 {

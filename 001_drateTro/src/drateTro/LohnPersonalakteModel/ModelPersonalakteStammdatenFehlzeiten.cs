@@ -15,6 +15,7 @@ using privoRo.Lohn.Integrationen.Gfos;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 using Telerik.Windows.Data;
+using DlgFehlzeitenGueltigkeitAuswaehlen = drateTro.LohnPersonalaktePages.DlgFehlzeitenGueltigkeitAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel {
     public class ModelPersonalakteStammdatenFehlzeiten : ModelPersonalakteBase {

@@ -28,6 +28,7 @@ namespace drateTro.LohnPersonalakteModel
   using UserControls;
   using ValidationFunctions;
   using WebApi;
+  using MyGlobal = drateTro.Global.MyGlobal;
 
   public class ModelPersonalakteStammdatenSeite1 : ModelPersonalakteBase, INotifyDataErrorInfo
   {

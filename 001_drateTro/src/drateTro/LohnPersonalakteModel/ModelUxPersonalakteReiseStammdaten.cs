@@ -15,6 +15,7 @@ namespace drateTro.LohnPersonalakteModel
     using System.Collections.Generic;
     using System.Linq;
     using Telerik.Windows.Data;
+using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswaehlen;
 
     public class ModelUxPersonalakteReiseStammdaten : BindableBase, IMyModelBackgroundWorker
     {

@@ -9,6 +9,7 @@ using drateTro.LohnPersonalakteModel;
 using privoRo.Global;
 using privoRo.Lohn.Fehlzeiten;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalaktePages
 	{

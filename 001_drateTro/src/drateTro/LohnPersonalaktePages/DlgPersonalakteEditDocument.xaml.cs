@@ -10,6 +10,7 @@ using drateTro.UserControls;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalaktePages
 {

@@ -8,6 +8,7 @@ using ReactiveUI.Primitives;
 using ReactiveUI.Primitives.Signals;
 using System;
 using System.Windows;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 {

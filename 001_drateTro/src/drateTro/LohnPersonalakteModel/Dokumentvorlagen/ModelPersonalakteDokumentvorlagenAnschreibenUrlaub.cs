@@ -6,6 +6,7 @@ using privoRo.Lohn.Dokumentvorlagen;
 using ReactiveUI;
 using ReactiveUI.Primitives.Signals;
 using System.Windows;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 {

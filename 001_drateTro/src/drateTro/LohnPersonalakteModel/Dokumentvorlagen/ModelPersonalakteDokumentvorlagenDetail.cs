@@ -19,6 +19,7 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.WebApi;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen;
 

@@ -1,5 +1,6 @@
 using privoRo.Global;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 {

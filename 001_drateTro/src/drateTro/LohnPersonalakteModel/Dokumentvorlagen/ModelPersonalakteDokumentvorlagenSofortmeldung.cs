@@ -7,6 +7,7 @@ using System;
 using zendedor.PdfModel;
 using ReactiveUI;
 using ReactiveUI.Primitives;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 {

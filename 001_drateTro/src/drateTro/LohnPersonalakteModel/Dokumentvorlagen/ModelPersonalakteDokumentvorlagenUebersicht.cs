@@ -12,6 +12,7 @@ using ReactiveUI.Primitives;
 using ReactiveUI.Primitives.Signals;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 {

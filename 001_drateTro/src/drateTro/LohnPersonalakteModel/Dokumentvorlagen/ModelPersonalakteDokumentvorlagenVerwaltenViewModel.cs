@@ -22,6 +22,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using MyGlobal = drateTro.Global.MyGlobal;
 #pragma warning disable CS1591 // Missing XML comment for publicly visible type or member
 
 namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen

@@ -10,6 +10,7 @@ using privoRo.Global;
 using norbeVo.Workflows.Templates;
 using privoRo.Lohn.Onboarding;
 using privoRo.WorkflowsShared.Templates;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Onboarding
 {

@@ -14,6 +14,7 @@ using ReactiveUI.Primitives.Signals;
 using ReactiveUI.Primitives;
 using Microsoft.Win32;
 using Environment = System.Environment;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Onboarding
 {

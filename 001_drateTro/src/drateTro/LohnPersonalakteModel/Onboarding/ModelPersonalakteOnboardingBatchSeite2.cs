@@ -13,6 +13,7 @@ using System.IO;
 using privoRo.Lohn.Onboarding;
 using ReactiveUI.Primitives;
 using ReactiveUI.Primitives.Signals;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnPersonalakteModel.Onboarding
 {

@@ -16,6 +16,7 @@ using ReactiveUI;
 using ReactiveUI.Primitives;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using Label = System.Windows.Controls.Label;
 
 #endregion
 
