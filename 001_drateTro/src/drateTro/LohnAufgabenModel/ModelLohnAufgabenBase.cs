@@ -53,11 +53,11 @@ namespace drateTro.LohnAufgabenModel
             get { return _dynamicButtons ?? (_dynamicButtons = GetDefaultButtons()); }
         }
 
-        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimaryStyleButton = false)
+        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimary = false)
         {
             var button = new Telerik.Windows.Controls.RadButton { Content = content };
 
-            if (isPrimaryStyleButton)
+            if (isPrimary)
             {
                 button.Style = Application.Current.FindResource("MyLBButtonPrimary") as Style;
             }
