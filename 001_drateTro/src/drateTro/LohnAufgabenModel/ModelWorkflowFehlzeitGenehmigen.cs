@@ -83,8 +83,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.Genehmigung1.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending";
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:
@@ -106,8 +106,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.Genehmigung2.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending"; 
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:
@@ -134,8 +134,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.GenehmigungVertreter.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending"; 
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:

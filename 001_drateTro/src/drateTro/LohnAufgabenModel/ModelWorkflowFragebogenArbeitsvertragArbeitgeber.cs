@@ -382,7 +382,7 @@ namespace drateTro.LohnAufgabenModel
             // An empty label marks the field as not configured. An Unknown unit, which can only
             // come from the decimal settings, also hides the field. Either way the field is still
             // returned, just not listed.
-            if( !string.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Unknown )
+            if( !string.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Keine )
             {
                 this.ListControls.Add(feld);
             }

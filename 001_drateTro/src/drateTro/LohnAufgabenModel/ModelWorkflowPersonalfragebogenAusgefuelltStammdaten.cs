@@ -396,7 +396,7 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltStammdaten : ModelLohnAuf
       {
         // A field is shown only if the client gave it a label and its format is not Nicht. Hidden
         // fields are never written back on save, so they keep their stored values.
-        if (!string.IsNullOrEmpty(definition.Bezeichnung) && definition.Einheit != eSpalteFormatierung.Nicht)
+        if (!string.IsNullOrEmpty(definition.Bezeichnung) && definition.Einheit != eSpalteFormatierung.Keine)
         {
           listFiltered.Add(definition);
         }

@@ -153,7 +153,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             {
                 DmsDocumentBase = new DataDmsDocumentBase();
                 DmsDocumentBase.Id = AktPosteingang.BelegId;
-                DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Lesend : MyGlobalEnums.eZugriff.Schreibend;
+                DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             }
 
             IsOpenVisible = !_isReadOnly;

@@ -129,7 +129,7 @@ namespace drateTro.LohnMitarbeiterportalModel
 
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktPosteingang.BelegId;
-            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Anzeigen : MyGlobalEnums.eZugriff.Aendern;
+            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
 
             IsOpenVisible = !_isReadOnly;
             IsModifyVisible = !_isReadOnly;

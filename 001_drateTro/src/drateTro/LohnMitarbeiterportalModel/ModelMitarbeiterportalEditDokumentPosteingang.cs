@@ -71,7 +71,7 @@ namespace drateTro.LohnMitarbeiterportalModel
       DmsDocumentBase = new DataDmsDocumentBase();
       DmsDocumentBase.Id = AktPosteingang.BelegId;
       // Read-only entries open the document for reading only; all others for writing.
-      DmsDocumentBase.Zugriff = this.IsReadOnly ? privoRo.Global.MyGlobalEnums.eZugriff.eLesen : privoRo.Global.MyGlobalEnums.eZugriff.eSchreiben;
+      DmsDocumentBase.Zugriff = this.IsReadOnly ? privoRo.Global.MyGlobalEnums.eZugriff.Read : privoRo.Global.MyGlobalEnums.eZugriff.Write;
 
       this.IsOpenVisible = !IsReadOnly;
       this.IsModifyVisible = !IsReadOnly;

@@ -175,7 +175,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             string belegId = AktPosteingang.BelegId;
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktPosteingang.BelegId;
-            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Lese : MyGlobalEnums.eZugriff.Schreibe;
+            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             // The task's employee overrides whatever the copied entry carried.
             AktPosteingang.FkInternetMandantMitarbeiterLfdNr = AktAufgabe.FkInternetMandantMitarbeiterLfdNr;
 

@@ -159,7 +159,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             string belegId = AktPosteingang.BelegId;
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktPosteingang.BelegId;
-            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Lese : MyGlobalEnums.eZugriff.Schreibe;
+            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
 
             IsOpenVisible = !_isReadOnly;
             IsModifyVisible = !_isReadOnly;

@@ -119,7 +119,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             DmsDocumentBase.Id = AktPosteingang.BelegId;
             // Access level for the document follows IsReadOnly, so IsReadOnly must be set before
             // Select is called.
-            DmsDocumentBase.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.Lesen : MyGlobalEnums.eZugriff.Schreiben;
+            DmsDocumentBase.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
 
             IsOpenVisible = !IsReadOnly;
             IsModifyVisible = !IsReadOnly;

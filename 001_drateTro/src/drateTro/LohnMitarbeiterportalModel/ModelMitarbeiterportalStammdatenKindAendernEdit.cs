@@ -275,7 +275,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             {
                 DmsDocumentBase = new DataDmsDocumentBase();
                 DmsDocumentBase.Id = AktPosteingang.BelegId;
-                DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.NurLesen : MyGlobalEnums.eZugriff.VollerZugriff;
+                DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             }
 
             IsOpenVisible = !_isReadOnly;

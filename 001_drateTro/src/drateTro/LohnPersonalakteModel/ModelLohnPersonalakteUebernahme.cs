@@ -279,7 +279,7 @@ namespace drateTro.LohnPersonalakteModel
                     MyBridalorDocumentViewer.Dokumenttypen = new RadObservableCollection<DataLohnBridalorDokumenttyp>(TableDokumenttypen);
                     // Unknown and Msg documents cannot be shown in the viewer. Only the error
                     // title is set for them, and the viewer keeps its previous document.
-                    ShowDateiformatError = p.Dateiformat == MyGlobalEnums.eDateiformat.Unknown || p.Dateiformat == MyGlobalEnums.eDateiformat.Msg;
+                    ShowDateiformatError = p.Dateiformat == MyGlobalEnums.eDateiformat.Unbekannt || p.Dateiformat == MyGlobalEnums.eDateiformat.Msg;
                     if (!ShowDateiformatError)
                     {
                         MyBridalorDocumentViewer.SetDocumentProperties(p, cacheContent);
@@ -413,7 +413,7 @@ namespace drateTro.LohnPersonalakteModel
                 return new LohnResult { Fehlermeldung = LohnResultXamarin.eFehlermeldung.AufrufparameterUngueltig };
             }
 
-            if (r.Fehlermeldung != LohnResultXamarin.eFehlermeldung.OK)
+            if (r.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 return r;
             }
@@ -631,7 +631,7 @@ namespace drateTro.LohnPersonalakteModel
         /// </summary>
         private void ApplyLoadResult(LohnResult lohnResult)
         {
-            if (lohnResult != null && lohnResult.Fehlermeldung == LohnResultXamarin.eFehlermeldung.OK)
+            if (lohnResult != null && lohnResult.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 Zugriffsrechte.Init(lohnResult);
 

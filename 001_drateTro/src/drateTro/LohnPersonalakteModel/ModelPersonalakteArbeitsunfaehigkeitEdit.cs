@@ -176,7 +176,7 @@ public class ModelPersonalakteArbeitsunfaehigkeitEdit : ModelPersonalakteBase, I
                 // The document shown is the one linked to the row; it may be edited only when the
                 // row itself is writable.
                 AktDocumentLohn = new DataDmsDocumentLohn { Id = _request2.FehlzeitenArbeitsunfaehigZeileClient.BelegId };
-                AktDocumentLohn.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.ReadOnly : MyGlobalEnums.eZugriff.ReadWrite;
+                AktDocumentLohn.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             }
 
             // Felder nach Zeilen aktualisieren

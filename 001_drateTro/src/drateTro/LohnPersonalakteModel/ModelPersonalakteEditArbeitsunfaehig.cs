@@ -92,7 +92,7 @@ namespace drateTro.LohnPersonalakteModel
             // The attached document is opened read-only when the entry is read-only; a locked but
             // writable entry still gets write access here, while the open and modify buttons hide
             // in both cases.
-            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.LesenNeu : MyGlobalEnums.eZugriff.Schreiben;
+            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
 
             IsOpenVisible = !_isReadOnly && !_isFestgeschrieben;
             IsModifyVisible = !_isReadOnly && !_isFestgeschrieben;

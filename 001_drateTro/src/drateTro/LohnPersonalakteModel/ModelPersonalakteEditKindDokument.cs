@@ -1,3 +1,4 @@
+using privoRo.Global;
 namespace drateTro.LohnPersonalakteModel
 {
 /// <summary>

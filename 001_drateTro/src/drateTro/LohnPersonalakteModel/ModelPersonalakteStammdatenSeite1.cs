@@ -603,7 +603,7 @@ namespace drateTro.LohnPersonalakteModel
           // Null entries from CreateIndividuellesAuswahlfeld reach this check unfiltered. Reading
           // feld.Bezeichnung on one of them would throw, so any Gruppe field without a FeldZugriff
           // entry must not reach this loop.
-          if (!String.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Nichts && feld.VisibilityStatus != Visibility.Collapsed)
+          if (!String.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Keine && feld.VisibilityStatus != Visibility.Collapsed)
             listSichtbarkeit.Add(feld);
         }
 
@@ -1193,7 +1193,7 @@ namespace drateTro.LohnPersonalakteModel
 
       // This check runs after the visibility rule and overrides it, so a field with no label or
       // with unit Nichts stays collapsed even if FeldHeight would show it.
-      if (string.IsNullOrEmpty(newControl.Bezeichnung) || newControl.Einheit == MyGlobalEnums.eSpalteFormatierung.Nichts)
+      if (string.IsNullOrEmpty(newControl.Bezeichnung) || newControl.Einheit == MyGlobalEnums.eSpalteFormatierung.Keine)
       {
         newControl.VisibilityStatus = Visibility.Collapsed;
       }

@@ -110,7 +110,7 @@ namespace drateTro.LohnPersonalaktePages
                 {
                     // A null result is treated as a failure and shown through ShowError with a
                     // null code, which falls to the default branch.
-                    if ((result == null) || (result.Fehlermeldung != LohnResult.eFehlermeldung.Success))
+                    if ((result == null) || (result.Fehlermeldung != LohnResult.eFehlermeldung.KeinFehler))
                     {
                         ShowError(result?.Fehlermeldung);
                     }
@@ -132,7 +132,7 @@ namespace drateTro.LohnPersonalaktePages
                 .ObserveOn(RxSchedulers.MainThreadScheduler)
                 .Subscribe(result =>
                 {
-                    if ((result == null) || (result.Fehlermeldung != LohnResult.eFehlermeldung.Success))
+                    if ((result == null) || (result.Fehlermeldung != LohnResult.eFehlermeldung.KeinFehler))
                     {
                         ShowError(result?.Fehlermeldung);
                     }

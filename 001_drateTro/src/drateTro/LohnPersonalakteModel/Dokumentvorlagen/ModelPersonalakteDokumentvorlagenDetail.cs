@@ -85,7 +85,7 @@ public class ModelPersonalakteDokumentvorlagenDetail : ModelPersonalakteDokument
         // call Refresh.
         CommandInsertSofortmeldung.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(insertResult =>
         {
-            if (insertResult.Fehlermeldung == LohnResultXamarin.eFehlermeldung.Ok)
+            if (insertResult.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 new MyBridalorAlert(MyGlobal.GetTranslation("GlobalHeader-SofortmeldungErstellt"),
                     MyGlobal.GetTranslation("GlobalMsg-SofortmeldungWurdeErstellt")).ShowDialog();

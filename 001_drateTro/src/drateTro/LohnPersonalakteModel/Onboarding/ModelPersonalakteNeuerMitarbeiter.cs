@@ -110,7 +110,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             request.LohnMitarbeiterOnboarding = AktMitarbeiter;
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.FinishPersonalakteOnboardingWiedereintritt, request);
             // After any server error the employee data is cleared, so the form starts over.
-            if (result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Keine)
+            if (result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 AktMitarbeiter.Clear();
             }

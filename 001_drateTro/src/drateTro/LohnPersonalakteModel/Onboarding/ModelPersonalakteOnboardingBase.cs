@@ -111,7 +111,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             else
             {
                 // For SMS, the dialog is shown only on success; failures are not reported here.
-                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.Keine)
+                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     // A missing login status falls back to an empty object so the dialog still
                     // opens.

@@ -172,7 +172,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                 {
                     if (result != null)
                     {
-                        if (result != null && result.Fehlermeldung ==  LohnResult.eFehlermeldung.Erfolgreich)
+                        if (result != null && result.Fehlermeldung ==  LohnResult.eFehlermeldung.KeinFehler)
                         {
                             MainOnboardingViewModel.NextPage(new ModelPersonalakteOnboardingBatchSeiteFinish());
                         }
