@@ -47,14 +47,6 @@ namespace Telerik.Pivot.Core.Totals
     }
 }
 
-namespace Telerik.Windows.Controls.Badge
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.Carousel
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
