@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
+using Absence = drateTro.UserControls.AbsenseCalendar.Models.Absence;
 
 namespace drateTro.LohnAufgabenModel
 {
@@ -81,8 +83,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.Genehmigung1.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending";
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:
@@ -104,8 +106,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.Genehmigung2.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending"; 
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:
@@ -132,8 +134,8 @@ namespace drateTro.LohnAufgabenModel
 
 				switch (AktAntragFehlzeit.GenehmigungVertreter.GenehmigungStatus)
 				{
-					case DataWorkflowGenehmigung.eGenehmigungStatus.Offen:
-					case DataWorkflowGenehmigung.eGenehmigungStatus.InBearbeitung:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbearbeitet:
+					case DataWorkflowGenehmigung.eGenehmigungStatus.Unbekannt:
 						ogGenehmigung.Status = "pending"; 
 						break;
 					case DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt:

@@ -14,6 +14,8 @@ using drateTro.LohnPersonalaktePages;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using drateTro.Session;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnPersonalakteModel;
 
@@ -174,7 +176,7 @@ public class ModelPersonalakteArbeitsunfaehigkeitEdit : ModelPersonalakteBase, I
                 // The document shown is the one linked to the row; it may be edited only when the
                 // row itself is writable.
                 AktDocumentLohn = new DataDmsDocumentLohn { Id = _request2.FehlzeitenArbeitsunfaehigZeileClient.BelegId };
-                AktDocumentLohn.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.ReadOnly : MyGlobalEnums.eZugriff.ReadWrite;
+                AktDocumentLohn.Zugriff = IsReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             }
 
             // Felder nach Zeilen aktualisieren
