@@ -47,7 +47,7 @@ namespace privoRo.Dms
     /// A journal entry in short form (account, offset account, date, amounts, receipt number),
     /// as listed for the receipts of an account.
     /// </summary>
-    public class DataDmsDocumentKurzform
+    public class DataDmsDocumentKurzform : IDmsDocument
     {
         public DataDmsDocumentKurzform()
         {
@@ -112,6 +112,15 @@ namespace privoRo.Dms
         public decimal FibuBetrag { get; set; }
 
         public string Barcode { get; set; }
+
+        /// <summary>
+        /// The row numbers of the receipt in the DMS and in the filing; 0 when unknown.
+        /// </summary>
+        public int DmsDocumentInfoLfdNr { get; set; }
+
+        public int DmsDocumentContentLfdNr { get; set; }
+
+        public int AblageFileLfdNr { get; set; }
     }
 
     /// <summary>
@@ -342,9 +351,5 @@ namespace privoRo.Dms
         public int Mitarbeiternummer { get; set; }
 
         public int Versionsnummer { get; set; }
-
-        public int DmsDocumentInfoLfdNr { get; set; }
-
-        public int AblageFileLfdNr { get; set; }
     }
 }

@@ -30,6 +30,9 @@ namespace privoRo.Extras
             BezeichnungHeadcount = new BridalorArray<BridalorString>();
             BezeichnungMonatswert = new BridalorArray<BridalorString>();
             BezeichnungMitarbeitergruppe = new BridalorArray<BridalorString>();
+            PersonalakteFelder = new DataExtrasEinstellungenRolle();
+            PersonalakteZugriffEffektiv = new Dictionary<int, DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv>();
+            PersonalaktiveZugriffEffektivAlleMitarbeiter = new DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv();
 
             Clear();
         }
@@ -431,6 +434,10 @@ namespace privoRo.Extras
             this.BezeichnungHeadcount.CopyFrom(source.BezeichnungHeadcount);
             this.BezeichnungMonatswert.CopyFrom(source.BezeichnungMonatswert);
             this.BezeichnungMitarbeitergruppe.CopyFrom(source.BezeichnungMitarbeitergruppe);
+            // The field rights and the effective rights come from the server and are only taken over.
+            this.PersonalakteFelder = source.PersonalakteFelder ?? new DataExtrasEinstellungenRolle();
+            this.PersonalakteZugriffEffektiv = source.PersonalakteZugriffEffektiv ?? new Dictionary<int, DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv>();
+            this.PersonalaktiveZugriffEffektivAlleMitarbeiter = source.PersonalaktiveZugriffEffektivAlleMitarbeiter ?? new DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv();
         }
 
 
@@ -1171,6 +1178,17 @@ namespace privoRo.Extras
         public BridalorArray<BridalorString> BezeichnungHeadcount { get; set; }
         public BridalorArray<BridalorString> BezeichnungGruppe { get; set; }
         public BridalorArray<BridalorString> BezeichnungMitarbeitergruppe { get; set; }
+
+        /// <summary>
+        /// Access rights of the roles on the fields of the personnel file.
+        /// </summary>
+        public DataExtrasEinstellungenRolle PersonalakteFelder { get; set; }
+        /// <summary>
+        /// Effective access of the signed-in user per employee (key MandantMitarbeiterLfdNr), and
+        /// the access that applies to all employees; both are filled by the server.
+        /// </summary>
+        public Dictionary<int, DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv> PersonalakteZugriffEffektiv { get; set; }
+        public DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv PersonalaktiveZugriffEffektivAlleMitarbeiter { get; set; }
 
         #endregion
 

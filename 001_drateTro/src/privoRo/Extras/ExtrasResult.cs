@@ -119,6 +119,9 @@ namespace privoRo.Extras
         public DataExtrasZugriffLogin ZugriffLogin { get; set; }
 
         //--------------------------------------------------------------------------------------------------------------
+        public DataExtrasEinstellungenLohnMandant ExtrasEinstellungenLohnMandant { get; set; }
+
+        //--------------------------------------------------------------------------------------------------------------
         public DataExtrasZugriffLoginStatus ExtrasZugriffLoginStatus { get; set; }
 
         //--------------------------------------------------------------------------------------------------------------

@@ -12,7 +12,7 @@ namespace privoRo.Fibu
     /// shadow copy keeps the last loaded or assigned state, and IsModified compares the live values
     /// against it.
     /// </summary>
-    public class DataFibuAuswertungEinstellungen : Global.BindableBase, Global.IDataStammdaten<DataFibuAuswertungEinstellungen>
+    public partial class DataFibuAuswertungEinstellungen : Global.BindableBase, Global.IDataStammdaten<DataFibuAuswertungEinstellungen>
     {
         #region Enumeration
 
@@ -165,6 +165,7 @@ namespace privoRo.Fibu
                 if (DatevBelegtransfer != null) { retValue |= DatevBelegtransfer.IsModified(_shadowCopy.DatevBelegtransfer); }
                 if (KasseQuorion != null) { retValue |= KasseQuorion.IsModified(_shadowCopy.KasseQuorion); }
                 if (Volltextsuche != null) { retValue |= Volltextsuche.IsModified(_shadowCopy.Volltextsuche); }
+                retValue |= IsModifiedAuswertungen(_shadowCopy);
 
 
                 return retValue;
@@ -239,6 +240,7 @@ namespace privoRo.Fibu
                 if (target.Volltextsuche == null) { target.Volltextsuche = new DataVolltextsuche(); }
                 target.Volltextsuche.CopyFrom(source.Volltextsuche);
             }
+            CopyAuswertungen(target, source);
         }
 
 

@@ -10,7 +10,7 @@ namespace privoRo.Fibu
     /// source is not configured. A snapshot of the last loaded or copied state is held so
     /// IsModified can report unsaved edits.
     /// </summary>
-    public class DataFibuImportEinstellungen : BindableBase, IDataStammdaten<DataFibuImportEinstellungen>
+    public partial class DataFibuImportEinstellungen : BindableBase, IDataStammdaten<DataFibuImportEinstellungen>
     {
         private DataImportAlridor _importAlridor;
 
@@ -85,6 +85,7 @@ namespace privoRo.Fibu
                 if (ImportEllevan != null) b |= ImportEllevan.IsModified(_shadowCopy.ImportEllevan);
                 if (ImportJallevia != null) b |= ImportJallevia.IsModified(_shadowCopy.ImportJallevia);
                 if (ImportTaldania != null) b |= ImportTaldania.IsModified(_shadowCopy.ImportTaldania);
+                b |= IsModifiedImporte(_shadowCopy);
 
                 return b;
             }
@@ -169,6 +170,7 @@ namespace privoRo.Fibu
 
                 target.ImportTaldania.CopyFrom(source.ImportTaldania);
             }
+            CopyImporte(target, source);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace privoRo.Lohn
     /// lock and status flags to the shared document base, and offers a delete icon and a status
     /// icon.
     /// </summary>
-    public class DataDmsDocumentLohn : DataDmsDocumentBase, IFeldStatus, IImageDelete
+    public partial class DataDmsDocumentLohn : DataDmsDocumentBase, IFeldStatus, IImageDelete, Dms.IDmsDocument
     {
         #region ------------------  Variablen
 
@@ -118,6 +118,7 @@ namespace privoRo.Lohn
             SortString = source.SortString;
             IsAktuelleAbrechnung = source.IsAktuelleAbrechnung;
             DatumMandantGedruckt = source.DatumMandantGedruckt;
+            CopyDms(source);
         }
 
         #region -------------------  Properties

@@ -13,7 +13,7 @@ namespace privoRo.Lohn
     /// filters, grouping, role access, and at most one filled sub-setting object per report kind.
     /// Changes are announced through BindableBase so bound views update.
     /// </summary>
-    public class DataLohnAuswertungEinstellungen : BindableBase
+    public partial class DataLohnAuswertungEinstellungen : BindableBase, IDataStammdaten<DataLohnAuswertungEinstellungen>
     {
         /// <summary>
         /// Calls Clear so that all lists are created and never null; CopyFrom and the IsModified
@@ -75,6 +75,7 @@ namespace privoRo.Lohn
             LohnExport = null;
             MitarbeiterFehlzeiten = null;
             Urlaubsliste = null;
+            GrafikWohnort = null;
         }
 
         /// <summary>
@@ -250,6 +251,7 @@ namespace privoRo.Lohn
                     MitarbeiterFehlzeiten = new DataEinstellungenMitarbeiterFehlzeiten();
                 MitarbeiterFehlzeiten.CopyFrom(source.MitarbeiterFehlzeiten);
             }
+            CopyGrafikWohnortUndShadowCopy(source);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace privoRo.Lohn
     /// Per-company import settings for canteen meal data. ImportJalneVia is null when no such
     /// import is configured.
     /// </summary>
-    public class DataLohnImportEinstellungen : Global.BindableBase
+    public partial class DataLohnImportEinstellungen : Global.BindableBase, Global.IDataStammdaten<DataLohnImportEinstellungen>
     {
         private DataImportJalneVia _importJalneVia;
         private int _internetLohnImportEinstellungLfdNr;
@@ -27,6 +27,7 @@ namespace privoRo.Lohn
             // Null, not a default instance, means "not configured". Callers must check before
             // using it.
             ImportJalneVia = null;
+            ClearImporte();
         }
 
         public void CopyFrom(DataLohnImportEinstellungen source)
@@ -52,6 +53,7 @@ namespace privoRo.Lohn
                     ImportJalneVia = new DataImportJalneVia();
                 ImportJalneVia.CopyFrom(source.ImportJalneVia);
             }
+            CopyImporte(source);
         }
 
         /// <summary>

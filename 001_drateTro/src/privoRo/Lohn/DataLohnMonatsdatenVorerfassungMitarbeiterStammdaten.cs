@@ -9,7 +9,7 @@ namespace privoRo.Lohn;
 /// öffentliche Daten, die der Kunde einträgt.
 /// Bereinigte Daten, die für die Ausgabe in der WEB-Portal bzw WEB-Service verwenden werden.
 /// </summary>
-public class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : BindableBase {
+public partial class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : BindableBase {
 
 	#region Initialisierung
 
@@ -163,6 +163,7 @@ public class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : BindableBase
 		Vertragsform = 0;
 
 		K550ObjectId = 0m;
+		ClearStammdatenZusatz();
 		// These run last, so the setter calls above cannot leave entries behind in the lists after
 		// a reset.
 		FelderGeaendert.Clear();
@@ -1104,6 +1105,7 @@ public class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : BindableBase
 
 		// Ablage für updates in Client (ButtonÄnderung)
 		K550ObjectId = source.K550ObjectId;
+		CopyStammdatenZusatz(source);
 		// The lists are refilled in place rather than taking the source's list objects. Later
 		// changes to either instance's lists do not show up in the other. The entries themselves
 		// are shared, but strings and Tuple are immutable, so that is harmless. AddRange throws
