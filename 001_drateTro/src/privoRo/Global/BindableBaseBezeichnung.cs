@@ -340,5 +340,48 @@ namespace privoRo.Global
             set { SetPropertyEx(ref _bezeichnungNorwegisch, value, "BezeichnungGlobal", null); }
         }
 
+    
+
+        /// <summary>
+        /// Sets the name of the given language, as the setter of BezeichnungGlobal does for the
+        /// current one; englischUS sets the English name and a language without a name of its own
+        /// the German one.
+        /// </summary>
+        public void SetBezeichnungGlobal(MyGlobal.eSprache sprache, string bezeichnung)
+        {
+            switch (sprache)
+            {
+                case MyGlobal.eSprache.englisch:
+                case MyGlobal.eSprache.englischUS: BezeichnungEnglisch = bezeichnung; break;
+                case MyGlobal.eSprache.deutsch: BezeichnungDeutsch = bezeichnung; break;
+                case MyGlobal.eSprache.niederlaendisch: BezeichnungNiederlaendisch = bezeichnung; break;
+                case MyGlobal.eSprache.franzoesisch: BezeichnungFranzoesisch = bezeichnung; break;
+                case MyGlobal.eSprache.italienisch: BezeichnungItalienisch = bezeichnung; break;
+                case MyGlobal.eSprache.polnisch: BezeichnungPolnisch = bezeichnung; break;
+                case MyGlobal.eSprache.tuerkisch: BezeichnungTuerkisch = bezeichnung; break;
+                case MyGlobal.eSprache.rumaenisch: BezeichnungRumaenisch = bezeichnung; break;
+                case MyGlobal.eSprache.bulgarisch: BezeichnungBulgarisch = bezeichnung; break;
+                case MyGlobal.eSprache.spanisch: BezeichnungSpanisch = bezeichnung; break;
+                case MyGlobal.eSprache.portugiesisch: BezeichnungPortugiesisch = bezeichnung; break;
+                case MyGlobal.eSprache.ukrainisch: BezeichnungUkrainisch = bezeichnung; break;
+                case MyGlobal.eSprache.schwedisch: BezeichnungSchwedisch = bezeichnung; break;
+                case MyGlobal.eSprache.finnisch: BezeichnungFinnisch = bezeichnung; break;
+                case MyGlobal.eSprache.katalanisch: BezeichnungKatalanisch = bezeichnung; break;
+                case MyGlobal.eSprache.kroatisch: BezeichnungKroatisch = bezeichnung; break;
+                case MyGlobal.eSprache.tschechisch: BezeichnungTschechisch = bezeichnung; break;
+                case MyGlobal.eSprache.daenisch: BezeichnungDaenisch = bezeichnung; break;
+                case MyGlobal.eSprache.ungarisch: BezeichnungUngarisch = bezeichnung; break;
+                case MyGlobal.eSprache.norwegisch: BezeichnungNorwegisch = bezeichnung; break;
+                default: BezeichnungDeutsch = bezeichnung; break;
+            }
+        }
+
+        /// <summary>
+        /// True when no language has a name.
+        /// </summary>
+        public bool IsEmpty()
+        {
+            return string.IsNullOrWhiteSpace(BezeichnungDeutsch + BezeichnungNiederlaendisch + BezeichnungEnglisch + BezeichnungFranzoesisch + BezeichnungItalienisch + BezeichnungPolnisch + BezeichnungTuerkisch + BezeichnungRumaenisch + BezeichnungBulgarisch + BezeichnungSpanisch + BezeichnungPortugiesisch + BezeichnungUkrainisch + BezeichnungSchwedisch + BezeichnungFinnisch + BezeichnungKatalanisch + BezeichnungKroatisch + BezeichnungTschechisch + BezeichnungDaenisch + BezeichnungUngarisch + BezeichnungNorwegisch);
+        }
     }
 }

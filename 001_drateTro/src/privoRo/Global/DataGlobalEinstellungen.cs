@@ -246,6 +246,13 @@ namespace privoRo.Global
                 }
             }
 
+            /// <summary>
+            /// Keyword groups of the personnel files of the client and of the employees; 0 means
+            /// none is chosen.
+            /// </summary>
+            public int FkPersonalakteStichwortGruppeMandantLfdNr { get; set; }
+            public int FkPersonalakteStichwortGruppeMitarbeiterLfdNr { get; set; }
+
             private int fkLohnBetriebspruefungDokumenttypGruppeLfdNr;
             public int FkLohnBetriebspruefungDokumenttypGruppeLfdNr
             {
@@ -303,6 +310,8 @@ namespace privoRo.Global
                     AusgeschiedeneMitarbeiterAusblendenMonate != shadowCopy.AusgeschiedeneMitarbeiterAusblendenMonate ||
                     IsMonatserfassungBetrieblichePersonalnummer != shadowCopy.IsMonatserfassungBetrieblichePersonalnummer ||
                     FkLohnBetriebspruefungDokumenttypGruppeLfdNr != shadowCopy.FkLohnBetriebspruefungDokumenttypGruppeLfdNr ||
+                    FkPersonalakteStichwortGruppeMandantLfdNr != shadowCopy.FkPersonalakteStichwortGruppeMandantLfdNr ||
+                    FkPersonalakteStichwortGruppeMitarbeiterLfdNr != shadowCopy.FkPersonalakteStichwortGruppeMitarbeiterLfdNr ||
                     GruppierungMitarbeiter != shadowCopy.GruppierungMitarbeiter ||
                     FeldStatusMonatsdatenDefault != shadowCopy.FeldStatusMonatsdatenDefault ||
                     ZugriffsrechtegruppeMitarbeiterportalDefault != shadowCopy.ZugriffsrechtegruppeMitarbeiterportalDefault);
@@ -317,6 +326,8 @@ namespace privoRo.Global
                 AusgeschiedeneMitarbeiterAusblendenMonate = source.AusgeschiedeneMitarbeiterAusblendenMonate;
                 IsMonatserfassungBetrieblichePersonalnummer = source.IsMonatserfassungBetrieblichePersonalnummer;
                 FkLohnBetriebspruefungDokumenttypGruppeLfdNr = source.FkLohnBetriebspruefungDokumenttypGruppeLfdNr;
+                FkPersonalakteStichwortGruppeMandantLfdNr = source.FkPersonalakteStichwortGruppeMandantLfdNr;
+                FkPersonalakteStichwortGruppeMitarbeiterLfdNr = source.FkPersonalakteStichwortGruppeMitarbeiterLfdNr;
                 GruppierungMitarbeiter = source.GruppierungMitarbeiter;
                 FeldStatusMonatsdatenDefault = source.FeldStatusMonatsdatenDefault;
                 ZugriffsrechtegruppeMitarbeiterportalDefault = source.ZugriffsrechtegruppeMitarbeiterportalDefault;

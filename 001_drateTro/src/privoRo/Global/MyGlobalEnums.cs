@@ -1556,6 +1556,7 @@ namespace privoRo.Global
             EtrlDurchschnittMaennlich = 322,
             EtrlFteMaennlich = 323,
             EtrlAnzahlMaennlich = 324,
+            MitarbeitergruppeVerdienststrukturerhebung = 325,
         }
 
         public enum eFeldStammdatenGruppe

@@ -8,7 +8,7 @@ namespace privoRo.Lohn
     /// Absence category row; Bezeichnung comes from the base class and Nummer is the category
     /// number.
     /// </summary>
-    public class DataLohnFehlzeiten : BindableBaseBezeichnung
+    public partial class DataLohnFehlzeiten : BindableBaseBezeichnung, IDataStammdaten<DataLohnFehlzeiten>
     {
         #region Felder
         private int _datevLohnFehlzeitenLfdNr;
@@ -30,6 +30,7 @@ namespace privoRo.Lohn
             ClearBezeichnung();
             DatevLohnFehlzeitenLfdNr = 0;
             FkBridalorMandantGruppeLfdNr = 0;
+            FkMandantLfdNr = 0;
             Nummer = 0;
         }
         /// <summary>
@@ -46,6 +47,8 @@ namespace privoRo.Lohn
             DatevLohnFehlzeitenLfdNr = source.DatevLohnFehlzeitenLfdNr;
             FkBridalorMandantGruppeLfdNr = source.FkBridalorMandantGruppeLfdNr;
             Nummer = source.Nummer;
+            FkMandantLfdNr = source.FkMandantLfdNr;
+            _snapshot = JsonConvert.SerializeObject(this);
         }
         /// <summary>
         /// Copies only the first element; a null or empty list clears.

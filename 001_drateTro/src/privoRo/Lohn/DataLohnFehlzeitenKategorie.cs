@@ -8,7 +8,7 @@ namespace privoRo.Lohn
     /// Sub-category of an absence entry, linked by FkDatevLohnFehlzeitenLfdNr to its
     /// DataLohnFehlzeiten parent.
     /// </summary>
-    public class DataLohnFehlzeitenKategorie : BindableBaseBezeichnung
+    public partial class DataLohnFehlzeitenKategorie : BindableBaseBezeichnung, IDataStammdaten<DataLohnFehlzeitenKategorie>
     {
         #region Felder
         private int _datevLohnFehlzeitenKategorieLfdNr;
@@ -47,6 +47,7 @@ namespace privoRo.Lohn
             DatevLohnFehlzeitenKategorieLfdNr = source.DatevLohnFehlzeitenKategorieLfdNr;
             FkDatevLohnFehlzeitenLfdNr = source.FkDatevLohnFehlzeitenLfdNr;
             Nummer = source.Nummer;
+            _snapshot = Newtonsoft.Json.JsonConvert.SerializeObject(this);
         }
         /// <summary>
         /// Only the first list element is used; a null or empty list clears.

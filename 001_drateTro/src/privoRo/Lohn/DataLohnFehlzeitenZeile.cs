@@ -8,7 +8,7 @@ namespace privoRo.Lohn
     /// Single absence line within a category; IsSelected is view state but is reset and copied like
     /// the stored fields.
     /// </summary>
-    public class DataLohnFehlzeitenZeile : BindableBase
+    public partial class DataLohnFehlzeitenZeile : BindableBase
     {
         #region Felder
         private int _datevLohnFehlzeitenZeileLfdNr;

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace privoRo.Lohn
 {
-    public class DataLohnLuGMitarbeiter : BindableBase, ITableLohnGruppierung
+    public partial class DataLohnLuGMitarbeiter : BindableBase, ITableLohnGruppierung
     {
         #region variablen
 
@@ -762,6 +762,8 @@ namespace privoRo.Lohn
         public void CopyFrom(DataLohnLuGMitarbeiter source)
         {
             Abteilung = source.Abteilung;
+            GeocodeLatitude = source.GeocodeLatitude;
+            GeocodeLongitude = source.GeocodeLongitude;
             Abteilungsnummer = source.Abteilungsnummer;
             AkademischerGrad = source.AkademischerGrad;
             Alter = source.Alter;

@@ -260,7 +260,7 @@ namespace privoRo.Lohn
     /// <summary>
     /// Daten des Abrufs Zuordnung
     /// </summary>
-    public class DataLohnMonatsdatenVorerfassungAbrufZuordnung : BindableBase
+    public partial class DataLohnMonatsdatenVorerfassungAbrufZuordnung : BindableBase, IDataStammdaten<DataLohnMonatsdatenVorerfassungAbrufZuordnung>
     {
         int _lohnMonatsdatenVorerfassungZuordnungLfdNr;
         int _fkMandantLfdNr;
@@ -314,6 +314,7 @@ namespace privoRo.Lohn
             this.Abrechnungsart = source.Abrechnungsart;
             this.Nummer = source.Nummer;
             this.Bezeichnung = source.Bezeichnung;
+            _snapshot = Newtonsoft.Json.JsonConvert.SerializeObject(this);
         }
 
         /// <summary>

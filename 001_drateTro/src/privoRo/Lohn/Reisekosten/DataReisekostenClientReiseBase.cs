@@ -9,7 +9,7 @@ using privoRo.WorkflowsShared;
 
 namespace privoRo.Lohn.Reisekosten
 {
-    public class DataReisekostenClientReiseBase : BindableBase, IImageDelete
+    public partial class DataReisekostenClientReiseBase : BindableBase, IImageDelete
     {
         /// <summary>
         /// Shows how a trip was captured. Clear resets it to Unbekannt, and CopyFrom from a master
@@ -248,6 +248,7 @@ namespace privoRo.Lohn.Reisekosten
             IsGenehmigung2Erforderlich = false;
             IsManuelleFestschreibungErforderlich = false;
             IsKeinVerpflegungsmehraufwand = false;
+            ClearVorbelegung();
             IsSachlichePruefungErforderlich = false;
 
             DatumFestgeschrieben = DateTime.MinValue;
@@ -390,6 +391,7 @@ namespace privoRo.Lohn.Reisekosten
             IsGenehmigung2Erforderlich = source.IsGenehmigung2Erforderlich;
             IsManuelleFestschreibungErforderlich = source.IsManuelleFestschreibungErforderlich;
             IsKeinVerpflegungsmehraufwand = source.IsKeinVerpflegungsmehraufwand;
+            CopyVorbelegung(source);
             IsSachlichePruefungErforderlich = source.IsSachlichePruefungErforderlich;
             Notiz = source.Notiz;
             Reisenummer = source.Reisenummer;
