@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using drateTro.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {
@@ -52,11 +53,11 @@ namespace drateTro.LohnAufgabenModel
             get { return _dynamicButtons ?? (_dynamicButtons = GetDefaultButtons()); }
         }
 
-        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimaryStyleButton = false)
+        public Telerik.Windows.Controls.RadButton CreateCustomButton(string content, bool isPrimary = false)
         {
             var button = new Telerik.Windows.Controls.RadButton { Content = content };
 
-            if (isPrimaryStyleButton)
+            if (isPrimary)
             {
                 button.Style = Application.Current.FindResource("MyLBButtonPrimary") as Style;
             }

@@ -10,6 +10,7 @@ using privoRo.Lohn.Mitarbeiterportal;
 using Telerik.Windows.Controls.GridView;
 using privoRo.Global;
 using drateTro.Global;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnMitarbeiterportalModel
 {
@@ -70,7 +71,7 @@ namespace drateTro.LohnMitarbeiterportalModel
       DmsDocumentBase = new DataDmsDocumentBase();
       DmsDocumentBase.Id = AktPosteingang.BelegId;
       // Read-only entries open the document for reading only; all others for writing.
-      DmsDocumentBase.Zugriff = this.IsReadOnly ? privoRo.Global.MyGlobalEnums.eZugriff.eLesen : privoRo.Global.MyGlobalEnums.eZugriff.eSchreiben;
+      DmsDocumentBase.Zugriff = this.IsReadOnly ? privoRo.Global.MyGlobalEnums.eZugriff.Read : privoRo.Global.MyGlobalEnums.eZugriff.Write;
 
       this.IsOpenVisible = !IsReadOnly;
       this.IsModifyVisible = !IsReadOnly;
