@@ -441,7 +441,7 @@ namespace privoRo.Lohn
     /// <summary>
     /// Daten der Datei zur Vorerfassung
     /// </summary>
-    public class DataLohnMonatsdatenVorerfassungDatei : BindableBase, IFeldStatus
+    public partial class DataLohnMonatsdatenVorerfassungDatei : BindableBase, IFeldStatus
     {
         bool _isFestgeschrieben = false;
         bool _isFreigegeben = false;
@@ -493,6 +493,7 @@ namespace privoRo.Lohn
             this.FeldStatus = MyGlobalEnums.eFeldStatus.Unbekannt;
             this.AblageFileLfdNr = 0;
             this.FkAblageFolderLfdNr = 0;
+            this.Herkunft = Ablage.DataAblageFile.eHerkunft.Unbekannt;
             this.FkMandantLfdNr = 0;
             this.FkMandantMitarbeiterLfdNr = 0;
             this.FkLohnPersonalakteStichwortPostartLfdNr = 0;
@@ -536,6 +537,7 @@ namespace privoRo.Lohn
             FeldStatus = source.FeldStatus;
             AblageFileLfdNr = source.AblageFileLfdNr;
             FkAblageFolderLfdNr = source.FkAblageFolderLfdNr;
+            Herkunft = source.Herkunft;
             FkMandantLfdNr = source.FkMandantLfdNr;
             FkMandantMitarbeiterLfdNr = source.FkMandantMitarbeiterLfdNr;
             FkLohnPersonalakteStichwortPostartLfdNr = source.FkLohnPersonalakteStichwortPostartLfdNr;

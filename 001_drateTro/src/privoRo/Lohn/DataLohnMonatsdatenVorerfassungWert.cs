@@ -11,7 +11,7 @@ namespace privoRo.Lohn
     /// One entered monthly value for one field, holding typed slots (decimal, int, string, bool,
     /// date) of which Einheit decides which one is shown and tested for emptiness.
     /// </summary>
-    public class DataLohnMonatsdatenVorerfassungWert : BindableBase, IFeldStatus
+    public partial class DataLohnMonatsdatenVorerfassungWert : BindableBase, IFeldStatus
     {
         #region Member
         private string _variablenname = "";
@@ -74,6 +74,7 @@ namespace privoRo.Lohn
             LohnMonatsdatenVorerfassungMitarbeiterLfdNr = 0;
             Id = Guid.Empty;
             IdFeld = Guid.Empty;
+            Zuordnungsmonat = DateTime.MinValue;
             Bezeichnung = "";
             Beschreibung = "";
             Bemerkung = "";
@@ -113,6 +114,7 @@ namespace privoRo.Lohn
             }
             Id = source.Id;
             IdFeld = source.IdFeld;
+            Zuordnungsmonat = source.Zuordnungsmonat;
             Bezeichnung = source.Bezeichnung;
             Beschreibung = source.Beschreibung;
             Variablenname = source.Variablenname;

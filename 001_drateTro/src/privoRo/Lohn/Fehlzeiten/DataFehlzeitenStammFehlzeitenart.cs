@@ -10,7 +10,7 @@ namespace privoRo.Lohn.Fehlzeiten
     /// base-typed reference runs only the base version and leaves every field declared here
     /// untouched.
     /// </summary>
-    public class DataFehlzeitenStammFehlzeitenart : BindableBaseBezeichnung
+    public partial class DataFehlzeitenStammFehlzeitenart : BindableBaseBezeichnung
     {
         #region #### METHODS ####
         public DataFehlzeitenStammFehlzeitenart()
@@ -32,6 +32,8 @@ namespace privoRo.Lohn.Fehlzeiten
             Fehlzeitengruppe = eFehlzeitengruppe.Unbekannt;
             WorkflowArt = eWorkflowArt.Unbekannt;
             FkBridalorFarbePaletteLfdNr = 0;
+            FkMandantLfdNr = 0;
+            Faktor = 1m;
             IsArbeitsunfaehigkeitsbescheinigungErforderlich = false;
             IsAusfallschluesselBildungsurlaub = false;
             IsAusfallschluesselKindKrank = false;
@@ -88,6 +90,8 @@ namespace privoRo.Lohn.Fehlzeiten
             Fehlzeitengruppe = source.Fehlzeitengruppe;
             WorkflowArt = source.WorkflowArt;
             FkBridalorFarbePaletteLfdNr = source.FkBridalorFarbePaletteLfdNr;
+            FkMandantLfdNr = source.FkMandantLfdNr;
+            Faktor = source.Faktor;
             IsArbeitsunfaehigkeitsbescheinigungErforderlich = source.IsArbeitsunfaehigkeitsbescheinigungErforderlich;
             IsAusfallschluesselBildungsurlaub = source.IsAusfallschluesselBildungsurlaub;
             IsAusfallschluesselKindKrank = source.IsAusfallschluesselKindKrank;
