@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Telerik.Windows.Controls;
+using AutoSuggestBox = Telerik.Windows.Controls.AutoSuggestBox;
 using Telerik.Windows.Data;
 
 namespace drateTro.TelerikExtensions

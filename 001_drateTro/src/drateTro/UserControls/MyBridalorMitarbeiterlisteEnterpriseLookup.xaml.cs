@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Telerik.Windows.Controls;
+using AutoSuggestBox = Telerik.Windows.Controls.AutoSuggestBox;
 using Telerik.Windows.Data;
 
 namespace drateTro.UserControls

@@ -7,6 +7,7 @@ using Telerik.Windows.Controls.Badge;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
+using Label = System.Windows.Controls.Label;
 using System.Windows.Media;
 
 namespace drateTro.UserControls

@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace drateTro.UserControls;
 
 /// <summary>

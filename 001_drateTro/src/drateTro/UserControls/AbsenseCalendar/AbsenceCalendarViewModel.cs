@@ -6,7 +6,7 @@ using drateTro.UserControls.AbsenseCalendar.Models;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Lohn.Fehlzeiten;
-using privoRo.Lohn.Fehlzeiten.DataFehlzeitenKalenderMitarbeiterMobile;
+using static privoRo.Lohn.Fehlzeiten.DataFehlzeitenKalenderMitarbeiterMobile;
 using Telerik.Windows.Data;
 using Absence = drateTro.UserControls.AbsenseCalendar.Models.Absence;
 
