@@ -14,6 +14,7 @@ using Telerik.Windows.Controls.Calendar;
 using System.Windows.Controls;
 using System.Windows;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnAufgabenModel
 {
@@ -381,7 +382,7 @@ namespace drateTro.LohnAufgabenModel
             // An empty label marks the field as not configured. An Unknown unit, which can only
             // come from the decimal settings, also hides the field. Either way the field is still
             // returned, just not listed.
-            if( !string.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Unknown )
+            if( !string.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Keine )
             {
                 this.ListControls.Add(feld);
             }
