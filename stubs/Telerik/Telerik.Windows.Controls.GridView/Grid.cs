@@ -96,6 +96,8 @@ namespace Telerik.Windows.Controls.GridView
         private readonly System.Collections.ObjectModel.ObservableCollection<GridViewColumnGroup> columnGroups = new System.Collections.ObjectModel.ObservableCollection<GridViewColumnGroup>();
         private DataItemCollection items;
         private bool syncingColumns;
+        private readonly System.Collections.ObjectModel.ObservableCollection<object> selectedItems = new System.Collections.ObjectModel.ObservableCollection<object>();
+        private bool syncingSelection;
         private object lastCurrentItem;
         private GridViewCellInfo lastCurrentCell;
         private readonly Dictionary<GridViewCell, object> editStartValues = new Dictionary<GridViewCell, object>();
@@ -111,6 +113,7 @@ namespace Telerik.Windows.Controls.GridView
             SelectionMode = SelectionMode.Single;
             base.SelectionMode = DataGridSelectionMode.Single;
             columns.CollectionChanged += OwnColumns_CollectionChanged;
+            selectedItems.CollectionChanged += SelectedItems_CollectionChanged;
             base.Columns.CollectionChanged += BaseColumns_CollectionChanged;
             filterDescriptors.CollectionChanged += (s, e) => ApplyDescriptors();
             groupDescriptors.CollectionChanged += (s, e) => ApplyDescriptors();
@@ -249,6 +252,9 @@ namespace Telerik.Windows.Controls.GridView
             set => CurrentCell = value == null || value.Column == null ? new DataGridCellInfo() : new DataGridCellInfo(value.Item, value.Column);
         }
 
+        /// <summary>The selected items; adding or removing items here selects or unselects their rows.</summary>
+        public new System.Collections.ObjectModel.ObservableCollection<object> SelectedItems => selectedItems;
+
         public new event EventHandler<SelectionChangeEventArgs> SelectionChanged;
 
         public event EventHandler<GridViewSelectionChangingEventArgs> SelectionChanging;
@@ -356,7 +362,49 @@ namespace Telerik.Windows.Controls.GridView
                 return;
             }
             base.OnSelectionChanged(e);
+            if (!syncingSelection)
+            {
+                syncingSelection = true;
+                try
+                {
+                    foreach (var item in e.RemovedItems)
+                        selectedItems.Remove(item);
+                    foreach (var item in e.AddedItems)
+                        if (!selectedItems.Contains(item))
+                            selectedItems.Add(item);
+                }
+                finally
+                {
+                    syncingSelection = false;
+                }
+            }
             SelectionChanged?.Invoke(this, new SelectionChangeEventArgs(e.RemovedItems.Cast<object>().ToList(), e.AddedItems.Cast<object>().ToList()));
+        }
+
+        private void SelectedItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (syncingSelection)
+                return;
+            syncingSelection = true;
+            try
+            {
+                if (base.SelectionMode == DataGridSelectionMode.Single)
+                {
+                    SelectedItem = selectedItems.LastOrDefault();
+                    return;
+                }
+                if (e.Action == NotifyCollectionChangedAction.Reset)
+                    base.SelectedItems.Clear();
+                foreach (var item in e.OldItems?.Cast<object>() ?? Enumerable.Empty<object>())
+                    base.SelectedItems.Remove(item);
+                foreach (var item in (e.Action == NotifyCollectionChangedAction.Reset ? selectedItems : e.NewItems?.Cast<object>()) ?? Enumerable.Empty<object>())
+                    if (!base.SelectedItems.Contains(item))
+                        base.SelectedItems.Add(item);
+            }
+            finally
+            {
+                syncingSelection = false;
+            }
         }
 
         protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)

@@ -162,19 +162,13 @@ namespace Telerik.Windows.Controls
         public GridViewCellInfo NewCell { get; }
     }
 
-    public class GridViewSelectionChangingEventArgs : RadRoutedEventArgs
+    /// <summary>The grid's selection-changing args; handlers may take the general SelectionChangingEventArgs.</summary>
+    public class GridViewSelectionChangingEventArgs : SelectionChangingEventArgs
     {
-        public GridViewSelectionChangingEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems) : base(routedEvent)
+        public GridViewSelectionChangingEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems) : base(removedItems, addedItems)
         {
-            RemovedItems = removedItems;
-            AddedItems = addedItems;
+            RoutedEvent = routedEvent;
         }
-
-        public IList<object> AddedItems { get; }
-
-        public IList<object> RemovedItems { get; }
-
-        public bool Cancel { get; set; }
     }
 }
 

@@ -477,6 +477,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    [System.Windows.Markup.ContentProperty(nameof(Series))]
     public class RadCartesianChart : RadChartBase
     {
         public static readonly DependencyProperty HorizontalAxisProperty = DependencyProperty.Register(

@@ -30,25 +30,29 @@ namespace Telerik.Windows.Controls
 {
     public delegate void SelectionChangeEventHandler(object sender, SelectionChangeEventArgs e);
 
-    /// <summary>Items added to and removed from a selection.</summary>
-    public class SelectionChangeEventArgs : Telerik.Windows.RadRoutedEventArgs
+    /// <summary>
+    /// Items added to and removed from a selection. Derives from the WPF selection args, so handlers that
+    /// take SelectionChangedEventArgs or RoutedEventArgs bind to the grid's SelectionChanged as well.
+    /// </summary>
+    public class SelectionChangeEventArgs : System.Windows.Controls.SelectionChangedEventArgs
     {
         public SelectionChangeEventArgs(IList<object> removedItems, IList<object> addedItems)
+            : base(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, (removedItems ?? new List<object>()).ToList(), (addedItems ?? new List<object>()).ToList())
         {
             RemovedItems = removedItems ?? new List<object>();
             AddedItems = addedItems ?? new List<object>();
         }
 
         public SelectionChangeEventArgs(RoutedEvent routedEvent, IList removedItems, IList addedItems)
-            : base(routedEvent)
+            : base(routedEvent, removedItems ?? new object[0], addedItems ?? new object[0])
         {
             RemovedItems = (removedItems ?? new object[0]).Cast<object>().ToList();
             AddedItems = (addedItems ?? new object[0]).Cast<object>().ToList();
         }
 
-        public IList<object> AddedItems { get; }
+        public new IList<object> AddedItems { get; }
 
-        public IList<object> RemovedItems { get; }
+        public new IList<object> RemovedItems { get; }
     }
 
     public delegate void RadSelectionChangedEventHandler(object sender, RadSelectionChangedEventArgs e);

@@ -167,14 +167,6 @@ namespace Telerik.Windows.Controls.SyntaxEditor
     }
 }
 
-namespace Telerik.Windows.Controls.SyntaxEditor.Tagging.Taggers
-{
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace Telerik.Windows.Controls.TextBoxes
 {
     /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>

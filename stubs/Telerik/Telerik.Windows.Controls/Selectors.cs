@@ -200,6 +200,9 @@ namespace Telerik.Windows.Controls
         public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
             nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadTreeView));
 
+        public static readonly RoutedEvent ItemDoubleClickEvent = EventManager.RegisterRoutedEvent(
+            nameof(ItemDoubleClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadTreeView));
+
         public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register(
             nameof(SelectionMode), typeof(SelectionMode), typeof(RadTreeView), new PropertyMetadata(SelectionMode.Single));
 
@@ -237,6 +240,52 @@ namespace Telerik.Windows.Controls
 
         /// <summary>The selected item, as a list (single selection).</summary>
         public IList SelectedItems => SelectedItem == null ? new List<object>() : new List<object> { SelectedItem };
+
+        /// <summary>Raised with the double-clicked RadTreeViewItem as OriginalSource.</summary>
+        public event Telerik.Windows.RadRoutedEventHandler ItemDoubleClick
+        {
+            add => AddHandler(ItemDoubleClickEvent, value);
+            remove => RemoveHandler(ItemDoubleClickEvent, value);
+        }
+
+        /// <summary>Expands every item; the children of an item are expanded once their containers are generated.</summary>
+        public void ExpandAll() => ExpandItems(this);
+
+        private static void ExpandItems(ItemsControl parent)
+        {
+            var generator = parent.ItemContainerGenerator;
+            if (parent.Items.Count == 0)
+                return;
+            if (generator.Status != GeneratorStatus.ContainersGenerated)
+            {
+                System.EventHandler handler = null;
+                handler = (s, e) =>
+                {
+                    if (generator.Status != GeneratorStatus.ContainersGenerated)
+                        return;
+                    generator.StatusChanged -= handler;
+                    ExpandItems(parent);
+                };
+                generator.StatusChanged += handler;
+                return;
+            }
+            foreach (var item in parent.Items)
+            {
+                if (generator.ContainerFromItem(item) is TreeViewItem container)
+                {
+                    container.IsExpanded = true;
+                    ExpandItems(container);
+                }
+            }
+        }
+
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            var container = e.OriginalSource as RadTreeViewItem ?? (e.OriginalSource as DependencyObject)?.ParentOfType<RadTreeViewItem>();
+            if (container != null)
+                RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemDoubleClickEvent, container));
+        }
 
         protected override void OnSelectedItemChanged(RoutedPropertyChangedEventArgs<object> e)
         {
