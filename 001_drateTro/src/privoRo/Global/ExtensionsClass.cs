@@ -551,6 +551,8 @@ namespace privoRo.Global
             daenisch,
             ungarisch,
             norwegisch,
+            englischIE,
+            englischGB,
         }
         #endregion
 
