@@ -490,7 +490,7 @@ namespace drateTro.ExtrasModel
 			var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveZugriffLoginMeldavia, lr);
 			// A success message is only shown when the server reports Ok. Other outcomes are
 			// silent.
-			if (result.Fehlermeldung == LohnResult.eStatus.Ok)
+			if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
 				MyRadWindow.Alert("GlobalHeader-MeldaviaDongleWurdeEntfernt");
 		}
 

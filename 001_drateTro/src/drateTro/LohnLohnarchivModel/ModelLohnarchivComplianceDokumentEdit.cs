@@ -295,7 +295,7 @@ namespace drateTro.LohnLohnarchivModel
             // name; the reload is skipped so the user's unsaved input stays on screen.
             CommandSave.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(result =>
             {
-                if (result == null || result.Fehlermeldung != LohnResult.eFehlermeldung.Unbestimmt)
+                if (result == null || result.Fehlermeldung != LohnResult.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.AlertBridalorStyle(result?.Fehlermeldung.ToString());
                     return;

@@ -104,7 +104,7 @@ namespace drateTro.LohnLohnarchivModel
             if (action == MyBackgroundWorkerPage.eAction.DatenEinlesen)
             {
                 // A missing reply counts as a load error just like an error code from the server.
-                if ((_result is null) || (_result.Fehlermeldung != MyGlobalEnums.eFehlermeldung.OK))
+                if ((_result is null) || (_result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler))
                     MyRadWindow.Alert("GlobalHeader-FehlerDateiLaden");
                 else
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen");

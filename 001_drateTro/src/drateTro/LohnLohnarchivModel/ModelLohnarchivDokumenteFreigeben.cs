@@ -73,11 +73,11 @@ namespace drateTro.LohnLohnarchivModel
             {
                 // A success message appears only when the result reports NoError. The dialog
                 // closes in either case, and an error gives no message here.
-                if ((_request.Command == LohnRequestXamarin.eCommand.UpdateLohnarchivFreigeben) && _result.Fehlermeldung == MyGlobalEnums.eFehlermeldung.NoError)
+                if ((_request.Command == LohnRequestXamarin.eCommand.UpdateLohnarchivFreigeben) && _result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.AlertAsync("GlobalHeader-DokumenteWurdenFreigegeben");
                 }
-                else if ((_request.Command == LohnRequestXamarin.eCommand.UpdateLohnarchivFreigebenUndo) && _result.Fehlermeldung == MyGlobalEnums.eFehlermeldung.NoError)
+                else if ((_request.Command == LohnRequestXamarin.eCommand.UpdateLohnarchivFreigebenUndo) && _result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.AlertAsync("GlobalHeader-DokumenteWurdenGesperrt");
                 }

@@ -123,7 +123,7 @@ namespace drateTro.LohnLohnarchivModel
 
         private bool IstLadenErfolgreich()
         {
-            if (_result != null && _result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.OK) return true;
+            if (_result != null && _result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) return true;
             // A missing access right gives no message; any other failure does.
             if (_result == null || _result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinZugriff)
                 MyRadWindow.AlertAsync("GlobalMessage-FehlerListeNichtGeladen");
@@ -874,7 +874,7 @@ namespace drateTro.LohnLohnarchivModel
                 return false;
             }
 
-            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.OK) return true;
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) return true;
             // The known errors only show a message. Any other error also reloads the chart, so the
             // view matches the server again.
             switch (result.Fehlermeldung)

@@ -546,7 +546,7 @@ public void OnDatevLohnClick()
         {
          LohnResult result = WebApiLohn.Execute( LohnRequestXamarin.eCommand.MonatsdatenErzeugeLohnvorlaufAlles, request);
 
-         if( result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Ok)
+         if( result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
              if( result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.DatevStammdatenserverNichtAktiv)
                  MyRadWindow.AlertAsync("GlobalHeader-DatevStammdatenserverNichtAktiv");

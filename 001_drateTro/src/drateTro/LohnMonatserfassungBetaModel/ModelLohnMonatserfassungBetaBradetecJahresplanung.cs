@@ -64,13 +64,13 @@ namespace drateTro.LohnMonatserfassungBetaModel
                 // not set.
                 var dialog = Parent as DlgLohnMonatserfassungBetaBradetecJahresplanung;
 
-                if (result != null && result.Fehlermeldung != eFehlermeldung.OK)
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     var error = string.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new MyBridalorAlert("Fehler", $"{result.Fehlermeldung.ToString()}\n{error}", dialog).ShowDialog();
                 }
                 // Unlike UpdateEtrl, this check reads result without a null test.
-                if (result.Fehlermeldung == eFehlermeldung.OK)
+                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, dialog);
                 }
@@ -92,13 +92,13 @@ namespace drateTro.LohnMonatserfassungBetaModel
             request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungBradetecJahresplanungEtrl, request);
             var dialog = Parent as DlgLohnMonatserfassungBetaBradetecJahresplanung;
-            if (result != null && result.Fehlermeldung != eFehlermeldung.OK)
+            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 var error = string.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                 new MyBridalorAlert("Fehler", $"{result.Fehlermeldung.ToString()}\n{error}", dialog).ShowDialog();
             }
             // A null result gives neither the error nor the success message.
-            if (result != null && result.Fehlermeldung == eFehlermeldung.OK)
+            if (result != null && result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.Alert("GlobalHeader-EtrlWerteAktualisiert", false, dialog);
             }

@@ -103,7 +103,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
             var request = new LohnRequest();
             request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExportMonatsdatenVorerfassungFenbelioHinweistext, request);
-            if (result != null && result.Fehlermeldung == eFehlermeldung.OK)
+            if (result != null && result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.AlertAsync("GlobalHeader-HinweiseExportiert", false, null);
             }

@@ -68,7 +68,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
                 request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
                 request.Content = content;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungLohnartWert, request);
-                if (result != null && result.Fehlermeldung != eFehlermeldung.OK)
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     // WertString01 carries the server's detail text; an empty value leaves only
                     // the error code on the second line.
@@ -76,7 +76,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
                     new MyBridalorAlert("Fehler", $"{result.Fehlermeldung.ToString()}\n{error}", Parent).ShowDialog();
                 }
                 // This check reads result without a null test, unlike the error branch above it.
-                if (result.Fehlermeldung == eFehlermeldung.OK)
+                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, this.Parent);
                 }                

@@ -57,7 +57,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
             request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungStundenloehneSollarbeitszeiten, request);
             var dialog = this.Parent as DlgLohnMonatserfassungBetaStundenloehneSollarbeitszeiten;
-            if (result != null && result.Fehlermeldung != eFehlermeldung.OK)
+            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 // WertString01 adds the server's detail text to the error code; when it is empty
                 // only the code is shown.
@@ -65,7 +65,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
                 new MyBridalorAlert("Fehler", $"{result.Fehlermeldung.ToString()}\n{error}", dialog).ShowDialog();
             }
             // This check reads result without a null test, unlike the error branch above it.
-            if (result.Fehlermeldung == eFehlermeldung.OK)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.Alert("GlobalHeader-BuchungenErstellt", false, dialog);
             }            

@@ -77,13 +77,13 @@ namespace drateTro.LohnMonatserfassungBetaModel
 
                 // WertString01 adds the server's detail text to the error code; when it is empty
                 // only the code is shown.
-                if (result != null && result.Fehlermeldung != eFehlermeldung.OK)
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     var error = string.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new MyBridalorAlert("Fehler", $"{result.Fehlermeldung.ToString()}\n{error}", dialog).ShowDialog();
                 }
                 // This check reads result without a null test, unlike the error branch.
-                if (result.Fehlermeldung == eFehlermeldung.OK)
+                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, dialog);
                 }

@@ -60,7 +60,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
             var request = new LohnRequest();
             request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExportMonatsdatenVorerfassungZeiterfassungskalender, request);
-            if (result.Fehlermeldung == eFehlermeldung.OK)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.Alert("GlobalHeader-VorlaufErzeugt", false, this.Parent);
             }

@@ -79,7 +79,7 @@ namespace drateTro.LohnPages
             var result = WebApiLohn.Execute(LohnRequest.eCommand.MonatsdatenUpdateMitarbeiterstammdatenNeueinstellung, request);
             // If the employee number is already taken, a message is shown and the dialog stays
             // open so it can be changed; IsSpeichern stays false.
-            if (result.Status == LohnResultXamarin.eStatus.DoppelteMitarbeiternummer)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.DoppelteMitarbeiternummer)
             {
                 MyRadWindow.Alert("GlobalHeader-DoppelteMitarbeiternummer");
                 return;

@@ -1955,9 +1955,9 @@ namespace drateTro.LohnPersonalakteModel
 
       LohnResult aResult = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemovePersonalakteStammdatenSeite1, aRequest);
 
-      // Any error code other than Unbekannt is shown as the "exists in DATEV" message, whatever
+      // Any error code other than KeinFehler is shown as the "exists in DATEV" message, whatever
       // the actual cause.
-      if (aResult.Fehlermeldung != privoRo.Lohn.DataLohnMandantMitarbeiterStamm.eFehlermeldung.Unbekannt)
+      if (aResult.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
       {
         MyRadWindow.Alert("GlobalHeader-MitarbeiterInDatevVorhandenFehlermeldung");
       }
@@ -2035,7 +2035,7 @@ namespace drateTro.LohnPersonalakteModel
 
       LohnResult aResult = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExecutePersonalakteOnboardingMail, aRequest);
 
-      if(aResult.Fehlermeldung != DataLohnMandantMitarbeiterStamm.eFehlermeldung.Unbekannt)
+      if(aResult.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
       {
         // Looks up a translation named after the error code. If none exists, the raw enum name is
         // shown.

@@ -169,7 +169,7 @@ namespace drateTro.LohnPersonalaktePages
             LohnRequest lohnRequest = JsonConvert.DeserializeObject<LohnRequest>(text);
             var result = WebApiLohn.Execute(lohnRequest.Command, lohnRequest);
             // Success is reported only when no error comes back; otherwise nothing is shown.
-            if (result.Fehlermeldung == LohnResult.EFehlermeldung.KeineFehler)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.AlertAsync("GlobalMessage-DatenGespeichert");
             }

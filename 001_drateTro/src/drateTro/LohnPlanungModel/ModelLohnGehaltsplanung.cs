@@ -205,7 +205,7 @@ namespace drateTro.LohnPlanungModel
                 // Cleared before the result check, so a failed import is not sent again on the
                 // next run.
                 ImportContent = null;
-                if (_result == null || _result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Keine)
+                if (_result == null || _result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.Alert("GlobalMessage-FehlerGehaltsplanungZusatzdatenImport", false);
                     return;
@@ -294,7 +294,7 @@ namespace drateTro.LohnPlanungModel
             LohnRequest request = new LohnRequest();
             request.BridalorGehaltsplanungMitarbeiter = GetEditMitarbeiterParameter();
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectModelGehaltsplanungEinMitarbeiter, request);
-            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Keine)
+            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 return false;
             }
@@ -327,7 +327,7 @@ namespace drateTro.LohnPlanungModel
             request.BridalorGehaltsplanungMitarbeiter = GetEditMitarbeiterParameter();
             request.Content = content;
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateModelGehaltsplanungEinMitarbeiter, request);
-            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Keine)
+            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 return false;
             }

@@ -162,7 +162,7 @@ public class ModelLohnEinstellungenIntegrationZep : BindableBase
         LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ErstbestueckungBridalorIntegrationZep, request);
 
         // Any result other than OK shows the failure message.
-        if (result.Fehlermeldung == LohnResult.FehlermeldungEnum.OK)
+        if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
         {
             MyRadWindow.Alert("GlobalHeader-ErstbestueckungErfolgreich");
             return;

@@ -114,7 +114,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SendInitialPassword, request);
 
             // On error no dialog appears, but the list is still refreshed below.
-            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.NoError)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 // A missing status object is replaced by an empty one so the dialog always has
                 // data.
@@ -134,7 +134,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
             request.ZugriffLogin = data;
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ResetPassword, request);
 
-            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.NoError)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.AlertAsync("GlobalHeader-PasswortSmsWurdeVerschickt");
             }
@@ -252,7 +252,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectOrCreateKeyForMobileAccess, request);
 
             //PERMISSION
-            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.NoError)
+            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.Fehlermeldung(result);
             }

@@ -66,7 +66,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 listRequest.ZugriffLogin = param;
 
                 LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExecuteZugriffLoginHelpdeskPasswortVergessenCode, listRequest);
-                if (result.Fehlermeldung == LohnResult.eFehlerCodes.KEIN_FEHLER)
+                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     {
                         // The server returns the generated reset code in WertString01, and it is
@@ -483,7 +483,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
             listRequest.FreischaltcodeMobile.FkZugriffLoginLfdNr = user.FkZugriffLoginLfdNr;
             listRequest.FreischaltcodeMobile.FreischaltungDeviceHash = freischaltcode;
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateZugriffLoginHelpdeskGeraetAktivieren, listRequest);
-            if (result.Fehlermeldung == LohnResult.eFehlerCodes.KEIN_FEHLER)
+            if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 MyRadWindow.AlertAsync("GlobalHeader-FreischaltcodeGespeichert", false, null);
             }

@@ -177,7 +177,7 @@ namespace drateTro.LohnImport.LohnImportLordeNix
 
             result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertZeiterfassungZeileMonat, request);
             // Unlike the init call, result is not null-checked here.
-            if (result.Fehlermeldung == LohnResult.eFehlermeldung.OK)
+            if (result.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
             {
                 fehlerliste.Add("Es wurden " + liste.Count + " Datensätze importiert.");
             }
@@ -299,7 +299,7 @@ namespace drateTro.LohnImport.LohnImportLordeNix
             request.ZeiterfassungZeileTag = liste;
 
             result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertZeiterfassungZeileTag, request);
-            if (result.Fehlermeldung == LohnResult.eFehlermeldung.OK)
+            if (result.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
             {
                 fehlerliste.Add("Es wurden " + liste.Count + " Datensätze importiert.");
             }
