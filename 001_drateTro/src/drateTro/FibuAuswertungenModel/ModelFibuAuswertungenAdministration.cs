@@ -123,7 +123,7 @@ namespace drateTro.FibuAuswertungenModel
             LohnRequest request = new LohnRequest();
             // Every role ends up in exactly one of the two lists, based on whether its number is
             // in ZugriffRollen.
-            LohnResponse response = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffsrechteRollen, request);
+            LohnResult response = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffsrechteRollen, request);
             foreach (DataExtrasRollenstammdaten rolle in response.ExtrasRollenstammdaten)
             {
                 DataCombobox<int> comboBox = new DataCombobox<int>();

@@ -161,26 +161,26 @@ namespace drateTro.LohnAufgabenModel
                 {
                     // The call order matches the Reihenfolge values 1 to 20: five text fields,
                     // then five decimal fields, then ten yes/no fields.
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertString01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertString02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertString03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertString04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertString05Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertDecimal01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertDecimal02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertDecimal03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertDecimal04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertDecimal05Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool05Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool06Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool07Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool08Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool09Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(MandantMitarbeiterStamm.DokumentWertBool10Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable), EinstellungenFelderDokumentvorlagen);
                 }
 
 				// The master data is updated in place with CopyFrom, so references held by bound
@@ -213,8 +213,8 @@ namespace drateTro.LohnAufgabenModel
 
             switch (property)
             {
-                case nameof(MandantMitarbeiterStamm.DokumentWertString01Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertString01Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable);
                     // Text fields always use the Text format. Only decimal fields take their unit
                     // from the settings.
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
@@ -223,40 +223,40 @@ namespace drateTro.LohnAufgabenModel
                     feld.Reihenfolge = 1;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertString02Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertString02Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     feld.Bezeichnung = einstellungen.DokumentWertString02Bezeichnung;
                     feld.PropValueString = MandantMitarbeiterStamm.DokumentWertString02;
                     feld.Reihenfolge = 2;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertString03Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertString03Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     feld.Bezeichnung = einstellungen.DokumentWertString03Bezeichnung;
                     feld.PropValueString = MandantMitarbeiterStamm.DokumentWertString03;
                     feld.Reihenfolge = 3;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertString04Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertString04Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     feld.Bezeichnung = einstellungen.DokumentWertString04Bezeichnung;
                     feld.PropValueString = MandantMitarbeiterStamm.DokumentWertString04;
                     feld.Reihenfolge = 4;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertString05Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertString05Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     feld.Bezeichnung = einstellungen.DokumentWertString05Bezeichnung;
                     feld.PropValueString = MandantMitarbeiterStamm.DokumentWertString05;
                     feld.Reihenfolge = 5;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertDecimal01Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertDecimal01Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable);
                     feld.Einheit = einstellungen.DokumentWertDecimal01Einheit;
                     feld.Bezeichnung = einstellungen.DokumentWertDecimal01Bezeichnung;
                     feld.PropValueDecimal = MandantMitarbeiterStamm.DokumentWertDecimal01;
@@ -265,40 +265,40 @@ namespace drateTro.LohnAufgabenModel
                     feld.Reihenfolge = 6;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertDecimal02Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertDecimal02Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable);
                     feld.Einheit = einstellungen.DokumentWertDecimal02Einheit;
                     feld.Bezeichnung = einstellungen.DokumentWertDecimal02Bezeichnung;
                     feld.PropValueDecimal = MandantMitarbeiterStamm.DokumentWertDecimal02;
                     feld.Reihenfolge = 7;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertDecimal03Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertDecimal03Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable);
                     feld.Einheit = einstellungen.DokumentWertDecimal03Einheit;
                     feld.Bezeichnung = einstellungen.DokumentWertDecimal03Bezeichnung;
                     feld.PropValueDecimal = MandantMitarbeiterStamm.DokumentWertDecimal03;
                     feld.Reihenfolge = 8;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertDecimal04Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertDecimal04Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable);
                     feld.Einheit = einstellungen.DokumentWertDecimal04Einheit;
                     feld.Bezeichnung = einstellungen.DokumentWertDecimal04Bezeichnung;
                     feld.PropValueDecimal = MandantMitarbeiterStamm.DokumentWertDecimal04;
                     feld.Reihenfolge = 9;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertDecimal05Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertDecimal05Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable);
                     feld.Einheit = einstellungen.DokumentWertDecimal05Einheit;
                     feld.Bezeichnung = einstellungen.DokumentWertDecimal05Bezeichnung;
                     feld.PropValueDecimal = MandantMitarbeiterStamm.DokumentWertDecimal05;
                     feld.Reihenfolge = 10;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool01Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool01Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable);
                     // Yes/no fields are fixed to the JaNein format.
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool01Bezeichnung;
@@ -306,72 +306,72 @@ namespace drateTro.LohnAufgabenModel
                     feld.Reihenfolge = 11;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool02Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool02Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool02Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool02;
                     feld.Reihenfolge = 12;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool03Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool03Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool03Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool03;
                     feld.Reihenfolge = 13; 
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool04Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool04Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool04Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool04;
                     feld.Reihenfolge = 14;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool05Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool05Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool05Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool05;
                     feld.Reihenfolge = 15;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool06Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool06Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool06Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool06;
                     feld.Reihenfolge = 16;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool07Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool07Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool07Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool07;
                     feld.Reihenfolge = 17;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool08Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool08Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool08Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool08;
                     feld.Reihenfolge = 18;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool09Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool09Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool09Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool09;
                     feld.Reihenfolge = 19;
                     break;
 
-                case nameof(MandantMitarbeiterStamm.DokumentWertBool10Variable):
-                    feld.FeldName = nameof(MandantMitarbeiterStamm.DokumentWertBool10Variable);
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable):
+                    feld.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable);
                     feld.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     feld.Bezeichnung = einstellungen.DokumentWertBool10Bezeichnung;
                     feld.PropValueBool = MandantMitarbeiterStamm.DokumentWertBool10;

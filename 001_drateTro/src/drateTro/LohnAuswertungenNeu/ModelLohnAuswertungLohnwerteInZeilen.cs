@@ -305,8 +305,8 @@ namespace drateTro.LohnAuswertungenNeu
                     // The week boundaries come from GetCurrentWeekDateRange. Its start day is
                     // defined there, not here.
                     var dateTuple = DateTime.Now.GetCurrentWeekDateRange();
-                    DatumVon = dateTuple.StartDate;
-                    DatumBis = dateTuple.EndDate;
+                    DatumVon = dateTuple.BeginnDerWoche;
+                    DatumBis = dateTuple.EndeDerWoche;
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellerMonat:
                     DatumVon = DateTime.Now.BeginOfMonth();
@@ -314,8 +314,8 @@ namespace drateTro.LohnAuswertungenNeu
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesQuartal:
                     var dateTupleQuarter = DateTime.Now.GetQuarter().GetQuarterDateRange();
-                    DatumVon = dateTupleQuarter.StartDate;
-                    DatumBis = dateTupleQuarter.EndDate;
+                    DatumVon = dateTupleQuarter.BeginnDesQuartal;
+                    DatumBis = dateTupleQuarter.EndeDesQuartal;
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesJahr:
                     DatumVon = new DateTime(DateTime.Now.Year, 1, 1);
@@ -331,8 +331,8 @@ namespace drateTro.LohnAuswertungenNeu
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.LetzteWoche:
                     var tupleLastWeek = DateTime.Now.AddDays(-7).GetCurrentWeekDateRange();
-                    DatumVon = tupleLastWeek.StartDate;
-                    DatumBis = tupleLastWeek.EndDate;
+                    DatumVon = tupleLastWeek.BeginnDerWoche;
+                    DatumBis = tupleLastWeek.EndeDerWoche;
                     break;
 
                 case MyGlobalEnums.eDatumZeitraumArt.LetzterMonat:
@@ -348,14 +348,14 @@ namespace drateTro.LohnAuswertungenNeu
                     if (prevQ == 4)
                     {
                         var dateTuple2 = DateTime.Now.AddYears(-1).GetQuarterDateRange(prevQ);
-                        DatumVon = dateTuple2.StartDate;
-                        DatumBis = dateTuple2.EndDate;
+                        DatumVon = dateTuple2.BeginnDesQuartal;
+                        DatumBis = dateTuple2.EndeDesQuartal;
                     }
                     else
                     {
                         var dateTuple2 = DateTime.Now.GetQuarterDateRange(prevQ);
-                        DatumVon = dateTuple2.StartDate;
-                        DatumBis = dateTuple2.EndDate;
+                        DatumVon = dateTuple2.BeginnDesQuartal;
+                        DatumBis = dateTuple2.EndeDesQuartal;
                     }
 
                     break;

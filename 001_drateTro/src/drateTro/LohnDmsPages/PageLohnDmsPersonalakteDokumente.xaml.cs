@@ -203,7 +203,7 @@ namespace drateTro.LohnDmsPages
         {
             foreach (var item in e.AddedItems)
             {
-                _model.AktDmsDocumentLohn = item as privoRo.Dms.DataDmsDocumentLohn;
+                _model.AktDmsDocumentLohn = item as privoRo.Lohn.DataDmsDocumentLohn;
             }
 
             // An empty AddedItems means the selection was cleared, so the preview is cleared

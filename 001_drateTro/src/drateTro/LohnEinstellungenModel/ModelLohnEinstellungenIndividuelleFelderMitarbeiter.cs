@@ -116,7 +116,7 @@ namespace drateTro.LohnEinstellungenModel
                 // the local values are kept.
                 data.CopyFrom(result.LohnPersonalakteIndividuellesFeld.FirstOrDefault());
             }
-            Parent.GridKategorie.Visibility = data.Einheit == DataLohnMonatsdatenVorerfassungStamm.eEinheit.Auswahl ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            Parent.GridKategorie.Visibility = data.Einheit == MyGlobalEnums.eEinheit.Auswahl ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             // Fills the choice list only after the reload, so it shows the server's entries for
             // this field.
             TableAuswahl.AddRange(data.TableAuswahl);

@@ -29,7 +29,7 @@ namespace drateTro.LohnEinstellungenPages
 
             GridFelder.ItemsSource = _model.TableIndividuelleFelder;
             GridKategorie.ItemsSource = _model.TableAuswahl;
-            CbEinheit.ItemsSource = privoRo.Lohn.DataLohnMonatsdatenVorerfassungStamm.TableEinheitIndividuellesFeld;
+            CbEinheit.ItemsSource = MyGlobalEnums.TableEinheitIndividuellesFeld;
             this.Loaded += PageLohnEinstellungenIndividuelleFelderMitarbeiter_Loaded;
 
         }
@@ -70,8 +70,8 @@ namespace drateTro.LohnEinstellungenPages
         {
                 // The cast result is used without a null check, so every combo item must be a
                 // DataCombobox of eEinheit.
-                var x = item as DataCombobox<DataLohnMonatsdatenVorerfassungStamm.eEinheit>;
-                GridKategorie.Visibility = x.Wert==DataLohnMonatsdatenVorerfassungStamm.eEinheit.Auswahl  ? Visibility.Visible : Visibility.Collapsed;
+                var x = item as DataCombobox<MyGlobalEnums.eEinheit>;
+                GridKategorie.Visibility = x.Wert==MyGlobalEnums.eEinheit.Auswahl  ? Visibility.Visible : Visibility.Collapsed;
         }
         }
 

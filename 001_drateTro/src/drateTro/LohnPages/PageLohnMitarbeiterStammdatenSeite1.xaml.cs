@@ -87,7 +87,7 @@ namespace drateTro.LohnPages
             // Department and cost centre use string keys, while the other lookups use int or enum
             // keys. The type argument has to match the type of the bound property.
             felder.AddFeldCombobox<string>(10, 3, "GlobalLabel-Abteilung", "AktMitarbeiter.Abteilungsnummer", MyGlobalEnums.eFeldStammdaten.Abteilungsnummer, MainModel.TableAbteilung, true);
-            felder.AddFeldCombobox<int>(11, 3, "GlobalLabel-Gruppe1", "AktMitarbeiter.Mitarbeitergruppennnummer", MyGlobalEnums.eFeldStammdaten.Mitarbeitergruppennnummer, MainModel.TableGruppe1, true);
+            felder.AddFeldCombobox<int>(11, 3, "GlobalLabel-Gruppe1", "AktMitarbeiter.Mitarbeitergruppennummer", MyGlobalEnums.eFeldStammdaten.Mitarbeitergruppennnummer, MainModel.TableGruppe1, true);
             felder.AddFeldCombobox<int>(12, 3, "GlobalLabel-Gruppe2", "AktMitarbeiter.IndividuelleGruppennummer1", MyGlobalEnums.eFeldStammdaten.IndividuelleGruppennummer1, MainModel.TableGruppe2, true);
             felder.AddFeldCombobox<int>(13, 3, "GlobalLabel-Gruppe3", "AktMitarbeiter.IndividuelleGruppennummer2", MyGlobalEnums.eFeldStammdaten.IndividuelleGruppennummer2, MainModel.TableGruppe3, true);
             felder.AddFeldCombobox<string>(14, 3, "GlobalLabel-Kostenstelle", "AktMitarbeiter.Stammkostenstellennummer", MyGlobalEnums.eFeldStammdaten.Stammkostenstellennummer, MainModel.TableKostenstelle, true);

@@ -1957,7 +1957,7 @@ namespace drateTro.LohnPersonalakteModel
 
       // Any error code other than KeinFehler is shown as the "exists in DATEV" message, whatever
       // the actual cause.
-      if (aResult.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+      if (aResult.Fehlermeldung != privoRo.Lohn.LohnResultXamarin.eFehlermeldung.KeinFehler)
       {
         MyRadWindow.Alert("GlobalHeader-MitarbeiterInDatevVorhandenFehlermeldung");
       }

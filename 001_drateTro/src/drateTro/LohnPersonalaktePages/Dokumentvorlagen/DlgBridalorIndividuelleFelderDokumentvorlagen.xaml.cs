@@ -182,28 +182,28 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     // The order of these calls is the display order: five text fields, then five
                     // decimals, then ten yes/no fields. Reihenfolge in CreateIndividuellesFeld
                     // repeats the same order as 1 to 20.
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertString01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertString02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertString03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertString04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertString05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable), EinstellungenFelderDokumentvorlagen);
 
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable), EinstellungenFelderDokumentvorlagen);
 
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool01Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool02Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool03Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool04Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool05Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool06Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool07Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool08Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool09Variable), EinstellungenFelderDokumentvorlagen);
-                    CreateIndividuellesFeld(nameof(AktMandantMitarbeiterStamm.DokumentWertBool10Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable), EinstellungenFelderDokumentvorlagen);
+                    CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable), EinstellungenFelderDokumentvorlagen);
 
                 }
 
@@ -259,9 +259,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
             // through to default, where Bezeichnung stays null, so the row is never added.
             switch (property)
             {
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertString01Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertString01Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable);
                     // Text and yes/no fields have a fixed unit. Only the decimal fields take their
                     // unit from the settings, so a decimal field is hidden when its configured
                     // unit is 0.
@@ -271,9 +271,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
 
                     result.Reihenfolge = 1;
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertString02Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertString02Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     result.Bezeichnung = einstellungen.DokumentWertString02Bezeichnung;
                     result.PropValueString = this.AktMandantMitarbeiterStamm.DokumentWertString02;
@@ -281,9 +281,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 2;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertString03Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertString03Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     result.Bezeichnung = einstellungen.DokumentWertString03Bezeichnung;
                     result.PropValueString = this.AktMandantMitarbeiterStamm.DokumentWertString03;
@@ -291,9 +291,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 3;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertString04Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertString04Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     result.Bezeichnung = einstellungen.DokumentWertString04Bezeichnung;
                     result.PropValueString = this.AktMandantMitarbeiterStamm.DokumentWertString04;
@@ -301,9 +301,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 4;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertString05Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertString05Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.Text;
                     result.Bezeichnung = einstellungen.DokumentWertString05Bezeichnung;
                     result.PropValueString = this.AktMandantMitarbeiterStamm.DokumentWertString05;
@@ -313,9 +313,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     break;
 
 
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal01Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal01Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable);
                     // The unit from the settings decides both whether the field is shown and,
                     // through the XAML default template, that it is edited with a numeric control.
                     result.Einheit = einstellungen.DokumentWertDecimal01Einheit;
@@ -326,9 +326,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
 
                     break;
 
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal02Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal02Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable);
                     result.Einheit = einstellungen.DokumentWertDecimal02Einheit;
                     result.Bezeichnung = einstellungen.DokumentWertDecimal02Bezeichnung;
                     result.PropValueDecimal = this.AktMandantMitarbeiterStamm.DokumentWertDecimal02;
@@ -336,9 +336,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 7;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal03Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal03Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable);
                     result.Einheit = einstellungen.DokumentWertDecimal03Einheit;
                     result.Bezeichnung = einstellungen.DokumentWertDecimal03Bezeichnung;
                     result.PropValueDecimal = this.AktMandantMitarbeiterStamm.DokumentWertDecimal03;
@@ -346,9 +346,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 8;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal04Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal04Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable);
                     result.Einheit = einstellungen.DokumentWertDecimal04Einheit;
                     result.Bezeichnung = einstellungen.DokumentWertDecimal04Bezeichnung;
                     result.PropValueDecimal = this.AktMandantMitarbeiterStamm.DokumentWertDecimal04;
@@ -356,9 +356,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 9;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal05Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal05Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable);
                     result.Einheit = einstellungen.DokumentWertDecimal05Einheit;
                     result.Bezeichnung = einstellungen.DokumentWertDecimal05Bezeichnung;
                     result.PropValueDecimal = this.AktMandantMitarbeiterStamm.DokumentWertDecimal05;
@@ -367,9 +367,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
 
                     break;
 
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool01Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool01Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool01Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool01;
@@ -377,9 +377,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 11;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool02Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool02Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool02Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool02;
@@ -387,9 +387,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 12;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool03Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool03Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool03Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool03;
@@ -397,9 +397,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 13;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool04Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool04Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool04Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool04;
@@ -407,9 +407,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 14;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool05Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool05Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool05Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool05;
@@ -417,9 +417,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 15;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool06Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool06Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool06Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool06;
@@ -427,9 +427,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 16;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool07Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool07Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool07Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool07;
@@ -437,9 +437,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 17;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool08Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool08Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool08Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool08;
@@ -447,9 +447,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 18;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool09Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool09Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool09Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool09;
@@ -457,9 +457,9 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     result.Reihenfolge = 19;
 
                     break;
-                case nameof(AktMandantMitarbeiterStamm.DokumentWertBool10Variable):
+                case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable):
 
-                    result.FeldName = nameof(AktMandantMitarbeiterStamm.DokumentWertBool10Variable);
+                    result.FeldName = nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable);
                     result.Einheit = MyGlobalEnums.eSpalteFormatierung.JaNein;
                     result.Bezeichnung = einstellungen.DokumentWertBool10Bezeichnung;
                     result.PropValueBool = this.AktMandantMitarbeiterStamm.DokumentWertBool10;
@@ -521,65 +521,65 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                 // switches in step through nameof.
                 switch (item.FeldName)
                 {
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertString01Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString01Variable):
                         // For text fields, an empty or null text box is written back as it is.
                         this.AktMandantMitarbeiterStamm.DokumentWertString01 = item.PropValueString;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertString02Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString02Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertString02 = item.PropValueString;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertString03Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString03Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertString03 = item.PropValueString;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertString04Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString04Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertString04 = item.PropValueString;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertString05Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertString05Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertString05 = item.PropValueString;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal01Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal01Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertDecimal01 = item.PropValueDecimal;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal02Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal02Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertDecimal02 = item.PropValueDecimal;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal03Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal03Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertDecimal03 = item.PropValueDecimal;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal04Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal04Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertDecimal04 = item.PropValueDecimal;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertDecimal05Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertDecimal05Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertDecimal05 = item.PropValueDecimal;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool01Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool01Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool01 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool02Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool02Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool02 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool03Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool03Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool03 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool04Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool04Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool04 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool05Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool05Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool05 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool06Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool06Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool06 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool07Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool07Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool07 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool08Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool08Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool08 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool09Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool09 = item.PropValueBool;
                         break;
-                    case nameof(AktMandantMitarbeiterStamm.DokumentWertBool10Variable):
+                    case nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable):
                         this.AktMandantMitarbeiterStamm.DokumentWertBool10 = item.PropValueBool;
                         break;
 
