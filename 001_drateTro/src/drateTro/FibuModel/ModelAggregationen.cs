@@ -191,7 +191,7 @@ namespace drateTro.FibuModel
 
 
             var zeilenZugeordnet = new List<int>();
-            if (kategorie.Art == DataFibuAggregationKategorie.eArt.Konto)
+            if (kategorie.Art == DataFibuAggregationKategorie.eArt.SummeKonten)
             {
                 foreach (var zeile in TableFibuAggregationZeilen)
                 {
@@ -270,7 +270,7 @@ namespace drateTro.FibuModel
             request.FibuAggregationZeile = new DataFibuAggregationZeile();
             request.FibuAggregationZeile.DatevFibuAggregationKategorieLfdNr = kategorie.DatevFibuAggregationKategorieLfdNr;
             // Konto categories store single accounts, while all other kinds store line sums.
-            request.FibuAggregationZeile.Kontenfunktion = (art == DataFibuAggregationKategorie.eArt.Konto) ? DataFibuAggregationZeile.eKontenfunktion.Einzelkonto : DataFibuAggregationZeile.eKontenfunktion.Zeilensumme;
+            request.FibuAggregationZeile.Kontenfunktion = (art == DataFibuAggregationKategorie.eArt.SummeKonten) ? DataFibuAggregationZeile.eKontenfunktion.KontoImmer : DataFibuAggregationZeile.eKontenfunktion.ZeilePositiv;
             request.FibuAggregationZeile.Konto = zeile.Konto;
             request.FibuAggregationZeile.Zeile = zeile.Zeile;
             var result = WebApiFibu.Execute(FibuRequest.eCommand.InsertFibuAggregationZeile, request);

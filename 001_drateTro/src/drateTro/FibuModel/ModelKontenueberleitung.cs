@@ -144,7 +144,7 @@ namespace drateTro.FibuModel {
                 }
             } else if (kontonummer <= _debitorenSourceBis) {
                 switch (_fibuKontenueberleitung.ArtUeberleitungDebitoren) {
-                    case DataFibuKontenueberleitung.eArtUeberleitungDebitoren.Unveraendert:
+                    case DataFibuKontenueberleitung.eArtUeberleitungDebitoren.Keine:
                         dz1.TargetKonto = kontonummer;
                         break;
                     case DataFibuKontenueberleitung.eArtUeberleitungDebitoren.Kontenlaenge:
@@ -153,7 +153,7 @@ namespace drateTro.FibuModel {
                 }
             } else if (kontonummer <= _kreditorenSourceBis) {
                 switch (_fibuKontenueberleitung.ArtUeberleitungKreditoren) {
-                    case DataFibuKontenueberleitung.eArtUeberleitungKreditoren.Unveraendert:
+                    case DataFibuKontenueberleitung.eArtUeberleitungKreditoren.Keine:
                         dz1.TargetKonto = kontonummer;
                         break;
                     case DataFibuKontenueberleitung.eArtUeberleitungKreditoren.Kontenlaenge:

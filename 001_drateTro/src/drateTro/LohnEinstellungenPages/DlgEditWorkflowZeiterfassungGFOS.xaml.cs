@@ -144,7 +144,7 @@ namespace drateTro.LohnEinstellungenPages
 		{
 			// Undef is never offered, and each event type may appear only once, so used types are
 			// filtered out.
-			var ereignisseAuswahl = MyGlobalEnums.TableZeiterfassungWorkflow.Where(x => x.Wert != MyGlobalEnums.eZeiterfassungWorkflow.Undef).ToList();
+			var ereignisseAuswahl = MyGlobalEnums.TableZeiterfassungWorkflow.Where(x => x.Wert != MyGlobalEnums.eZeiterfassungWorkflow.Unbekannt).ToList();
 			var usedEnums = TableEreignisseGfos.Select(x => x.ZeiterfassungWorkflow).ToHashSet();
 			var ereignisseVerfuegbar = ereignisseAuswahl.Where(x => !usedEnums.Contains(x.Wert)).ToList();
 

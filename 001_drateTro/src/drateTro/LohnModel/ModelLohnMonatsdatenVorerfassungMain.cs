@@ -515,7 +515,7 @@ public void OnDatevLohnClick()
  }
 
  // Undefiniert means the dialog was left without choosing a billing type.
- if( dlg.Auswahl == MyGlobalEnums.eAbrechnungsart.Undefiniert) return;
+ if( dlg.Auswahl == MyGlobalEnums.eAbrechnungsart.Unbekannt) return;
 
  DataLohnMonatsdatenVorerfassungVorlaufParam param = new DataLohnMonatsdatenVorerfassungVorlaufParam();
 

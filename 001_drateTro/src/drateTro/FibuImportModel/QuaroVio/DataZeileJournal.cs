@@ -34,8 +34,8 @@ namespace drateTro.FibuImportModel.QuaroVio
             Description = "";
             DueDate = DateTime.MinValue;
             // Both account-function fields start at Nichts until a mapping assigns a function.
-            KontenfunktionSachkonto = DataFibuKontenueberleitungZeile.eKontenfunktion.Nichts;
-            KontenfunktionDatev = DataFibuKontenueberleitungZeile.eKontenfunktion.Nichts;
+            KontenfunktionSachkonto = DataFibuKontenueberleitungZeile.eKontenfunktion.Keine;
+            KontenfunktionDatev = DataFibuKontenueberleitungZeile.eKontenfunktion.Keine;
         }
     }
 

@@ -66,8 +66,8 @@ namespace drateTro.FibuImportModel.Zenvoza
 
             // Both account functions start as keine, so a row keeps that value in both fields
             // until something else is assigned.
-            KontenfunktionSachkonto = DataFibuKontenueberleitungZeile.eKontenfunktion.keine;
-            KontenfunktionDatev = DataFibuKontenueberleitungZeile.eKontenfunktion.keine;
+            KontenfunktionSachkonto = DataFibuKontenueberleitungZeile.eKontenfunktion.Keine;
+            KontenfunktionDatev = DataFibuKontenueberleitungZeile.eKontenfunktion.Keine;
 
 
         }

@@ -525,7 +525,7 @@ namespace drateTro.FibuImportModel.Zenvoza
                     // Lines that matched no function at all are treated as main bookings as well.
                     // So a plain expense or revenue line without tax counts towards
                     // hauptbuchungen.
-                    if (trj.KontenfunktionSachkonto == DataFibuKontenueberleitungZeile.eKontenfunktion.None)
+                    if (trj.KontenfunktionSachkonto == DataFibuKontenueberleitungZeile.eKontenfunktion.Keine)
                         hauptbuchungen.Add(trj);
 
                     // The sum covers all debit lines of the group, including tax lines. In the

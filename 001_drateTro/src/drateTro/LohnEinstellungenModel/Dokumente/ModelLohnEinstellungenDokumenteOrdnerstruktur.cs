@@ -508,7 +508,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             }
 
             bool isDokumenteDauerakte = artDialog.Wert == MyGlobalEnums.eArchivArtDialog.DokumenteDauerakte || artDialog.Wert == MyGlobalEnums.eArchivArtDialog.DokumenteJahresakte || artDialog.Wert == MyGlobalEnums.eArchivArtDialog.DokumenteMonatsakte || artDialog.Wert == MyGlobalEnums.eArchivArtDialog.DokumenteProbeabrechnung;
-            bool isZugriffsrecht = artDialog.Wert != MyGlobalEnums.eArchivArtDialog.Ueberschrift && artDialog.Wert != MyGlobalEnums.eArchivArtDialog.UeberschriftJahr && artDialog.Wert != MyGlobalEnums.eArchivArtDialog.Keine;
+            bool isZugriffsrecht = artDialog.Wert != MyGlobalEnums.eArchivArtDialog.Ueberschrift && artDialog.Wert != MyGlobalEnums.eArchivArtDialog.UeberschriftJahr && artDialog.Wert != MyGlobalEnums.eArchivArtDialog.Unbekannt;
             bool isAuswertung = artDialog.Wert == MyGlobalEnums.eArchivArtDialog.Auswertung;
             bool isTeilZugriffsrecht = isZugriffsrecht && AktBereich == MyGlobalEnums.eBereichZuordnung.Lohnarchiv;
 

@@ -55,15 +55,15 @@ namespace drateTro.DataLohn.Auswertungen.Einstellungen
 		    if (feld.IsUmrechnungVollzeitaequivalent)
 			    feld.EinstellungenAnzeigenName += "IsUmrechnungVollzeitaequivalent" + ",";
 		    // The enum values are appended by their member names, not translated.
-		    if (feld.FeldAggregation != MyGlobalEnums.eFeldAggregationBerechnen.NichtBerechnen)
+		    if (feld.FeldAggregation != MyGlobalEnums.eFeldAggregationBerechnen.Ohne)
 			    feld.EinstellungenAnzeigenName += feld.FeldAggregation + ",";
-		    if (feld.FeldAggregationFilter != MyGlobalEnums.eFeldAggregationFilter.NichtFilterbar)
+		    if (feld.FeldAggregationFilter != MyGlobalEnums.eFeldAggregationFilter.Keiner)
 			    feld.EinstellungenAnzeigenName += feld.FeldAggregationFilter + ",";
-		    if (feld.FeldAggregationSubFilter != MyGlobalEnums.eFeldAggregationSubFilter.NichtFilterbar)
+		    if (feld.FeldAggregationSubFilter != MyGlobalEnums.eFeldAggregationSubFilter.Keiner)
 			    feld.EinstellungenAnzeigenName += feld.FeldAggregationSubFilter + ",";
-		    if (feld.ZeileAggregation != MyGlobalEnums.eZeileAggregationBerechnen.NichtBerechnen)
+		    if (feld.ZeileAggregation != MyGlobalEnums.eZeileAggregationBerechnen.Ohne)
 			    feld.EinstellungenAnzeigenName += feld.ZeileAggregation + ",";
-		    if (feld.FeldAggregationHerkunft != MyGlobalEnums.eFeldAggregationHerkunft.KeineAggregation)
+		    if (feld.FeldAggregationHerkunft != MyGlobalEnums.eFeldAggregationHerkunft.Keine)
 			    feld.EinstellungenAnzeigenName += feld.FeldAggregationHerkunft + ",";
 		    if (feld.FkDatevLohnAggregationKategorieLfdNr > 0)
 		    {
