@@ -272,7 +272,7 @@ namespace drateTro.LohnAuswertungenModel
          TableFilterSelected.Clear();
          TableFilterNotSelected.Clear();
 
-         if (Einstellungen.Filter == DataLohnAuswertungEinstellungen.eFilter.Keiner)
+         if (Einstellungen.Filter == DataLohnAuswertungEinstellungen.eFilter.Alle)
             return;
 
          if (Einstellungen.Filter == DataLohnAuswertungEinstellungen.eFilter.Mitarbeiter)

@@ -186,9 +186,9 @@ namespace drateTro.LohnAuswertungenModel
 
                 TableFilter.AddRange(_tableFilter);
 
-                CbFilter.IsEnabled = AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Nichts;
+                CbFilter.IsEnabled = AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine;
 
-                if ((TableFilter.Count > 0) && (AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Nichts))
+                if ((TableFilter.Count > 0) && (AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine))
                 {
                     // Selecting the first entry presumably sets FilterWert through the combo box
                     // binding, before the chart is drawn below.

@@ -182,11 +182,11 @@ namespace drateTro.LohnAuswertungenModel
 
                 TableFilter.AddRange(_tableFilter);
 
-                CbFilter.IsEnabled = (AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Gesamt);
+                CbFilter.IsEnabled = (AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine);
 
                 // Selecting the first entry lets the combo box supply a filter value before the
                 // chart is drawn. Under Gesamt the box is disabled and nothing is selected.
-                if (TableFilter.Count > 0 && AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Gesamt)
+                if (TableFilter.Count > 0 && AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine)
                 {
                     CbFilter.SelectedIndex = 0;
                 }

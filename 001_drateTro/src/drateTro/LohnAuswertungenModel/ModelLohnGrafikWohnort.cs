@@ -134,8 +134,8 @@ namespace drateTro.LohnAuswertungenModel
 
             // With the cross-department grouping there is nothing to filter, so the combo box is
             // disabled and no entry is preselected.
-            CbFilter.IsEnabled = AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.übergreifend;
-            if (TableFilter.Count > 0 && AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.übergreifend)
+            CbFilter.IsEnabled = AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine;
+            if (TableFilter.Count > 0 && AktEinstellungen.Gruppierung != DataLohnAuswertungEinstellungen.eGruppierung.Keine)
             {
                 CbFilter.SelectedIndex = 0;
             }

@@ -95,7 +95,7 @@ namespace drateTro.LohnAuswertungenModel
                 AktEinstellungenUrlaub.CopyFrom(_result?.LohnAuswertungEinstellungenUrlaubsrueckstellung);
                 // Only one of import and calculate is offered, chosen by the data source in the
                 // settings just loaded from the server.
-                ParentPage.ToolbarItems.BtnImportExcel.Visibility = AktEinstellungenUrlaub.Datenquelle == DataLohnAuswertungEinstellungenUrlaubsrueckstellung.eDatenquelle.ExcelExport ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                ParentPage.ToolbarItems.BtnImportExcel.Visibility = AktEinstellungenUrlaub.Datenquelle == DataLohnAuswertungEinstellungenUrlaubsrueckstellung.eDatenquelle.Excel ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
                 ParentPage.ToolbarItems.BtnCalc.Visibility = AktEinstellungenUrlaub.Datenquelle == DataLohnAuswertungEinstellungenUrlaubsrueckstellung.eDatenquelle.Bridalor ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             }
             if (BackgroundAction == MyLohnAuswertungenPage.eAction.Export)

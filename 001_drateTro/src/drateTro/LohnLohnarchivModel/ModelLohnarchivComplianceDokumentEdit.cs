@@ -268,7 +268,7 @@ namespace drateTro.LohnLohnarchivModel
 
                     // Only new documents (number below 1) with no signature type get Akzeptieren
                     // as the default; stored documents keep their value.
-                    if (AktDokument.ComplianceStammDokumentLfdNr < 1 && AktDokument.ArtUnterschrift == DataComplianceStammDokument.eArtUnterschrift.Unbestimmt)
+                    if (AktDokument.ComplianceStammDokumentLfdNr < 1 && AktDokument.ArtUnterschrift == DataComplianceStammDokument.eArtUnterschrift.Unbekannt)
                     {
                         AktDokument.ArtUnterschrift = DataComplianceStammDokument.eArtUnterschrift.Akzeptieren;
                     }

@@ -79,7 +79,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                 WorkflowStammdatenpflegeMitarbeiter.CopyFrom(_result?.WorkflowStammdatenpflegeMitarbeiter);
                 // Upload is shown for every setting except Nein, including when the workflow is
                 // null.
-                this.IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadAdresse != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.Nein;
+                this.IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadAdresse != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.KeinUpload;
 
 
                 // Replace is given null when the request failed.

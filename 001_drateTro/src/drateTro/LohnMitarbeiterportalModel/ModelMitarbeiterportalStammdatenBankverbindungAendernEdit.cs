@@ -94,7 +94,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                     WorkflowStammdatenpflegeMitarbeiter.CopyFrom(_result?.WorkflowStammdatenpflegeMitarbeiter);
                     // The upload area is hidden only when the workflow setting for the bank
                     // account is Keiner.
-                    IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadBankverbindung != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.Keiner;
+                    IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadBankverbindung != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.KeinUpload;
                     break;
 
                 case MyPageBackgroundWorker.eAction.RefreshDocument:

@@ -78,7 +78,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                     WorkflowStammdatenpflegeMitarbeiter.CopyFrom(_result?.WorkflowStammdatenpflegeMitarbeiter);
                     // The upload area is hidden only when the workflow setting for parental status
                     // is Keiner.
-                    IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadElterneigenschaft != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.Keiner;
+                    IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadElterneigenschaft != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.KeinUpload;
                     break;
 
                 case MyPageBackgroundWorker.eAction.RefreshDocument:

@@ -141,7 +141,7 @@ namespace drateTro.LohnMitarbeiterportalModel
 
                 // Upload is shown for every setting except Gesperrt, including when the workflow
                 // value is null.
-                IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadKrankenversicherung != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.Gesperrt;
+                IsUploadVisible = WorkflowStammdatenpflegeMitarbeiter?.UploadKrankenversicherung != DataWorkflowStammdatenpflegeMitarbeiter.eUpload.KeinUpload;
 
                 // The document list is refreshed here and in the RefreshDocument branch, so both
                 // paths keep it in sync with the server.

@@ -144,7 +144,7 @@ namespace drateTro.LohnReisekostenModel
         // Only plane journeys and the three private kinds (rail, car, motorcycle) get a dialog.
         // Any other kind is reloaded from the server but never edited, and neuerGang stays null,
         // so no update is sent.
-        if (zeile1.Art == eArt.Flugzeug)
+        if (zeile1.Art == eArt.Flugreise)
         {
           var dlg = new DlgReiseReisekostenNeu(_mainModel, zeile1, result.ReisekostenDatei, zeile1.Art);
           dlg.ShowDialog();
@@ -179,7 +179,7 @@ namespace drateTro.LohnReisekostenModel
     public void OnAddAirplane()
     {
       DlgReiseReisekostenNeu dlgReiseReisekostenNeu =
-        new DlgReiseReisekostenNeu(_mainModel, null, null, DataReisekostenReiseReise.eArt.Flugzeug);
+        new DlgReiseReisekostenNeu(_mainModel, null, null, DataReisekostenReiseReise.eArt.Flugreise);
       dlgReiseReisekostenNeu.ShowDialog();
       if (dlgReiseReisekostenNeu.AktReiseReise != null)
       {

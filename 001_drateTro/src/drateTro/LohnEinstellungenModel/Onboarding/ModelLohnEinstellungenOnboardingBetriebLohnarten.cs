@@ -103,7 +103,7 @@ namespace drateTro.LohnEinstellungenModel.Onboarding
             if(action== drateTro.GlobalPages.MyPageBackgroundWorker.eAction.Berechnen)
             {
                 // The confirmation only appears when the recalculation reported no error.
-                if (_result != null && _result.Fehlermeldung == LohnResult.eFehlermeldungList.Kein)
+                if (_result != null && _result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                     MyRadWindow.AlertAsync("GlobalHeader-NeuBerechnet", false, null);
             }
             if(action== drateTro.GlobalPages.MyPageBackgroundWorker.eAction.Verarbeiten1)

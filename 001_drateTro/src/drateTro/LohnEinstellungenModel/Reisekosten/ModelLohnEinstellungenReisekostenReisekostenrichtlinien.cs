@@ -359,7 +359,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
             // For the three-month rule the block is shown for every value except Inaktiv.
             AbweichendeErstattungDienstreiseVisibility = (AktRichtlinie.ErstattungKfzDienstreisen == DataReisekostenStammReisekostenrichtlinie.eErstattungKfzDienstreisen.Abweichend ? Visibility.Visible : Visibility.Collapsed);
             AbweichendeErstattungFahrtenWohnungTaetigkeitVisibility = (AktRichtlinie.ErstattungWohnungErsteTaetigkeitsstaette == DataReisekostenStammReisekostenrichtlinie.eErstattungWohnungErsteTaetigkeitsstaette.Abweichend ? Visibility.Visible : Visibility.Collapsed);
-            DreiMonatsregelVisibility = (AktRichtlinie.DreiMonatsregel != DataReisekostenStammReisekostenrichtlinie.eDreiMonatsregel.Inaktiv ? Visibility.Visible : Visibility.Collapsed);
+            DreiMonatsregelVisibility = (AktRichtlinie.DreiMonatsregel != DataReisekostenStammReisekostenrichtlinie.eDreiMonatsregel.Ignorieren ? Visibility.Visible : Visibility.Collapsed);
             AbweichendeErstattungBerufskraftfahrerVisibility = (AktRichtlinie.PauschaleBerufskraftfahrer == DataReisekostenStammReisekostenrichtlinie.ePauschaleBerufskraftfahrer.Abweichend ? Visibility.Visible : Visibility.Collapsed);
         }
 

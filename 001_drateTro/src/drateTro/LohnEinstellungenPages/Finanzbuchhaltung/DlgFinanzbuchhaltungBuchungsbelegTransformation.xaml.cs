@@ -92,7 +92,7 @@ public partial class DlgFinanzbuchhaltungBuchungsbelegTransformation : MyRadWind
 
         // These flags drive which inputs the dialog enables; they are recomputed on every combo
         // box change.
-        IsArtTransformationSet = AktTransformation?.ArtTransformation != DataBridalorFinanzbuchhaltungBuchungsbelegTransformation.eArtTransformation.Unbestimmt;
+        IsArtTransformationSet = AktTransformation?.ArtTransformation != DataBridalorFinanzbuchhaltungBuchungsbelegTransformation.eArtTransformation.Keine;
         IsBuchungErsetzen = (AktTransformation?.ArtTransformation == DataBridalorFinanzbuchhaltungBuchungsbelegTransformation.eArtTransformation.BuchungErsetzen);
     }
 

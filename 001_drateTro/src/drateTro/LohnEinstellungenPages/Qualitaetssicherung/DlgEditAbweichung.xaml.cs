@@ -70,7 +70,7 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
 
             // Initialize combo box values (like other dialogs)
             CbBasisAbweichung.ItemsSource = DataQsStammRegelAbweichungen.TableBasisAbweichung
-                .Where(item => item.Wert != DataQsStammRegelAbweichungen.eBasisAbweichung.NICHT_DEFINIERT)
+                .Where(item => item.Wert != DataQsStammRegelAbweichungen.eBasisAbweichung.Unbekannt)
                 .ToList();
 
             // This must run after the copy has been made, because it reads the working copy and
@@ -289,7 +289,7 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
             else
             {
                 var allowed = DataQsStammRegelAbweichungen.TableArtAbweichung
-                    .Where(item => item.Wert != DataQsStammRegelAbweichungen.eArtAbweichung.NICHT_DEFINIERT)
+                    .Where(item => item.Wert != DataQsStammRegelAbweichungen.eArtAbweichung.Unbekannt)
                     .ToList();
 
                 CbArtAbweichung.ItemsSource = allowed;
@@ -328,7 +328,7 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
         /// </summary>
         private bool IsNummerAndNameRequired(DataQsStammRegelAbweichungen.eBasisAbweichung basisAbweichung)
         {
-            return basisAbweichung != DataQsStammRegelAbweichungen.eBasisAbweichung.NICHT_DEFINIERT
+            return basisAbweichung != DataQsStammRegelAbweichungen.eBasisAbweichung.Unbekannt
                 && basisAbweichung != DataQsStammRegelAbweichungen.eBasisAbweichung.Auszahlungsbetrag
                 && basisAbweichung != DataQsStammRegelAbweichungen.eBasisAbweichung.Gesamtbrutto
                 && basisAbweichung != DataQsStammRegelAbweichungen.eBasisAbweichung.Nettobetrag
@@ -357,14 +357,14 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
         private bool ValidateInput()
         {
             // Validate Basis Abweichung
-            if (Abweichung.BasisAbweichung == DataQsStammRegelAbweichungen.eBasisAbweichung.NICHT_DEFINIERT)
+            if (Abweichung.BasisAbweichung == DataQsStammRegelAbweichungen.eBasisAbweichung.Unbekannt)
             {
                 MyRadWindow.Alert(@"GlobalHeader-MsgQsBasisAbweichungWaehlen");
                 return false;
             }
 
             // Validate Art Abweichung
-            if (Abweichung.ArtAbweichung == DataQsStammRegelAbweichungen.eArtAbweichung.NICHT_DEFINIERT)
+            if (Abweichung.ArtAbweichung == DataQsStammRegelAbweichungen.eArtAbweichung.Unbekannt)
             {
                 MyRadWindow.Alert(@"GlobalHeader-MsgQsArtAbweichungWaehlen");
                 return false;

@@ -132,7 +132,7 @@ namespace drateTro.LohnLohnarchivPages.Organigramm
         private void FuegeAttributHinzu(
             privoRo.Lohn.Auswertungen.Organigramm.DataBridalorOrganigramm.eAttribut attribut)
         {
-            if (attribut == privoRo.Lohn.Auswertungen.Organigramm.DataBridalorOrganigramm.eAttribut.Keins)
+            if (attribut == privoRo.Lohn.Auswertungen.Organigramm.DataBridalorOrganigramm.eAttribut.Keines)
             {
                 return;
             }
@@ -278,7 +278,7 @@ namespace drateTro.LohnLohnarchivPages.Organigramm
             get
             {
                 // Vacancies are never counted as persons, even with the Person node kind.
-                return Daten.KnotenArt == privoRo.Lohn.Auswertungen.Organigramm.DataBridalorOrganigrammMitarbeiter.eKnotenArt.Person
+                return Daten.KnotenArt == privoRo.Lohn.Auswertungen.Organigramm.DataBridalorOrganigrammMitarbeiter.eKnotenArt.Mitarbeiter
                     && !Daten.IsVakant;
             }
         }
