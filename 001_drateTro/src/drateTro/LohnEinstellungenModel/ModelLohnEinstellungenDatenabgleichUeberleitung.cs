@@ -253,7 +253,7 @@ namespace drateTro.LohnEinstellungenModel
             {
                 return;
             }
-            if (tabelle.Sonderfunktion == DataLohnDatenabgleichUeberleitungTabelle.eFunktion.Keine)
+            if (tabelle.Sonderfunktion == eSonderfunktion.Keine)
             {
                 return;
             }
@@ -289,7 +289,7 @@ namespace drateTro.LohnEinstellungenModel
                 return;
             }
 
-            IsTargetSelectVisible = (ueberleitung.Sonderfunktion != DataLohnDatenabgleichUeberleitungTabelle.eFunktion.Keine);
+            IsTargetSelectVisible = (ueberleitung.Sonderfunktion != eSonderfunktion.Keine);
 
             // Exactly one of the string and integer editors is shown: integer targets get the
             // integer editor, every other data type the string one.

@@ -206,7 +206,7 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
         {
             // Variables without a special function never conflict with each other, so any number
             // of them may share an area.
-            if (variable.VariableSonderfunktion == DataZeiterfassungStammVariable.eSonderfunktion.Keine)
+            if (variable.VariableSonderfunktion == DataZeiterfassungStammVariable.eVariableSonderfunktion.Keine)
                 return false;
 
             return TableZeiterfassungVariablen.Any(v =>
