@@ -515,7 +515,7 @@ public void OnDatevLohnClick()
  }
 
  // Undefiniert means the dialog was left without choosing a billing type.
- if( dlg.Auswahl == MyGlobalEnums.eAbrechnungsart.Undefiniert) return;
+ if( dlg.Auswahl == MyGlobalEnums.eAbrechnungsart.Unbekannt) return;
 
  DataLohnMonatsdatenVorerfassungVorlaufParam param = new DataLohnMonatsdatenVorerfassungVorlaufParam();
 
@@ -546,7 +546,7 @@ public void OnDatevLohnClick()
         {
          LohnResult result = WebApiLohn.Execute( LohnRequestXamarin.eCommand.MonatsdatenErzeugeLohnvorlaufAlles, request);
 
-         if( result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.Ok)
+         if( result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
              if( result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.DatevStammdatenserverNichtAktiv)
                  MyRadWindow.AlertAsync("GlobalHeader-DatevStammdatenserverNichtAktiv");
