@@ -44,7 +44,7 @@ namespace drateTro.Global {
 		#endregion
 
 		#region ExcelWorksheet
-		public static ExcelWorksheet AddWorksheet(this ExcelFile excel, string name) {
+		public static ExcelWorksheet AddWorksheet(this ExcelFile excel, string name = null) {
 			if(string.IsNullOrWhiteSpace(name)) {
 				name=MyGlobal.GetTranslation("GlobalHeader-Tabelle1");
 			}

@@ -17,8 +17,7 @@ namespace drateTro.Global
             var listPdf = new List<GdPicturePDF>();
 
             CombinePdf(aktFolder, listPdf, druckEinstellungen, printFlags);
-            var sammelmappe = new GdPicturePDF();
-            sammelmappe.MergeDocuments(listPdf.ToArray());
+            var sammelmappe = new GdPicturePDF().MergeDocuments(listPdf.ToArray());
             foreach (var pdf in listPdf)
             {
                 pdf.CloseDocument();

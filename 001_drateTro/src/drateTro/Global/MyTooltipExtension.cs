@@ -16,7 +16,7 @@ namespace drateTro.Global
         /// Tooltips are looked up by the window's full type name, "#", and the element name; a
         /// variante above 1 adds a two-digit suffix, so variante 3 gives "...#BtnSave-03".
         /// </summary>
-        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante)
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante = 1)
         {
             string item = element.Name;
             string index = parentWindow.GetType().FullName + "#" + item;

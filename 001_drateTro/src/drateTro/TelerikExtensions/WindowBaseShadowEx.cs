@@ -23,7 +23,7 @@ namespace drateTro.TelerikExtensions
 
         public static bool GetIsShadow(WindowBase obj) => obj?.GetValue(IsShadowProperty) is bool val && val;
 
-        public static void SetIsShadow(this WindowBase obj, bool value) => obj?.SetValue(IsShadowProperty, value);
+        public static void SetIsShadow(this WindowBase obj, bool value = true) => obj?.SetValue(IsShadowProperty, value);
 
         private static void propchange(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
