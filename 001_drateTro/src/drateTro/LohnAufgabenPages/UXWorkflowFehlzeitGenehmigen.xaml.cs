@@ -2,6 +2,7 @@ using drateTro.GlobalPages;
 using drateTro.UserControls;
 using drateTro.LohnAufgabenModel;
 using Telerik.Windows.Controls.Calendar;
+using System.Windows.Controls;
 
 namespace drateTro.LohnAufgabenPages
 {

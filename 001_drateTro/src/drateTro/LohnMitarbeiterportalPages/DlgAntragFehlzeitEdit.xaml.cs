@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Controls;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalModel;
 using drateTro.TelerikExtensions;

@@ -1,4 +1,5 @@
 using Lohn = privoRo.Lohn;
+using Telerik.Windows.Controls;
 
 namespace drateTro.UserControls;
 
