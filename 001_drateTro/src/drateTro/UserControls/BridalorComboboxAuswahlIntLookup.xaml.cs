@@ -9,7 +9,7 @@ using System.Windows.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using static drateTro.Global.MyGlobal;
-using static drateTro.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using Telerik.Windows.Controls.AutoSuggestBox;
 using static privoRo.Global.MyGlobal;
 

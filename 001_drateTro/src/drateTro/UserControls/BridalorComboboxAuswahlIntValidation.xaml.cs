@@ -5,7 +5,7 @@ using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using static drateTro.Global.MyGlobal;
-using static drateTro.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.UserControls
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using static drateTro.Global.MyGlobal;
-using static drateTro.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 using static privoRo.Global.MyGlobal;
 
 namespace drateTro.UserControls

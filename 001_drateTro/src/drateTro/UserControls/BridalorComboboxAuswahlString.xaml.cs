@@ -3,7 +3,7 @@ using privoRo.Global;
 using System.Windows;
 using System.Windows.Controls;
 using static drateTro.Global.MyGlobal;
-using static drateTro.Global.MyGlobalEnums;
+using static privoRo.Global.MyGlobalEnums;
 
 namespace drateTro.UserControls
 {
