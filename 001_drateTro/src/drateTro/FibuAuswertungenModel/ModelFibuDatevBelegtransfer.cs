@@ -115,5 +115,7 @@ namespace drateTro.FibuAuswertungenModel
             get { return _backgroundAction; }
             set { SetProperty(ref _backgroundAction, value); }
         }
+
+        public MyPageBackgroundWorker.eAction EinstellungenChangedAction => MyPageBackgroundWorker.eAction.RefreshAuswertungen;
     }
 }

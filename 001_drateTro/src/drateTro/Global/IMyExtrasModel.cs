@@ -9,6 +9,9 @@ namespace drateTro.Global
     {
         MyExtrasPage.eAction BackgroundAction { get; set; }
         void BeginRefresh();
-        void EndRefresh();
+        /// <summary>
+        /// A model that fills its tables on the worker has nothing left to do here.
+        /// </summary>
+        void EndRefresh() { }
     }
 }

@@ -16,6 +16,7 @@ using System.Linq.Expressions;
 using System.Windows;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using static privoRo.Global.MyGlobalEnums;
+using DataLohnAuswertungEinstellungenBase = privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenBase;
 
 namespace drateTro.LohnAuswertungenNeu
 {

@@ -78,9 +78,4 @@ namespace drateTro.LohnDmsModel
             MainModel.ParentPage.ToolbarItems.BtnListLabel.Visibility = Visibility.Collapsed;
         }
     }
-
-    /// <summary>
-    /// Raised by a page to ask its host to run the given background action.
-    /// </summary>
-    public delegate void RefreshDataEvent(MyBackgroundWorkerPage.eAction action);
 }

@@ -1,5 +1,6 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
+using drateTro.LohnFibu.LohnFibuBase;
 using drateTro.LohnFibu.LohnFibuDefault;
 using drateTro.Session;
 using System.Windows.Controls;

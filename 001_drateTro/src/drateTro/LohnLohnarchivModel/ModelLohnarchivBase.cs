@@ -13,7 +13,6 @@ using System.Xml.Serialization;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using static System.Net.Mime.MediaTypeNames;
-using static privoRo.Global.DataCombobox;
 using static privoRo.Lohn.LohnRequest;
 using Image = System.Windows.Controls.Image;
 using Color = System.Windows.Media.Color;

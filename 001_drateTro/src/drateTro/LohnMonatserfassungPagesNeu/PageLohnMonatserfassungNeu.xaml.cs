@@ -39,7 +39,7 @@ public partial class PageLohnMonatserfassungNeu : MyPageBackgroundWorker
     {
         // The folder view is created only once the page is loaded, so a view is built only when
         // the page is actually shown.
-        _model?.OnCreateChildPage(MonatserfassungNeuChildPageType.MonatserfassungMappenView);
+        _model?.OnCreateChildPage(MonatserfassungNeuChildPageType.MappenView);
     }
 
     private void RadButton_Click(object sender, System.Windows.RoutedEventArgs e)

@@ -1,5 +1,6 @@
 #nullable enable
 using drateTro.Global;
+using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel;
 using drateTro.UserControls;
 using System.Windows;

@@ -16,7 +16,6 @@ using System.Windows.Shapes;
 using Telerik.Documents.Core.Fonts;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Documents.Fixed.Model.Fonts;
-using static drateTro.GlobalPages.MyPage;
 using static privoRo.Global.MyGlobalEnums;
 using Application = System.Windows.Application;
 using Binding = System.Windows.Data.Binding;

@@ -1296,7 +1296,7 @@ namespace drateTro.LohnReisekostenModel
     /// Only the two edit dialogs have a viewer; with any other parent this is null and previews are
     /// skipped.
     /// </summary>
-    public MySingleFileViewerLohn MyViewer
+    public UserControls.MySingleFileViewerLohn MyViewer
     {
       get
       {

@@ -737,6 +737,20 @@ namespace drateTro.WebApi
             return result;
         }
 
+        /// <summary>
+        /// The typed forms of Execute: the same request, with the answer given as the caller's
+        /// result type.
+        /// </summary>
+        public static TResult Execute<TResult>(privoRo.Lohn.LohnRequestXamarin.eCommand cmd, privoRo.Lohn.LohnRequest param) where TResult : privoRo.Lohn.LohnResult
+        {
+            return (TResult)Execute(cmd, param);
+        }
+
+        public static TResult Execute<TRequest, TResult>(privoRo.Lohn.LohnRequestXamarin.eCommand cmd, TRequest param) where TRequest : privoRo.Lohn.LohnRequest where TResult : privoRo.Lohn.LohnResult
+        {
+            return (TResult)Execute(cmd, param);
+        }
+
     }
 
     public class WebApiSession : WebApiBase

@@ -519,6 +519,8 @@ namespace privoRo.Global
             LohnPrueferzugriff,
             ZugriffsrechteAdminLight,
             PremiumFunktionen,
+            Werkzeug,
+            Lohn_ReisekostenBetrieb,
         }
         #endregion
 
