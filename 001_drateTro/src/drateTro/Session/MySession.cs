@@ -18,7 +18,7 @@ namespace drateTro.Session
     /// The session of the signed-in user: the ids and keys the server gave at login, the companies
     /// the user may open, the current company and employee, and the settings kept per login.
     /// </summary>
-    public static class MySession
+    public static partial class MySession
     {
         private static readonly DataLohnSessionMain _session = new DataLohnSessionMain();
         private static readonly RadObservableCollection<SessionDataMandant> _listeMandanten = new RadObservableCollection<SessionDataMandant>();
@@ -250,28 +250,6 @@ namespace drateTro.Session
         public static SessionDataMandant GetMandant(int mandantLfdNr)
         {
             return _listeMandanten.FirstOrDefault(m => m.MandantLfdNr == mandantLfdNr);
-        }
-
-        /// <summary>
-        /// Makes the company with that number current through the page factory, which also rebuilds
-        /// the menus; an unknown number changes nothing.
-        /// </summary>
-        public static void SelectMandant(int mandantLfdNr, bool refreshChildContent)
-        {
-            var mandant = GetMandant(mandantLfdNr);
-            if (mandant == null)
-            {
-                return;
-            }
-
-            if (MyPageFactory._instance != null)
-            {
-                MyPageFactory._instance.SelectMandant(mandant, refreshChildContent);
-            }
-            else
-            {
-                AktMandant = mandant;
-            }
         }
 
         /// <summary>

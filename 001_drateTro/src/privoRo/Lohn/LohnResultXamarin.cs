@@ -1039,6 +1039,10 @@ namespace privoRo.Lohn {
             /// added after this one.
             /// </summary>
             DatensatzWirdVerwendet,
+            /// <summary>
+            /// Nothing was changed by the request; no error to show.
+            /// </summary>
+            NichtsGeaendert,
         }
 
         #endregion enums
