@@ -175,7 +175,7 @@ namespace drateTro
 
 			// A null response (timeout, network error or bad JSON) counts as "no maintenance", so
 			// an unreachable status server never blocks login.
-			if (response != null && response.Mode != DataServerStatusClient.eServerStatus.ServerOk)
+			if (response != null && response.Mode != DataServerStatusClient.eMode.KeineNachricht)
 			{
 				DlgWartung wartung = new DlgWartung(response);
 
@@ -505,6 +505,7 @@ namespace drateTro
 			this._toolbarItems.BtnUnionUser = this.BtnUnionUser;
 			this._toolbarItems.BtnUnlock = this.BtnUnlock;
 			this._toolbarItems.BtnUserInfo = this.BtnUserInfo;
+			this._toolbarItems.BtnHome = this.BtnHome;
 			this._toolbarItems.DateJahr = this.DateJahr;
 			this._toolbarItems.LblJahr = this.LblJahr;
 			this._toolbarItems.MyBusyIndicator = this.MyBusyIndicator;

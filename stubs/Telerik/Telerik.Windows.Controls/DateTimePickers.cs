@@ -15,6 +15,15 @@ namespace Telerik.Windows.Controls.Calendar
         Decade
     }
 
+    /// <summary>The view of a calendar: days of a month, months of a year, years of a decade or decades of a century.</summary>
+    public enum DisplayMode
+    {
+        MonthView,
+        YearView,
+        DecadeView,
+        CenturyView
+    }
+
     public enum CalendarButtonType
     {
         Date,
@@ -398,6 +407,13 @@ namespace Telerik.Windows.Controls
                 SetCurrentValue(SelectedDateProperty2, SelectedDate);
                 RaiseEvent(new SelectionChangedEventArgs(SelectionChangedEvent, e.RemovedItems, e.AddedItems));
             };
+        }
+
+        /// <summary>The view in the calendar's terms over the WPF calendar mode; the WPF calendar has no century view and shows decades for it.</summary>
+        public new Telerik.Windows.Controls.Calendar.DisplayMode DisplayMode
+        {
+            get => base.DisplayMode == CalendarMode.Month ? Telerik.Windows.Controls.Calendar.DisplayMode.MonthView : base.DisplayMode == CalendarMode.Year ? Telerik.Windows.Controls.Calendar.DisplayMode.YearView : Telerik.Windows.Controls.Calendar.DisplayMode.DecadeView;
+            set => base.DisplayMode = value == Telerik.Windows.Controls.Calendar.DisplayMode.MonthView ? CalendarMode.Month : value == Telerik.Windows.Controls.Calendar.DisplayMode.YearView ? CalendarMode.Year : CalendarMode.Decade;
         }
 
         public DateTime? SelectedValue

@@ -452,4 +452,15 @@ namespace Telerik.Windows.Controls
             return DialogResult;
         }
     }
+
+    /// <summary>A glyph of an icon font; fonts are registered once under a name that glyphs refer to.</summary>
+    public class RadGlyph : FrameworkElement
+    {
+        private static readonly Dictionary<string, FontFamily> _fonts = new Dictionary<string, FontFamily>();
+
+        public static void RegisterFont(FontFamily fontFamily, string fontName)
+        {
+            _fonts[fontName] = fontFamily;
+        }
+    }
 }

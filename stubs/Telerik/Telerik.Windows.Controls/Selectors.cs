@@ -387,6 +387,17 @@ namespace Telerik.Windows.Controls
             set => SetValue(IsPaneOpenProperty, value);
         }
 
+        /// <summary>Expanded shows the pane with the item texts; Compact and Minimal close the pane.</summary>
+        public static readonly DependencyProperty DisplayModeProperty = DependencyProperty.Register(
+            nameof(DisplayMode), typeof(NavigationViewDisplayMode), typeof(RadNavigationView),
+            new PropertyMetadata(NavigationViewDisplayMode.Expanded, (d, e) => ((RadNavigationView)d).IsPaneOpen = (NavigationViewDisplayMode)e.NewValue == NavigationViewDisplayMode.Expanded));
+
+        public NavigationViewDisplayMode DisplayMode
+        {
+            get => (NavigationViewDisplayMode)GetValue(DisplayModeProperty);
+            set => SetValue(DisplayModeProperty, value);
+        }
+
         public event Telerik.Windows.RadRoutedEventHandler ItemClick
         {
             add => AddHandler(ItemClickEvent, value);
@@ -408,5 +419,12 @@ namespace Telerik.Windows.Controls
 
     public class RadNavigationViewItem : ListBoxItem
     {
+    }
+
+    public enum NavigationViewDisplayMode
+    {
+        Minimal,
+        Compact,
+        Expanded
     }
 }

@@ -705,7 +705,7 @@ namespace drateTro.Controls
             return brush ?? palette.DayHeaderForeground;
         }
 
-        internal Brush SelectDayHighlightBrush(DateTime dt, eDayKind? vkind, MyCalendarPalette palette = null)
+        internal Brush SelectDayHighlightBrush(DateTime dt, eDayKind? vkind = null, MyCalendarPalette palette = null)
         {
             if (palette == null) palette = LastPalette ?? MyCalendarPalette.Default;
             Brush brush = null;

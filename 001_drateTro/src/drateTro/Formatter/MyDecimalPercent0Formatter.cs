@@ -6,6 +6,7 @@ using System.Windows;
 using drateTro.Global;
 using System.Windows.Controls;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.Formatter
 {

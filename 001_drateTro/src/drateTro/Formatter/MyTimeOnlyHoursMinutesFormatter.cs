@@ -3,6 +3,7 @@ using privoRo.Global;
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using TimeOnly = privoRo.Global.TimeOnly;
 
 namespace drateTro.Formatter
 {

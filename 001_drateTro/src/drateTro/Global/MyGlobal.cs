@@ -279,5 +279,13 @@ namespace drateTro.Global
 
         public static bool IsLoggingActive { get { return Instance._isLoggingActive; } }
 
+        /// <summary>
+        /// Help areas whose tooltips are shared by all windows of the area.
+        /// </summary>
+        public enum HelpCategory
+        {
+            LohnMonatsdaten
+        }
+
     }
 }

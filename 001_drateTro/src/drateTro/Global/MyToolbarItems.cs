@@ -82,6 +82,7 @@ namespace drateTro.Global
         private RadButton _btnUnionUser;
         private RadButton _btnUnlock;
         private RadButton _btnUserInfo;
+        private RadButton _btnHome;
         private RadMenu _btnMenu;
         private Telerik.Windows.Controls.Label _lblJahr;
         private RadDateTimePicker _dateJahr;
@@ -165,6 +166,7 @@ namespace drateTro.Global
             _btnUnionUser = new RadButton();
             _btnUnlock = new RadButton();
             _btnUserInfo = new RadButton();
+            _btnHome = new RadButton();
             _btnMenu = new RadMenu();
             _lblJahr = new Telerik.Windows.Controls.Label();
             _dateJahr = new RadDateTimePicker();
@@ -1216,6 +1218,20 @@ namespace drateTro.Global
             set
             {
                 _btnUserInfo = value;
+            }
+        }
+
+        // Button Home; its visibility follows the page factory's home page, so Reset leaves it as it is.
+        public RadButton BtnHome
+        {
+            get
+            {
+                return _btnHome;
+            }
+
+            set
+            {
+                _btnHome = value;
             }
         }
 

@@ -16,7 +16,7 @@ namespace drateTro.Global
         /// Tooltips are looked up by the window's full type name, "#", and the element name; a
         /// variante above 1 adds a two-digit suffix, so variante 3 gives "...#BtnSave-03".
         /// </summary>
-        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante = 1)
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante = 1, int align = 0)
         {
             string item = element.Name;
             string index = parentWindow.GetType().FullName + "#" + item;
@@ -26,6 +26,52 @@ namespace drateTro.Global
                 index += "-" + variante.ToString("00");
             }
 
+            SetToolTip(element, index, (TextAlignment)align);
+        }
+
+        /// <summary>
+        /// Enabled asks the server again for the tooltip of the element, so a text changed since
+        /// the first call is shown.
+        /// </summary>
+        public enum eRefreshState
+        {
+            Disabled,
+            Enabled
+        }
+
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, eRefreshState refreshState)
+        {
+            if (refreshState == eRefreshState.Enabled)
+            {
+                _tooltips?.Remove(parentWindow.GetType().FullName + "#" + element.Name);
+            }
+            SetToolTip(element, parentWindow);
+        }
+
+        /// <summary>
+        /// The tooltips of a help category are shared by all windows of that category, so the key
+        /// is the category and the element name, e.g. "LohnMonatsdaten#EdtBemerkung".
+        /// </summary>
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, MyGlobal.HelpCategory category)
+        {
+            SetToolTip(element, category.ToString() + "#" + element.Name, TextAlignment.Left);
+        }
+
+        /// <summary>
+        /// The help image type also shows the help cursor over the element, so the user sees that
+        /// it carries a help text.
+        /// </summary>
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, DelLanguageSwitch.eImageType imageType)
+        {
+            SetToolTip(element, parentWindow);
+            if (imageType == DelLanguageSwitch.eImageType.Help)
+            {
+                element.Cursor = System.Windows.Input.Cursors.Help;
+            }
+        }
+
+        private static void SetToolTip(FrameworkElement element, string index, TextAlignment align)
+        {
             // The cache is shared by all windows and is filled lazily on the first call.
             if (_tooltips == null)
             {
@@ -61,7 +107,7 @@ namespace drateTro.Global
                     FontSize = 14,
                     Margin = new Thickness(5, 5, 5, 5),
                     HorizontalAlignment = HorizontalAlignment.Left,
-                    TextAlignment = TextAlignment.Left,
+                    TextAlignment = align,
                 };
                 title.Text = tooltip.Ueberschrift;
                 title.HorizontalAlignment = HorizontalAlignment.Left;
@@ -70,7 +116,7 @@ namespace drateTro.Global
                 {
                     Margin = new Thickness(5, 0, 5, 5),
                     HorizontalAlignment = HorizontalAlignment.Left,
-                    TextAlignment = TextAlignment.Left,
+                    TextAlignment = align,
                 };
                 txt.Text = tooltip.Text;
                 txt.TextWrapping = TextWrapping.WrapWithOverflow;

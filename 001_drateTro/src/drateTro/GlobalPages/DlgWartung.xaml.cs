@@ -58,8 +58,8 @@ namespace drateTro.GlobalPages
             var meldungEn = ServerStatus?.MessageEn??"";
 
 
-            // Any UI language other than De gets the English title and message.
-            if (Global.MyGlobal.SpracheUI== MyGlobal.eSprache.De)
+            // Any UI language other than deutsch gets the English title and message.
+            if (Global.MyGlobal.SpracheUI== MyGlobal.eSprache.deutsch)
             {
                 Title = ServerStatus.TitleDe;
                 Message = meldungDe.Replace("<br>", Environment.NewLine);

@@ -14,6 +14,7 @@ using Telerik.Windows.Controls.GridView;
 using drateTro.Session;
 using privoRo.Session;
 using drateTro.Global;
+using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.GlobalPages
 {

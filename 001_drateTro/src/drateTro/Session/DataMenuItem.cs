@@ -6,6 +6,7 @@ using privoRo.Global;
 using privoRo.Lohn;
 using Telerik.Windows.Controls.Data.Validation;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.Session
 {

@@ -100,7 +100,7 @@ public partial class DlgMandantAuswaehlen : MyRadWindowBase
          return;
       }
 
-      Auswahl = ((RadRowItem)row).Item as SessionDataMandant;
+      Auswahl = ((Telerik.Windows.Controls.RadRowItem)row).Item as SessionDataMandant;
       Close();
    }
 

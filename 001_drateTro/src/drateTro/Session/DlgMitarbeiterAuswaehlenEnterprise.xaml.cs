@@ -93,7 +93,7 @@ public partial class DlgMitarbeiterAuswaehlenEnterprise : MyRadWindowBase
          return;
       }
 
-      Auswahl = ((RadRowItem)row).Item as DataLohnMitarbeiterlisteEnterprise;
+      Auswahl = ((Telerik.Windows.Controls.RadRowItem)row).Item as DataLohnMitarbeiterlisteEnterprise;
       Close();
    }
 

@@ -90,7 +90,7 @@ public partial class DlgMitarbeiterAuswaehlenNeu : MyRadWindowBase
          return;
       }
 
-      Auswahl = ((RadRowItem)row).Item as DataLohnMitarbeiterliste;
+      Auswahl = ((Telerik.Windows.Controls.RadRowItem)row).Item as DataLohnMitarbeiterliste;
       Close();
    }
 

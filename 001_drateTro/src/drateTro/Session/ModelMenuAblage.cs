@@ -5,6 +5,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using privoRo.Global;
 using privoRo.Session;
+using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.Session
 {

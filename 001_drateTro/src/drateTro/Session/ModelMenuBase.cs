@@ -8,6 +8,7 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Session;
+using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.Session
 {
@@ -118,9 +119,9 @@ namespace drateTro.Session
             if (attrPageName == null) return;
             MyGlobal.eModul page = attrPageName.ZugriffsrechtModul;
 
-            // The Unbekannt module is never looked up, so such a page depends on the access right
+            // The Kein module is never looked up, so such a page depends on the access right
             // alone.
-            if (page != MyGlobal.eModul.Unbekannt)
+            if (page != MyGlobal.eModul.Kein)
             {
                 zugriffsrechtOk |= aktMandant.Module.ContainsKey(page);
             }

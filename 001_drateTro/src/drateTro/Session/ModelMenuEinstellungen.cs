@@ -6,6 +6,7 @@ using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
 using privoRo.Session;
+using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.Session
 {

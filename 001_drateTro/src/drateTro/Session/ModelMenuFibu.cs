@@ -7,6 +7,7 @@ using drateTro.Global;
 using privoRo.Global;
 using privoRo.Fibu;
 using privoRo.Session;
+using MyGlobal = privoRo.Global.MyGlobal;
 
 namespace drateTro.Session
 {

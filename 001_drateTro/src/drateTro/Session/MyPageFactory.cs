@@ -528,6 +528,11 @@ namespace drateTro.Session
 			}
 		}
 
+        /// <summary>
+        /// True once a dashboard has been remembered as the home page, so the home button has a target.
+        /// </summary>
+        public static bool IsHome => _instance?._pageHome != null;
+
         public static IMyPage CurrentPage 
         { 
             get => _instance?._mainWindow?.MyFrame?.Content as IMyPage; 
