@@ -11,6 +11,8 @@ using NCalc;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.TelerikExtensions
 {

@@ -7,6 +7,7 @@ using drateTro.Formatter;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace drateTro.TelerikExtensions
 {

@@ -11,6 +11,8 @@ using System.Windows.Data;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using Label = System.Windows.Controls.Label;
+using Expression = NCalc.Expression;
 
 namespace drateTro.TelerikExtensions
 {
@@ -57,7 +59,7 @@ namespace drateTro.TelerikExtensions
             {
                 return CreateDateTimeCellElement(cell, dataItem);
             }
-            else if (Feld.Einheit == MyGlobalEnums.eEinheit._Inaktiv)
+            else if (Feld.Einheit == MyGlobalEnums.eEinheit.Inaktiv)
             {
                 return CreateInaktivCellElement(cell, dataItem);
             }

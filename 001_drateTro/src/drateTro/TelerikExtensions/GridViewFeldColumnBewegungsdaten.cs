@@ -13,6 +13,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.TelerikExtensions
 {
@@ -48,7 +49,7 @@ namespace drateTro.TelerikExtensions
             {
                 return CreateDateTimeCellElement(cell, dataItem);
             }
-            else if (Feld.Einheit == MyGlobalEnums.eEinheit._Inaktiv)
+            else if (Feld.Einheit == MyGlobalEnums.eEinheit.Inaktiv)
             {
                 return CreateInaktivCellElement(cell, dataItem);
             }

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.TelerikExtensions
 {

@@ -3,6 +3,7 @@ using Telerik.Windows.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace drateTro.TelerikExtensions
 {

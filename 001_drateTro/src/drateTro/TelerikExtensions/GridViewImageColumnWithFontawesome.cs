@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace drateTro.TelerikExtensions
 {

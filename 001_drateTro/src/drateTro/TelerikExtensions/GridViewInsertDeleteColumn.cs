@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace drateTro.TelerikExtensions
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace drateTro.TelerikExtensions
 {

@@ -8,6 +8,7 @@ using privoRo.Global;
 using privoRo.Lohn.Zeiterfassung;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using Label = System.Windows.Controls.Label;
 
 
 namespace drateTro.TelerikExtensions

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.ScheduleView;
+using Control = System.Windows.Controls.Control;
 
 namespace drateTro.TelerikExtensions
 {

@@ -18,7 +18,7 @@ namespace drateTro.TelerikExtensions
         /// <summary>
         /// Only the first of several dropped files is used. Returns "" when no name can be read.
         /// </summary>
-        public static string GetFileName(DragEventArgs e)
+        public static string GetFileName(this DragEventArgs e)
         {
             DataObject dataObject = e.Data as DataObject;
             if (dataObject != null)
@@ -45,7 +45,7 @@ namespace drateTro.TelerikExtensions
             return "";
         }
 
-        public static bool IsValidFileType(DragEventArgs e)
+        public static bool IsValidFileType(this DragEventArgs e)
         {
             // Payloads in the DataAblageQueryFile format are accepted without checking any file
             // name.
@@ -57,15 +57,15 @@ namespace drateTro.TelerikExtensions
             if (string.IsNullOrWhiteSpace(filename))
                 return false;
             // A file is accepted only if its extension maps to an Ablage file type other than
-            // nichts.
-            return DataAblageFile.ConvertFileExtension(extension) != privoRo.Ablage.Eum.EnumAblageFiletype.nichts;
+            // Unbekannt.
+            return DataAblageFile.ConvertFileExtension(extension) != privoRo.Global.MyGlobalEnums.eDateiformat.Unbekannt;
         }
 
         /// <summary>
         /// Returns the first file's bytes. Returns null when there is no file, it cannot be read,
         /// or no content stream is present.
         /// </summary>
-        public static byte[] GetFileContent(DragEventArgs e)
+        public static byte[] GetFileContent(this DragEventArgs e)
         {
             DataObject dataObject = e.Data as DataObject;
             if (dataObject != null)

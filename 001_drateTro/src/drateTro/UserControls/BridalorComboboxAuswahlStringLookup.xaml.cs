@@ -9,6 +9,7 @@ using privoRo.Global;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.AutoSuggestBox;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {

@@ -22,6 +22,7 @@ using static privoRo.Global.MyGlobalEnums;
 using System.Windows.Media.Animation;
 using Telerik.Windows.Controls;
 using System.Reflection;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {

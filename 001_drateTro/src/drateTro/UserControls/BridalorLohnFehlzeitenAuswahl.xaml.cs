@@ -74,7 +74,7 @@ namespace drateTro.UserControls
             {
                 // Programmatic changes, such as those from OnWertChanged, are ignored so that
                 // showing a chosen name does not refilter the suggestions.
-                case TextChangeReason.Programmatic:
+                case TextChangeReason.ProgrammaticChange:
                     break;
                 case TextChangeReason.UserInput:
                     // Case-insensitive substring match on the display name under the current

@@ -45,7 +45,7 @@ namespace drateTro.UserControls
             GridAuswahl.ItemsSource = mainModel.TableStichworte;
             GridAuswahl.RowActivated += GridAuswahl_RowActivated;
 
-            this.MyResize(width: 1600, height: 1000);
+            this.MyResize(1600, 1000);
 
             this.Loaded += DlgSalaryFileImportDocument_Loaded;
         }

@@ -9,6 +9,7 @@ using privoRo.Lohn;
 using privoRo.Session;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {

@@ -101,7 +101,7 @@ namespace drateTro.UserControls
         {
             // Registration waits for Loaded because Model is usually bound and may still be null
             // in the constructor.
-            var aaa = Model?.Register(this);
+            Model?.Register(this);
 
             
         }

@@ -43,7 +43,7 @@ namespace drateTro.UserControls
         {
             // Registration waits for Loaded because a bound Model is usually not yet available in
             // the constructor.
-            var aaa = Model?.Register(this);
+            Model?.Register(this);
         }
     }
 }

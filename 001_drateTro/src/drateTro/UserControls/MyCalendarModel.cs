@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using Label = System.Windows.Controls.Label;
 using System.Windows.Media;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {

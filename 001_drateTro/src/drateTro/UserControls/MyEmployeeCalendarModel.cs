@@ -9,6 +9,8 @@ using System.Windows.Data;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Diagrams;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.UserControls
 {

@@ -266,7 +266,7 @@ public class MyPDFHelper
         foreach (var item in pdfDataList) {
             counter++;
             var ms = new MemoryStream(item);
-            ms.Seek(offset: 0, origin: SeekOrigin.Begin); // Die Position des Streams auf Anfang setzen
+            ms.Seek(0, SeekOrigin.Begin); // Die Position des Streams auf Anfang setzen
             merger.AppendFile(ms, null);
         }
     

@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GdPicture14.WPF;
 using drateTro.DmsModel;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {

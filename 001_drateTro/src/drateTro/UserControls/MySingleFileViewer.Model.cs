@@ -1,4 +1,7 @@
 using System.IO;
+using System;
+using System.Windows;
+using privoRo.Ablage;
 
 namespace drateTro.UserControls;
 

@@ -20,8 +20,10 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls;
+using DocumentFormat = GdPicture14.DocumentFormat;
 
 public class MySingleFileViewerAUBetaPreviewModel
 {

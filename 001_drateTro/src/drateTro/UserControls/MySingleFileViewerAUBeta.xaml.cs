@@ -226,7 +226,7 @@ namespace drateTro.UserControls
             {
                 Title = MyGlobal.GetTranslation("GlobalHeader-AuswahlSpeichern"),
                 InitialDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal),
-                DefaultExt = _model.DmsDocumentBase.Dateiformat.ConvertFileExtension(),
+                DefaultExt = DataAblageFile.ConvertFileExtension(_model.DmsDocumentBase.Dateiformat),
                 FileName = _model.DmsDocumentBase.Dateiname
             };
 

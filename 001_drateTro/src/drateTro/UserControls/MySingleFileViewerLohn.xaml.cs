@@ -17,6 +17,7 @@ using Telerik.Windows.DragDrop;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
 using GiveFeedbackEventArgs = Telerik.Windows.DragDrop.GiveFeedbackEventArgs;
 using DragDropEffects = System.Windows.DragDropEffects;
+using PdfControl = zendedor.Controls.PdfControl;
 
 namespace drateTro.UserControls;
 

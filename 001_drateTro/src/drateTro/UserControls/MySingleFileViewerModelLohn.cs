@@ -26,8 +26,10 @@ using Telerik.Windows.DragDrop;
 using static privoRo.Global.MyGlobalEnums;
 using MessageBox = System.Windows.MessageBox;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls;
+using DocumentFormat = GdPicture14.DocumentFormat;
 
 /// <summary>
 /// View model behind MySingleFileViewerLohn; every viewer call goes through Parent, so Parent must

@@ -1,5 +1,9 @@
 using Lohn = privoRo.Lohn;
 using Telerik.Windows.Controls;
+using System;
+using System.IO;
+using System.Windows;
+using privoRo.Ablage;
 
 namespace drateTro.UserControls;
 

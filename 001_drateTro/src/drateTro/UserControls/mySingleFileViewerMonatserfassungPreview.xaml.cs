@@ -20,9 +20,11 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using Telerik.Windows.DragDrop;
 using UserControl = System.Windows.Controls.UserControl;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.UserControls
 {
+    using DocumentFormat = GdPicture14.DocumentFormat;
     /// <summary>
     /// Interaction logic for MySingleFileViewerMonatserfassungPreview.xaml
     /// </summary>
