@@ -277,6 +277,22 @@ namespace GdPicture14
             }
         }
 
+        /// <summary>Turns the selected page clockwise by angle degrees (a multiple of 90).</summary>
+        public GdPictureStatus RotatePage(int angle)
+        {
+            if (_document == null || _page < 1)
+            {
+                return Status(GdPictureStatus.PdfNotLoaded);
+            }
+            if (angle % 90 != 0)
+            {
+                return Status(GdPictureStatus.InvalidParameter);
+            }
+            var page = Changing.Pages[_page - 1];
+            page.Rotate = ((page.Rotate + angle) % 360 + 360) % 360;
+            return Status(GdPictureStatus.OK);
+        }
+
         /// <summary>Removes page (1-based); the page after it, or the new last one, is selected.</summary>
         public GdPictureStatus DeletePage(int page)
         {

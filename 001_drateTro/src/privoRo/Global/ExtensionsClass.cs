@@ -320,7 +320,7 @@ namespace privoRo.Global
             return (beginnDerWoche, endeDerWoche);
         }
 
-        public static (DateTime BeginnDesQuartal, DateTime EndeDesQuartal) GetQuarterDateRange(DateTime dt, int quartal)
+        public static (DateTime BeginnDesQuartal, DateTime EndeDesQuartal) GetQuarterDateRange(this DateTime dt, int quartal)
         {
             // Quartal 1 → 1–3, Q2 → 4–6, usw.
             if (quartal < 1 || quartal > 4)
@@ -339,7 +339,7 @@ namespace privoRo.Global
         /// Unlike the overload above, quartal is not checked; a value outside 1 to 4 makes the
         /// DateTime constructor throw ArgumentOutOfRangeException.
         /// </summary>
-        public static (DateTime BeginnDesQuartal, DateTime EndeDesQuartal) GetQuarterDateRange(int quartal)
+        public static (DateTime BeginnDesQuartal, DateTime EndeDesQuartal) GetQuarterDateRange(this int quartal)
         {
             // Quartal 1 → 1–3, Q2 → 4–6, usw.
 
