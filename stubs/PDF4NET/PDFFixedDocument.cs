@@ -96,6 +96,13 @@ namespace O2S.Components.PDF4NET
             get { return Owner != null ? Owner.Document.Pages[Index] : _page; }
         }
 
+        /// <summary>The page's turn in degrees clockwise, a multiple of 90.</summary>
+        public int Rotation
+        {
+            get { return Page.Rotate; }
+            set { Page.Rotate = value; }
+        }
+
         public double Width
         {
             get { return Page.Width.Point; }

@@ -101,16 +101,12 @@ namespace zendedor.PdfModel.MyO2SPdf
         }
 
         /// <summary>
-        /// The document as it is shown, without removed pages. The PDF library offers no page
-        /// rotation, so a document with rotated pages cannot be written and is refused.
+        /// The document as it is shown: without removed pages, each page turned as it is shown.
         /// </summary>
         public override async Task<byte[]> GetModifiedDocumentDataAsync()
         {
-            if (Pages.Any(p => p.Rotation != 0))
-            {
-                throw new NotSupportedException(PdfControlResources.GetTextOrDefault("PdfControl-RotationNotSupported", "Rotated pages cannot be saved."));
-            }
-            if (!_pagesRemoved && GetCopyData() is byte[] data)
+            bool rotated = Pages.Any(p => p.Rotation != 0);
+            if (!_pagesRemoved && !rotated && GetCopyData() is byte[] data)
             {
                 return data;
             }
@@ -120,6 +116,10 @@ namespace zendedor.PdfModel.MyO2SPdf
                 {
                     lock (O2SPdfDocument)
                     {
+                        foreach (var page in Pages.OfType<MyO2SPdfPage>().Where(p => p.Rotation != 0 && p.O2SPdfPage != null))
+                        {
+                            page.O2SPdfPage.Rotation = (page.EffectiveRotation % 360 + 360) % 360;
+                        }
                         O2SPdfDocument.Save(ms);
                     }
                     return ms.ToArray();
