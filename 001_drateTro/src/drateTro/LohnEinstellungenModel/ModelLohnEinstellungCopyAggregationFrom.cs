@@ -8,6 +8,8 @@ using privoRo.Lohn;
 using privoRo.Session;
 using System;
 using System.Windows;
+using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMandantAuswaehlen = drateTro.LohnEinstellungenPages.DlgMandantAuswaehlen;
 
 namespace drateTro.LohnEinstellungenModel
 {

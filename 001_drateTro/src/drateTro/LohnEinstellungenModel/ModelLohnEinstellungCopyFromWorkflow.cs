@@ -11,6 +11,7 @@ using norbeVo.Workflows.Templates;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DlgMandantAuswaehlen = drateTro.LohnEinstellungenPages.DlgMandantAuswaehlen;
 
 namespace drateTro.LohnEinstellungenModel
 {

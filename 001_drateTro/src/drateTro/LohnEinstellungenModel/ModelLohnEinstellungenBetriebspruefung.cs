@@ -468,11 +468,11 @@ namespace drateTro.LohnEinstellungenModel
             // adds nothing.
             if (result?.LohnDatenabgleichDokument == null || result.LohnDatenabgleichDokument.Count < 1) return;
 
-            var row = result.LohnDatenabgleichDokument.FirstOrDefault();
+            var neuesDokument = result.LohnDatenabgleichDokument.FirstOrDefault();
 
-            TableDokumente.Add(row);
+            TableDokumente.Add(neuesDokument);
 
-            Parent.GridDokumente.SelectedItem = row;
+            Parent.GridDokumente.SelectedItem = neuesDokument;
         }
 
         public void SelectDokument(DataLohnDatenabgleichDokument dokument)

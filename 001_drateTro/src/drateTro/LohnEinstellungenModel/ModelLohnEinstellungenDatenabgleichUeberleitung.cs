@@ -10,6 +10,7 @@ using Telerik.Windows.Data;
 
 using drateTro.LohnEinstellungenPages;
 using drateTro.Global;
+using eSonderfunktion = privoRo.Lohn.Datenabgleich.DataLohnDatenabgleichUeberleitungTabelle.eSonderfunktion;
 
 namespace drateTro.LohnEinstellungenModel
 {

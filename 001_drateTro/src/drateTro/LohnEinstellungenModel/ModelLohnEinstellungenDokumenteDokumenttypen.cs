@@ -13,6 +13,7 @@ using Microsoft.Win32;
 using Telerik.Windows.Data;
 using GemBox.Spreadsheet;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {
@@ -109,10 +110,9 @@ namespace drateTro.LohnEinstellungenModel
                 // Table
                 foreach (DataDmsLohnStichwortPostart tableRow in ModelLohnStichwortPostart.Table)
                 {
-                    string funcBezeichung = DataCombobox<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
+                    string funcBezeichung = DataComboboxExtension<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
                         tableCombobox,
-                        tableRow.SpecialFunction,
-                        MyGlobal.Sprache);
+                        tableRow.SpecialFunction);
                     worksheet.Cells[row, 0].SetStringLeft(tableRow.BezeichnungDeutsch);
                     // The two flag columns show "x" when set and stay empty otherwise.
                     worksheet.Cells[row, 1].SetStringCenter(tableRow.IsMitMitarbeiternummer ? "x" : "");

@@ -25,6 +25,7 @@ namespace drateTro.LohnEinstellungenModel
 	using drateTro.LohnImport.LohnImportBase;
 	using drateTro.LohnImport.LohnImportJalneVia;
 	using privoRo.Lohn;
+	using MyGlobal = privoRo.Global.MyGlobal;
 
 	/// <summary>
 	/// View model for the settings area. It builds the navigation tree from the user's access
@@ -144,7 +145,7 @@ namespace drateTro.LohnEinstellungenModel
 					// A visible child forces its parent into the set, even when the parent's own
 					// right or modules would hide it. Without this, the child would have no
 					// top-level node to hang under and would not appear at all.
-					if ((item.MenupunktParent != DataRadTreeViewItem.eMenupunkt.Blank) && (!menupunkteMandant.ContainsKey(item.MenupunktParent)))
+					if ((item.MenupunktParent != DataRadTreeViewItem.eMenupunkt.Keiner) && (!menupunkteMandant.ContainsKey(item.MenupunktParent)))
 					{
 						// Every parent referenced by an entry must itself be a key in Menupunkte.
 						// The indexer throws KeyNotFoundException otherwise.
@@ -157,7 +158,7 @@ namespace drateTro.LohnEinstellungenModel
 			// inner loop by scanning the same set again.
 			foreach (DataRadTreeViewItem itemParent in menupunkteMandant.Values)
 			{
-				if (itemParent.MenupunktParent == DataRadTreeViewItem.eMenupunkt.Blank)
+				if (itemParent.MenupunktParent == DataRadTreeViewItem.eMenupunkt.Keiner)
 				{
 					RadTreeViewItem newItemTop = itemParent.AsTreeViewItem;
 					// The Auswertungen node does not take its children from the static menu

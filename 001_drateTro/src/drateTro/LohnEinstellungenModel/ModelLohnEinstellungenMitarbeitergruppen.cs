@@ -13,6 +13,7 @@ using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using static drateTro.WebApi.WebApiLohn;
 using static privoRo.Lohn.LohnRequestXamarin;
+using MyGlobal = drateTro.Global.MyGlobal;
 #nullable enable
 
 namespace drateTro.LohnEinstellungenModel

@@ -11,6 +11,7 @@ using privoRo.Dms;
 using privoRo.Global;
 using privoRo.Lohn;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {

@@ -14,6 +14,7 @@ using static drateTro.Global.MyGlobal;
 using static drateTro.WebApi.WebApiLohn;
 using static privoRo.Lohn.LohnRequestXamarin;
 using MyPageBackgroundWorker = drateTro.GlobalPages.MyPageBackgroundWorker;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {

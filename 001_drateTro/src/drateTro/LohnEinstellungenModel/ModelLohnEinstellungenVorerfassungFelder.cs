@@ -9,6 +9,7 @@ using drateTro.WebApi;
 using drateTro.Global;
 using drateTro.Session;
 using drateTro.LohnEinstellungenPages;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {
@@ -20,6 +21,10 @@ namespace drateTro.LohnEinstellungenModel
     {
         public DataGlobalEinstellungen AktEinstellungen { get; set; }
         public DataLohnLuGMandant LohnMandant { get; set; }
+        /// <summary>
+        /// The payroll client comes back only when the user may read it; without it no template row is opened.
+        /// </summary>
+        public bool IsZugriff_LohnmandantLesen => LohnMandant != null;
         public DataLohnMonatsdatenVorerfassungStamm AktLohnVorerfassungStamm { get; set; }
 
         private bool _isZuordnungEnabled;

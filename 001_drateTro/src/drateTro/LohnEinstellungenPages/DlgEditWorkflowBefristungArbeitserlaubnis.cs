@@ -16,6 +16,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {
@@ -95,7 +96,7 @@ namespace drateTro.LohnEinstellungenPages
             {
                 // Row activation opens the action editor without checking IsOk and without adding
                 // or replacing anything in TableAction.
-                var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, readOnly: !IsReadWrite);
+                var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, isReadOnly: !IsReadWrite);
                 dlg.AktWorkflowAction.CopyFrom(action);
                 dlg.ShowDialog();
             }
@@ -108,7 +109,7 @@ namespace drateTro.LohnEinstellungenPages
             // stay distinct.
             action.WorkflowActionGuid = Guid.NewGuid();
 
-            var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, readOnly: !IsReadWrite);
+            var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, isReadOnly: !IsReadWrite);
             dlg.AktWorkflowAction.CopyFrom(action);
             dlg.ShowDialog();
 

@@ -15,6 +15,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {
@@ -91,7 +92,7 @@ namespace drateTro.LohnEinstellungenPages
             {
                 // The action editor opens on activation without checking IsOk and without changing
                 // TableAction.
-                var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, readOnly: !IsReadWrite);
+                var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, isReadOnly: !IsReadWrite);
                 dlg.AktWorkflowAction.CopyFrom(action);
                 dlg.ShowDialog();
             }
@@ -103,7 +104,7 @@ namespace drateTro.LohnEinstellungenPages
             // A new GUID per added action keeps actions added in one session distinct.
             action.WorkflowActionGuid = Guid.NewGuid();
 
-            var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, readOnly: !IsReadWrite);
+            var dlg = new DlgEditWorkflowAction(action, TableGruppen, TableGruppenkategorien, TableStammAction, Header as string, null, null, null, null, null, isReadOnly: !IsReadWrite);
             dlg.AktWorkflowAction.CopyFrom(action);
             dlg.ShowDialog();
 

@@ -13,6 +13,7 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using System;
 using System.Windows;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {

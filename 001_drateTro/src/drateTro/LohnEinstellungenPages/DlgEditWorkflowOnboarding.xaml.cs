@@ -16,6 +16,7 @@ using System.ComponentModel;
 using System;
 using ReactiveUI;
 using ReactiveUI.Primitives;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {

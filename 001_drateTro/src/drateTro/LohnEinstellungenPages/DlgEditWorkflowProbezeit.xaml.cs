@@ -14,6 +14,7 @@ using drateTro.WebApi;
 using Telerik.Windows.Data;
 using privoRo.Global;
 using Kjs.AppLife.Update.Controller;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {

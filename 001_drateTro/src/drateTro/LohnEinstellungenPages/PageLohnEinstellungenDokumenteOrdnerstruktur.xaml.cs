@@ -10,6 +10,7 @@ using drateTro.LohnEinstellungenModel;
 using drateTro.LohnEinstellungenModel.Dokumente;
 using privoRo.Global;
 using privoRo.Lohn;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages
 {

@@ -33,6 +33,14 @@ namespace drateTro.LohnEinstellungenPages
         }
 
         /// <summary>
+        /// A right-click hands the mouse event to the model, which selects the row under the mouse.
+        /// </summary>
+        private void GridStammMandant_PreviewMouseRightButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            ((System.Windows.Input.ICommand)_model.CommandPreviewMouseRightButtonDown).Execute(e);
+        }
+
+        /// <summary>
         /// Refresh and page exit are passed straight to the model, which owns loading and saving.
         /// </summary>
         public override void BeginRefresh(MyPageBackgroundWorker.eAction action)

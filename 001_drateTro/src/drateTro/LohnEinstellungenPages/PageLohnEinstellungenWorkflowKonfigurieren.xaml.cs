@@ -8,6 +8,7 @@ using privoRo.Lohn.Workflow;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using GridViewComboBoxColumn = Telerik.Windows.Controls.GridViewComboBoxColumn;
 
 namespace drateTro.LohnEinstellungenPages
 {
