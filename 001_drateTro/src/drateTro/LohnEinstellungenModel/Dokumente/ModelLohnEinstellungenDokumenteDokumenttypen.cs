@@ -186,7 +186,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             // The server result is copied into the same instance rather than replacing it, so the
             // object added to the grid and selected below is the one holding the server's values.
             // A null result leaves the blank defaults and is rejected by the check that follows.
-            stichwortPostart.CopyFrom(result?.DmsLohnStichwortPostart);
+            stichwortPostart.CopyFrom(result?.DmsLohnStichwortPostart?.FirstOrDefault());
             // A number below 1 means the server did not create the entry (or returned nothing), so
             // the blank object is dropped and never reaches the grid.
             if (stichwortPostart.LohnPersonalakteStichwortPostartLfdNr < 1) return;
@@ -199,7 +199,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             LohnRequest request = new LohnRequest();
             request.DmsLohnStichwortPostart = stichwortPostart;
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectDmsLohnStichwortPostart, request);
-            stichwortPostart.CopyFrom(result?.DmsLohnStichwortPostart);
+            stichwortPostart.CopyFrom(result?.DmsLohnStichwortPostart?.FirstOrDefault());
         }
         public void SaveStichwortPostart(DataDmsLohnStichwortPostart stichwortPostart)
         {

@@ -16,6 +16,7 @@ using privoRo.Lohn.Dokumenttyp;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 public class ModelLohnEinstellungenDokumenteFilter: BindableBase
 {

@@ -13,6 +13,7 @@ using drateTro.TelerikExtensions;
 using System.Linq;
 using privoRo.Extras;
 using System.IO;
+using MyGlobal = drateTro.Global.MyGlobal;
 using RadTreeViewItem = Telerik.Windows.Controls.RadTreeViewItem;
 
 namespace drateTro.LohnEinstellungenModel.Dokumente

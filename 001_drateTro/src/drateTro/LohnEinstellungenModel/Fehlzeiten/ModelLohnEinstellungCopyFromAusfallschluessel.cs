@@ -16,6 +16,7 @@ using norbeVo.Workflows.Templates;
 using privoRo.Lohn.Integrationen.Gfos;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using DlgMandantAuswaehlen = drateTro.LohnEinstellungenPages.DlgMandantAuswaehlen;
 
 namespace drateTro.LohnEinstellungenModel.Fehlzeiten
 {

@@ -14,6 +14,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using privoRo.Lohn.Integrationen;
 using privoRo.Lohn.Integrationen.Dayforce;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Integrationen
 {

@@ -155,7 +155,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
                 return;
 
             // Returns without deleting anything when the user does not confirm the dialog.
-            if (MyRadWindow.Confirm("GlobalHeader-EinstellungLoeschen", false, parent:null) == false)
+            if (MyRadWindow.Confirm("GlobalHeader-EinstellungLoeschen", false, null) == false)
                 return;
 
             var request = new LohnRequest();

@@ -162,7 +162,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             if (integration == null || integration.BridalorIntegrationKerbosLfdNr < 1)
                 return;
 
-            if (MyRadWindow.Confirm("GlobalHeader-IntegrationLoeschen", false, parent: null) == false)
+            if (MyRadWindow.Confirm("GlobalHeader-IntegrationLoeschen", false, null) == false)
                 return;
 
             var request = new LohnRequest();

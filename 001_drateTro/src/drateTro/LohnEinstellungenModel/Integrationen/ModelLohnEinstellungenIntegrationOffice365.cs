@@ -152,7 +152,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             if (integration == null || integration.BridalorIntegrationOffice365LfdNr < 1)
                 return;
 
-            if (MyRadWindow.Confirm("GlobalHeader-IntegrationLoeschen", false, parent: null) == false)
+            if (MyRadWindow.Confirm("GlobalHeader-IntegrationLoeschen", false, null) == false)
                 return;
 
             var request = new LohnRequest();

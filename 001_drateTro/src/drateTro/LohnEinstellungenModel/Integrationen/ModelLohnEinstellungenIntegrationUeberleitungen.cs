@@ -17,6 +17,7 @@ using privoRo.Lohn.Integrationen.Personio;
 using ReactiveUI;
 using ReactiveUI.Primitives;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Integrationen;
 

@@ -11,6 +11,7 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
     using privoRo.Global;
     using privoRo.Lohn;
     using Telerik.Windows.Data;
+    using MyGlobal = drateTro.Global.MyGlobal;
 
     /// <summary>
     /// View model behind the page for assigning employees, employee groups, departments and the two

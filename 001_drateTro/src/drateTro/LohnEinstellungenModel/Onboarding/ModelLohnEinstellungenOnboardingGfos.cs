@@ -11,6 +11,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Integrationen.Gfos;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 
 namespace drateTro.LohnEinstellungenModel.Onboarding

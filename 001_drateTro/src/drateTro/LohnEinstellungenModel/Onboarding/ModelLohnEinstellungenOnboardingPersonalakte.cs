@@ -84,10 +84,10 @@ namespace drateTro.LohnEinstellungenModel.Onboarding
             // Creating is enabled only while no settings record exists and no add or update is
             // running. Null settings are filtered out, so the command stays disabled until the
             // first load delivers a record.
-            var canLoad = this.WhenAnyValue(x => x.AktMandantEinstellungen, x => x.IsBusy).Where(a => a.Item1 != null).Select(a => a.Item1.BridalorOnboardingMandantLfdNr < 1 && a.Item2 == false);
+            var canLoad = this.WhenAnyValue(x => x.AktMandantEinstellungen, x => x.IsBusy).Where(a => a.Property1 != null).Select(a => a.Property1.BridalorOnboardingMandantLfdNr < 1 && a.Property2 == false);
             // Reset needs an existing record (sequence number above 0) and no running add or
             // update.
-            var canUpdate = this.WhenAnyValue(x => x.AktMandantEinstellungen, x => x.IsBusy).Where(a => a.Item1 != null).Select(a => a.Item1.BridalorOnboardingMandantLfdNr > 0 && a.Item2 == false);
+            var canUpdate = this.WhenAnyValue(x => x.AktMandantEinstellungen, x => x.IsBusy).Where(a => a.Property1 != null).Select(a => a.Property1.BridalorOnboardingMandantLfdNr > 0 && a.Property2 == false);
             var x5 = this.WhenAnyValue(x => x.CanUpdate);
 
             CommandLoad = ReactiveCommand.CreateFromObservable(LoadAsync);

@@ -18,6 +18,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Gehaltsplanung;
 using privoRo.Lohn.Monatserfassung;
 using privoRo.Lohn.Auswertungen.Einstellungen;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Planung
 {

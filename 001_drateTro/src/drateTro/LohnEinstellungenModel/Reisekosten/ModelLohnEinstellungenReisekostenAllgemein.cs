@@ -9,6 +9,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Betriebsveranstaltung;
 using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 
 namespace drateTro.LohnEinstellungenModel.Reisekosten;

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Reisekosten
 {
@@ -315,7 +316,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
       IsEditEnabled = AktVerbuchung != null && string.IsNullOrWhiteSpace(AktVerbuchung.Ordnungsbegriff) == false;
       
       // The ledger settings are hidden only when Fibuanbindung is Keine.
-      FibuEinstellungenVisibility = AktEinstellungen.Fibuanbindung != eFibuanbindung.Keine ? Visibility.Visible : Visibility.Collapsed;
+      FibuEinstellungenVisibility = AktEinstellungen.Fibuanbindung != DataLohnBridalorStammFibuLohn.eFibuanbindung.Keine ? Visibility.Visible : Visibility.Collapsed;
     }
 
     public string Dateiname

@@ -5,6 +5,7 @@ using privoRo.Lohn;
 using privoRo.Global;
 using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Reisekosten
 {

@@ -1,3 +1,5 @@
+using drateTro.Global;
+
 namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 {
     public class ModelLohnEinstellungenZeiterfassungModell : privoRo.Global.BindableBase

@@ -1,3 +1,5 @@
+using drateTro.Global;
+
 namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 {
     public class ModelLohnEinstellungenZeiterfassungNfc : privoRo.Global.BindableBase

@@ -15,6 +15,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Zeiterfassung;
 using drateTro.LohnEinstellungenPages.Zeiterfassung;
 using drateTro.Session;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 {

@@ -12,6 +12,7 @@ using privoRo.Lohn.Zeiterfassung;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MyGlobal = drateTro.Global.MyGlobal;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 
 

@@ -13,6 +13,7 @@ using privoRo.Global;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using privoRo.Lohn.Zeiterfassung;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 {
@@ -105,8 +106,8 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
         void CreateColumns()
         {
             Parent.GridTerminals.Columns.Clear();
-            GridViewDataColumn colMandant = MyGridViewDataColumnExtension.CreateCultureInt(nameof(DataZeiterfassungStammTerminalMitarbeiterZuordnungClient.Mitarbeiternummer), 70, "GlobalHeader-MitarNr");
-            GridViewDataColumn colName = MyGridViewDataColumnExtension.CreateCultureStringLeft(nameof(DataZeiterfassungStammTerminalMitarbeiterZuordnungClient.Mitarbeitername), 250, "GlobalHeader-Mitarbeiter");
+            GridViewDataColumn colMandant = MyGridViewDataColumnExtension.CreateCultureInt(nameof(DataZeiterfassungStammTerminalZeileClient.Mitarbeiternummer), 70, "GlobalHeader-MitarNr");
+            GridViewDataColumn colName = MyGridViewDataColumnExtension.CreateCultureStringLeft(nameof(DataZeiterfassungStammTerminalZeileClient.Mitarbeitername), 250, "GlobalHeader-Mitarbeiter");
             colMandant.IsSortable = false;
             colName.IsSortable = false;
             Parent.GridTerminals.Columns.Add(colMandant);

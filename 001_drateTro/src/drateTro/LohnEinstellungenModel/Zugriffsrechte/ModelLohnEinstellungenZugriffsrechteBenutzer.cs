@@ -21,6 +21,7 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using GdPicture14;
 using GemBox.Spreadsheet;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 {

@@ -16,6 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 {

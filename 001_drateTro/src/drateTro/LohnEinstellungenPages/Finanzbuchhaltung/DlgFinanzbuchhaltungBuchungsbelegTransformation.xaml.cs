@@ -4,10 +4,12 @@ using privoRo.Global;
 using privoRo.Lohn.Finanzbuchhaltung;
 using NCalc;
 using ReactiveUI;
+using ReactiveUI.Primitives;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using Expression = NCalc.Expression;
 
 namespace drateTro.LohnEinstellungenPages.Finanzbuchhaltung;
 

@@ -15,6 +15,7 @@ using privoRo.Lohn.Qualitaetssicherung;
 using privoRo.Global;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
 {
