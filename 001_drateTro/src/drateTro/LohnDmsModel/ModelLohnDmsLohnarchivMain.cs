@@ -7,6 +7,7 @@ using privoRo.Global;
 using MyGlobal = privoRo.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Dms;
+using MyDmsEnums = privoRo.Dms.MyDmsEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,6 +8,7 @@ using drateTro.LohnDmsPages;
 using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Dms;
+using MyDmsEnums = privoRo.Dms.MyDmsEnums;
 using privoRo.Global;
 using privoRo.Lohn;
 using Telerik.Windows.Controls;

@@ -46,7 +46,7 @@ namespace drateTro.LohnMitarbeiterportalPages
         {
             // Rows that do not hold a DataReisekostenDashboardFilter are ignored, for example when
             // the grid has no item.
-            if ((e.Row as Telerik.Windows.Controls.GridViewRow)?.Item is not DataReisekostenDashboardFilter rec)
+            if ((e.Row as Telerik.Windows.Controls.GridView.GridViewRow)?.Item is not DataReisekostenDashboardFilter rec)
                 return;
 
             // AktReise must be set before the refresh starts, because the ReiseEdit action on the

@@ -60,7 +60,7 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 
             // Generating is only possible once a template is selected, so SelectedDokumentvorlage
             // is never null inside DokumentAusVorlageGenerierenAsync.
-            var canExecuteGenerieren = this.WhenAnyValue<ModelPersonalakteDokumentvorlagenAusVorlageErstellen, bool, DataDokumentvorlage>(
+            var canExecuteGenerieren = this.WhenAnyValue<ModelPersonalakteDokumentvorlagenAusVorlageErstellen, DataDokumentvorlage, bool>(
                 x => x.SelectedDokumentvorlage,
                 doc => doc != null);
             CommandSelectVorlage = ReactiveUI.ReactiveCommand.CreateFromObservable<ReactiveUI.Primitives.RxVoid, LohnResult>(SelectAllVorlagen);

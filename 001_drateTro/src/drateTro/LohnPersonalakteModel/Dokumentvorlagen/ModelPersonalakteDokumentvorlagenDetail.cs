@@ -67,16 +67,16 @@ public class ModelPersonalakteDokumentvorlagenDetail : ModelPersonalakteDokument
 
         CommandNeuesDokument = ReactiveCommand.CreateFromObservable(NeuesDokumentDialog);
 
-        CommandDeleteDokument = ReactiveCommand.CreateFromObservable(DeleteDokumentAsync, canDeleteDokument);
+        CommandDeleteDokument = ReactiveCommand.CreateFromObservable<RxVoid, LohnResult>(DeleteDokumentAsync, canDeleteDokument);
 
         CommandInsertSofortmeldung =
-            ReactiveCommand.CreateFromObservable(InsertSofortmeldungAsync);
+            ReactiveCommand.CreateFromObservable<DataDokumentvorlageRequestBase.eWeiterverarbeiterung, LohnResult>(InsertSofortmeldungAsync);
 
         CommandInsertBefreiungsantragRentenversicherung =
-            ReactiveCommand.CreateFromObservable(InsertBefreiungsantragAsync);
+            ReactiveCommand.CreateFromObservable<DataDokumentvorlageRequestBase.eWeiterverarbeiterung, LohnResult>(InsertBefreiungsantragAsync);
 
         CommandInsertSVRechtlicheBeurteilung =
-            ReactiveCommand.CreateFromObservable(InsertSVRechtlicheBeurteilungAsync);
+            ReactiveCommand.CreateFromObservable<DataDokumentvorlageRequestBase.eWeiterverarbeiterung, LohnResult>(InsertSVRechtlicheBeurteilungAsync);
 
         CreateButtonCaption = MyGlobal.GetTranslation("GlobalHeader-NeuesDokument");
 

@@ -106,7 +106,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             this.WhenAnyValue(x => x.IsMitarbeiterAnlegen, x => x.IsBarcodesErneutVersenden)
                 .Subscribe((param) =>
                 {
-                    IsCommandOkVisible = param.Item1 || param.Item2;
+                    IsCommandOkVisible = param.Property1 || param.Property2;
                 });
 
             // Changes are ignored until templates are loaded. An unknown number sets the main
