@@ -107,7 +107,7 @@ namespace drateTro.LohnMitarbeiterportalModel
 			LohnResult lohnResult = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMitarbeiterportalArbeitsunfaehigkeitZeile, lohnRequest);
 			// With a null result, CopyFrom receives null; what it does with null depends on its
 			// implementation.
-			AktArbeitsunfaehigkeitZeile.CopyFrom(lohnResult?.FehlzeitenArbeitsunfaehigZeileClient, fromDatabase: true);
+			AktArbeitsunfaehigkeitZeile.CopyFrom(lohnResult?.FehlzeitenArbeitsunfaehigZeileClient, true);
 			// This sets the field directly instead of going through IsReadOnly, so no change
 			// notification is raised for IsReadWrite or the visibility properties; bindings read
 			// before this call keep their old values.

@@ -190,7 +190,7 @@ namespace drateTro.LohnMitarbeiterportalModel
       // The backing field is set directly, so no change notification for IsReadOnly, IsReadWrite
       // or the visibilities is raised here.
       IsReadOnly1 = data.IsReadOnly;
-      int BelegId = data.BelegId;
+      var BelegId = data.BelegId;
       // The document is looked up by the row's BelegId; its access mode follows the row's
       // read-only flag.
       DmsDocumentBase = new DataDmsDocumentBase();

@@ -172,7 +172,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             // The read-only flag comes from the selected entry and decides both the viewer access
             // level and whether the open and modify buttons show.
             _isReadOnly = AktPosteingang.IsReadOnly;
-            string belegId = AktPosteingang.BelegId;
+            var belegId = AktPosteingang.BelegId;
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktPosteingang.BelegId;
             DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;

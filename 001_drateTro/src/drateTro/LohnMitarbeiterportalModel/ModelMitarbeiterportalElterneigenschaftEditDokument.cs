@@ -156,7 +156,7 @@ namespace drateTro.LohnMitarbeiterportalModel
         internal void Select(DataMitarbeiterportalDokumentPosteingang aktPosteingang)
         {
             AktPosteingang.CopyFrom(aktPosteingang);
-            string belegId = AktPosteingang.BelegId;
+            var belegId = AktPosteingang.BelegId;
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktPosteingang.BelegId;
             DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;

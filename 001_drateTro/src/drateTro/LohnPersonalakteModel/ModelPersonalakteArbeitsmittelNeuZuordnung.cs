@@ -216,7 +216,7 @@ namespace drateTro.LohnPersonalakteModel
 
                 // Any choice other than Cancel removes the document from the list, whichever of
                 // the two server calls was made. Cancel leaves both server and list untouched.
-                if (model.AuswahlAktion != ModelLohnarchivArbeitsmittelDokumentLoeschen.DialogAction.Cancel)
+                if (model.AuswahlAktion != ModelLohnarchivArbeitsmittelDokumentLoeschen.DialogAction.Abbrechen)
                 {
                     this.UploadedFiles.Remove(aktDocument);
 

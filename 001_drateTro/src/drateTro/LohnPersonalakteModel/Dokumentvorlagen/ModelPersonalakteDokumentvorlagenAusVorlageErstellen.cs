@@ -62,7 +62,7 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
             // is never null inside DokumentAusVorlageGenerierenAsync.
             var canExecuteGenerieren = this.WhenAnyValue<ModelPersonalakteDokumentvorlagenAusVorlageErstellen, DataDokumentvorlage, bool>(
                 x => x.SelectedDokumentvorlage,
-                doc => doc != null);
+                (Func<DataDokumentvorlage, bool>)(doc => doc != null));
             CommandSelectVorlage = ReactiveUI.ReactiveCommand.CreateFromObservable<ReactiveUI.Primitives.RxVoid, LohnResult>(SelectAllVorlagen);
             CommandDokumentGenerieren = ReactiveUI.ReactiveCommand.CreateFromObservable<ReactiveUI.Primitives.RxVoid, LohnResult>(DokumentAusVorlageGenerierenAsync, canExecuteGenerieren);
             CommandCancel = ReactiveUI.ReactiveCommand.Create(LoadUebersichtdokumente);

@@ -67,7 +67,7 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
 
             // Delete and the edit dialog are enabled only while a template is selected. The
             // CanDeleteDokument right is kept separately for the view to use.
-            var canExecuteDelete = this.WhenAnyValue<ModelPersonalakteDokumentvorlagenVerwaltenViewModel, DataDokumentvorlage, bool>(x => x.SelectedDokumentvorlage, dokument => dokument != null);
+            var canExecuteDelete = this.WhenAnyValue(x => x.SelectedDokumentvorlage, (Func<DataDokumentvorlage, bool>)(dokument => dokument != null));
             CommandDeleteVorlage = ReactiveCommand.CreateFromObservable<DataDokumentvorlage, LohnResult>(DeleteVorlageAsync, canExecuteDelete);
 
             CommandEditVorlageDialog = ReactiveCommand.Create<DataDokumentvorlage, RxVoid>(document =>

@@ -170,7 +170,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             get => _isWiedereintritt;
             // Both mode properties use the one flag, so each setter raises change notices for both
             // names.
-            set => SetPropertyEx(ref _isWiedereintritt, value, nameof(IsNeueinstellung), notify2: nameof(IsWiedereintritt));
+            set => SetPropertyEx(ref _isWiedereintritt, value, nameof(IsNeueinstellung), onPropertyChanged2: nameof(IsWiedereintritt));
         }
 
         public bool IsNeueinstellung
@@ -181,7 +181,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                 // The inverted value is set through a local copy and then written back, because
                 // the negated field cannot be passed by ref.
                 var v = !_isWiedereintritt;
-                SetPropertyEx(ref v, value, nameof(IsWiedereintritt), notify2: nameof(IsNeueinstellung));
+                SetPropertyEx(ref v, value, nameof(IsWiedereintritt), onPropertyChanged2: nameof(IsNeueinstellung));
                 _isWiedereintritt = !v;
             }
         }
