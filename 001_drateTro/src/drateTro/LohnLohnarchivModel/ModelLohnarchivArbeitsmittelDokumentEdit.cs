@@ -14,6 +14,7 @@ using System.Windows;
 using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using static privoRo.Lohn.LohnRequestXamarin;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnLohnarchivPages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnLohnarchivModel
 {

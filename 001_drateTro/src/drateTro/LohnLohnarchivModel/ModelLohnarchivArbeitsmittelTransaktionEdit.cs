@@ -20,6 +20,7 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using drateTro.Global;
 using MyGlobal = drateTro.Global.MyGlobal;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnLohnarchivPages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnLohnarchivModel
 {

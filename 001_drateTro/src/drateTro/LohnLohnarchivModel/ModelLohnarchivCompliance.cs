@@ -44,7 +44,7 @@ namespace drateTro.LohnLohnarchivModel
             IsReadOnly = true;
 
             // The delete command can execute only while a document is selected.
-            var hasSelectedDokument = this.WhenAnyValue(x => x.SelectedComplianceDokument, (complianceDokument) => complianceDokument != null);
+            var hasSelectedDokument = this.WhenAnyValue(x => x.SelectedComplianceDokument, (DataComplianceStammDokument complianceDokument) => complianceDokument != null);
             CommandSelectAllComplianceDokumente = ReactiveCommand.CreateFromObservable<RxVoid, LohnResult>(SelectAllComplianceDokumente);
             CommandCreateComplianceDokument = ReactiveCommand.Create<RxVoid, RxVoid>(CreateComplianceDokumentDialog);
             CommandDeleteComplianceDokument = ReactiveCommand.CreateFromObservable<DataComplianceStammDokument, LohnResult>(DeleteComplianceDokument, hasSelectedDokument);

@@ -22,6 +22,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using Telerik.Windows.Data;
+using DlgMitarbeiterAuswaehlen = drateTro.UserControls.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnLohnarchivModel
 {
@@ -135,7 +136,7 @@ namespace drateTro.LohnLohnarchivModel
                 });
 
             var isCanExecute = this
-                .WhenAnyValue(x => x.AktDokument, (complianceDokument) => complianceDokument != null);
+                .WhenAnyValue(x => x.AktDokument, (DataComplianceStammDokument complianceDokument) => complianceDokument != null);
 
             // Gate for commands that need a stored document: true only for a non-null AktDokument
             // with a number greater than zero.

@@ -29,9 +29,9 @@ namespace drateTro.LohnLohnarchivModel
 			// is only filled after the page is known.
 			this.WhenAnyValue(x => x.Werte, x => x.ParentPage).Subscribe((p) => 
 			{
-				RadObservableCollection<DataLohnarchivEntgelttabelle.DataWertBase> model = p.Item1;
+				RadObservableCollection<DataLohnarchivEntgelttabelle.DataWertBase> model = p.Property1;
 
-				if (p.Item2 != null)
+				if (p.Property2 != null)
 				{
 					LocalDataSourceProvider dataProvider = this.ParentPage?.Resources["dataProvider"] as LocalDataSourceProvider;
 

@@ -509,7 +509,7 @@ namespace drateTro.LohnLohnarchivModel
             // g1=[A,B] and g2=[C,D]. Pages before the first GUID collect under Guid.Empty.
             foreach (var item in tempScannedFiles)
             {
-                var guids = MyPDFHelper.GetBarcodes(item, MyPDFHelper.eBarcodeType.QRCode, true).ExtractGuidsAll();
+                var guids = MyHelpers.ExtractGuidsAll(MyPDFHelper.GetBarcodes(item, MyPDFHelper.eBarcodeType.QRCode, true));
                 // When a page carries several GUIDs, only the first one extracted is used.
                 var newGuid = guids.Count > 0 ? guids.First() : currentGuid;
                 var pages = guidPageDictionary.ContainsKey(newGuid) ? guidPageDictionary[newGuid] : new List<byte[]>();

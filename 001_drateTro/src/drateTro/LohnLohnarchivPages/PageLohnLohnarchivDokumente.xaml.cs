@@ -2,6 +2,7 @@ namespace drateTro.LohnLohnarchivPages
 {
     using System.Windows;
     using System.Windows.Controls;
+    using drateTro.Global;
     using drateTro.GlobalPages;
     using drateTro.LohnLohnarchivModel;
     using privoRo.Lohn;

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.LohnModel
 {

@@ -16,6 +16,15 @@ namespace drateTro.LohnPages
     /// </summary>
     public partial class PageLohnMonatsdatenVorerfassungArbeitsunfaehig : Page, IMyPageLohnMonatsdaten
     {
+        /// <summary>
+        /// Position of the combobox columns in GridFehlzeiten, in the order of the XAML columns.
+        /// </summary>
+        public enum eGridFehlzeitenArbeitsunfaeig
+        {
+            Mitarbeiter,
+            Fehlzeitenart
+        }
+
         public PageLohnMonatsdatenVorerfassungArbeitsunfaehig()
         {
             // The model is created before InitializeComponent and wired up before the grid is

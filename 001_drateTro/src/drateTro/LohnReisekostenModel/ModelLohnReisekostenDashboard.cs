@@ -13,6 +13,7 @@ using drateTro.Session;
 using drateTro.LohnMitarbeiterportalPages;
 using drateTro.LohnPersonalaktePages;
 using System.Windows;
+using DlgMitarbeiterAuswaehlen = drateTro.LohnPersonalaktePages.DlgMitarbeiterAuswaehlen;
 
 namespace drateTro.LohnReisekostenModel
 {

@@ -45,7 +45,7 @@ namespace drateTro.LohnReisekostenPages
         private void GridBelege_RowActivated(object sender, Telerik.Windows.Controls.GridView.RowEventArgs e)
         {
             // A row whose item is not a trip component passes null to the model.
-            _model.ReisebestandteilBearbeiten((e.Row as RadRowItem).Item as IReisekostenReisebestandteil);
+            _model.ReisebestandteilBearbeiten((e.Row as Telerik.Windows.Controls.RadRowItem).Item as IReisekostenReisebestandteil, false);
         }
 
         private void PageReiseNeuBeleg_Loaded(object sender, RoutedEventArgs e)

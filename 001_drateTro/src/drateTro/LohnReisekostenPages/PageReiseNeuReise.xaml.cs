@@ -44,7 +44,7 @@ namespace drateTro.LohnReisekostenPages
         {
             // Opens the clicked leg for editing through the model; a non-component item arrives as
             // null.
-            _model.ReisebestandteilBearbeiten((e.Row as RadRowItem).Item as IReisekostenReisebestandteil);
+            _model.ReisebestandteilBearbeiten((e.Row as RadRowItem).Item as IReisekostenReisebestandteil, false);
         }
 
         private void PageReiseNeuReise_Loaded(object sender, RoutedEventArgs e)
