@@ -16,6 +16,7 @@ using Telerik.Windows.DragDrop;
 using Telerik.Windows.DragDrop.Behaviors;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
 using GiveFeedbackEventArgs = Telerik.Windows.DragDrop.GiveFeedbackEventArgs;
+using System;
 
 namespace drateTro.AblagePages
 {

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using privoRo.Excel;
 using drateTro.Session;
 using Microsoft.Win32;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.ExtrasModel;
 

@@ -19,7 +19,7 @@ public partial class DlgLoginBearbeiten : GlobalPages.MyRadWindowBase
     /// A null login means a new login is created; an existing one is edited in place and its name
     /// cannot be changed.
     /// </summary>
-    public DlgLoginBearbeiten(ModelExtrasZugriffsrechteKanzlei model, DataExtrasZugriffLogin aktLogin)
+    public DlgLoginBearbeiten(ModelExtrasZugriffsrechteKanzlei model, DataExtrasZugriffLogin aktLogin = null)
     {
         InitializeComponent();
 

@@ -13,6 +13,7 @@ using drateTro.WebApi;
 using privoRo.Global;
 using drateTro.LohnAnleitungPages;
 using drateTro.TelerikExtensions;
+using Label = System.Windows.Controls.Label;
 
 namespace drateTro.LohnAnleitungModel
 {

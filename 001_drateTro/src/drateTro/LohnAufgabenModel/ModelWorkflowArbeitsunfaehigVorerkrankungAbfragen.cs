@@ -27,6 +27,7 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.Pivot;
 using Telerik.Windows.Data;
 using MyGlobal = drateTro.Global.MyGlobal;
+using ReactiveUI.Primitives;
 
 namespace drateTro.LohnAufgabenModel;
 

@@ -137,7 +137,7 @@ namespace drateTro.LohnAufgabenModel
                 {
                     // Both branches assign a document with Id = BelegId, so the viewer always gets
                     // the current document id, 0 included.
-                    if (AktArbeitsunfaehigkeitZeile.BelegId == 0)
+                    if (AktArbeitsunfaehigkeitZeile.BelegId == Guid.Empty)
                     {
                         CurrentViewer.DmsDocumentBase = new DataDmsDocumentBase
                         {

@@ -15,6 +15,7 @@ using System.Windows.Controls;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
+using static drateTro.Global.RadObservableCollectionExtension;
 
 namespace drateTro.LohnAufgabenModel;
 

@@ -7,6 +7,7 @@ using privoRo.Lohn.Reisekosten;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using TrackChanges = privoRo.Lohn.Personalstammdaten.DataPersonalakteTrackChanges;
+using static drateTro.Global.RadObservableCollectionExtension;
 
 namespace drateTro.LohnAufgabenModel;
 

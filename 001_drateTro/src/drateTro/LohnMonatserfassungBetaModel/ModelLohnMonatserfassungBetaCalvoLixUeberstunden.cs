@@ -60,7 +60,7 @@ namespace drateTro.LohnMonatserfassungBetaModel {
         public void ImportPlanday() {
             var request = new LohnRequest() { LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr };
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonatsdatenVorerfassungCalvolixUeberstunden, request);
-            if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                 string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                 new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
             }
@@ -106,7 +106,7 @@ namespace drateTro.LohnMonatserfassungBetaModel {
             }
             var request = new LohnRequest() { LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr };
             var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungCalvolixUeberstunden, request);
-            if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+            if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                 string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                 new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
                 // On failure nothing is reloaded, so the grid keeps the pre-posting rows.

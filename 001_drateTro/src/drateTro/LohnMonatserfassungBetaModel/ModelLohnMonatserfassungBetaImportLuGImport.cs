@@ -56,13 +56,13 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 LohnRequest request = new LohnRequest() { LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr };
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungLohnUndGehaltImport, request);
-                if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
                 }
                 // The success notice needs a non-null result with no error code. A null result
                 // shows nothing.
-                if (result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, Parent);
                 }
             }

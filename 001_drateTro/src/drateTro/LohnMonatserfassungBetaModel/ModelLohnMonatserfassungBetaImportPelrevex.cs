@@ -72,14 +72,14 @@ namespace drateTro.LohnMonatserfassungBetaModel
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungPelreVexStundenloehne, request);
 
                 var sage50Sort = Parent;
-                if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL)
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, sage50Sort).ShowDialog();
                 }
                 // A null result fails both checks, so the user sees neither an error nor the
                 // confirmation.
-                if (result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL)
+                if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, sage50Sort);
                 }

@@ -55,13 +55,13 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 LohnRequest request = new LohnRequest() { LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr };
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungWerteZeilenweise, request);
-                if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
                 }
                 // Shown only for a non-null result without an error. An error result gets the
                 // dialog above instead.
-                if (result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, Parent);
                 }
             }

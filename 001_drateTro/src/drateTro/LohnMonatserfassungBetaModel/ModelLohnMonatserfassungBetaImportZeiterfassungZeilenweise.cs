@@ -56,13 +56,13 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 LohnRequest request = new LohnRequest() { LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr };
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungZeiterfassungZeilenweise, request);
-                if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
                 }
                 // A null result from the server reaches neither branch, so the user gets no
                 // feedback.
-                if (result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, Parent);
                 }
             }

@@ -69,13 +69,13 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 request.LohnMonatsdatenVorerfassungMappeLfdNr = AktMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungZeitkarten, request);
-                if (result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert(MyGlobal.GetTranslation("Global-Fehler"), result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, Parent).ShowDialog();
                     // On error the document list is left as it was, so it still shows the previous
                     // run.
                     return;
-                } if (result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL) {
+                } if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     // Cleared even when the server returns no documents, so an empty result
                     // empties the list.
                     TableDmsDocuments.Clear();

@@ -64,13 +64,13 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ImportMonatsdatenVorerfassungMelvonorPlanIstVergleich, request);
 
                 var sage50Sort = Parent;
-                if(result != null && result.Fehlermeldung != Global.Enums.eLohnFehlermeldungCode.NULL) {
+                if(result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
                     new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, sage50Sort).ShowDialog();
                 }
                 // The result is written only on success with non-empty content. An empty success
                 // saves nothing and shows nothing.
-                if(result?.Fehlermeldung == Global.Enums.eLohnFehlermeldungCode.NULL && result.Content != null && result.Content.Length > 0) {
+                if(result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler && result.Content != null && result.Content.Length > 0) {
                     string path = Path.GetDirectoryName(dateiname);
                     string name = Path.GetFileNameWithoutExtension(dateiname);
                     string ext = Path.GetExtension(dateiname);

@@ -103,7 +103,7 @@ namespace drateTro.LohnTicketPages
 
             // Create stays disabled until a known request type is picked; eUnbekannt means none is
             // selected yet.
-            BtnErstellen.IsEnabled = _model.ArtTicket != eArtHR.eUnbekannt;
+            BtnErstellen.IsEnabled = _model.ArtTicket != DataBridalorTicket.eArtTicket.Unbekannt;
         }
 
         private void OnAnlegenClick(object sender, RoutedEventArgs e)

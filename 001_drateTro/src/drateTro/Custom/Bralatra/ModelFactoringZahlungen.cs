@@ -134,7 +134,7 @@ namespace drateTro.Custom.Bralatra
                     else
                     {
                         // Unmatched invoice lines are flagged red for manual handling.
-                        zeile.RowBackground = MyGlobal.eColor.Rot;
+                        zeile.RowBackground = MyGlobalEnums.eColor.Rot;
                     }
                 }
             }

@@ -282,7 +282,7 @@ namespace drateTro.Custom.Bralatra
                     // Only commercial invoices (code 380) not flagged red count as matched;
                     // everything else, including code 0 from a parse failure, goes to the open
                     // sheet.
-                    var ok = zeile.DocCode == 380 && zeile.RowBackground != privoRo.Global.MyGlobal.eColor.Rot;
+                    var ok = zeile.DocCode == 380 && zeile.RowBackground != privoRo.Global.MyGlobalEnums.eColor.Rot;
                     var ws = ok ? wsOk : wsMangle;
                     // Post-increment: the current row is written and the counter for that sheet
                     // moves on.

@@ -276,7 +276,7 @@ namespace drateTro.Custom.Bralatra
                 {
                     // Matched means code 380 and not flagged red; all other lines, including code
                     // 0 from a parse failure, go to the open sheet.
-                    var ok = zeile.DocCode == 380 && zeile.RowBackground != privoRo.Global.MyGlobal.eColor.Rot;
+                    var ok = zeile.DocCode == 380 && zeile.RowBackground != privoRo.Global.MyGlobalEnums.eColor.Rot;
                     var ws = ok ? wsOk : wsMangle;
                     // Post-increment writes the current row and advances only that sheet's
                     // counter.

@@ -59,7 +59,7 @@ namespace drateTro.CustomPages.Bralatra {
             _table.Clear();
             if(IsZugeordneteZeilenAusblenden) {
                 foreach(var zeile in _model.RemAdv.Zeilen)
-                    if(zeile.RowBackground == MyGlobal.eColor.Rot)
+                    if(zeile.RowBackground == MyGlobalEnums.eColor.Rot)
                         _table.Add(zeile);
             }
             else 
