@@ -6,24 +6,12 @@ namespace drateTro.LohnEinstellungenPages {
     /// <summary>
     /// PageLohnEinstellungenFehlzeitenart
     /// </summary>
-    public partial class PageLohnEinstellungenFehlzeitenart : drateTro.GlobalPages.MyPageEinstellungen, System.Windows.Markup.IComponentConnector {
+    public partial class PageLohnEinstellungenFehlzeitenart : drateTro.GlobalPages.MyPageEinstellungen {
         
         
         private drateTro.LohnEinstellungenModel.Fehlzeiten.ModelLohnEinstellungenFehlzeitenarten _model;
         
         
-        internal Telerik.Windows.Controls.RadGridView GridFehlzeitenarten;
-        
-        internal drateTro.BridalorControls.BridalorCombobox CbFehlzeitengruppe;
-        
-        internal drateTro.BridalorControls.BridalorCombobox CbWorkflow;
-        
-        internal drateTro.BridalorControls.BridalorCombobox CbAusfallschluessel;
-        
-        internal drateTro.BridalorControls.BridalorCombobox CbZIndex;
-        
-        private bool _contentLoaded;
-
         public PageLohnEinstellungenFehlzeitenart() {
             this._model = new drateTro.LohnEinstellungenModel.Fehlzeiten.ModelLohnEinstellungenFehlzeitenarten();
             this.InitializeComponent();
@@ -98,63 +86,6 @@ namespace drateTro.LohnEinstellungenPages {
         public override void OnPageExit()
         {
             this._model.OnPageExit();
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "10.0.12.0")]
-        public void InitializeComponent() {
-            if (this._contentLoaded) {
-                return;
-            }
-            this._contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/drateTro;V2.41.36.0;component/lohneinstellungenpages/fehlzeiten/pagelohneins" +
-                    "tellungenfehlzeitenart.xaml", System.UriKind.Relative);
-            
-            #line 1 "..\..\..\..\LohnEinstellungenPages\Fehlzeiten\PageLohnEinstellungenFehlzeitenart.xaml"
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-            
-            #line default
-            #line hidden
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "10.0.12.0")]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler) {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "10.0.12.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            switch (connectionId)
-            {
-            case 1:
-            this.GridFehlzeitenarten = ((Telerik.Windows.Controls.RadGridView)(target));
-            
-            #line 29 "..\..\..\..\LohnEinstellungenPages\Fehlzeiten\PageLohnEinstellungenFehlzeitenart.xaml"
-            this.GridFehlzeitenarten.SelectionChanged += new System.EventHandler<Telerik.Windows.Controls.SelectionChangeEventArgs>(this.GridFehlzeitenarten_SelectionChanged);
-            
-            #line default
-            #line hidden
-            return;
-            case 2:
-            this.CbFehlzeitengruppe = ((drateTro.BridalorControls.BridalorCombobox)(target));
-            return;
-            case 3:
-            this.CbWorkflow = ((drateTro.BridalorControls.BridalorCombobox)(target));
-            return;
-            case 4:
-            this.CbAusfallschluessel = ((drateTro.BridalorControls.BridalorCombobox)(target));
-            return;
-            case 5:
-            this.CbZIndex = ((drateTro.BridalorControls.BridalorCombobox)(target));
-            return;
-            }
-            this._contentLoaded = true;
         }
     }
 }
