@@ -12,6 +12,7 @@ using drateTro.WebApi;
 using privoRo.Dms;
 using privoRo.Fibu;
 using privoRo.Global;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuAuswertungenModel
 {

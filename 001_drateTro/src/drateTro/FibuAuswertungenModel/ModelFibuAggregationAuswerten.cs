@@ -16,6 +16,7 @@ using drateTro.DmsModel;
 using drateTro.FibuAuswertungenPages;
 using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuAuswertungenModel
 {

@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 using static drateTro.GlobalPages.MyPageBackgroundWorker;
 using static privoRo.Fibu.FibuRequest;
 

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Windows;
 using Telerik.Windows.Data;
 using System.IO;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 
 namespace drateTro.FibuAuswertungenModel

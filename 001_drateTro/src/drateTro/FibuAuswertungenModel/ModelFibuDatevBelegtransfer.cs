@@ -6,6 +6,7 @@ using drateTro.DmsModel;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.Session;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Ablage;
 using privoRo.Dms;

@@ -13,6 +13,7 @@ using privoRo.Fibu;
 using GemBox.Spreadsheet;
 using privoRo.Global;
 using Telerik.Windows.Controls.GridView;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuAuswertungenModel {
 

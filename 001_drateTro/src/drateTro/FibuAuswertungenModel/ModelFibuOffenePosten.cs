@@ -14,6 +14,7 @@ using GemBox.Spreadsheet;
 using System;
 using System.Collections.Generic;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuAuswertungenModel
 {

@@ -5,6 +5,7 @@ using privoRo.Fibu;
 using privoRo.Global;
 using GemBox.Spreadsheet;
 using System.Collections.Generic;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuAuswertungenModelExcel
 {

@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using Telerik.Windows.Data;
 using Telerik.Windows.DragDrop;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuModel
 {
@@ -503,8 +504,8 @@ namespace drateTro.FibuModel
         {
             // Dropped files are not added to the moved-file list, so they are never moved aside,
             // and the current pages are not cleared first.
-            string filename = e.GetFileName();
-            byte[] fileContent = e.GetFileContent();
+            string filename = MyDragDropExtension.GetFileName(e);
+            byte[] fileContent = MyDragDropExtension.GetFileContent(e);
 
             if (string.IsNullOrWhiteSpace(filename) || fileContent == null)
             {

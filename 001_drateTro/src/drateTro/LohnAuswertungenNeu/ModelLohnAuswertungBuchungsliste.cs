@@ -333,11 +333,11 @@ namespace drateTro.LohnAuswertungenNeu
                     var lastQuarter = DateTime.Now.GetQuarter() == 1 ? 4 : DateTime.Now.GetQuarter() - 1;
                     if (lastQuarter == 4)
                     {
-                        resultLastQuarter = DateTime.Now.AddYears(-1).GetQuarterDateRange(lastQuarter);
+                        resultLastQuarter = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), lastQuarter);
                     }
                     else
                     {
-                        resultLastQuarter = DateTime.Now.GetQuarterDateRange(lastQuarter);
+                        resultLastQuarter = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, lastQuarter);
                     }
                     DatumVon = resultLastQuarter.Start;
                     DatumBis = resultLastQuarter.End;
@@ -494,9 +494,9 @@ namespace drateTro.LohnAuswertungenNeu
         {
             if (e?.UserControl != null && e.DataContext != null)
             {
-                if (e.DataContext.PropName == nameof(TableFilterBetriebe))
+                if (e.DataContext.PropName == nameof(DataLohnAuswertungEinstellungenFilter.TableFilterBetriebe))
                 {
-                    var control = FilterLookups.SingleOrDefault(a => (a.DataContext as ModelLohnAuswertungEinstellungenViewBase.MyLBAuswertungFilter)?.PropName == nameof(TableFilterMitarbeiter));
+                    var control = FilterLookups.SingleOrDefault(a => (a.DataContext as ModelLohnAuswertungEinstellungenViewBase.MyLBAuswertungFilter)?.PropName == nameof(DataLohnAuswertungEinstellungenFilter.TableFilterMitarbeiter));
                     if (control != null)
                     {
                         var selectedMandants = e.DataContext.ItemsSource?.Where(a => a.IsSelected).Select(a => a.Primaerschluessel);

@@ -116,7 +116,7 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 				
 				// Leaving the business filter means its selection may have changed, and employee
 				// choices depend on the selected businesses, so they are dropped.
-				if (_selectedFilter.PropName == nameof(LohnAuswertungEinstellungMitarbeiterlisteMaui.FilterBetriebe))
+				if (_selectedFilter.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterBetriebe))
 				{
 					//Mitarbeiter müssen zurückgesetzt werden, die hängen am Betrieb
 					ClearMitarbeiterFilter();
@@ -131,7 +131,7 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 			
 			// Opening the business filter again narrows the employee list to the currently
 			// selected businesses.
-			if (value?.PropName == nameof(LohnAuswertungEinstellungMitarbeiterlisteMaui.FilterBetriebe))
+			if (value?.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterBetriebe))
 			{
 				UpdateMitarbeiterFilter();
 			}	
@@ -142,7 +142,7 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 	{
 		// SingleOrDefault throws if two filters share this PropName, so each PropName may appear
 		// at most once.
-		LohnAuswertungEinstellungFilterEinstellung filterMitarbeiter = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnAuswertungEinstellungMitarbeiterlisteMaui.FilterMitarbeiter));
+		LohnAuswertungEinstellungFilterEinstellung filterMitarbeiter = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterMitarbeiter));
 		if (filterMitarbeiter != null)
 		{
 			filterMitarbeiter.ResetSelectedItems();
@@ -152,8 +152,8 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 
 	private void UpdateMitarbeiterFilter()
 	{
-		LohnAuswertungEinstellungFilterEinstellung filterBetrieb = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnAuswertungEinstellungMitarbeiterlisteMaui.FilterBetriebe));
-		LohnAuswertungEinstellungFilterEinstellung filterMitarbeiter = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnAuswertungEinstellungMitarbeiterlisteMaui.FilterMitarbeiter));
+		LohnAuswertungEinstellungFilterEinstellung filterBetrieb = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterBetriebe));
+		LohnAuswertungEinstellungFilterEinstellung filterMitarbeiter = AuswertungsFilter.SingleOrDefault(a => a.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterMitarbeiter));
 
 		if (filterMitarbeiter != null && filterBetrieb != null)
 		{

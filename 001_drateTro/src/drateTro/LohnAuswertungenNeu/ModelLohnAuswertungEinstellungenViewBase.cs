@@ -11,6 +11,7 @@ using drateTro.UserControls;
 using privoRo.Global;
 using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
+using DataLohnAuswertungAttributeAuswertung = privoRo.Lohn.Auswertungen.DataLohnAuswertungAttributeAuswertung;
 using privoRo.Lohn.Auswertungen.Ausfuehren;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using Telerik.Windows.Controls;

@@ -375,10 +375,10 @@ namespace drateTro.LohnAuswertungenNeu
       // Only a confirmed company (Betriebe) filter narrows the employee filter. Confirming other
       // filters changes nothing here.
       if (e?.UserControl != null && e.DataContext != null &&
-          e.DataContext.PropName == nameof(TableFilterBetriebe))
+          e.DataContext.PropName == nameof(DataLohnAuswertungEinstellungenFilter.TableFilterBetriebe))
       {
         MyBridalorAuswertungFilterLookup lookupMitarbeiter = FilterLookups.SingleOrDefault(a =>
-          a.DataContext is ModelLohnAuswertungEinstellungenViewBase.MyLBAuswertungFilter { PropName: nameof(TableFilterMitarbeiter) });
+          a.DataContext is ModelLohnAuswertungEinstellungenViewBase.MyLBAuswertungFilter { PropName: nameof(DataLohnAuswertungEinstellungenFilter.TableFilterMitarbeiter) });
 
         if (lookupMitarbeiter != null)
         {

@@ -21,6 +21,7 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using drateTro.WebApi;
 using System.Windows.Controls;
+using GridViewColumnCollection = Telerik.Windows.Controls.GridViewColumnCollection;
 
 namespace drateTro.LohnAuswertungenNeu
 {
@@ -171,7 +172,7 @@ namespace drateTro.LohnAuswertungenNeu
                     if (letztesQuartal == 4)
                     {
                         var (quartalStartDatumVormonat, quartalEndDatumVormonat) =
-                            DateTime.Now.AddYears(-1).GetQuarterDateRange(letztesQuartal);
+                            MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), letztesQuartal);
                         // DatumVon / DatumBis aktualisieren
                         DatumVon = quartalStartDatumVormonat;
                         DatumBis = quartalEndDatumVormonat;
@@ -179,7 +180,7 @@ namespace drateTro.LohnAuswertungenNeu
                     else
                     {
                         var (quartalStartDatumVormonat, quartalEndDatumVormonat) =
-                         DateTime.Now.GetQuarterDateRange(letztesQuartal);
+                         MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, letztesQuartal);
                         // DatumVon / DatumBis aktualisieren
                         DatumVon = quartalStartDatumVormonat;
                         DatumBis = quartalEndDatumVormonat;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ReactiveUI;
+using ReactiveUI.Primitives;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
 using drateTro.Global;
@@ -141,7 +142,7 @@ public class ModelLohnAuswertungViewBase : BindableBase, IMyModelBackgroundWorke
             foreach (var column in x)
             {
                 var gridViewColumn = (GridViewAuswertungFeldColumn)column;
-                if (gridViewColumn.LohnAuswertungAusfuehrenFeld.ZeileAggregation != MyGlobalEnums.eZeileAggregation.Unbekannt)
+                if (gridViewColumn.LohnAuswertungAusfuehrenFeld.ZeileAggregation != MyGlobalEnums.eZeileAggregationBerechnen.Ohne)
                 {
                     IsAggregationsAuswertung = true;
                     return;

@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using privoRo.Lohn.Auswertungen.Einstellungen;
 using privoRo.Global;
 using MyGlobal = drateTro.Global.MyGlobal;
+using Expression = NCalc.Expression;
 
 namespace drateTro.LohnAuswertungenPages
 {

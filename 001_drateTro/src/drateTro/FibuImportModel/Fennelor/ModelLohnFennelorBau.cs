@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows;
 using drateTro.Custom;
 using GemBox.Spreadsheet;
+using Microsoft.Win32;
 
 namespace drateTro.FibuImportModel.Fennelor
 {
@@ -18,6 +19,7 @@ namespace drateTro.FibuImportModel.Fennelor
         private ObservableCollection<DataLohnzeile> _lohnzeilen;
 
         public ModelLohnFennelorBau()
+            : base(true)
         {
             _lohnzeilen = new ObservableCollection<DataLohnzeile>();
         }
@@ -172,5 +174,20 @@ namespace drateTro.FibuImportModel.Fennelor
         }
         
         public PageLohnImport Parent { get; set; }
+
+        /// <summary>
+        /// Asks for the time-sheet workbook; cancelling gives "".
+        /// </summary>
+        private static string WaehleImportdatei()
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.CheckFileExists = true;
+            dlg.CheckPathExists = true;
+            dlg.Multiselect = false;
+            dlg.DefaultExt = "xls";
+            dlg.Filter = "Excel Stundenerfassungsdatei (*.xls)|*.xls";
+            dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            return dlg.ShowDialog() == true ? dlg.FileName : "";
+        }
     }
 }

@@ -14,6 +14,7 @@ using privoRo.Global;
 using GdPicture14;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
+using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.FibuImportModel.Taldania
 {
