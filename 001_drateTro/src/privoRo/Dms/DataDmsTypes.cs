@@ -333,23 +333,10 @@ namespace privoRo.Dms
     }
 
     /// <summary>
-    /// A payroll document as a folder lists it, with the employee, the evaluation type or Postart
-    /// it is grouped by, its version and where its file is stored.
+    /// A payroll document as a folder lists it; the employee, evaluation type and version it
+    /// carries are those of DataDmsDocumentLohn.
     /// </summary>
     public class DataDmsDocumentLohnIntern : DataDmsDocumentLohn
     {
-        public DataDmsDocumentLohnIntern()
-        {
-            Lohnauswertungstyp = "";
-            Mitarbeitername = "";
-        }
-
-        public string Lohnauswertungstyp { get; set; }
-
-        public string Mitarbeitername { get; set; }
-
-        public int Mitarbeiternummer { get; set; }
-
-        public int Versionsnummer { get; set; }
     }
 }

@@ -297,6 +297,28 @@ namespace privoRo.Fibu {
          UmsatzsteuerAusland,
          VorsteuerAusland,
          Umsatzsteuerschluessel50,
+         // Account functions of the source bookkeeping that the journal imports sort bookings by
+         Devisenkurs,
+         BestandskontoMitSteuer,
+         Creditor,
+         Debitor,
+         BestandskontoOhneSteuer,
+         KontoMitPflichtsteuer,
+         Geldtransit,
+         KontoToIgnore,
+         Abschlusskonto,
+         Erloskonto,
+         SteuerpflichtigeInnergemeinschaftlichelLieferung,
+         Vorsteuer,
+         GeneralumkehrVorsteuer,
+         Erlosschmaelerung,
+         UmsatzsteuerInnergemeinschaftlicherErwerb,
+         Umsatzsteuer,
+         GeneralumkehrUmsatzsteuer,
+         KontoMitKannsteuer,
+         SteuerfreieInnergemeinschaftlichelLieferung,
+         DebitorSammelkonto,
+         CreditorSammelkonto,
       }
 
 
@@ -374,6 +396,69 @@ namespace privoRo.Fibu {
             new Global.DataCombobox<eKontenfunktion>{
                 Wert = eKontenfunktion.Umsatzsteuerschluessel50,
                 BezeichnungKey = "Combobox-Umsatzsteuerschluessel50"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Devisenkurs,
+                BezeichnungKey = "Combobox-Devisenkurs"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.BestandskontoMitSteuer,
+                BezeichnungKey = "Combobox-BestandskontoMitSteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Creditor,
+                BezeichnungKey = "Combobox-Creditor"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Debitor,
+                BezeichnungKey = "Combobox-Debitor"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.BestandskontoOhneSteuer,
+                BezeichnungKey = "Combobox-BestandskontoOhneSteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.KontoMitPflichtsteuer,
+                BezeichnungKey = "Combobox-KontoMitPflichtsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Geldtransit,
+                BezeichnungKey = "Combobox-Geldtransit"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.KontoToIgnore,
+                BezeichnungKey = "Combobox-KontoToIgnore"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Abschlusskonto,
+                BezeichnungKey = "Combobox-Abschlusskonto"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Erloskonto,
+                BezeichnungKey = "Combobox-Erloskonto"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.SteuerpflichtigeInnergemeinschaftlichelLieferung,
+                BezeichnungKey = "Combobox-SteuerpflichtigeInnergemeinschaftlichelLieferung"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Vorsteuer,
+                BezeichnungKey = "Combobox-Vorsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.GeneralumkehrVorsteuer,
+                BezeichnungKey = "Combobox-GeneralumkehrVorsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Erlosschmaelerung,
+                BezeichnungKey = "Combobox-Erlosschmaelerung"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.UmsatzsteuerInnergemeinschaftlicherErwerb,
+                BezeichnungKey = "Combobox-UmsatzsteuerInnergemeinschaftlicherErwerb"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.Umsatzsteuer,
+                BezeichnungKey = "Combobox-Umsatzsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.GeneralumkehrUmsatzsteuer,
+                BezeichnungKey = "Combobox-GeneralumkehrUmsatzsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.KontoMitKannsteuer,
+                BezeichnungKey = "Combobox-KontoMitKannsteuer"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.SteuerfreieInnergemeinschaftlichelLieferung,
+                BezeichnungKey = "Combobox-SteuerfreieInnergemeinschaftlichelLieferung"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.DebitorSammelkonto,
+                BezeichnungKey = "Combobox-DebitorSammelkonto"},
+            new Global.DataCombobox<eKontenfunktion>{
+                Wert = eKontenfunktion.CreditorSammelkonto,
+                BezeichnungKey = "Combobox-CreditorSammelkonto"},
           };
       #endregion
     }

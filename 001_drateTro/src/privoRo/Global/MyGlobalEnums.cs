@@ -804,6 +804,13 @@ namespace privoRo.Global
             Buchungsliste = 26,
             Arbeitsmittel = 27,
             LohnwerteInZeilen = 28,
+            LohnBewegungenMaui = 29,
+            LohnKumuliertMaui = 30,
+            LuGbAbrechnungMaui = 31,
+            LuGbLiteAbrechnungMaui = 32,
+            LuGbKontenlisteMaui = 33,
+            ZeiterfassungsListe1Maui = 34,
+            ZeiterfassungsListe2Maui = 35,
         }
 
         /// <summary>
@@ -826,6 +833,9 @@ namespace privoRo.Global
 
             // Auswertung Buchungsliste
             Abweichungsliste = 7,
+            StandardMitSchichtenauswertung = 8,
+            StandardMitKolonne = 9,
+            StandardMitBelegscanner = 10,
         }
 
         public enum eAuswertungTabellenblatt
@@ -952,6 +962,9 @@ namespace privoRo.Global
             LohnarchivBetriebsveranstaltung = 51,
             AlleDokumente = 52,
             LohnarchivOrganigramm = 53,
+            DokumenteMandant = 54,
+            DokumenteMitarbeiter = 55,
+            DokumenteJahr = 56,
         }
 
         public enum eArtBeschaeftigungsverbot
@@ -1051,6 +1064,8 @@ namespace privoRo.Global
             AnschreibenUrlaub = 5,
             OnboardingEmail = 6,
             AnschreibenMitarbeiter = 7,
+            AufhebungsvertragPDF = 8,
+            AufhebungsvertragWordTemplate = 9,
         }
 
         public enum eEinheit
@@ -1147,6 +1162,11 @@ namespace privoRo.Global
             JahrMinus2Subfilter = 8,
             JahrMinus3Subfilter = 9,
             JahrMinus4Subfilter = 10,
+            Istwerte_1 = 11,
+            Termine_1 = 12,
+            Saldostunden = 13,
+            SaldostundenKumuliertAktJahr = 14,
+            Sollstunden = 15,
         }
 
         /// <summary>
@@ -2053,6 +2073,8 @@ namespace privoRo.Global
             WertAusMinimumZeile = 11,
             WertAusMaximumZeile = 12,
             Median = 13,
+            SummeNachRefererenzSpalte8 = 14,
+            AnzahlNachRefererenzSpalte9 = 15,
         }
 
         public enum eZeiterfassungVariable

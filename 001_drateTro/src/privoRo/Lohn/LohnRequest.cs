@@ -114,6 +114,7 @@ namespace privoRo.Lohn
                       LohnAuswertungEinstellungenMitarbeiterlisteMaui = null;
                       LohnAuswertungEinstellungenMitarbeiterLohnentwicklung = null;
                       LohnAuswertungEinstellungenReisekosten = null;
+                      LohnAuswertungEinstellungenReisekostenAllgemein = null;
                       LohnAuswertungEinstellungenStatistikliste = null;
                       LohnAuswertungEinstellungenUrlaubsrueckstellung = null;
                       LohnAuswertungEinstellungenZugriffsrecht = null;
@@ -445,6 +446,7 @@ namespace privoRo.Lohn
                       this.LohnAuswertungEinstellungenMitarbeiterlisteMaui = source.LohnAuswertungEinstellungenMitarbeiterlisteMaui;
                       this.LohnAuswertungEinstellungenMitarbeiterLohnentwicklung = source.LohnAuswertungEinstellungenMitarbeiterLohnentwicklung;
                       this.LohnAuswertungEinstellungenReisekosten = source.LohnAuswertungEinstellungenReisekosten;
+                      this.LohnAuswertungEinstellungenReisekostenAllgemein = source.LohnAuswertungEinstellungenReisekostenAllgemein;
                       this.LohnAuswertungEinstellungenStatistikliste = source.LohnAuswertungEinstellungenStatistikliste;
                       this.LohnAuswertungEinstellungenUrlaubsrueckstellung = source.LohnAuswertungEinstellungenUrlaubsrueckstellung;
                       this.LohnAuswertungEinstellungenZugriffsrecht = source.LohnAuswertungEinstellungenZugriffsrecht;
@@ -806,6 +808,7 @@ namespace privoRo.Lohn
     public Auswertungen.DataLohnAuswertungEinstellungenMitarbeiterlisteMaui LohnAuswertungEinstellungenMitarbeiterlisteMaui { get; set; }
     public Auswertungen.DataLohnAuswertungEinstellungenMitarbeiterLohnentwicklung LohnAuswertungEinstellungenMitarbeiterLohnentwicklung { get; set; }
     public Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenReisekosten LohnAuswertungEinstellungenReisekosten { get; set; }
+    public Auswertungen.DataLohnAuswertungEinstellungenReisekostenAllgemein LohnAuswertungEinstellungenReisekostenAllgemein { get; set; }
     public Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenStatistikliste LohnAuswertungEinstellungenStatistikliste { get; set; }
     public Auswertungen.DataLohnAuswertungEinstellungenUrlaubsrueckstellung LohnAuswertungEinstellungenUrlaubsrueckstellung { get; set; }
     public Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenZugriffsrecht LohnAuswertungEinstellungenZugriffsrecht { get; set; }

@@ -1886,6 +1886,8 @@ namespace privoRo.Lohn
             UpdateZeiterfassungUeberleitungLohnart,
             WorkflowStammInsert,
             WorkflowStammUpdate,
+            SelectLohnEinstellungenReisekostenAllgemein,
+            UpdateLohnEinstellungenReisekostenAllgemein,
         }
 
         /// <summary>

@@ -142,6 +142,7 @@ namespace privoRo.Lohn
             LohnAuswertungEinstellungenMitarbeiterlisteMitGehaltsstammdaten = null;
             LohnAuswertungEinstellungenMitarbeiterLohnentwicklung = null;
             LohnAuswertungEinstellungenReisekosten = null;
+            LohnAuswertungEinstellungenReisekostenAllgemein = null;
             LohnAuswertungEinstellungenStatistikliste = null;
             LohnAuswertungEinstellungenUrlaubsrueckstellung = null;
             LohnAuswertungEinstellungenZugriffsrecht = null;
@@ -426,6 +427,7 @@ namespace privoRo.Lohn
         public DataLohnAuswertungEinstellungenMitarbeiterLohnentwicklung LohnAuswertungEinstellungenMitarbeiterlisteMitGehaltsstammdaten { get; set; }
         public DataLohnAuswertungEinstellungenMitarbeiterLohnentwicklung LohnAuswertungEinstellungenMitarbeiterLohnentwicklung { get; set; }
         public DataLohnAuswertungEinstellungenReisekosten LohnAuswertungEinstellungenReisekosten { get; set; }
+        public DataLohnAuswertungEinstellungenReisekostenAllgemein LohnAuswertungEinstellungenReisekostenAllgemein { get; set; }
         public DataLohnAuswertungEinstellungenStatistikliste LohnAuswertungEinstellungenStatistikliste { get; set; }
         public DataLohnAuswertungEinstellungenUrlaubsrueckstellung LohnAuswertungEinstellungenUrlaubsrueckstellung { get; set; }
         public DataBridalorOnboardingMandant BridalorOnboardingMandant { get; set; }

@@ -143,7 +143,8 @@ namespace privoRo.WorkflowsShared
          Unbearbeitet,
          Genehmigt,
          Abgelehnt,
-         Abgeschlossen
+         Abgeschlossen,
+         Ohne
       }
 
       #region Felder

@@ -71,6 +71,12 @@ namespace privoRo.Lohn.Compliance
             SerienbriefDocx,
             AnschreibenUrlaub,
             AnschreibenMitarbeiter,
+            AnschreibenAllgemein,
+            StandardFremdsprache,
+            Rahmenvorlage,
+            Einzelvorlage,
+            Kündigungsvorlage_Datenschutz,
+            Entsperrvorlage,
         }
         public enum eSonderFilter
         {

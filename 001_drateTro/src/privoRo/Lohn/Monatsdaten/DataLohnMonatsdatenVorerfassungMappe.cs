@@ -44,7 +44,9 @@ namespace privoRo.Lohn.Monatsdaten
             StundenloehneSollarbeitszeiten = 20,
             ImportPelrevex = 21,
             BradetecJahresplanung = 22,
-            MelvonorPlanIstVergleich = 23
+            MelvonorPlanIstVergleich = 23,
+            VorerfassungSonderzulagen = 24,
+            VorerfassungSonderzahlung = 25
         }
 
         #region "Fields"

@@ -181,7 +181,8 @@ namespace privoRo.Lohn.Tickets
             Text = 1,
             Dokument = 2,
             FormularArbeitsbescheinigung = 3,
-            FormularQualitaetssicherung = 4
+            FormularQualitaetssicherung = 4,
+            NeuerDialog = 5
         }
 
         #endregion
