@@ -273,7 +273,7 @@ namespace drateTro.Global
                     return false;
 
                 Ping ping = new Ping();
-                return ping.Send("192.168.40.10").Status == IPStatus.Success;
+                return ping.Send(MySettings.Load().IntranetAdresse).Status == IPStatus.Success;
             }
         }
 

@@ -21,6 +21,7 @@ namespace drateTro.Global
             PfadDatenexportLohnFibuPdf = "";
             PfadAblageSpeichern = "";
             WebApiBaseAdresse = "http://localhost:5000/";
+            IntranetAdresse = "localhost";
         }
 
         /// <summary>
@@ -68,6 +69,10 @@ namespace drateTro.Global
         /// Address of the web API the session talks to; by default the server on this machine.
         /// </summary>
         public string WebApiBaseAdresse { get; set; }
+        /// <summary>
+        /// Host that answers a ping only inside the office network; by default this machine.
+        /// </summary>
+        public string IntranetAdresse { get; set; }
         [JsonIgnore()]
         public static bool IsUseBetrieblichePersonalnummer
         {
