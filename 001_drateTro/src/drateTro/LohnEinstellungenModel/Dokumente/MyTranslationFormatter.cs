@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using MyGlobal = drateTro.Global.MyGlobal;
 
-namespace drateTro.LohnEinstellungenModel.Dokumente
+namespace drateTro.Formatter
 {
     /// <summary>
     /// Shows a folder's BezeichnungKey as its translation; a key without translation (a name the
