@@ -31,9 +31,9 @@ namespace drateTro.FibuModel
             // AktFibuEinstellungenGlobal directly and throw if it is null.
             var einstellungenFibu = Session.MySession.AktFibuEinstellungenGlobal?.Fibu;
 
-            // Piktogramm mode reads Code 128 linear barcodes; any other setting value skips this
+            // Ean128 mode reads Code 128 linear barcodes; any other setting value skips this
             // block.
-            if (Session.MySession.AktFibuEinstellungenGlobal.Fibu.ScannerBarcodes == privoRo.Global.DataGlobalEinstellungen.eBarcodes.Piktogramm)
+            if (Session.MySession.AktFibuEinstellungenGlobal.Fibu.ScannerBarcodes == privoRo.Global.DataGlobalEinstellungen.eBarcodes.Ean128)
             {
                 var scanMode = Barcode1DReaderScanMode.BestQuality;
                 var typBarcode = Barcode1DReaderType.Barcode1DReaderCode128;

@@ -504,8 +504,8 @@ namespace drateTro.FibuModel
         {
             // Dropped files are not added to the moved-file list, so they are never moved aside,
             // and the current pages are not cleared first.
-            string filename = MyDragDropExtension.GetFileName(e);
-            byte[] fileContent = MyDragDropExtension.GetFileContent(e);
+            string filename = e.GetFileName();
+            byte[] fileContent = e.GetFileContent();
 
             if (string.IsNullOrWhiteSpace(filename) || fileContent == null)
             {

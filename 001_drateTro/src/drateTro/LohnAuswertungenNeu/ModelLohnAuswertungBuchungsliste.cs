@@ -333,11 +333,11 @@ namespace drateTro.LohnAuswertungenNeu
                     var lastQuarter = DateTime.Now.GetQuarter() == 1 ? 4 : DateTime.Now.GetQuarter() - 1;
                     if (lastQuarter == 4)
                     {
-                        resultLastQuarter = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), lastQuarter);
+                        resultLastQuarter = DateTime.Now.AddYears(-1).GetQuarterDateRange(lastQuarter);
                     }
                     else
                     {
-                        resultLastQuarter = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, lastQuarter);
+                        resultLastQuarter = DateTime.Now.GetQuarterDateRange(lastQuarter);
                     }
                     DatumVon = resultLastQuarter.Start;
                     DatumBis = resultLastQuarter.End;

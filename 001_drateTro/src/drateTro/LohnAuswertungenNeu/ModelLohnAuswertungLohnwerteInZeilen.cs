@@ -313,7 +313,7 @@ namespace drateTro.LohnAuswertungenNeu
                     DatumBis = DateTime.Now.BeginOfMonth();
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesQuartal:
-                    var dateTupleQuarter = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.GetQuarter());
+                    var dateTupleQuarter = DateTime.Now.GetQuarter().GetQuarterDateRange();
                     DatumVon = dateTupleQuarter.BeginnDesQuartal;
                     DatumBis = dateTupleQuarter.EndeDesQuartal;
                     break;
@@ -347,13 +347,13 @@ namespace drateTro.LohnAuswertungenNeu
                     var prevQ = DateTime.Now.GetQuarter() == 1 ? 4 : DateTime.Now.GetQuarter() - 1;
                     if (prevQ == 4)
                     {
-                        var dateTuple2 = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), prevQ);
+                        var dateTuple2 = DateTime.Now.AddYears(-1).GetQuarterDateRange(prevQ);
                         DatumVon = dateTuple2.BeginnDesQuartal;
                         DatumBis = dateTuple2.EndeDesQuartal;
                     }
                     else
                     {
-                        var dateTuple2 = MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, prevQ);
+                        var dateTuple2 = DateTime.Now.GetQuarterDateRange(prevQ);
                         DatumVon = dateTuple2.BeginnDesQuartal;
                         DatumBis = dateTuple2.EndeDesQuartal;
                     }

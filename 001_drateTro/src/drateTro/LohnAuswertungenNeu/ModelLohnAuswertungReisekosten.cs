@@ -172,7 +172,7 @@ namespace drateTro.LohnAuswertungenNeu
                     if (letztesQuartal == 4)
                     {
                         var (quartalStartDatumVormonat, quartalEndDatumVormonat) =
-                            MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now.AddYears(-1), letztesQuartal);
+                            DateTime.Now.AddYears(-1).GetQuarterDateRange(letztesQuartal);
                         // DatumVon / DatumBis aktualisieren
                         DatumVon = quartalStartDatumVormonat;
                         DatumBis = quartalEndDatumVormonat;
@@ -180,7 +180,7 @@ namespace drateTro.LohnAuswertungenNeu
                     else
                     {
                         var (quartalStartDatumVormonat, quartalEndDatumVormonat) =
-                         MyDateTimeExtensions.GetQuarterDateRange(DateTime.Now, letztesQuartal);
+                         DateTime.Now.GetQuarterDateRange(letztesQuartal);
                         // DatumVon / DatumBis aktualisieren
                         DatumVon = quartalStartDatumVormonat;
                         DatumBis = quartalEndDatumVormonat;
