@@ -54,7 +54,7 @@ namespace drateTro.Custom.Bralatra
             }
             catch (Exception ex)
             {
-                var m = MyExceptionExtension.GetString(ex);
+                var m = MyExceptionExtensions.GetString(ex);
                 MessageBox.Show(m);
             }
         }

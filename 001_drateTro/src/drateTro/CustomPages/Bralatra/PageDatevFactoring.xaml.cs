@@ -122,7 +122,7 @@ namespace drateTro.CustomPages.Bralatra
             // ShowDialog returns false or null on cancel, so nothing is processed then.
             if (openDialog.ShowDialog(Application.Current.MainWindow) == true)
             {
-                List<string[]> data = _model.ProcessRemAdv(openDialog.FileName);
+                ModelRemAdv data = _model.ProcessRemAdv(openDialog.FileName);
                 DlgObiRemAdv dlg = new DlgObiRemAdv(data);
                 dlg.ShowDialog();
             }
@@ -144,7 +144,7 @@ namespace drateTro.CustomPages.Bralatra
 
             if (openDialog.ShowDialog(Application.Current.MainWindow) == true)
             {
-                List<string[]> data = _model.ProcessRemAdvMaengel(openDialog.FileName);
+                ModelRemAdvMaengel data = _model.ProcessRemAdvMaengel(openDialog.FileName);
                 DlgObiRemAdvMaengel dlg = new DlgObiRemAdvMaengel(data);
                 dlg.ShowDialog();
             }
