@@ -252,11 +252,11 @@ namespace drateTro.LohnDmsModel
                 bool einstellungInfoprivat = false;
                 List<int> einstellungMitarbeiternummer = new List<int>();
                 // The employee numbers from all selected filter rows are merged without
-                // duplicates. If any row is of the Infoprivat type, the employee check is switched
+                // duplicates. If any row is of the Alle type, the employee check is switched
                 // off entirely and every employee passes.
                 foreach (DataLohnMitarbeiterFilterZeile zeile in _druckEinstellungen.TableFilterSelected)
                 {
-                    if (zeile.ArtZuordnung == DataLohnMitarbeiterFilterSuche.enumArtZuordnung.Infoprivat)
+                    if (zeile.ArtZuordnung == DataLohnMitarbeiterFilterZeile.eArtZuordnung.Alle)
                     {
                         einstellungInfoprivat = true;
                     }

@@ -111,9 +111,9 @@ namespace drateTro.LohnDmsModel {
                 TableFilterSelected.Clear();
                 TableFilterUnselected.Clear();
                 foreach (var filterZeile in TableFilter) {
-                    // Every line that is not SelektiertAuswertbar goes to the unselected list, so
+                    // Every line that is not Alle goes to the unselected list, so
                     // each filter line lands in exactly one of the two lists.
-                    if (filterZeile.ArtZuordnung == DataLohnMitarbeiterFilterZeile.eArtMitarbeiterZuordnung.SelektiertAuswertbar)
+                    if (filterZeile.ArtZuordnung == DataLohnMitarbeiterFilterZeile.eArtZuordnung.Alle)
                         TableFilterSelected.Add(filterZeile);
                     else 
                         TableFilterUnselected.Add(filterZeile);
@@ -249,7 +249,7 @@ namespace drateTro.LohnDmsModel {
 
             var result = new List<Int32>();
             foreach (var filterZeile in TableFilterSelected) {
-                if (filterZeile.ArtZuordnung == DataLohnMitarbeiterFilterZeile.eArtMitarbeiterZuordnung.SelektiertAuswertbar)
+                if (filterZeile.ArtZuordnung == DataLohnMitarbeiterFilterZeile.eArtZuordnung.Alle)
                     isAlleMitarbeiterAnzeigen = true;
 
                 foreach (var mitarbeiternummer in filterZeile.Mitarbeiternummer) {
