@@ -14,7 +14,8 @@ namespace drateTro.Global
 
         /// <summary>
         /// Tooltips are looked up by the window's full type name, "#", and the element name; a
-        /// variante above 1 adds a two-digit suffix, so variante 3 gives "...#BtnSave-03".
+        /// variante above 1 adds a two-digit suffix, so variante 3 gives "...#BtnSave-03". align is
+        /// the text alignment of the tooltip: 0 left, 1 right, 2 centre.
         /// </summary>
         public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, int variante = 1, int align = 0)
         {
