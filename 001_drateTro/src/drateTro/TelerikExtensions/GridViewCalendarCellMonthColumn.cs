@@ -13,6 +13,7 @@ using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
 using MyGlobal = drateTro.Global.MyGlobal;
 using Label = System.Windows.Controls.Label;
+using Badge = Telerik.Windows.Controls.Badge;
 
 namespace drateTro.TelerikExtensions
 {
