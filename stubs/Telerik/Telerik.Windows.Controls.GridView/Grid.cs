@@ -38,7 +38,7 @@ namespace Telerik.Windows.Controls.GridView
     /// The grid: columns are GridViewColumns, rows GridViewRows and cells GridViewCells; filter, group and sort
     /// descriptors drive the item view; selection and editing are reported through the Telerik events.
     /// </summary>
-    public class GridViewDataControl : DataControl
+    public class GridViewDataControl : DataControl, INotifyPropertyChanged
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register(
             nameof(ShowGroupPanel), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(true));
@@ -102,9 +102,45 @@ namespace Telerik.Windows.Controls.GridView
         private GridViewCellInfo lastCurrentCell;
         private readonly Dictionary<GridViewCell, object> editStartValues = new Dictionary<GridViewCell, object>();
 
+        private string searchText = string.Empty;
+
         static GridViewDataControl()
         {
             GridViewThemeResourceKey.RegisterStyles();
+            CommandManager.RegisterClassCommandBinding(typeof(GridViewDataControl), new CommandBinding(RadGridViewCommands.SearchByText,
+                (s, e) => ((GridViewDataControl)s).Search(e.Parameter as string)));
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>Keeps the rows in which some bound column's value contains the text (case ignored); empty text shows all.</summary>
+        private void Search(string text)
+        {
+            searchText = text ?? string.Empty;
+            ApplyDescriptors();
+        }
+
+        private bool MatchesSearch(object item)
+        {
+            if (searchText.Length == 0)
+                return true;
+            foreach (var column in columns.OfType<GridViewBoundColumnBase>())
+            {
+                var path = column.DataMemberBinding?.Path?.Path;
+                if (string.IsNullOrEmpty(path))
+                    continue;
+                object value = item;
+                foreach (var part in path.Split('.'))
+                    value = value == null ? null : TypeDescriptor.GetProperties(value).Find(part, false)?.GetValue(value);
+                if (value != null && Convert.ToString(value, CultureInfo.CurrentCulture).IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                    return true;
+            }
+            return false;
         }
 
         public GridViewDataControl()
@@ -559,7 +595,8 @@ namespace Telerik.Windows.Controls.GridView
             var view = base.Items;
             using (view.DeferRefresh())
             {
-                view.Filter = filterDescriptors.Count == 0 ? null : new Predicate<object>(filterDescriptors.Matches);
+                view.Filter = filterDescriptors.Count == 0 && searchText.Length == 0 ? null
+                    : new Predicate<object>(item => filterDescriptors.Matches(item) && MatchesSearch(item));
                 view.GroupDescriptions.Clear();
                 view.SortDescriptions.Clear();
                 foreach (var group in groupDescriptors)
@@ -584,6 +621,17 @@ namespace Telerik.Windows.Controls.GridView
 
             public override object GroupNameFromItem(object item, int level, CultureInfo culture) => descriptor.GetGroupKey(item);
         }
+    }
+
+    /// <summary>Commands the grid handles; SearchByText takes the search text as its parameter.</summary>
+    public static class RadGridViewCommands
+    {
+        public static ICommand SearchByText { get; } = new RoutedUICommand("Search by text", nameof(SearchByText), typeof(RadGridViewCommands));
+    }
+
+    /// <summary>The element that indents the rows of grouped or hierarchical grids; the stand-in rows draw no indent.</summary>
+    public class IndentPresenter : Control
+    {
     }
 
     public class GridViewExportOptions
