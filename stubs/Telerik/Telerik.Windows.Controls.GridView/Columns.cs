@@ -200,6 +200,12 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register(
             nameof(IsEnabled), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
 
+        public static readonly DependencyProperty HeaderCellStyleProperty = DependencyProperty.Register(
+            nameof(HeaderCellStyle), typeof(Style), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).UpdateHeaderStyle()));
+
+        public static readonly DependencyProperty ToolTipProperty = DependencyProperty.Register(
+            nameof(ToolTip), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).UpdateHeaderStyle()));
+
         private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
         private readonly System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>> handlers = new System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>>();
 
@@ -324,6 +330,33 @@ namespace Telerik.Windows.Controls
         {
             get => (GridViewEditTriggers)GetValue(EditTriggersProperty);
             set => SetValue(EditTriggersProperty, value);
+        }
+
+        /// <summary>Style of the column's header cell.</summary>
+        public Style HeaderCellStyle
+        {
+            get => (Style)GetValue(HeaderCellStyleProperty);
+            set => SetValue(HeaderCellStyleProperty, value);
+        }
+
+        /// <summary>Tooltip of the column's header cell.</summary>
+        public object ToolTip
+        {
+            get => GetValue(ToolTipProperty);
+            set => SetValue(ToolTipProperty, value);
+        }
+
+        /// <summary>The header shows HeaderCellStyle, with the ToolTip added on top when one is set.</summary>
+        private void UpdateHeaderStyle()
+        {
+            if (ToolTip == null)
+            {
+                HeaderStyle = HeaderCellStyle;
+                return;
+            }
+            var style = new Style(HeaderCellStyle?.TargetType ?? typeof(DataGridColumnHeader), HeaderCellStyle);
+            style.Setters.Add(new Setter(FrameworkElement.ToolTipProperty, ToolTip));
+            HeaderStyle = style;
         }
 
         public bool IsEnabled

@@ -89,6 +89,9 @@ namespace Telerik.Windows.Controls.GridView
         public static readonly DependencyProperty RowStyleSelectorProperty2 = DependencyProperty.Register(
             "RowStyleSelector", typeof(StyleSelector), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).RowStyleSelector = (StyleSelector)e.NewValue));
 
+        public static readonly DependencyProperty AlternateRowStyleProperty = DependencyProperty.Register(
+            nameof(AlternateRowStyle), typeof(Style), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).AlternationCount = e.NewValue != null ? 2 : 0));
+
         private readonly GridViewColumnCollection columns = new GridViewColumnCollection();
         private readonly FilterDescriptorCollection filterDescriptors = new FilterDescriptorCollection();
         private readonly GroupDescriptorCollection groupDescriptors = new GroupDescriptorCollection();
@@ -160,7 +163,12 @@ namespace Telerik.Windows.Controls.GridView
             base.CellEditEnding += Base_CellEditEnding;
             base.RowEditEnding += Base_RowEditEnding;
             base.PreparingCellForEdit += (s, e) => PreparingCellForEdit?.Invoke(this, new GridViewPreparingCellForEditEventArgs(null, e.Column as GridViewColumn, e.Row as GridViewRow, e.EditingElement));
-            base.LoadingRow += (s, e) => RowLoaded?.Invoke(this, new RowLoadedEventArgs(e.Row as GridViewRowItem, this));
+            base.LoadingRow += (s, e) =>
+            {
+                if (AlternateRowStyle != null && RowStyleSelector == null)
+                    e.Row.Style = e.Row.GetIndex() % 2 == 1 ? AlternateRowStyle : RowStyle;
+                RowLoaded?.Invoke(this, new RowLoadedEventArgs(e.Row as GridViewRowItem, this));
+            };
             base.CurrentCellChanged += (s, e) =>
             {
                 var cell = new GridViewCellInfo(CurrentCell.Item, CurrentCell.Column as GridViewColumn);
@@ -172,6 +180,13 @@ namespace Telerik.Windows.Controls.GridView
                 if (ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
                     DataLoaded?.Invoke(this, EventArgs.Empty);
             };
+        }
+
+        /// <summary>Style of every second row; the others keep RowStyle. A RowStyleSelector takes precedence.</summary>
+        public Style AlternateRowStyle
+        {
+            get => (Style)GetValue(AlternateRowStyleProperty);
+            set => SetValue(AlternateRowStyleProperty, value);
         }
 
         public bool ShowGroupPanel

@@ -57,6 +57,12 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(
             nameof(IsOpen), typeof(bool), typeof(RadDropDownButton), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((RadDropDownButton)d).popup.IsOpen = (bool)e.NewValue));
 
+        public static readonly RoutedEvent DropDownOpenedEvent = EventManager.RegisterRoutedEvent(
+            nameof(DropDownOpened), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadDropDownButton));
+
+        public static readonly RoutedEvent DropDownClosedEvent = EventManager.RegisterRoutedEvent(
+            nameof(DropDownClosed), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadDropDownButton));
+
         public static readonly DependencyProperty DropDownIndicatorVisibilityProperty = DependencyProperty.Register(
             nameof(DropDownIndicatorVisibility), typeof(Visibility), typeof(RadDropDownButton), new PropertyMetadata(Visibility.Visible));
 
@@ -68,7 +74,24 @@ namespace Telerik.Windows.Controls
         public RadDropDownButton()
         {
             popup = new Popup { PlacementTarget = this, Placement = PlacementMode.Bottom, StaysOpen = false };
-            popup.Closed += (s, e) => IsOpen = false;
+            popup.Opened += (s, e) => RaiseEvent(new RoutedEventArgs(DropDownOpenedEvent, this));
+            popup.Closed += (s, e) =>
+            {
+                IsOpen = false;
+                RaiseEvent(new RoutedEventArgs(DropDownClosedEvent, this));
+            };
+        }
+
+        public event RoutedEventHandler DropDownOpened
+        {
+            add => AddHandler(DropDownOpenedEvent, value);
+            remove => RemoveHandler(DropDownOpenedEvent, value);
+        }
+
+        public event RoutedEventHandler DropDownClosed
+        {
+            add => AddHandler(DropDownClosedEvent, value);
+            remove => RemoveHandler(DropDownClosedEvent, value);
         }
 
         public object DropDownContent

@@ -44,7 +44,11 @@ namespace Telerik.Windows.Controls
     public class RadPasswordBox : RadWatermarkTextBox
     {
         public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register(
-            nameof(Password), typeof(string), typeof(RadPasswordBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            nameof(Password), typeof(string), typeof(RadPasswordBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                (d, e) => ((RadPasswordBox)d).RaiseEvent(new RoutedEventArgs(PasswordChangedEvent, d))));
+
+        public static readonly RoutedEvent PasswordChangedEvent = EventManager.RegisterRoutedEvent(
+            nameof(PasswordChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadPasswordBox));
 
         public RadPasswordBox()
         {
@@ -55,6 +59,12 @@ namespace Telerik.Windows.Controls
         {
             get => (string)GetValue(PasswordProperty);
             set => SetValue(PasswordProperty, value);
+        }
+
+        public event RoutedEventHandler PasswordChanged
+        {
+            add => AddHandler(PasswordChangedEvent, value);
+            remove => RemoveHandler(PasswordChangedEvent, value);
         }
 
         public System.Security.SecureString SecurePassword

@@ -246,6 +246,26 @@ namespace Telerik.Windows.Controls
     }
 }
 
+namespace Telerik.Windows.Controls
+{
+    public enum GeometryType
+    {
+        ExclamationTriangle
+    }
+
+    /// <summary>Ready-made shapes, e.g. for RadBadge.Geometry.</summary>
+    public static class GeometryFactory
+    {
+        public static Geometry GetGeometry(GeometryType type)
+        {
+            // Warning triangle with the exclamation mark cut out (even-odd fill).
+            var geometry = Geometry.Parse("F0 M8,0 L16,15 L0,15 Z M7,5 L9,5 L9,10 L7,10 Z M7,11 L9,11 L9,13 L7,13 Z");
+            geometry.Freeze();
+            return geometry;
+        }
+    }
+}
+
 namespace Telerik.Windows.Controls.Badge
 {
     public enum BadgeType
@@ -461,6 +481,22 @@ namespace Telerik.Windows.Controls
         public static void RegisterFont(FontFamily fontFamily, string fontName)
         {
             _fonts[fontName] = fontFamily;
+        }
+
+        /// <summary>Draws the glyph text in the registered font (or the system font of that name) as an image of the given size.</summary>
+        public static ImageSource GetImageSource(string glyph, double size, Brush foreground, string fontFamily)
+        {
+            if (!_fonts.TryGetValue(fontFamily ?? string.Empty, out var family))
+                family = new FontFamily(fontFamily ?? "Segoe UI");
+            var text = new FormattedText(glyph ?? string.Empty, System.Globalization.CultureInfo.CurrentUICulture, FlowDirection.LeftToRight,
+                new Typeface(family, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), size, foreground ?? Brushes.Black, 1.0);
+            var drawing = new GeometryDrawing(foreground ?? Brushes.Black, null, text.BuildGeometry(new Point(0, 0)));
+            var group = new DrawingGroup();
+            group.Children.Add(new GeometryDrawing(Brushes.Transparent, null, new RectangleGeometry(new Rect(0, 0, size, size))));
+            group.Children.Add(drawing);
+            var image = new DrawingImage(group);
+            image.Freeze();
+            return image;
         }
     }
 }

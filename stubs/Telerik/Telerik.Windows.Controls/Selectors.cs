@@ -152,6 +152,9 @@ namespace Telerik.Windows.Controls
         public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
             nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadContextMenu));
 
+        public static readonly RoutedEvent OpeningEvent = EventManager.RegisterRoutedEvent(
+            nameof(Opening), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadContextMenu));
+
         public static readonly DependencyProperty ContextMenuProperty = DependencyProperty.RegisterAttached(
             "ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null, OnContextMenuChanged));
 
@@ -166,6 +169,13 @@ namespace Telerik.Windows.Controls
         {
             add => AddHandler(ItemClickEvent, value);
             remove => RemoveHandler(ItemClickEvent, value);
+        }
+
+        /// <summary>Raised before the menu opens, so that its items can be filled; a handled event keeps it closed.</summary>
+        public event Telerik.Windows.RadRoutedEventHandler Opening
+        {
+            add => AddHandler(OpeningEvent, value);
+            remove => RemoveHandler(OpeningEvent, value);
         }
 
         /// <summary>The element the menu is attached to.</summary>
@@ -186,7 +196,22 @@ namespace Telerik.Windows.Controls
         private static void OnContextMenuChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is FrameworkElement fe)
+            {
                 fe.ContextMenu = e.NewValue as ContextMenu;
+                fe.ContextMenuOpening -= Target_ContextMenuOpening;
+                if (e.NewValue != null)
+                    fe.ContextMenuOpening += Target_ContextMenuOpening;
+            }
+        }
+
+        private static void Target_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            if (!(GetContextMenu((DependencyObject)sender) is RadContextMenu menu))
+                return;
+            var args = new Telerik.Windows.RadRoutedEventArgs(OpeningEvent, menu);
+            menu.RaiseEvent(args);
+            if (args.Handled)
+                e.Handled = true;
         }
 
         protected override DependencyObject GetContainerForItemOverride() => new RadMenuItem();
@@ -295,6 +320,30 @@ namespace Telerik.Windows.Controls
             RaiseEvent(new RadSelectionChangedEventArgs(SelectionChangedEvent, removed, added));
         }
 
+        /// <summary>Expands the items along a path of header texts (joined by PathSeparator) and selects its last item; false when a part is not found.</summary>
+        public bool SelectItemByPath(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+                return false;
+            ItemsControl parent = this;
+            RadTreeViewItem container = null;
+            foreach (var part in path.Split(new[] { PathSeparator }, System.StringSplitOptions.None))
+            {
+                if (container != null)
+                    container.IsExpanded = true;
+                parent.UpdateLayout();
+                container = parent.Items.Cast<object>()
+                    .Select(item => parent.ItemContainerGenerator.ContainerFromItem(item) as RadTreeViewItem)
+                    .FirstOrDefault(c => c != null && RadTreeViewItem.HeaderText(c) == part);
+                if (container == null)
+                    return false;
+                parent = container;
+            }
+            container.IsSelected = true;
+            container.BringIntoView();
+            return true;
+        }
+
         /// <summary>Returns the container of an item of the first level or below.</summary>
         public RadTreeViewItem ContainerFromItemRecursive(object item)
         {
@@ -336,7 +385,7 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        private static string HeaderText(TreeViewItem item)
+        internal static string HeaderText(TreeViewItem item)
         {
             var header = item.Header ?? item.DataContext;
             var path = ItemsControl.ItemsControlFromItemContainer(item)?.GetValue(TextSearch.TextPathProperty) as string;
