@@ -34,6 +34,9 @@ namespace GemBox.Spreadsheet
         /// <summary>Colour from 0xRRGGBB.</summary>
         public static SpreadsheetColor FromArgb(int rgb) => new SpreadsheetColor(rgb);
 
+        /// <summary>Colour from its red, green and blue parts (0-255 each).</summary>
+        public static SpreadsheetColor FromArgb(int red, int green, int blue) => new SpreadsheetColor(((red & 0xFF) << 16) | ((green & 0xFF) << 8) | (blue & 0xFF));
+
         public static SpreadsheetColor FromName(ColorName name) => new SpreadsheetColor(0x000000);
 
         internal XLColor ToXL() => XLColor.FromArgb(255, (_rgb >> 16) & 0xFF, (_rgb >> 8) & 0xFF, _rgb & 0xFF);

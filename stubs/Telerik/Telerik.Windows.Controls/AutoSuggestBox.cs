@@ -94,7 +94,13 @@ namespace Telerik.Windows.Controls
             nameof(NoResultsContent), typeof(object), typeof(RadAutoSuggestBox), new PropertyMetadata(null));
 
         public static readonly DependencyProperty ClearButtonVisibilityProperty = DependencyProperty.Register(
-            nameof(ClearButtonVisibility), typeof(Visibility), typeof(RadAutoSuggestBox), new PropertyMetadata(Visibility.Collapsed));
+            nameof(ClearButtonVisibility), typeof(Visibility), typeof(RadAutoSuggestBox), new PropertyMetadata(Visibility.Collapsed, (d, e) => ((RadAutoSuggestBox)d).UpdateClearButton()));
+
+        public static readonly DependencyProperty ClearButtonCommandProperty = DependencyProperty.Register(
+            nameof(ClearButtonCommand), typeof(ICommand), typeof(RadAutoSuggestBox), new PropertyMetadata(null, (d, e) => ((RadAutoSuggestBox)d).UpdateClearButton()));
+
+        public static readonly DependencyProperty UpdateTextOnSuggestionChosenProperty = DependencyProperty.Register(
+            nameof(UpdateTextOnSuggestionChosen), typeof(bool), typeof(RadAutoSuggestBox), new PropertyMetadata(true));
 
         public static readonly DependencyProperty IsDropDownOpenProperty = DependencyProperty.Register(
             nameof(IsDropDownOpen), typeof(bool), typeof(RadAutoSuggestBox), new PropertyMetadata(false, (d, e) => ((RadAutoSuggestBox)d).popup.IsOpen = (bool)e.NewValue));
@@ -109,6 +115,7 @@ namespace Telerik.Windows.Controls
             nameof(QueryButtonVisibility), typeof(Visibility), typeof(RadAutoSuggestBox), new PropertyMetadata(Visibility.Visible, (d, e) => ((RadAutoSuggestBox)d).UpdateQueryButton()));
 
         private readonly Button queryButton = new Button { Content = "…", MinWidth = 22, Margin = new Thickness(2, 0, 0, 0), Visibility = Visibility.Collapsed };
+        private readonly Button clearButton = new Button { Content = "✕", MinWidth = 22, Margin = new Thickness(2, 0, 0, 0), Visibility = Visibility.Collapsed };
         private readonly RadWatermarkTextBox textBox;
         private readonly ListBox list;
         private readonly Popup popup;
@@ -125,14 +132,24 @@ namespace Telerik.Windows.Controls
             root = new Grid();
             root.ColumnDefinitions.Add(new ColumnDefinition());
             root.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-            Grid.SetColumn(queryButton, 1);
+            root.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            Grid.SetColumn(clearButton, 1);
+            Grid.SetColumn(queryButton, 2);
             root.Children.Add(textBox);
+            root.Children.Add(clearButton);
             root.Children.Add(queryButton);
             root.Children.Add(popup);
             queryButton.Click += (s, e) =>
             {
                 if (QueryButtonCommand?.CanExecute(Text) == true)
                     QueryButtonCommand.Execute(Text);
+            };
+            clearButton.Click += (s, e) =>
+            {
+                if (ClearButtonCommand == null)
+                    Text = string.Empty;
+                else if (ClearButtonCommand.CanExecute(null))
+                    ClearButtonCommand.Execute(null);
             };
             AddVisualChild(root);
             AddLogicalChild(root);
@@ -211,6 +228,20 @@ namespace Telerik.Windows.Controls
             set => SetValue(ClearButtonVisibilityProperty, value);
         }
 
+        /// <summary>Run by the clear button instead of emptying the text.</summary>
+        public ICommand ClearButtonCommand
+        {
+            get => (ICommand)GetValue(ClearButtonCommandProperty);
+            set => SetValue(ClearButtonCommandProperty, value);
+        }
+
+        /// <summary>Whether choosing a suggestion writes its text into the box.</summary>
+        public bool UpdateTextOnSuggestionChosen
+        {
+            get => (bool)GetValue(UpdateTextOnSuggestionChosenProperty);
+            set => SetValue(UpdateTextOnSuggestionChosenProperty, value);
+        }
+
         public bool IsDropDownOpen
         {
             get => (bool)GetValue(IsDropDownOpenProperty);
@@ -280,6 +311,13 @@ namespace Telerik.Windows.Controls
             return value?.ToString() ?? string.Empty;
         }
 
+        /// <summary>The clear button shows while there is text and ClearButtonVisibility is Visible or a ClearButtonCommand is set.</summary>
+        private void UpdateClearButton()
+        {
+            clearButton.Visibility = !string.IsNullOrEmpty(Text) && (ClearButtonVisibility == Visibility.Visible || ClearButtonCommand != null)
+                ? Visibility.Visible : Visibility.Collapsed;
+        }
+
         private void UpdateQueryButton()
         {
             queryButton.Visibility = QueryButtonCommand != null ? QueryButtonVisibility : Visibility.Collapsed;
@@ -289,7 +327,8 @@ namespace Telerik.Windows.Controls
         {
             SuggestionChosen?.Invoke(this, new SuggestionChosenEventArgs(item));
             pendingReason = TextChangeReason.SuggestionChosen;
-            Text = GetTextOf(item);
+            if (UpdateTextOnSuggestionChosen)
+                Text = GetTextOf(item);
             pendingReason = TextChangeReason.ProgrammaticChange;
             IsDropDownOpen = false;
             QuerySubmitted?.Invoke(this, new QuerySubmittedEventArgs(Text, item));
@@ -342,6 +381,7 @@ namespace Telerik.Windows.Controls
                     syncingText = false;
                 }
             }
+            UpdateClearButton();
             TextChanged?.Invoke(this, new TextChangedEventArgs(oldValue, newValue, pendingReason));
         }
     }
