@@ -179,7 +179,7 @@ namespace drateTro.LohnReisekostenPages
                     return;
                 }
                 // Every remaining item needs its own confirmation before it is deleted.
-                if (!MyRadWindow.Confirm("GlobalHeader-EintragLoeschen", displayHelp: false, this))
+                if (!MyRadWindow.Confirm("GlobalHeader-EintragLoeschen", owner: this))
                 {
                     return;
                 }

@@ -19,11 +19,12 @@ namespace drateTro.TelerikExtensions
         /// modal here, so the Closed handler has set the result before it is returned; closing
         /// without an answer gives false.
         /// </summary>
-        public static bool Confirm(RadWindow parent, string key, bool disableTranslation = false)
+        public static bool Confirm(RadWindow parent, string key, bool disableTranslation = false, bool isWarning = false)
         {
             var reaction = false;
             RadWindow.Confirm(new DialogParameters()
             {
+                IconContent = isWarning ? WarningIcon() : null,
                 Header = MyGlobal.GetTranslation("GlobalHeader-Frage"),
                 Content = disableTranslation ? key : MyGlobal.GetTranslation(key),
                 Owner = parent,
@@ -94,7 +95,7 @@ namespace drateTro.TelerikExtensions
         /// Despite the name this blocks: Dispatcher.Invoke runs the alert on the UI thread and
         /// waits for it, so it may be called from a background thread.
         /// </summary>
-        public static void AlertAsync(string key, bool disableTranslation = false, ContentControl? owner = null)
+        public static void AlertAsync(string key, bool disableTranslation = false, ContentControl? owner = null, bool isWarning = false, bool topMost = false)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -110,12 +111,16 @@ namespace drateTro.TelerikExtensions
 
                 RadWindow.Alert(new DialogParameters()
                 {
+                    IconContent = isWarning ? WarningIcon() : null,
                     Header = MyGlobal.GetTranslation("GlobalHeader-Hinweis"),
                     Content = textblock,
                     Owner = owner ?? System.Windows.Application.Current.MainWindow,
+                    Opened = (windowSender, args) => { if (topMost && windowSender is RadWindow wnd) wnd.IsTopmost = true; },
                 });
             });
         }
+        /// <summary>The warning sign shown in place of the dialog's default icon.</summary>
+        private static object WarningIcon() => new TextBlock { Text = "\u26A0", FontSize = 28, Foreground = System.Windows.Media.Brushes.DarkOrange };
         public static void Alert(string key, bool disableTranslation = false, ContentControl? owner = null)
         {
             TextBlock textblock = new TextBlock
