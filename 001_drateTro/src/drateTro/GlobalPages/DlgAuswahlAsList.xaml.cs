@@ -61,9 +61,9 @@ namespace drateTro.GlobalPages
         /// <summary>
         /// The tag should not be 0, since 0 is the cancel value.
         /// </summary>
-        public void AddMenuItem(string key, int tag)
+        public void AddMenuItem(string key, uint tag)
         {
-            MenuItemsSource.Add(new WorkflowItem() { Header = MyGlobal.GetTranslation(key), Tag = tag });
+            MenuItemsSource.Add(new WorkflowItem() { Header = MyGlobal.GetTranslation(key), Tag = (int)tag });
         }
 
         private void OnAuswahlClicked(object sender, RoutedEventArgs e)
