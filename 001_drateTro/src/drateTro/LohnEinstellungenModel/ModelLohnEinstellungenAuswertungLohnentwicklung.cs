@@ -200,7 +200,7 @@ namespace drateTro.LohnEinstellungenModel
         /// </summary>
         public void OnPageExit()
         {
-            _lohnAuswertungEinstellungen.Update(AktEinstellungen, saveDatabase: false);
+            _lohnAuswertungEinstellungen.Update(AktEinstellungen);
         }
         #endregion
     }

@@ -333,7 +333,7 @@ namespace drateTro.LohnEinstellungenModel
                 if (zuordnung.FkLohnBetriebspruefungDokumenttypLfdNr == dokumenttyp.LohnBetriebspruefungDokumenttypLfdNr)
                 {
                     zuordnung.IsDauerakte = dokumenttyp.IsBetriebspruefungDauerakte;
-                    LohnBetriebspruefungDokumenttypGruppeZuordnung.Update(zuordnung, isModal: false);
+                    LohnBetriebspruefungDokumenttypGruppeZuordnung.Update(zuordnung);
                 }
             }
         }
@@ -352,7 +352,7 @@ namespace drateTro.LohnEinstellungenModel
             // A group with key 0 or less was never stored and is not updated.
             if (AktGruppe.PrimaryKey > 0)
             {
-                LohnBetriebspruefungDokumenttypGruppe.Update(AktGruppe, isModal: false);
+                LohnBetriebspruefungDokumenttypGruppe.Update(AktGruppe);
             }
         }
 
