@@ -9,7 +9,7 @@ namespace drateTro.Global
     /// Model behind DlgFibuKontoblattDetails: the documents of the chosen line, the document
     /// picked in the list, and the export of the account sheet.
     /// </summary>
-    public interface IMyFibuAuswertungenDetailsModel
+    public interface IMyFibuAuswertungenDetailsModel : drateTro.GlobalPages.IMyModelBackgroundWorker
     {
         DlgFibuKontoblattDetails ParentDetails { get; set; }
         DataFibuAuswertungEinstellungen AktEinstellungen { get; }
