@@ -71,6 +71,11 @@ namespace drateTro.Global
             }
         }
 
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, EnumExtensions.ShortTooltip shortTooltip)
+        {
+            SetToolTip(element, parentWindow, (int)shortTooltip);
+        }
+
         private static void SetToolTip(FrameworkElement element, string index, TextAlignment align)
         {
             // The cache is shared by all windows and is filled lazily on the first call.
