@@ -92,7 +92,7 @@ namespace drateTro.LohnModel
             // no sick note is attached.
             DmsDocumentBase = new DataDmsDocumentBase();
             DmsDocumentBase.Id = AktArbeitsunfaehig.BelegId;
-            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.LesenDropZiel : MyGlobalEnums.eZugriff.NurLesen;
+            DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
 
             // Open and modify actions are offered only while the entry is neither read-only nor
             // festgeschrieben.
