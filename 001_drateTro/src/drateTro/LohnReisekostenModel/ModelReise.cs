@@ -639,7 +639,7 @@ namespace drateTro.LohnReisekostenModel
         betragEigenanteil /= wechselkurs;
       // Bankgebuehren setzen
       bestandteil.BankgebuehrenProzent = 0;
-      if (bestandteil.Zahlungsart != DataReisekostenZahlungsart.eZahlungsart.EmpfaengerZahltRechnung && !bestandteil.IsEuro)
+      if (bestandteil.Zahlungsart != DataReisekostenStammReisekostenrichtlinie.eZahlungsart.RechnungFirma && !bestandteil.IsEuro)
       {
         // If several payment types match, the last one wins; with no match the surcharge stays 0.
         foreach (DataReisekostenZahlungsart zahlungsart in AktReise.Zahlungsarten)
@@ -653,8 +653,8 @@ namespace drateTro.LohnReisekostenModel
       // Payout = euro total minus advance minus own share, e.g. 101.75 - 20 - 10.18 = 71.57. It
       // can go negative for refunds or large advances.
       bestandteil.BetragAuszahlen = bestandteil.BetragSummeEuro - bestandteil.BetragAnzahlung - betragEigenanteil;
-      // Overrides the computed payout: an invoice paid by the recipient is never paid out.
-      if (bestandteil.Zahlungsart == DataReisekostenZahlungsart.eZahlungsart.EmpfaengerZahltRechnung)
+      // Overrides the computed payout: an invoice the company pays is never paid out.
+      if (bestandteil.Zahlungsart == DataReisekostenStammReisekostenrichtlinie.eZahlungsart.RechnungFirma)
     bestandteil.BetragAuszahlen = 0;
       else
       {
