@@ -156,8 +156,8 @@ namespace drateTro.TelerikExtensions
                     return GetFormatString(category.LohnAuswertungAusfuehrenFeld, value, targetType, parameter, culture);
 
                 // Fields without row aggregation stay blank on every row except the total row
-                // (Gesamt). On the total row the bound value is formatted.
-                if (category.LohnAuswertungAusfuehrenFeld.ZeileAggregation == eZeileAggregation.Keine && feldMitarbeiter.AuswertungZeilenart != eAuswertungZeilenart.Gesamt)
+                // (Summe). On the total row the bound value is formatted.
+                if (category.LohnAuswertungAusfuehrenFeld.ZeileAggregation == eZeileAggregationBerechnen.Ohne && feldMitarbeiter.AuswertungZeilenart != eAuswertungZeilenart.Summe)
                     return "";
                 else
                     return GetFormatString(category.LohnAuswertungAusfuehrenFeld, value, targetType, parameter, culture);
