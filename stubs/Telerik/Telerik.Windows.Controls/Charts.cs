@@ -85,6 +85,17 @@ namespace Telerik.Charting
 
 namespace Telerik.Windows.Controls.ChartView
 {
+    public enum PieChartLabelsDisplayMode
+    {
+        SpiderAligned
+    }
+
+    /// <summary>Tells RadPieChart to place the series labels outside the pie (see RadPieChart.SmartLabelsStrategy).</summary>
+    public class PieChartSmartLabelsStrategy
+    {
+        public PieChartLabelsDisplayMode DisplayMode { get; set; }
+    }
+
     /// <summary>Reads a value from a source item.</summary>
     [TypeConverter(typeof(DataPointBindingConverter))]
     public abstract class DataPointBinding
@@ -415,9 +426,19 @@ namespace Telerik.Windows.Controls
 
     public class RadPieChart : RadChartBase
     {
+        public static readonly DependencyProperty SmartLabelsStrategyProperty = DependencyProperty.Register(
+            nameof(SmartLabelsStrategy), typeof(PieChartSmartLabelsStrategy), typeof(RadPieChart), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
+
         private readonly List<(PieDataPoint point, Geometry slice)> slices = new List<(PieDataPoint, Geometry)>();
 
         public ObservableCollection<ChartSeries> Series => SeriesCore;
+
+        /// <summary>With a strategy the labels stand outside the pie, aligned in a column on either side and joined to their slices by lines.</summary>
+        public PieChartSmartLabelsStrategy SmartLabelsStrategy
+        {
+            get => (PieChartSmartLabelsStrategy)GetValue(SmartLabelsStrategyProperty);
+            set => SetValue(SmartLabelsStrategyProperty, value);
+        }
 
         protected override void OnRender(DrawingContext dc)
         {
@@ -430,7 +451,9 @@ namespace Telerik.Windows.Controls
             if (total <= 0)
                 return;
             var center = new Point(RenderSize.Width / 2, RenderSize.Height / 2);
-            double radius = Math.Min(RenderSize.Width, RenderSize.Height) / 2 * (pie.RadiusFactor <= 0 ? 0.9 : pie.RadiusFactor);
+            bool spider = pie.ShowLabels && SmartLabelsStrategy?.DisplayMode == PieChartLabelsDisplayMode.SpiderAligned;
+            var outsideLabels = new List<(FormattedText text, double angle)>();
+            double radius = Math.Min(RenderSize.Width, RenderSize.Height) / 2 * (pie.RadiusFactor <= 0 ? 0.9 : pie.RadiusFactor) * (spider ? 0.7 : 1);
             double angle = pie.AngleRange.StartAngle;
             double range = pie.AngleRange.SweepAngle == 0 ? 360 : pie.AngleRange.SweepAngle;
             for (int i = 0; i < points.Count; i++)
@@ -451,13 +474,39 @@ namespace Telerik.Windows.Controls
                 var sliceStyle = pie.SliceStyles.Count > 0 ? pie.SliceStyles[i % pie.SliceStyles.Count] : null;
                 dc.DrawGeometry(FillOf(sliceStyle) ?? BrushAt(i), new Pen(Background ?? Brushes.White, 1), slice);
                 slices.Add((points[i], slice));
-                if (pie.ShowLabels)
+                if (spider)
+                    outsideLabels.Add((Text(Convert.ToString(points[i].Label ?? points[i].Value, CultureInfo.CurrentCulture)), angle + sweep / 2));
+                else if (pie.ShowLabels)
                 {
                     var text = Text(Convert.ToString(points[i].Label ?? points[i].Value, CultureInfo.CurrentCulture));
                     var at = PointOnCircle(center, radius * 0.65, angle + sweep / 2);
                     dc.DrawText(text, new Point(at.X - text.Width / 2, at.Y - text.Height / 2));
                 }
                 angle += sweep;
+            }
+            DrawSpiderLabels(dc, center, radius, outsideLabels);
+        }
+
+        /// <summary>Right-side and left-side labels each run top to bottom in a column beside the pie, moved down where they would overlap.</summary>
+        private void DrawSpiderLabels(DrawingContext dc, Point center, double radius, List<(FormattedText text, double angle)> labels)
+        {
+            var pen = new Pen(Foreground ?? Brushes.Black, 0.75);
+            foreach (var right in new[] { true, false })
+            {
+                double nextTop = double.MinValue;
+                var side = labels.Where(l => Math.Cos(l.angle * Math.PI / 180) >= 0 == right)
+                    .Select(l => (l.text, edge: PointOnCircle(center, radius, l.angle)))
+                    .OrderBy(l => l.edge.Y);
+                foreach (var (text, edge) in side)
+                {
+                    double top = Math.Max(edge.Y - text.Height / 2, nextTop);
+                    nextTop = top + text.Height;
+                    double x = right ? center.X + radius + 16 : center.X - radius - 16;
+                    var anchor = new Point(x, top + text.Height / 2);
+                    dc.DrawLine(pen, edge, new Point(right ? x - 6 : x + 6, anchor.Y));
+                    dc.DrawLine(pen, new Point(right ? x - 6 : x + 6, anchor.Y), anchor);
+                    dc.DrawText(text, new Point(right ? x + 2 : x - 2 - text.Width, top));
+                }
             }
         }
 

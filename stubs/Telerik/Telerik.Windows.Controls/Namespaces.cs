@@ -297,9 +297,12 @@ namespace Telerik.Windows.Documents.Fixed.Model.Resources
 
 namespace Telerik.Windows.Documents.Fixed.Print
 {
-    /// <summary>Marks the namespace; the client imports it but names none of its types.</summary>
-    internal static class NamespaceMarker
+    /// <summary>How RadPdfViewer.Print prints: the job name shown in the print queue.</summary>
+    public class PrintSettings
     {
+        public static PrintSettings Default => new PrintSettings();
+
+        public string DocumentName { get; set; } = "PDF";
     }
 }
 
