@@ -49,6 +49,8 @@ namespace Telerik.Windows.Controls
                 style.Setters.Add(new Setter(Control.HorizontalContentAlignmentProperty, alignment));
                 resources.Add(new GridViewThemeResourceKey { ResourceKey = name }, style);
             }
+            if (!resources.Contains(typeof(CommonColumnHeader)))
+                resources.Add(typeof(CommonColumnHeader), new Style(typeof(CommonColumnHeader)));
         }
 
         public string ResourceKey { get; set; }
@@ -60,6 +62,11 @@ namespace Telerik.Windows.Controls
         public override int GetHashCode() => (ResourceKey ?? string.Empty).GetHashCode();
 
         public override string ToString() => ResourceKey;
+    }
+
+    /// <summary>Header cell of a column group (GridViewColumnGroup.HeaderStyle targets it).</summary>
+    public class CommonColumnHeader : ContentControl
+    {
     }
 
     public class GridViewCellEditEndedEventArgs : RadRoutedEventArgs

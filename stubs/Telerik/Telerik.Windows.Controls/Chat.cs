@@ -97,6 +97,22 @@ namespace Telerik.Windows.Controls.ConversationalUI
         public override string ToString() => Text;
     }
 
+    /// <summary>A card with an image, a title (Text) and a subtitle.</summary>
+    public class ImageCardMessage : MessageBase
+    {
+        public ImageCardMessage(Author author, DateTime creationDate) : base(MessageType.Card, author, creationDate)
+        {
+        }
+
+        public ImageSource ImageSource { get; set; }
+
+        public string Text { get; set; }
+
+        public string SubTitle { get; set; }
+
+        public override string ToString() => string.IsNullOrEmpty(SubTitle) ? Text : Text + Environment.NewLine + SubTitle;
+    }
+
     /// <summary>Turns the items of RadChat.DataSource into messages and sent messages back into items.</summary>
     public interface IMessageConverter
     {
@@ -323,10 +339,15 @@ namespace Telerik.Windows.Controls
             });
             header.SetValue(TextBlock.FontWeightProperty, FontWeights.SemiBold);
             header.SetValue(TextBlock.ForegroundProperty, Brushes.Gray);
+            var image = new FrameworkElementFactory(typeof(Image));
+            image.SetBinding(Image.SourceProperty, new System.Windows.Data.Binding(nameof(ImageCardMessage.ImageSource)) { FallbackValue = null });
+            image.SetValue(FrameworkElement.MaxHeightProperty, 32d);
+            image.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Left);
             var body = new FrameworkElementFactory(typeof(TextBlock));
             body.SetBinding(TextBlock.TextProperty, new System.Windows.Data.Binding());
             body.SetValue(TextBlock.TextWrappingProperty, TextWrapping.Wrap);
             panel.AppendChild(header);
+            panel.AppendChild(image);
             panel.AppendChild(body);
             return new DataTemplate { VisualTree = panel };
         }
