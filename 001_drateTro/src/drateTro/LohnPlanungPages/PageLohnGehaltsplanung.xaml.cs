@@ -62,7 +62,7 @@ namespace drateTro.LohnPlanungPages
         /// </summary>
         private void GridMitarbeiter_RowActivated(object sender, RowEventArgs e)
         {
-            DataBridalorGehaltsplanungMitarbeiterUebersicht mitarbeiter = (e.Row as RadRowItem)?.Item as DataBridalorGehaltsplanungMitarbeiterUebersicht;
+            DataBridalorGehaltsplanungMitarbeiterUebersicht mitarbeiter = (e.Row as Telerik.Windows.Controls.RadRowItem)?.Item as DataBridalorGehaltsplanungMitarbeiterUebersicht;
             if (mitarbeiter == null)
             {
                 return;
