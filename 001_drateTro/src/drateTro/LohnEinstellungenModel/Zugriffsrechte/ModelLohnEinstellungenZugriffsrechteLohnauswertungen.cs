@@ -57,7 +57,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 Dictionary<int, int> dictSpalten = new Dictionary<int, int>();
 
                 Parent.GridZugriffsrechte.Columns.Clear();
-                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft(priPropertyName: "Bezeichnung1", priWidth: 300, priTitle: "GlobalHeader-Auswertung"));
+                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft("Bezeichnung1", 300, "GlobalHeader-Auswertung"));
 
                 foreach (var rolle in _tableRollen)
                 {
@@ -72,10 +72,10 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                     // The property name carries a two-digit offset, e.g. offset 3 binds
                     // "ZugriffRolle03"; the row type has to expose that property.
                     var col = MyGridViewDataColumnExtension.CreateDataAccessColumn(
-                        priPropertyName: "ZugriffRolle" + offsetRolle.ToString("00"),
-                        priWidth: 36,
-                        priHeader: rolle.Ueberschrift,
-                        priHeaderToolTip: rolle.Bezeichnung);
+                        "ZugriffRolle" + offsetRolle.ToString("00"),
+                        36,
+                        rolle.Ueberschrift,
+                        rolle.Bezeichnung);
                     // Offset 1 accounts for the leading description column.
                     col.OffsetSpalte = 1;
                     col.IsAllStates = true;

@@ -57,7 +57,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 TableZeilen.Replace(_result?.LohnZugriffsrechte?.Zeilen);
 
                 Parent.GridZugriffsrechte.Columns.Clear();
-                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft(priPropertyName: "Bezeichnung1", priWidth: 300, priTitle: "GlobalHeader-MappeTemplate"));
+                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft("Bezeichnung1", 300, "GlobalHeader-MappeTemplate"));
 
                 // With no role list only the description column is built.
                 List<DataExtrasRollenstammdaten> rollen = _result?.LohnZugriffsrechte?.Rollen;
@@ -75,10 +75,10 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                         // A column's position in the role list gives its property suffix, e.g. the
                         // third role binds "ZugriffRolle02".
                         var col = MyGridViewDataColumnExtension.CreateDataAccessColumn(
-                            priPropertyName: "ZugriffRolle" + offsetRolle.ToString("00"),
-                            priWidth: 36,
-                            priHeader: rolle.Ueberschrift,
-                            priHeaderToolTip: rolle.Bezeichnung);
+                            "ZugriffRolle" + offsetRolle.ToString("00"),
+                            36,
+                            rolle.Ueberschrift,
+                            rolle.Bezeichnung);
                         // Offset 1 accounts for the leading description column.
                         col.OffsetSpalte = 1;
                         col.DictSpalten = dictSpalten;

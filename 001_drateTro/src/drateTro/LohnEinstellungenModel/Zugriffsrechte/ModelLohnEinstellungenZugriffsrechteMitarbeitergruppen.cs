@@ -48,7 +48,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 Dictionary<int, int> dictSpalten = new Dictionary<int, int>();
 
                 Parent.GridZugriffsrechte.Columns.Clear();
-                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft(priPropertyName: "Bezeichnung1", priWidth: 300, priTitle: "GlobalHeader-Profil"));
+                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft("Bezeichnung1", 300, "GlobalHeader-Profil"));
 
                 // Rows are cleared before the role check, so missing roles leave an empty grid
                 // with only the description column.
@@ -67,10 +67,10 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 foreach (var rolle in rollen)
                 {
                     var col = MyGridViewDataColumnExtension.CreateDataAccessColumn(
-                        priPropertyName: "ZugriffRolle" + offsetRolle.ToString("00"),
-                        priWidth: 36,
-                        priHeader: rolle.Ueberschrift,
-                        priHeaderToolTip: rolle.Bezeichnung);
+                        "ZugriffRolle" + offsetRolle.ToString("00"),
+                        36,
+                        rolle.Ueberschrift,
+                        rolle.Bezeichnung);
                     // Offset 1 accounts for the leading description column.
                     col.OffsetSpalte = 1;
                     col.DictSpalten = dictSpalten;

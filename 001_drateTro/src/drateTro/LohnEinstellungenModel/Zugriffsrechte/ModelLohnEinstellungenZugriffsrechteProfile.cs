@@ -57,7 +57,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 
                 Parent.GridZugriffsrechte.Columns.Clear();
                 // The description column here is 350 wide, not 300.
-                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft(priPropertyName: "Bezeichnung1", priWidth: 350, priTitle: "GlobalHeader-Profil"));
+                Parent.GridZugriffsrechte.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft("Bezeichnung1", 350, "GlobalHeader-Profil"));
 
                 foreach (var rolle in _tableRollen)
                 {
@@ -72,10 +72,10 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                     // The property name carries a two-digit offset, e.g. offset 3 binds
                     // "ZugriffRolle03".
                     var col = MyGridViewDataColumnExtension.CreateDataAccessColumn(
-                        priPropertyName: "ZugriffRolle" + offsetRolle.ToString("00"),
-                        priWidth: 36,
-                        priHeader: rolle.Ueberschrift,
-                        priHeaderToolTip: rolle.Bezeichnung);
+                        "ZugriffRolle" + offsetRolle.ToString("00"),
+                        36,
+                        rolle.Ueberschrift,
+                        rolle.Bezeichnung);
                     col.OffsetSpalte = 1;
                     // Offset 1 skips the description column; the columns are set to IsExecuteOnly,
                     // as on the group page.
