@@ -60,7 +60,7 @@ namespace drateTro.UserControls
                 TableMitarbeiter.Clear();
 
                 IEnumerable<DataLohnMitarbeiterlisteEnterprise> temp;
-                if(!result.Item1)
+                if(!result.Property1)
                 {
                     // DateTime.MinValue marks no exit date; a future exit date still counts as
                     // active.
@@ -71,11 +71,11 @@ namespace drateTro.UserControls
                     temp = OriginalList;
                 }
 
-                if(!string.IsNullOrEmpty(result.Item2))
+                if(!string.IsNullOrEmpty(result.Property2))
                 {
                     // Case-insensitive substring match on Kurzname; a null Kurzname would throw
                     // here.
-                    temp = temp.Where( x => x.Kurzname.ToLower().Contains(result.Item2.ToLower())).ToList();
+                    temp = temp.Where( x => x.Kurzname.ToLower().Contains(result.Property2.ToLower())).ToList();
                 }
 
                 // Results are always shown sorted by Kurzname.
