@@ -76,6 +76,15 @@ namespace drateTro.Global
             SetToolTip(element, parentWindow, (int)shortTooltip);
         }
 
+        /// <summary>
+        /// The tooltip opens on the given side of the element (toolbar buttons show it above).
+        /// </summary>
+        public static void SetToolTip(this FrameworkElement element, FrameworkElement parentWindow, MyGlobalEnumsCW.eTooltipPlacement placement)
+        {
+            SetToolTip(element, parentWindow);
+            ToolTipService.SetPlacement(element, (System.Windows.Controls.Primitives.PlacementMode)System.Enum.Parse(typeof(System.Windows.Controls.Primitives.PlacementMode), placement.ToString()));
+        }
+
         private static void SetToolTip(FrameworkElement element, string index, TextAlignment align)
         {
             // The cache is shared by all windows and is filled lazily on the first call.

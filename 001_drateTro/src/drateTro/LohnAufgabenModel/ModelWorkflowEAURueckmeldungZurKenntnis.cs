@@ -146,7 +146,7 @@ namespace drateTro.LohnAufgabenModel
                     FormularClient = _result?.FehlzeitenArbeitsunfaehigFormularClient.FirstOrDefault();
                     // The reason text is resolved on the client from the reason code, so it must
                     // follow the assignment of the row it is written to.
-                    AktArbeitsunfaehigkeitZeile.GrundAbfrageText = DataFehlzeitenArbeitsunfaehigZeile.TableGrundAbfrage.GetBezeichnungGlobal(AktArbeitsunfaehigkeitZeile.GrundAbfrage);
+                    AktArbeitsunfaehigkeitZeile.GrundAbfrageText = DataComboboxExtension<DataFehlzeitenArbeitsunfaehigZeile.eGrundAbfrage>.GetBezeichnungGlobal(DataFehlzeitenArbeitsunfaehigZeile.TableGrundAbfrage, AktArbeitsunfaehigkeitZeile.GrundAbfrage);
 
                     // The row's read-only flag drives both IsReadOnly and, through SetPropertyEx,
                     // a change notice for IsReadWrite.

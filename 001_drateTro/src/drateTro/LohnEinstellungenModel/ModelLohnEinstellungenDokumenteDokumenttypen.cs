@@ -8,6 +8,7 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
+using drateTro.Session;
 using privoRo.Excel;
 using Microsoft.Win32;
 using Telerik.Windows.Data;
@@ -61,7 +62,7 @@ namespace drateTro.LohnEinstellungenModel
 
                 // The keyword rows are reloaded only after the categories are in place, so the
                 // rows are shown against the current list.
-                ModelLohnStichwortPostart.SelectAll();
+                ModelLohnStichwortPostart.SelectAll(MySession.AktMandant.MandantLfdNr);
 
             }
         }

@@ -84,6 +84,67 @@ namespace drateTro.LohnModel
         }
 
         /// <summary>
+        /// Places one custom field of the employee file: spalte 1 to 3 and zeile 1 to 10 give the
+        /// grid cell pair (label, value) at column (spalte - 1) * 2 and row zeile - 1. Dates get a
+        /// date picker, selections a combo box over the field's TableAuswahl, yes/no a checkbox,
+        /// and the other units the value box with its read-only label.
+        /// </summary>
+        public void CreateFeldIndividuell(UIElementCollection children, DataLohnMonatsdatenVorerfassungWert wert, int spalte, int zeile, DataLohnPersonalakteIndividuellesFeld feld)
+        {
+            int firstColumn = (spalte - 1) * 2;
+            this.AktZeile = zeile - 1;
+
+            if (wert.Einheit == MyGlobalEnums.eEinheit.JaNein)
+            {
+                CreateCheckBox(children, wert, firstColumn, this.AktZeile);
+                CreateCheckBoxReadOnly(children, wert, firstColumn, this.AktZeile);
+                return;
+            }
+
+            Label label = new Label();
+            label.Content = (feld.Bezeichnung ?? "").Trim() + ":";
+            label.Style = ParentPage.FindResource("MyLabelStyle1") as Style;
+            label.VerticalAlignment = VerticalAlignment.Center;
+            Grid.SetColumn(label, firstColumn);
+            Grid.SetRow(label, this.AktZeile);
+            children.Add(label);
+
+            switch (wert.Einheit)
+            {
+                case MyGlobalEnums.eEinheit.Datum:
+                    Telerik.Windows.Controls.RadDateTimePicker dt = new Telerik.Windows.Controls.RadDateTimePicker();
+                    dt.Tag = wert;
+                    dt.InputMode = Telerik.Windows.Controls.InputMode.DatePicker;
+                    dt.IsEnabled = !wert.IsReadOnly;
+                    dt.SetBinding(Telerik.Windows.Controls.RadDateTimePicker.SelectedValueProperty, new Binding("WertDateTime") { Source = wert, Mode = BindingMode.TwoWay });
+                    dt.LostFocus += this.OnLostFocusDateTimePicker;
+                    Grid.SetColumn(dt, firstColumn + 1);
+                    Grid.SetRow(dt, this.AktZeile);
+                    children.Add(dt);
+                    break;
+
+                case MyGlobalEnums.eEinheit.Auswahl:
+                    ComboBox comboBox = new ComboBox();
+                    comboBox.Tag = wert;
+                    comboBox.ItemsSource = feld.TableAuswahl;
+                    comboBox.DisplayMemberPath = "BezeichnungGlobal";
+                    comboBox.SelectedValuePath = "Wert";
+                    comboBox.IsEnabled = !wert.IsReadOnly;
+                    comboBox.SetBinding(Selector.SelectedValueProperty, new Binding("WertInt") { Source = wert, Mode = BindingMode.TwoWay });
+                    comboBox.LostFocus += this.OnLostFocusCombobox;
+                    Grid.SetColumn(comboBox, firstColumn + 1);
+                    Grid.SetRow(comboBox, this.AktZeile);
+                    children.Add(comboBox);
+                    break;
+
+                default:
+                    CreateTextBox(children, wert, firstColumn);
+                    CreateLabel(children, wert, firstColumn, this.AktZeile);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Builds the editable value box for the unit. A read-only twin label in the same cell is
         /// added separately by CreateLabel. Units with no case here leave the binding without a
         /// path.

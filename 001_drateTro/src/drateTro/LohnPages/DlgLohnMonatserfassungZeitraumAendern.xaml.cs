@@ -35,6 +35,14 @@ namespace drateTro.LohnPages
 			AktZeitraum = DateTime.MinValue;
 		}
 
+		/// <summary>
+		/// The period the element is assigned to now is preselected.
+		/// </summary>
+		public DlgLohnMonatserfassungZeitraumAendern(List<DataLohnMonatsdatenVorerfassungMainShort> zeitraeume, DateTime aktZeitraum) : this(zeitraeume)
+		{
+			CbZeitraum.SelectedItem = zeitraeume.Find(z => z.Zeitraum == aktZeitraum);
+		}
+
 		private void CbZeitraum_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
 			foreach (object obj in e.AddedItems)
@@ -54,6 +62,7 @@ namespace drateTro.LohnPages
 
 		private void OnSpeichernClick(object sender, RoutedEventArgs e)
 		{
+			AktZeitraum = (CbZeitraum.SelectedItem as DataLohnMonatsdatenVorerfassungMainShort)?.Zeitraum ?? DateTime.MinValue;
 			this.Close();
 		}
 	}

@@ -22,10 +22,9 @@ namespace drateTro.UserControls
         public void InitTage(DataFehlzeitenKalenderMitarbeiterMobile fehlzeiten)
         {
             TageCollection.Clear();
-            TageCollection.AddRange(fehlzeiten
-                .FehlzeitenTag.Select(a => a.Value).ToList());
+            foreach (var tag in fehlzeiten.FehlzeitenTag.Select(a => a.Value)) TageCollection.Add(tag);
             FehlzeitenTagZeileCollection.Clear();
-            FehlzeitenTagZeileCollection.AddRange(fehlzeiten.FehlzeitenTagZeile);
+            foreach (var zeile in fehlzeiten.FehlzeitenTagZeile) FehlzeitenTagZeileCollection.Add(zeile);
         }
 
         /// <summary>

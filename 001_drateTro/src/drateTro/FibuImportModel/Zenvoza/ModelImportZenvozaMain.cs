@@ -216,7 +216,7 @@ namespace drateTro.FibuImportModel.Zenvoza
             // written.
             if (IsWarningsOnly)
             {
-                buchungen = _buchungssaetze.Where(buchung => buchung.RowBackground != MyGlobal.eColor.Default);
+                buchungen = _buchungssaetze.Where(buchung => buchung.RowBackground != MyGlobalEnums.eColor.Transparent);
                 TableBuchungssaetze.AddRange(buchungen);
                 res = "";
             }
@@ -656,7 +656,7 @@ namespace drateTro.FibuImportModel.Zenvoza
                 foreach (var trj in buchungen)
                 {
                     var bun = CreateBuchung(trj);
-                    bun.RowBackground = MyGlobal.eColor.Yellow;
+                    bun.RowBackground = MyGlobalEnums.eColor.Gelb;
                     _buchungssaetze.Add(bun);
                 }
             }

@@ -90,7 +90,7 @@ namespace drateTro.LohnEinstellungenModel.Qualitaetssicherung
                 ColMitarbeitername.CellStyleSelector = new MitarbeiterCellStyleSelector();
 
 
-                GridViewDataColumn ColMitarbeiternummer = MyGridViewDataColumnExtension.CreateCultureInt("Mitarbeiternummer", 60, "GlobalHeader-Mitarbeiternummer", isFixed: false);
+                GridViewDataColumn ColMitarbeiternummer = MyGridViewDataColumnExtension.CreateCultureInt("Mitarbeiternummer", 60, "GlobalHeader-Mitarbeiternummer");
  
 
                 Parent.GridRegelmatrix.Columns.Add(ColMitarbeiternummer);

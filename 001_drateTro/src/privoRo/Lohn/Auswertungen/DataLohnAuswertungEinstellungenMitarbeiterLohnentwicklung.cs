@@ -10,7 +10,7 @@ namespace privoRo.Lohn.Auswertungen
     /// Stellt den Aufbau für den Zeitraum der Mitarbeiterlohnentwicklung bereit.
     /// </summary>
     [Serializable]
-    public class DataLohnAuswertungEinstellungenMitarbeiterLohnentwicklung : DataLohnAuswertungEinstellungenBase
+    public class DataLohnAuswertungEinstellungenMitarbeiterLohnentwicklung : Einstellungen.DataLohnAuswertungEinstellungenBase
     {
         private DateTime _vonDatum;
 

@@ -454,5 +454,18 @@ namespace privoRo.Lohn.Finanzbuchhaltung
         }
 
         #endregion Tabellen fuer Comboboxen
+
+        #region Formelparameter
+        /// <summary>
+        /// The values of the posting entry a rule's formulas (FormelNeu, FormelFilter) are worked
+        /// out over; the formulas name them by these property names. They are not stored.
+        /// </summary>
+        [JsonIgnore]
+        public decimal BetragSoll { get; set; }
+        [JsonIgnore]
+        public decimal BetragHaben { get; set; }
+        [JsonIgnore]
+        public int Mitarbeiternummer { get; set; }
+        #endregion Formelparameter
     }
 }
