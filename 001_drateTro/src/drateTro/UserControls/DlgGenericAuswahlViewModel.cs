@@ -1,5 +1,6 @@
 using privoRo.Global;
 using ReactiveUI;
+using ReactiveUI.Binding;
 using ReactiveUI.Primitives;
 using System;
 using System.Collections.Generic;
@@ -38,7 +39,7 @@ namespace drateTro.UserControls
             });
 
             // Select stays disabled while nothing is selected.
-            IObservable<bool> dialogResultObservable = this.WhenAnyValue(@_ => @_.SelectedItem).Select(a => a != null);
+            IObservable<bool> dialogResultObservable = this.WhenAnyValueUnsafe(@_ => @_.SelectedItem).Select(a => a != null);
             CommandSelect = ReactiveCommand.Create(() =>
             {                
                  CloseDialog(true);
@@ -117,7 +118,7 @@ namespace drateTro.UserControls
             // match is a case-insensitive substring match on Bezeichnung, for example "mü" matches
             // "Müller". An empty or whitespace-only term shows the original list instance, not a
             // copy.
-            this.WhenAnyValue(x => x.SearchTerm)
+            this.WhenAnyValueUnsafe(x => x.SearchTerm)
                 .Throttle(TimeSpan.FromMilliseconds(25))
                 .Select(term =>
                 {
@@ -128,7 +129,7 @@ namespace drateTro.UserControls
 
                     return _allItems;                    
                 })
-                .BindTo(this, x => x.FilteredItems);
+                .BindToUnsafe(this, x => x.FilteredItems);
 
             DialogTitle = title;
         }

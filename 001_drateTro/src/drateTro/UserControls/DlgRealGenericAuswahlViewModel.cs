@@ -1,5 +1,6 @@
 using drateTro.Global;
 using ReactiveUI;
+using ReactiveUI.Binding;
 using ReactiveUI.Primitives;
 using System;
 using System.Collections.Generic;
@@ -63,7 +64,7 @@ namespace drateTro.UserControls
             });
             //
             // Auswahl
-            var auswahlEnabled = this.WhenAnyValue(_ => _.SelectedItem).Select(a => a is not null);
+            var auswahlEnabled = this.WhenAnyValueUnsafe(_ => _.SelectedItem).Select(a => a is not null);
             // CommandSelect is enabled only while SelectedItem is not null.
             CommandSelect = ReactiveCommand.Create(() =>
             {
@@ -157,7 +158,7 @@ namespace drateTro.UserControls
             });
             //
             //
-            this.WhenAnyValue(x => x.SearchTerm)
+            this.WhenAnyValueUnsafe(x => x.SearchTerm)
                 .Throttle(TimeSpan.FromMilliseconds(25))
                 .Subscribe(term =>
                 {
