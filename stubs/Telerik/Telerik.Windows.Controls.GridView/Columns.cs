@@ -94,7 +94,7 @@ namespace Telerik.Windows.Controls
         public override string ToString() => ((DataGridLength)this).ToString();
     }
 
-    public class GridViewLengthConverter : TypeConverter
+    public partial class GridViewLengthConverter : TypeConverter
     {
         private static readonly DataGridLengthConverter Inner = new DataGridLengthConverter();
 
@@ -128,7 +128,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A grid column; the cell content comes from CellTemplate, CellTemplateSelector or CreateCellElement.</summary>
-    public class GridViewColumn : DataGridColumn
+    public partial class GridViewColumn : DataGridColumn
     {
         public static new readonly DependencyProperty WidthProperty = DependencyProperty.Register(
             nameof(Width), typeof(GridViewLength), typeof(GridViewColumn),
@@ -476,7 +476,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A column bound to one member of the row item through DataMemberBinding.</summary>
-    public class GridViewBoundColumnBase : GridViewColumn
+    public partial class GridViewBoundColumnBase : GridViewColumn
     {
         public static readonly DependencyProperty DataFormatStringProperty = DependencyProperty.Register(
             nameof(DataFormatString), typeof(string), typeof(GridViewBoundColumnBase), new PropertyMetadata(null));
@@ -569,12 +569,12 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class GridViewDataColumn : GridViewBoundColumnBase
+    public partial class GridViewDataColumn : GridViewBoundColumnBase
     {
     }
 
     /// <summary>Shows the item of ItemsSource whose SelectedValueMemberPath matches the bound value.</summary>
-    public class GridViewComboBoxColumn : GridViewBoundColumnBase
+    public partial class GridViewComboBoxColumn : GridViewBoundColumnBase
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
             nameof(ItemsSource), typeof(IEnumerable), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
@@ -643,7 +643,7 @@ namespace Telerik.Windows.Controls
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateComboBox(true);
     }
 
-    public class GridViewCheckBoxColumn : GridViewBoundColumnBase
+    public partial class GridViewCheckBoxColumn : GridViewBoundColumnBase
     {
         private CheckBox CreateCheckBox(bool editable)
         {
@@ -664,7 +664,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A check box per row that shows and changes whether the row is selected.</summary>
-    public class GridViewSelectColumn : GridViewColumn
+    public partial class GridViewSelectColumn : GridViewColumn
     {
         public GridViewSelectColumn()
         {
@@ -685,7 +685,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A named header over several columns (ColumnGroupName).</summary>
-    public class GridViewColumnGroup : DependencyObject
+    public partial class GridViewColumnGroup : DependencyObject
     {
         public string Name { get; set; }
 
@@ -699,7 +699,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>The columns of a grid; they can be found by UniqueName.</summary>
-    public class GridViewColumnCollection : ObservableCollection<GridViewColumn>
+    public partial class GridViewColumnCollection : ObservableCollection<GridViewColumn>
     {
         public GridViewColumn this[string uniqueName]
             => this.FirstOrDefault(c => c.UniqueName == uniqueName)

@@ -18,16 +18,16 @@ using SelectionMode = System.Windows.Controls.SelectionMode;
 namespace Telerik.Windows.Controls
 {
     /// <summary>Base of the data controls.</summary>
-    public abstract class DataControl : DataGrid
+    public abstract partial class DataControl : DataGrid
     {
     }
 
-    public class RadGridView : GridViewDataControl
+    public partial class RadGridView : GridViewDataControl
     {
     }
 
     /// <summary>Tree list: a grid whose rows may carry child items (ChildrenPropertyName) shown beneath them.</summary>
-    public class RadTreeListView : GridViewDataControl
+    public partial class RadTreeListView : GridViewDataControl
     {
     }
 }
@@ -38,7 +38,7 @@ namespace Telerik.Windows.Controls.GridView
     /// The grid: columns are GridViewColumns, rows GridViewRows and cells GridViewCells; filter, group and sort
     /// descriptors drive the item view; selection and editing are reported through the Telerik events.
     /// </summary>
-    public class GridViewDataControl : DataControl, INotifyPropertyChanged
+    public partial class GridViewDataControl : DataControl, INotifyPropertyChanged
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register(
             nameof(ShowGroupPanel), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(true));
@@ -645,11 +645,11 @@ namespace Telerik.Windows.Controls.GridView
     }
 
     /// <summary>The element that indents the rows of grouped or hierarchical grids; the stand-in rows draw no indent.</summary>
-    public class IndentPresenter : Control
+    public partial class IndentPresenter : Control
     {
     }
 
-    public class GridViewExportOptions
+    public partial class GridViewExportOptions
     {
         public bool ShowColumnHeaders { get; set; } = true;
 

@@ -9,7 +9,7 @@ using System.Windows.Input;
 namespace Telerik.Windows.Controls
 {
     /// <summary>The rows a RadMultiColumnComboBox shows in its drop-down grid.</summary>
-    public class GridViewItemsSourceProvider : FrameworkElement
+    public partial class GridViewItemsSourceProvider : FrameworkElement
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
             nameof(ItemsSource), typeof(IEnumerable), typeof(GridViewItemsSourceProvider), new PropertyMetadata(null, (d, e) => ((GridViewItemsSourceProvider)d).Changed?.Invoke(d, EventArgs.Empty)));
@@ -35,7 +35,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A text box with a drop-down grid; choosing a row sets SelectedItem and the text (DisplayMemberPath).</summary>
-    public class RadMultiColumnComboBox : Control
+    public partial class RadMultiColumnComboBox : Control
     {
         public static readonly DependencyProperty ItemsSourceProviderProperty = DependencyProperty.Register(
             nameof(ItemsSourceProvider), typeof(GridViewItemsSourceProvider), typeof(RadMultiColumnComboBox), new PropertyMetadata(null, (d, e) => ((RadMultiColumnComboBox)d).OnProviderChanged((GridViewItemsSourceProvider)e.OldValue, (GridViewItemsSourceProvider)e.NewValue)));

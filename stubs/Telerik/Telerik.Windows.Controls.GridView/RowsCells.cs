@@ -9,7 +9,7 @@ using System.Windows.Media;
 namespace Telerik.Windows.Controls
 {
     /// <summary>A row of a data control; Item is the data item it shows.</summary>
-    public class RadRowItem : DataGridRow
+    public partial class RadRowItem : DataGridRow
     {
         public virtual bool IsCurrent => DataGridOwnerOf(this)?.CurrentItem == Item && Item != null;
 
@@ -17,7 +17,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>The cell of a grid column and row: item, column, value.</summary>
-    public class GridViewCellInfo
+    public partial class GridViewCellInfo
     {
         public GridViewCellInfo(object item, GridViewColumn column)
         {
@@ -35,7 +35,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Resource key of the grid theme styles (GridViewCenterAlignedCellStyle and the like).</summary>
-    public class GridViewThemeResourceKey : ResourceKey
+    public partial class GridViewThemeResourceKey : ResourceKey
     {
         /// <summary>Puts the cell styles under their keys into the application's resources, once.</summary>
         internal static void RegisterStyles()
@@ -65,11 +65,11 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Header cell of a column group (GridViewColumnGroup.HeaderStyle targets it).</summary>
-    public class CommonColumnHeader : ContentControl
+    public partial class CommonColumnHeader : ContentControl
     {
     }
 
-    public class GridViewCellEditEndedEventArgs : RadRoutedEventArgs
+    public partial class GridViewCellEditEndedEventArgs : RadRoutedEventArgs
     {
         public GridViewCellEditEndedEventArgs(RoutedEvent routedEvent, GridView.GridViewCell cell, object oldData, object newData, GridViewEditAction editAction)
             : base(routedEvent, cell)
@@ -104,7 +104,7 @@ namespace Telerik.Windows.Controls
         Edit
     }
 
-    public class GridViewRowEditEndedEventArgs : RadRoutedEventArgs
+    public partial class GridViewRowEditEndedEventArgs : RadRoutedEventArgs
     {
         public GridViewRowEditEndedEventArgs(RoutedEvent routedEvent, GridView.GridViewRow row, GridViewEditAction editAction, GridViewEditOperationType operationType)
             : base(routedEvent, row)
@@ -124,7 +124,7 @@ namespace Telerik.Windows.Controls
         public GridViewEditOperationType EditOperationType { get; }
     }
 
-    public class GridViewBeginningEditRoutedEventArgs : RadRoutedEventArgs
+    public partial class GridViewBeginningEditRoutedEventArgs : RadRoutedEventArgs
     {
         public GridViewBeginningEditRoutedEventArgs(RoutedEvent routedEvent, GridView.GridViewCell cell) : base(routedEvent, cell)
         {
@@ -139,7 +139,7 @@ namespace Telerik.Windows.Controls
         public bool? Cancel { get; set; }
     }
 
-    public class GridViewPreparingCellForEditEventArgs : RadRoutedEventArgs
+    public partial class GridViewPreparingCellForEditEventArgs : RadRoutedEventArgs
     {
         public GridViewPreparingCellForEditEventArgs(RoutedEvent routedEvent, GridViewColumn column, GridView.GridViewRow row, FrameworkElement editingElement)
             : base(routedEvent, row)
@@ -156,7 +156,7 @@ namespace Telerik.Windows.Controls
         public FrameworkElement EditingElement { get; }
     }
 
-    public class GridViewCurrentCellInfoChangedEventArgs : RadRoutedEventArgs
+    public partial class GridViewCurrentCellInfoChangedEventArgs : RadRoutedEventArgs
     {
         public GridViewCurrentCellInfoChangedEventArgs(RoutedEvent routedEvent, GridViewCellInfo oldCell, GridViewCellInfo newCell) : base(routedEvent)
         {
@@ -170,7 +170,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>The grid's selection-changing args; handlers may take the general SelectionChangingEventArgs.</summary>
-    public class GridViewSelectionChangingEventArgs : SelectionChangingEventArgs
+    public partial class GridViewSelectionChangingEventArgs : SelectionChangingEventArgs
     {
         public GridViewSelectionChangingEventArgs(RoutedEvent routedEvent, IList<object> removedItems, IList<object> addedItems) : base(removedItems, addedItems)
         {
@@ -182,12 +182,12 @@ namespace Telerik.Windows.Controls
 namespace Telerik.Windows.Controls.GridView
 {
     /// <summary>A row of a grid with its data item.</summary>
-    public class GridViewRowItem : RadRowItem
+    public partial class GridViewRowItem : RadRowItem
     {
         public GridViewDataControl GridViewDataControl => RadRowItem.DataGridOwnerOf(this) as GridViewDataControl;
     }
 
-    public class GridViewRow : GridViewRowItem
+    public partial class GridViewRow : GridViewRowItem
     {
         /// <summary>Whether the row shows in the alternate style (odd index when AlternationCount is 2).</summary>
         public bool IsAlternating => ItemsControl.GetAlternationIndex(this) % 2 == 1
@@ -258,12 +258,12 @@ namespace Telerik.Windows.Controls.GridView
         }
     }
 
-    public class GridViewCellBase : DataGridCell
+    public partial class GridViewCellBase : DataGridCell
     {
     }
 
     /// <summary>A cell of a grid row.</summary>
-    public class GridViewCell : GridViewCellBase
+    public partial class GridViewCell : GridViewCellBase
     {
         static GridViewCell()
         {
@@ -319,14 +319,14 @@ namespace Telerik.Windows.Controls.GridView
     }
 
     /// <summary>The cells panel of a grid row; it makes GridViewCell containers.</summary>
-    public class GridViewCellsPresenter : DataGridCellsPresenter
+    public partial class GridViewCellsPresenter : DataGridCellsPresenter
     {
         protected override DependencyObject GetContainerForItemOverride() => new GridViewCell();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewCell;
     }
 
-    public class RowEventArgs : RadRoutedEventArgs
+    public partial class RowEventArgs : RadRoutedEventArgs
     {
         public RowEventArgs(RoutedEvent routedEvent, GridViewRowItem row) : base(routedEvent, row)
         {
@@ -341,7 +341,7 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewRowItem Row { get; }
     }
 
-    public class RowLoadedEventArgs : EventArgs
+    public partial class RowLoadedEventArgs : EventArgs
     {
         public RowLoadedEventArgs(GridViewRowItem row, GridViewDataControl control)
         {
@@ -357,7 +357,7 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewDataControl GridViewDataControl { get; }
     }
 
-    public class GridViewSelectedCellsChangedEventArgs : EventArgs
+    public partial class GridViewSelectedCellsChangedEventArgs : EventArgs
     {
         public GridViewSelectedCellsChangedEventArgs(IList<GridViewCellInfo> addedCells, IList<GridViewCellInfo> removedCells)
         {

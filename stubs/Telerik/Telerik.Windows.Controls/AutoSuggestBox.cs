@@ -22,7 +22,7 @@ namespace Telerik.Windows.Controls.AutoSuggestBox
         Autocomplete
     }
 
-    public class TextChangedEventArgs : RoutedEventArgs
+    public partial class TextChangedEventArgs : RoutedEventArgs
     {
         public TextChangedEventArgs(string oldValue, string newValue, TextChangeReason reason)
         {
@@ -38,7 +38,7 @@ namespace Telerik.Windows.Controls.AutoSuggestBox
         public TextChangeReason Reason { get; }
     }
 
-    public class QuerySubmittedEventArgs : RoutedEventArgs
+    public partial class QuerySubmittedEventArgs : RoutedEventArgs
     {
         public QuerySubmittedEventArgs(string queryText, object suggestion)
         {
@@ -52,7 +52,7 @@ namespace Telerik.Windows.Controls.AutoSuggestBox
         public object Suggestion { get; }
     }
 
-    public class SuggestionChosenEventArgs : RoutedEventArgs
+    public partial class SuggestionChosenEventArgs : RoutedEventArgs
     {
         public SuggestionChosenEventArgs(object suggestion)
         {
@@ -69,7 +69,7 @@ namespace Telerik.Windows.Controls
     /// Text input with suggestions: the caller filters ItemsSource on TextChanged; choosing a suggestion
     /// writes its TextMemberPath text and raises SuggestionChosen and QuerySubmitted; Enter submits the text.
     /// </summary>
-    public class RadAutoSuggestBox : Control
+    public partial class RadAutoSuggestBox : Control
     {
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(
             nameof(Text), typeof(string), typeof(RadAutoSuggestBox),

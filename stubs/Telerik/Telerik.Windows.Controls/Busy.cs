@@ -4,7 +4,7 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadBusyIndicator : ContentControl
+    public partial class RadBusyIndicator : ContentControl
     {
         public static readonly DependencyProperty IsBusyProperty = DependencyProperty.Register(
             nameof(IsBusy), typeof(bool), typeof(RadBusyIndicator), new PropertyMetadata(false, (d, e) => ((RadBusyIndicator)d).UpdateState()));

@@ -5,7 +5,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadButton : Button
+    public partial class RadButton : Button
     {
         public static readonly DependencyProperty CornerRadiusProperty = DependencyProperty.Register(
             nameof(CornerRadius), typeof(CornerRadius), typeof(RadButton), new PropertyMetadata(default(CornerRadius)));
@@ -17,19 +17,19 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadToggleButton : ToggleButton
+    public partial class RadToggleButton : ToggleButton
     {
     }
 
-    public class RadRadioButton : RadioButton
+    public partial class RadRadioButton : RadioButton
     {
     }
 
-    public class RadToggleSwitchButton : ToggleButton
+    public partial class RadToggleSwitchButton : ToggleButton
     {
     }
 
-    public class RadHyperlinkButton : Button
+    public partial class RadHyperlinkButton : Button
     {
         public static readonly DependencyProperty NavigateUriProperty = DependencyProperty.Register(
             nameof(NavigateUri), typeof(System.Uri), typeof(RadHyperlinkButton), new PropertyMetadata(null));
@@ -49,7 +49,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A button that opens its DropDownContent in a popup below itself.</summary>
-    public class RadDropDownButton : Button
+    public partial class RadDropDownButton : Button
     {
         public static readonly DependencyProperty DropDownContentProperty = DependencyProperty.Register(
             nameof(DropDownContent), typeof(object), typeof(RadDropDownButton), new PropertyMetadata(null, (d, e) => ((RadDropDownButton)d).popup.Child = e.NewValue as UIElement ?? new ContentControl { Content = e.NewValue }));
@@ -126,7 +126,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A button with a separate drop-down part; clicking the button itself raises Click.</summary>
-    public class RadSplitButton : RadDropDownButton
+    public partial class RadSplitButton : RadDropDownButton
     {
     }
 }

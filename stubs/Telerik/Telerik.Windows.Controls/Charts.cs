@@ -24,7 +24,7 @@ namespace Telerik.Charting
     }
 
     /// <summary>A value of a series; DataItem is the source item it came from.</summary>
-    public abstract class DataPoint : INotifyPropertyChanged
+    public abstract partial class DataPoint : INotifyPropertyChanged
     {
         private object label;
 
@@ -47,7 +47,7 @@ namespace Telerik.Charting
         protected void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
     }
 
-    public class SingleValueDataPoint : DataPoint
+    public partial class SingleValueDataPoint : DataPoint
     {
         private double value;
 
@@ -62,7 +62,7 @@ namespace Telerik.Charting
         }
     }
 
-    public class CategoricalDataPoint : SingleValueDataPoint
+    public partial class CategoricalDataPoint : SingleValueDataPoint
     {
         private object category;
 
@@ -77,7 +77,7 @@ namespace Telerik.Charting
         }
     }
 
-    public class PieDataPoint : SingleValueDataPoint
+    public partial class PieDataPoint : SingleValueDataPoint
     {
         public double OffsetFromCenter { get; set; }
     }
@@ -91,19 +91,19 @@ namespace Telerik.Windows.Controls.ChartView
     }
 
     /// <summary>Tells RadPieChart to place the series labels outside the pie (see RadPieChart.SmartLabelsStrategy).</summary>
-    public class PieChartSmartLabelsStrategy
+    public partial class PieChartSmartLabelsStrategy
     {
         public PieChartLabelsDisplayMode DisplayMode { get; set; }
     }
 
     /// <summary>Reads a value from a source item.</summary>
     [TypeConverter(typeof(DataPointBindingConverter))]
-    public abstract class DataPointBinding
+    public abstract partial class DataPointBinding
     {
         public abstract object GetValue(object instance);
     }
 
-    public class PropertyNameDataPointBinding : DataPointBinding
+    public partial class PropertyNameDataPointBinding : DataPointBinding
     {
         public PropertyNameDataPointBinding()
         {
@@ -125,7 +125,7 @@ namespace Telerik.Windows.Controls.ChartView
         }
     }
 
-    public class DataPointBindingConverter : TypeConverter
+    public partial class DataPointBindingConverter : TypeConverter
     {
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) => sourceType == typeof(string);
 
@@ -145,14 +145,14 @@ namespace Telerik.Windows.Controls.ChartView
         public double SweepAngle { get; set; }
     }
 
-    public class ChartSeriesLabelConnectorsSettings
+    public partial class ChartSeriesLabelConnectorsSettings
     {
         public Style Style { get; set; }
 
         public double MinLength { get; set; }
     }
 
-    public class ChartSelectionChangedEventArgs : RoutedEventArgs
+    public partial class ChartSelectionChangedEventArgs : RoutedEventArgs
     {
         public ChartSelectionChangedEventArgs(IList<DataPoint> addedPoints, IList<DataPoint> removedPoints)
         {
@@ -166,7 +166,7 @@ namespace Telerik.Windows.Controls.ChartView
     }
 
     /// <summary>A series: its points come from DataPoints or from ItemsSource through the bindings.</summary>
-    public abstract class ChartSeries : Control
+    public abstract partial class ChartSeries : Control
     {
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
             nameof(ItemsSource), typeof(IEnumerable), typeof(ChartSeries), new PropertyMetadata(null, (d, e) => ((ChartSeries)d).OnItemsSourceChanged((IEnumerable)e.OldValue, (IEnumerable)e.NewValue)));
@@ -240,7 +240,7 @@ namespace Telerik.Windows.Controls.ChartView
         }
     }
 
-    public class PieSeries : ChartSeries
+    public partial class PieSeries : ChartSeries
     {
         private readonly ObservableCollection<PieDataPoint> dataPoints = new ObservableCollection<PieDataPoint>();
 
@@ -271,11 +271,11 @@ namespace Telerik.Windows.Controls.ChartView
         protected override void AddPoint(SingleValueDataPoint point) => dataPoints.Add((PieDataPoint)point);
     }
 
-    public class DoughnutSeries : PieSeries
+    public partial class DoughnutSeries : PieSeries
     {
     }
 
-    public abstract class CategoricalSeriesBase : ChartSeries
+    public abstract partial class CategoricalSeriesBase : ChartSeries
     {
         public static readonly DependencyProperty CategoryBindingProperty = DependencyProperty.Register(
             nameof(CategoryBinding), typeof(DataPointBinding), typeof(CategoricalSeriesBase), new PropertyMetadata(null, (d, e) => ((CategoricalSeriesBase)d).Rebuild()));
@@ -317,37 +317,37 @@ namespace Telerik.Windows.Controls.ChartView
         protected override void AddPoint(SingleValueDataPoint point) => dataPoints.Add((CategoricalDataPoint)point);
     }
 
-    public class BarSeries : CategoricalSeriesBase
+    public partial class BarSeries : CategoricalSeriesBase
     {
     }
 
-    public class LineSeries : CategoricalSeriesBase
+    public partial class LineSeries : CategoricalSeriesBase
     {
     }
 
-    public abstract class Axis : Control
+    public abstract partial class Axis : Control
     {
         public string Title { get; set; }
 
         public string LabelFormat { get; set; }
     }
 
-    public class LinearAxis : Axis
+    public partial class LinearAxis : Axis
     {
         public double? Minimum { get; set; }
 
         public double? Maximum { get; set; }
     }
 
-    public class CategoricalAxis : Axis
+    public partial class CategoricalAxis : Axis
     {
     }
 
-    public class DateTimeCategoricalAxis : CategoricalAxis
+    public partial class DateTimeCategoricalAxis : CategoricalAxis
     {
     }
 
-    public class ChartPalette
+    public partial class ChartPalette
     {
         public List<Brush> GlobalEntries { get; } = new List<Brush>();
     }
@@ -356,7 +356,7 @@ namespace Telerik.Windows.Controls.ChartView
 namespace Telerik.Windows.Controls
 {
     /// <summary>Base of the charts: holds the series, draws them and reports clicked points as selection.</summary>
-    public abstract class RadChartBase : Control
+    public abstract partial class RadChartBase : Control
     {
         public static readonly DependencyProperty EmptyContentProperty = DependencyProperty.Register(
             nameof(EmptyContent), typeof(object), typeof(RadChartBase), new PropertyMetadata(null));
@@ -424,7 +424,7 @@ namespace Telerik.Windows.Controls
             new Typeface(FontFamily, FontStyle, FontWeight, FontStretch), size, Foreground ?? Brushes.Black, VisualTreeHelper.GetDpi(this).PixelsPerDip);
     }
 
-    public class RadPieChart : RadChartBase
+    public partial class RadPieChart : RadChartBase
     {
         public static readonly DependencyProperty SmartLabelsStrategyProperty = DependencyProperty.Register(
             nameof(SmartLabelsStrategy), typeof(PieChartSmartLabelsStrategy), typeof(RadPieChart), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
@@ -527,7 +527,7 @@ namespace Telerik.Windows.Controls
     }
 
     [System.Windows.Markup.ContentProperty(nameof(Series))]
-    public class RadCartesianChart : RadChartBase
+    public partial class RadCartesianChart : RadChartBase
     {
         public static readonly DependencyProperty HorizontalAxisProperty = DependencyProperty.Register(
             nameof(HorizontalAxis), typeof(Axis), typeof(RadCartesianChart), new PropertyMetadata(null));
@@ -671,7 +671,7 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.Legend
 {
-    public class LegendItem
+    public partial class LegendItem
     {
         public string Title { get; set; }
 
@@ -686,7 +686,7 @@ namespace Telerik.Windows.Controls.Legend
         public bool IsHovered { get; set; }
     }
 
-    public class LegendItemCollection : ObservableCollection<LegendItem>
+    public partial class LegendItemCollection : ObservableCollection<LegendItem>
     {
     }
 }
@@ -694,7 +694,7 @@ namespace Telerik.Windows.Controls.Legend
 namespace Telerik.Windows.Controls
 {
     /// <summary>Legend: a row of coloured markers with titles.</summary>
-    public class RadLegend : ItemsControl
+    public partial class RadLegend : ItemsControl
     {
         public static readonly DependencyProperty ItemsProperty2 = DependencyProperty.Register(
             "Items", typeof(Legend.LegendItemCollection), typeof(RadLegend), new PropertyMetadata(null, (d, e) => ((ItemsControl)d).ItemsSource = (IEnumerable)e.NewValue));

@@ -11,7 +11,7 @@ using Telerik.Windows.Controls.ConversationalUI;
 
 namespace Telerik.Windows.Controls.ConversationalUI
 {
-    public class Author
+    public partial class Author
     {
         public Author()
         {
@@ -46,7 +46,7 @@ namespace Telerik.Windows.Controls.ConversationalUI
     }
 
     /// <summary>A chat message from an author at a time.</summary>
-    public abstract class MessageBase : System.ComponentModel.INotifyPropertyChanged
+    public abstract partial class MessageBase : System.ComponentModel.INotifyPropertyChanged
     {
         protected MessageBase(MessageType type, Author author, DateTime? creationDate = null)
         {
@@ -71,7 +71,7 @@ namespace Telerik.Windows.Controls.ConversationalUI
         }
     }
 
-    public class TextMessage : MessageBase
+    public partial class TextMessage : MessageBase
     {
         private string text;
 
@@ -98,7 +98,7 @@ namespace Telerik.Windows.Controls.ConversationalUI
     }
 
     /// <summary>A card with an image, a title (Text) and a subtitle.</summary>
-    public class ImageCardMessage : MessageBase
+    public partial class ImageCardMessage : MessageBase
     {
         public ImageCardMessage(Author author, DateTime creationDate) : base(MessageType.Card, author, creationDate)
         {
@@ -124,7 +124,7 @@ namespace Telerik.Windows.Controls.ConversationalUI
 
 namespace Telerik.Windows.Controls
 {
-    public class SendMessageEventArgs : RoutedEventArgs
+    public partial class SendMessageEventArgs : RoutedEventArgs
     {
         public SendMessageEventArgs(MessageBase message)
         {
@@ -138,7 +138,7 @@ namespace Telerik.Windows.Controls
     /// A message list with an input line. Sending raises SendMessage; unless a handler marks it handled the message
     /// is added to DataSource (through MessageConverter) or to the own list.
     /// </summary>
-    public class RadChat : Control
+    public partial class RadChat : Control
     {
         public static readonly DependencyProperty CurrentAuthorProperty = DependencyProperty.Register(
             nameof(CurrentAuthor), typeof(Author), typeof(RadChat), new PropertyMetadata(null));

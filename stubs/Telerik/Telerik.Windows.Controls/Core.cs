@@ -10,7 +10,7 @@ namespace Telerik.Windows
 {
     public delegate void RadRoutedEventHandler(object sender, RadRoutedEventArgs e);
 
-    public class RadRoutedEventArgs : RoutedEventArgs
+    public partial class RadRoutedEventArgs : RoutedEventArgs
     {
         public RadRoutedEventArgs()
         {
@@ -34,7 +34,7 @@ namespace Telerik.Windows.Controls
     /// Items added to and removed from a selection. Derives from the WPF selection args, so handlers that
     /// take SelectionChangedEventArgs or RoutedEventArgs bind to the grid's SelectionChanged as well.
     /// </summary>
-    public class SelectionChangeEventArgs : System.Windows.Controls.SelectionChangedEventArgs
+    public partial class SelectionChangeEventArgs : System.Windows.Controls.SelectionChangedEventArgs
     {
         public SelectionChangeEventArgs(IList<object> removedItems, IList<object> addedItems)
             : base(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, (removedItems ?? new List<object>()).ToList(), (addedItems ?? new List<object>()).ToList())
@@ -57,7 +57,7 @@ namespace Telerik.Windows.Controls
 
     public delegate void RadSelectionChangedEventHandler(object sender, RadSelectionChangedEventArgs e);
 
-    public class RadSelectionChangedEventArgs : System.Windows.Controls.SelectionChangedEventArgs
+    public partial class RadSelectionChangedEventArgs : System.Windows.Controls.SelectionChangedEventArgs
     {
         public RadSelectionChangedEventArgs(RoutedEvent routedEvent, IList removedItems, IList addedItems)
             : base(routedEvent, removedItems ?? new object[0], addedItems ?? new object[0])

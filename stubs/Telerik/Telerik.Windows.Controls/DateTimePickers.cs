@@ -37,7 +37,7 @@ namespace Telerik.Windows.Controls.Calendar
     }
 
     /// <summary>The content of one calendar cell as the day selectors see it.</summary>
-    public class CalendarButtonContent : System.ComponentModel.INotifyPropertyChanged
+    public partial class CalendarButtonContent : System.ComponentModel.INotifyPropertyChanged
     {
         public CalendarButtonContent()
         {
@@ -77,7 +77,7 @@ namespace Telerik.Windows.Controls.Calendar
     }
 
     /// <summary>The day cell of the calendar; target type of the styles a DayButtonStyleSelector returns.</summary>
-    public class CalendarButton : System.Windows.Controls.Button
+    public partial class CalendarButton : System.Windows.Controls.Button
     {
     }
 }
@@ -105,7 +105,7 @@ namespace Telerik.Windows.Controls
         MonthYear
     }
 
-    public class ParseDateTimeEventArgs : EventArgs
+    public partial class ParseDateTimeEventArgs : EventArgs
     {
         public ParseDateTimeEventArgs(string textToParse, DateTime? result, bool isParsingSuccessful)
         {
@@ -122,7 +122,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Date and time picker over the WPF DatePicker, with SelectedValue and a parse hook for typed text.</summary>
-    public class RadDateTimePicker : DatePicker
+    public partial class RadDateTimePicker : DatePicker
     {
         public static readonly DependencyProperty SelectedValueProperty = DependencyProperty.Register(
             nameof(SelectedValue), typeof(DateTime?), typeof(RadDateTimePicker),
@@ -354,7 +354,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadDatePicker : RadDateTimePicker
+    public partial class RadDatePicker : RadDateTimePicker
     {
         public RadDatePicker()
         {
@@ -362,7 +362,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadTimePicker : RadDateTimePicker
+    public partial class RadTimePicker : RadDateTimePicker
     {
         public RadTimePicker()
         {
@@ -371,7 +371,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Calendar over the WPF Calendar with rows and columns of months.</summary>
-    public class RadCalendar : System.Windows.Controls.Calendar
+    public partial class RadCalendar : System.Windows.Controls.Calendar
     {
         public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
             nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadCalendar));

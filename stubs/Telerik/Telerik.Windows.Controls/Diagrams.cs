@@ -84,7 +84,7 @@ namespace Telerik.Windows.Diagrams.Core
     }
 
     /// <summary>Routes tree connections with one bend halfway between parent and child.</summary>
-    public class OrgTreeRouter : IRouter
+    public partial class OrgTreeRouter : IRouter
     {
         public TreeLayoutType TreeLayoutType { get; set; } = TreeLayoutType.TreeDown;
 
@@ -105,7 +105,7 @@ namespace Telerik.Windows.Diagrams.Core
         }
     }
 
-    public class TreeLayoutSettings
+    public partial class TreeLayoutSettings
     {
         public TreeLayoutType TreeLayoutType { get; set; } = TreeLayoutType.TreeDown;
 
@@ -216,14 +216,14 @@ namespace Telerik.Windows.DragDrop
 
 namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
 {
-    public abstract class ViewModelBaseNotify : INotifyPropertyChanged
+    public abstract partial class ViewModelBaseNotify : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected virtual void OnPropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    public class NodeViewModelBase : ViewModelBaseNotify
+    public partial class NodeViewModelBase : ViewModelBaseNotify
     {
         private Point position;
         private object content;
@@ -269,7 +269,7 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         }
     }
 
-    public class HierarchicalNodeViewModel : NodeViewModelBase
+    public partial class HierarchicalNodeViewModel : NodeViewModelBase
     {
         private bool isExpanded = true;
 
@@ -284,7 +284,7 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
         }
     }
 
-    public class LinkViewModelBase<T> : ViewModelBaseNotify where T : class
+    public partial class LinkViewModelBase<T> : ViewModelBaseNotify where T : class
     {
         private T source;
         private T target;
@@ -334,7 +334,7 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
     }
 
     /// <summary>Nodes and links of a diagram, observable so the diagram follows changes.</summary>
-    public class ObservableGraphSourceBase<TNode, TLink> : ViewModelBaseNotify, IObservableGraphSource
+    public partial class ObservableGraphSourceBase<TNode, TLink> : ViewModelBaseNotify, IObservableGraphSource
         where TLink : LinkViewModelBase<TNode>
         where TNode : class
     {
@@ -377,12 +377,12 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
 
 namespace Telerik.Windows.Controls
 {
-    public class RadDiagramItem : ContentControl
+    public partial class RadDiagramItem : ContentControl
     {
     }
 
     /// <summary>A node of the diagram, placed at Position.</summary>
-    public class RadDiagramShape : RadDiagramItem, IShape
+    public partial class RadDiagramShape : RadDiagramItem, IShape
     {
         public static readonly DependencyProperty PositionProperty = DependencyProperty.Register(
             nameof(Position), typeof(Point), typeof(RadDiagramShape), new PropertyMetadata(default(Point), (d, e) => ((RadDiagramShape)d).OnPositionChanged()));
@@ -410,7 +410,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A line between two shapes through the router's points.</summary>
-    public class RadDiagramConnection : RadDiagramItem, IConnection
+    public partial class RadDiagramConnection : RadDiagramItem, IConnection
     {
         private readonly System.Windows.Shapes.Polyline line = new System.Windows.Shapes.Polyline { Stroke = Brushes.Gray, StrokeThickness = 1 };
 
@@ -456,13 +456,13 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class DiagramRoutingService
+    public partial class DiagramRoutingService
     {
         public IRouter Router { get; set; } = new OrgTreeRouter();
     }
 
     /// <summary>Finds the shapes at a point of the diagram.</summary>
-    public class DiagramHitTestService : IHitTestService
+    public partial class DiagramHitTestService : IHitTestService
     {
         private readonly RadDiagram diagram;
 
@@ -476,7 +476,7 @@ namespace Telerik.Windows.Controls
             => diagram.Shapes.Where(s => s.Visibility == Visibility.Visible && s.Bounds.Contains(point)).Reverse().ToList();
     }
 
-    public class DiagramServiceLocator
+    public partial class DiagramServiceLocator
     {
         private readonly RadDiagram diagram;
 
@@ -496,7 +496,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Shows the nodes and links of GraphSource as shapes and connections on the canvas "ItemsHost".</summary>
-    public class RadDiagram : ItemsControl
+    public partial class RadDiagram : ItemsControl
     {
         public static readonly DependencyProperty GraphSourceProperty = DependencyProperty.Register(
             nameof(GraphSource), typeof(object), typeof(RadDiagram), new PropertyMetadata(null, (d, e) => ((RadDiagram)d).OnGraphSourceChanged(e.OldValue, e.NewValue)));

@@ -75,7 +75,7 @@ namespace Telerik.Windows.DragDrop
     }
 
     /// <summary>A drag-over, enter, leave or drop on a target, over the WPF drag arguments.</summary>
-    public class DragEventArgs : RoutedEventArgs
+    public partial class DragEventArgs : RoutedEventArgs
     {
         private readonly System.Windows.DragEventArgs inner;
 
@@ -108,7 +108,7 @@ namespace Telerik.Windows.DragDrop
     }
 
     /// <summary>Feedback during a drag, raised on the drag source.</summary>
-    public class GiveFeedbackEventArgs : RoutedEventArgs
+    public partial class GiveFeedbackEventArgs : RoutedEventArgs
     {
         private readonly System.Windows.GiveFeedbackEventArgs inner;
 
@@ -139,7 +139,7 @@ namespace Telerik.Windows.DragDrop
     }
 
     /// <summary>Raised on the source when a drag starts; handlers supply Data, AllowedEffects and DragVisual.</summary>
-    public class DragInitializeEventArgs : RoutedEventArgs
+    public partial class DragInitializeEventArgs : RoutedEventArgs
     {
         public DragInitializeEventArgs(RoutedEvent routedEvent, object originalSource, Point relativeStartPoint) : base(routedEvent, originalSource)
         {
@@ -159,7 +159,7 @@ namespace Telerik.Windows.DragDrop
         public bool Cancel { get; set; }
     }
 
-    public class DragDropCompletedEventArgs : RoutedEventArgs
+    public partial class DragDropCompletedEventArgs : RoutedEventArgs
     {
         public DragDropCompletedEventArgs(RoutedEvent routedEvent, object source, object data, DragDropEffects effects) : base(routedEvent, source)
         {

@@ -9,14 +9,14 @@ using Telerik.Windows.Documents.Fixed.Model;
 
 namespace Telerik.Windows.Documents.Fixed.Model
 {
-    public class RadFixedPage
+    public partial class RadFixedPage
     {
         public Size Size { get; set; } = new Size(595, 842);
 
         public int PageNumber { get; internal set; }
     }
 
-    public class RadFixedDocument
+    public partial class RadFixedDocument
     {
         public ObservableCollection<RadFixedPage> Pages { get; } = new ObservableCollection<RadFixedPage>();
 
@@ -27,7 +27,7 @@ namespace Telerik.Windows.Documents.Fixed.Model
 
 namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import
 {
-    public class PdfImportSettings
+    public partial class PdfImportSettings
     {
         public static PdfImportSettings ReadOnDemand { get; } = new PdfImportSettings { ReadingMode = ReadingMode.OnDemand };
 
@@ -46,7 +46,7 @@ namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Import
 namespace Telerik.Windows.Documents.Fixed.FormatProviders.Pdf
 {
     /// <summary>Reads a PDF file into a RadFixedDocument with its pages and their sizes.</summary>
-    public class PdfFormatProvider
+    public partial class PdfFormatProvider
     {
         public PdfImportSettings ImportSettings { get; set; } = PdfImportSettings.ReadAllAtOnce;
 

@@ -9,7 +9,7 @@ using System.Windows.Media;
 namespace Telerik.Windows.Controls
 {
     /// <summary>Text box that shows WatermarkContent while it is empty.</summary>
-    public class RadWatermarkTextBox : TextBox
+    public partial class RadWatermarkTextBox : TextBox
     {
         public static readonly DependencyProperty WatermarkContentProperty = DependencyProperty.Register(
             nameof(WatermarkContent), typeof(object), typeof(RadWatermarkTextBox), new PropertyMetadata(null, (d, e) => ((RadWatermarkTextBox)d).UpdateWatermark()));
@@ -41,7 +41,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Password input; Password holds the typed text.</summary>
-    public class RadPasswordBox : RadWatermarkTextBox
+    public partial class RadPasswordBox : RadWatermarkTextBox
     {
         public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register(
             nameof(Password), typeof(string), typeof(RadPasswordBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
@@ -102,7 +102,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Base of the masked inputs: a text box whose text shows Value through the Mask format.</summary>
-    public abstract class RadMaskedInputBase : TextBox
+    public abstract partial class RadMaskedInputBase : TextBox
     {
         public static readonly DependencyProperty MaskProperty = DependencyProperty.Register(
             nameof(Mask), typeof(string), typeof(RadMaskedInputBase), new PropertyMetadata(null, (d, e) => ((RadMaskedInputBase)d).ShowValue()));
@@ -215,7 +215,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Numeric input; Value is null while the text is empty.</summary>
-    public class RadMaskedNumericInput : RadMaskedInputBase
+    public partial class RadMaskedNumericInput : RadMaskedInputBase
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             nameof(Value), typeof(double?), typeof(RadMaskedNumericInput),
@@ -367,16 +367,16 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Percent input; Value is the percent number as typed.</summary>
-    public class RadMaskedPercentInput : RadMaskedNumericInput
+    public partial class RadMaskedPercentInput : RadMaskedNumericInput
     {
     }
 
-    public class RadMaskedCurrencyInput : RadMaskedNumericInput
+    public partial class RadMaskedCurrencyInput : RadMaskedNumericInput
     {
     }
 
     /// <summary>Free text input; Value is the text.</summary>
-    public class RadMaskedTextInput : RadMaskedInputBase
+    public partial class RadMaskedTextInput : RadMaskedInputBase
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             nameof(Value), typeof(string), typeof(RadMaskedTextInput),
@@ -408,7 +408,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadRangeBaseValueChangedEventArgs : RoutedEventArgs
+    public partial class RadRangeBaseValueChangedEventArgs : RoutedEventArgs
     {
         public RadRangeBaseValueChangedEventArgs(double? oldValue, double? newValue)
         {
@@ -422,7 +422,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Numeric up-down: a numeric input that steps with the arrow keys and the mouse wheel.</summary>
-    public class RadNumericUpDown : RadMaskedNumericInput
+    public partial class RadNumericUpDown : RadMaskedNumericInput
     {
         public static readonly DependencyProperty SmallChangeProperty = DependencyProperty.Register(
             nameof(SmallChange), typeof(double), typeof(RadNumericUpDown), new PropertyMetadata(1d));
@@ -486,7 +486,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Colour picker: a combo box of the named colours bound to SelectedColor.</summary>
-    public class RadColorPicker : ComboBox
+    public partial class RadColorPicker : ComboBox
     {
         public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register(
             nameof(SelectedColor), typeof(Color), typeof(RadColorPicker),
@@ -532,7 +532,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Calculator: a text box that evaluates the typed arithmetic expression into Value on Enter or focus loss.</summary>
-    public class RadCalculator : TextBox
+    public partial class RadCalculator : TextBox
     {
         public static readonly DependencyProperty ValueProperty = DependencyProperty.Register(
             nameof(Value), typeof(decimal), typeof(RadCalculator),

@@ -31,7 +31,7 @@ namespace Telerik.Windows.Controls.Map
     }
 
     /// <summary>The point of an element that sits on its location.</summary>
-    public class HotSpot
+    public partial class HotSpot
     {
         public double X { get; set; }
 
@@ -45,7 +45,7 @@ namespace Telerik.Windows.Controls.Map
     }
 
     /// <summary>A rectangle of locations; Center and ZoomLevel fit it into MapControl.</summary>
-    public class LocationRect
+    public partial class LocationRect
     {
         public LocationRect(Location northWest, Location southEast)
         {
@@ -109,7 +109,7 @@ namespace Telerik.Windows.Controls.Map
     }
 
     /// <summary>Panel that arranges its children at the pixel of their location for the map's center and zoom.</summary>
-    public class MapCanvas : Panel
+    public partial class MapCanvas : Panel
     {
         protected override Size MeasureOverride(Size availableSize)
         {
@@ -146,7 +146,7 @@ namespace Telerik.Windows.Controls.Map
 namespace Telerik.Windows.Controls
 {
     /// <summary>A layer of elements placed by MapLayer.Location.</summary>
-    public class InformationLayer : ItemsControl
+    public partial class InformationLayer : ItemsControl
     {
         public InformationLayer()
         {
@@ -165,7 +165,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>The map: its layers are shown over each other, centered on Center at ZoomLevel.</summary>
-    public class RadMap : ItemsControl
+    public partial class RadMap : ItemsControl
     {
         public static readonly DependencyProperty CenterProperty = DependencyProperty.Register(
             nameof(Center), typeof(Location), typeof(RadMap), new FrameworkPropertyMetadata(new Location(51, 10), FrameworkPropertyMetadataOptions.AffectsArrange, (d, e) => ((RadMap)d).InvalidateLayers()));

@@ -10,15 +10,15 @@ using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
 {
-    public class Label : System.Windows.Controls.Label
+    public partial class Label : System.Windows.Controls.Label
     {
     }
 
-    public class Expander : System.Windows.Controls.Expander
+    public partial class Expander : System.Windows.Controls.Expander
     {
     }
 
-    public class SelectionChangingEventArgs : Telerik.Windows.RadRoutedEventArgs
+    public partial class SelectionChangingEventArgs : Telerik.Windows.RadRoutedEventArgs
     {
         public SelectionChangingEventArgs(IList<object> removedItems, IList<object> addedItems)
         {
@@ -33,13 +33,13 @@ namespace Telerik.Windows.Controls
         public bool Cancel { get; set; }
     }
 
-    public class UploadCancellingEventArgs : Telerik.Windows.RadRoutedEventArgs
+    public partial class UploadCancellingEventArgs : Telerik.Windows.RadRoutedEventArgs
     {
         public bool Cancel { get; set; }
     }
 
     /// <summary>A badge shown over the top-right corner of the element it is attached to.</summary>
-    public class RadBadge : ContentControl
+    public partial class RadBadge : ContentControl
     {
         public static readonly DependencyProperty BadgeProperty = DependencyProperty.RegisterAttached(
             "Badge", typeof(RadBadge), typeof(RadBadge), new PropertyMetadata(null, OnBadgeChanged));
@@ -146,7 +146,7 @@ namespace Telerik.Windows.Controls
 
 
     /// <summary>Colours of the VisualStudio2013 theme.</summary>
-    public class VisualStudio2013Palette
+    public partial class VisualStudio2013Palette
     {
         public enum ColorVariation
         {
@@ -279,7 +279,7 @@ namespace Telerik.Windows.Controls.Badge
 namespace Telerik.Windows.Documents.Converters
 {
     /// <summary>True shows, false collapses.</summary>
-    public class BoolToVisibilityConverter : System.Windows.Data.IValueConverter
+    public partial class BoolToVisibilityConverter : System.Windows.Data.IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
             => value is bool b && b ? Visibility.Visible : Visibility.Collapsed;
@@ -308,14 +308,14 @@ namespace Telerik.Windows.Controls.Animation
 namespace Telerik.Windows.Controls.Primitives
 {
     /// <summary>Base of list controls with their own item containers.</summary>
-    public class ListControl : ListBox
+    public partial class ListControl : ListBox
     {
         protected override DependencyObject GetContainerForItemOverride() => new ListItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is ListItem;
     }
 
-    public class ListItem : ListBoxItem
+    public partial class ListItem : ListBoxItem
     {
     }
 }
@@ -339,7 +339,7 @@ namespace Telerik.Windows.Controls
     using Telerik.Windows.Controls.FileDialogs;
 
     /// <summary>Common settings of the file dialogs, shown through the WPF/Win32 dialogs.</summary>
-    public abstract class FileDialogBase
+    public abstract partial class FileDialogBase
     {
         public string InitialDirectory { get; set; }
 
@@ -385,7 +385,7 @@ namespace Telerik.Windows.Controls
         protected Window OwnerWindow => Owner as Window ?? (Owner != null ? Window.GetWindow(Owner) : Application.Current?.MainWindow);
     }
 
-    public class RadOpenFileDialog : FileDialogBase
+    public partial class RadOpenFileDialog : FileDialogBase
     {
         public bool Multiselect { get; set; }
 
@@ -421,7 +421,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadSaveFileDialog : FileDialogBase
+    public partial class RadSaveFileDialog : FileDialogBase
     {
         public string FileName { get; set; }
 
@@ -447,7 +447,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadOpenFolderDialog : FileDialogBase
+    public partial class RadOpenFolderDialog : FileDialogBase
     {
         public string FileName { get; set; }
 
@@ -474,7 +474,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>A glyph of an icon font; fonts are registered once under a name that glyphs refer to.</summary>
-    public class RadGlyph : FrameworkElement
+    public partial class RadGlyph : FrameworkElement
     {
         private static readonly Dictionary<string, FontFamily> _fonts = new Dictionary<string, FontFamily>();
 

@@ -298,7 +298,7 @@ namespace Telerik.Windows.Documents.Fixed.Model.Resources
 namespace Telerik.Windows.Documents.Fixed.Print
 {
     /// <summary>How RadPdfViewer.Print prints: the job name shown in the print queue.</summary>
-    public class PrintSettings
+    public partial class PrintSettings
     {
         public static PrintSettings Default => new PrintSettings();
 

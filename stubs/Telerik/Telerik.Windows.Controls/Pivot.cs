@@ -18,7 +18,7 @@ using Telerik.Windows.Controls.Pivot.Export;
 namespace Telerik.Pivot.Core
 {
     /// <summary>Base of the pivot settings objects that are copied with Clone.</summary>
-    public abstract class Cloneable
+    public abstract partial class Cloneable
     {
         public Cloneable Clone()
         {
@@ -41,7 +41,7 @@ namespace Telerik.Pivot.Core
         None
     }
 
-    public abstract class DescriptionBase : Cloneable, INotifyPropertyChanged
+    public abstract partial class DescriptionBase : Cloneable, INotifyPropertyChanged
     {
         public string CustomName { get; set; }
 
@@ -63,7 +63,7 @@ namespace Telerik.Pivot.Core
     }
 
     /// <summary>Groups the items by the value of one property.</summary>
-    public abstract class PropertyGroupDescriptionBase : DescriptionBase
+    public abstract partial class PropertyGroupDescriptionBase : DescriptionBase
     {
         public string PropertyName { get; set; }
 
@@ -86,13 +86,13 @@ namespace Telerik.Pivot.Core
         }
     }
 
-    public class PropertyGroupDescription : PropertyGroupDescriptionBase
+    public partial class PropertyGroupDescription : PropertyGroupDescriptionBase
     {
         protected override Cloneable CreateInstanceCore() => new PropertyGroupDescription();
     }
 
     /// <summary>Aggregates one property of the items with an AggregateFunction.</summary>
-    public abstract class PropertyAggregateDescriptionBase : DescriptionBase
+    public abstract partial class PropertyAggregateDescriptionBase : DescriptionBase
     {
         public string PropertyName { get; set; }
 
@@ -128,7 +128,7 @@ namespace Telerik.Pivot.Core
         }
     }
 
-    public class PropertyAggregateDescription : PropertyAggregateDescriptionBase
+    public partial class PropertyAggregateDescription : PropertyAggregateDescriptionBase
     {
         protected override Cloneable CreateInstanceCore() => new PropertyAggregateDescription();
     }
@@ -221,7 +221,7 @@ namespace Telerik.Pivot.Core
     }
 
     /// <summary>One computed pivot: row and column keys and the aggregate of every cell and total.</summary>
-    public class PivotResult
+    public partial class PivotResult
     {
         internal PivotResult()
         {
@@ -241,7 +241,7 @@ namespace Telerik.Pivot.Core
     }
 
     /// <summary>Pivots ItemsSource by the row and column group descriptions and the aggregate descriptions.</summary>
-    public class LocalDataSourceProvider : ISupportInitialize, INotifyPropertyChanged
+    public partial class LocalDataSourceProvider : ISupportInitialize, INotifyPropertyChanged
     {
         private IEnumerable itemsSource;
         private int initCount;
@@ -398,7 +398,7 @@ namespace Telerik.Pivot.Core.Aggregates
     }
 
     /// <summary>A running aggregate: values are accumulated one by one and child aggregates merged in.</summary>
-    public abstract class AggregateValue : Cloneable
+    public abstract partial class AggregateValue : Cloneable
     {
         public object GetValue() => GetValueOverride();
 
@@ -414,7 +414,7 @@ namespace Telerik.Pivot.Core.Aggregates
     }
 
     /// <summary>Makes the aggregate values of a description.</summary>
-    public abstract class AggregateFunction : Cloneable
+    public abstract partial class AggregateFunction : Cloneable
     {
         public virtual string DisplayName => GetType().Name;
 
@@ -430,7 +430,7 @@ namespace Telerik.Pivot.Core.Aggregates
 
 namespace Telerik.Pivot.Core.Fields
 {
-    public class ContainerNode
+    public partial class ContainerNode
     {
         public ContainerNode(string name, string caption)
         {
@@ -443,7 +443,7 @@ namespace Telerik.Pivot.Core.Fields
         public string Caption { get; set; }
     }
 
-    public class ContainerNodeEventArgs : EventArgs
+    public partial class ContainerNodeEventArgs : EventArgs
     {
         public ContainerNodeEventArgs(ContainerNode containerInfo)
         {
@@ -456,7 +456,7 @@ namespace Telerik.Pivot.Core.Fields
     }
 
     /// <summary>Lists the properties of the items as fields; AddingContainerNode may drop or rename them.</summary>
-    public class LocalDataSourceFieldDescriptionsProvider
+    public partial class LocalDataSourceFieldDescriptionsProvider
     {
         public event EventHandler<ContainerNodeEventArgs> AddingContainerNode;
 
@@ -478,7 +478,7 @@ namespace Telerik.Pivot.Core.Fields
 
 namespace Telerik.Windows.Controls.Pivot.Export
 {
-    public class PivotExportCellInfo
+    public partial class PivotExportCellInfo
     {
         public int Row { get; set; }
 
@@ -505,7 +505,7 @@ namespace Telerik.Windows.Controls.Pivot.Export
         public FontWeight? FontWeight { get; set; }
     }
 
-    public class PivotExportModel
+    public partial class PivotExportModel
     {
         public int RowCount { get; set; }
 
@@ -518,7 +518,7 @@ namespace Telerik.Windows.Controls.Pivot.Export
 namespace Telerik.Windows.Controls
 {
     /// <summary>Shows the pivot of its DataProvider as a table with row headers, column headers and totals.</summary>
-    public class RadPivotGrid : Control
+    public partial class RadPivotGrid : Control
     {
         public static readonly DependencyProperty DataProviderProperty = DependencyProperty.Register(
             nameof(DataProvider), typeof(LocalDataSourceProvider), typeof(RadPivotGrid), new PropertyMetadata(null, (d, e) => ((RadPivotGrid)d).OnProviderChanged((LocalDataSourceProvider)e.OldValue, (LocalDataSourceProvider)e.NewValue)));
@@ -657,7 +657,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Lists the fields and the row, column and value descriptions of a DataProvider.</summary>
-    public class RadPivotFieldList : Control
+    public partial class RadPivotFieldList : Control
     {
         public static readonly DependencyProperty DataProviderProperty = DependencyProperty.Register(
             nameof(DataProvider), typeof(LocalDataSourceProvider), typeof(RadPivotFieldList), new PropertyMetadata(null, (d, e) => ((RadPivotFieldList)d).Render()));

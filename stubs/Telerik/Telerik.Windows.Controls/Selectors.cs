@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadComboBox : ComboBox
+    public partial class RadComboBox : ComboBox
     {
         public static readonly DependencyProperty AllowMultipleSelectionProperty = DependencyProperty.Register(
             nameof(AllowMultipleSelection), typeof(bool), typeof(RadComboBox), new PropertyMetadata(false));
@@ -59,23 +59,23 @@ namespace Telerik.Windows.Controls
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadComboBoxItem;
     }
 
-    public class RadComboBoxItem : ComboBoxItem
+    public partial class RadComboBoxItem : ComboBoxItem
     {
     }
 
-    public class RadListBox : ListBox
+    public partial class RadListBox : ListBox
     {
         protected override DependencyObject GetContainerForItemOverride() => new RadListBoxItem();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadListBoxItem;
     }
 
-    public class RadListBoxItem : ListBoxItem
+    public partial class RadListBoxItem : ListBoxItem
     {
     }
 
     /// <summary>Tab control whose SelectionChanged carries RadSelectionChangedEventArgs.</summary>
-    public class RadTabControl : TabControl
+    public partial class RadTabControl : TabControl
     {
         public new event RadSelectionChangedEventHandler SelectionChanged;
 
@@ -91,24 +91,24 @@ namespace Telerik.Windows.Controls
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTabItem;
     }
 
-    public class RadTabItem : TabItem
+    public partial class RadTabItem : TabItem
     {
     }
 
-    public class RadExpander : Expander
+    public partial class RadExpander : Expander
     {
     }
 
-    public class RadToolBar : System.Windows.Controls.ToolBar
+    public partial class RadToolBar : System.Windows.Controls.ToolBar
     {
     }
 
-    public class RadSlider : Slider
+    public partial class RadSlider : Slider
     {
     }
 
     /// <summary>Menu item whose Click carries RadRoutedEventArgs; the WPF click still reaches RadMenu.ItemClick.</summary>
-    public class RadMenuItem : MenuItem
+    public partial class RadMenuItem : MenuItem
     {
         public new event Telerik.Windows.RadRoutedEventHandler Click;
 
@@ -124,7 +124,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Menu that reports a click on any of its items through ItemClick.</summary>
-    public class RadMenu : Menu
+    public partial class RadMenu : Menu
     {
         public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
             nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadMenu));
@@ -147,7 +147,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Context menu that is attached to an element by RadContextMenu.ContextMenu and reports item clicks.</summary>
-    public class RadContextMenu : ContextMenu
+    public partial class RadContextMenu : ContextMenu
     {
         public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
             nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadContextMenu));
@@ -220,7 +220,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Tree view with a SelectionChanged event in the form of the other selectors.</summary>
-    public class RadTreeView : System.Windows.Controls.TreeView
+    public partial class RadTreeView : System.Windows.Controls.TreeView
     {
         public static readonly RoutedEvent SelectionChangedEvent = EventManager.RegisterRoutedEvent(
             nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadTreeView));
@@ -371,7 +371,7 @@ namespace Telerik.Windows.Controls
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTreeViewItem;
     }
 
-    public class RadTreeViewItem : TreeViewItem
+    public partial class RadTreeViewItem : TreeViewItem
     {
         /// <summary>The header texts from the root down to this item, joined by the tree's PathSeparator.</summary>
         public string FullPath
@@ -404,7 +404,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>Navigation pane: a list whose item clicks are reported through ItemClick.</summary>
-    public class RadNavigationView : ListBox
+    public partial class RadNavigationView : ListBox
     {
         public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
             nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadNavigationView));
@@ -466,7 +466,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadNavigationViewItem : ListBoxItem
+    public partial class RadNavigationViewItem : ListBoxItem
     {
     }
 

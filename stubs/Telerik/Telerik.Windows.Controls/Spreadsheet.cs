@@ -15,7 +15,7 @@ using X = DocumentFormat.OpenXml.Spreadsheet;
 
 namespace Telerik.Windows.Documents.Spreadsheet.Model.Protection
 {
-    public class WorksheetProtectionOptions
+    public partial class WorksheetProtectionOptions
     {
         public static WorksheetProtectionOptions Default { get; } = new WorksheetProtectionOptions();
 
@@ -67,7 +67,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         Solid
     }
 
-    public class ThemableColor
+    public partial class ThemableColor
     {
         public ThemableColor(Color color)
         {
@@ -77,7 +77,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public Color LocalValue { get; }
     }
 
-    public class ThemableFontFamily
+    public partial class ThemableFontFamily
     {
         public ThemableFontFamily(FontFamily fontFamily)
         {
@@ -95,7 +95,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
     {
     }
 
-    public class PatternFill : IFill
+    public partial class PatternFill : IFill
     {
         public PatternFill(PatternType patternType, Color patternColor, Color backgroundColor)
         {
@@ -120,7 +120,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public static PatternFill CreateSolidFill(Color color) => new PatternFill(PatternType.Solid, color, color);
     }
 
-    public class CellBorder
+    public partial class CellBorder
     {
         public CellBorder(CellBorderStyle style, ThemableColor color)
         {
@@ -133,7 +133,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public ThemableColor Color { get; }
     }
 
-    public class CellBorders
+    public partial class CellBorders
     {
         public CellBorders(CellBorder left, CellBorder top, CellBorder right, CellBorder bottom, CellBorder insideHorizontal, CellBorder insideVertical, CellBorder diagonalUp, CellBorder diagonalDown)
         {
@@ -202,7 +202,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public int ColumnIndex { get; }
     }
 
-    public class CellRange
+    public partial class CellRange
     {
         public CellRange(int fromRow, int fromColumn, int toRow, int toColumn)
         {
@@ -219,7 +219,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public int ColumnCount => ToIndex.ColumnIndex - FromIndex.ColumnIndex + 1;
     }
 
-    public class RangePropertyValue<T>
+    public partial class RangePropertyValue<T>
     {
         public RangePropertyValue(bool isIndeterminate, T value)
         {
@@ -232,7 +232,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public T Value { get; }
     }
 
-    public class ColumnWidth
+    public partial class ColumnWidth
     {
         public ColumnWidth(double value, bool isCustom)
         {
@@ -246,7 +246,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
     }
 
     /// <summary>A rectangle of cells whose value and look are set together.</summary>
-    public class CellSelection
+    public partial class CellSelection
     {
         private readonly Worksheet sheet;
 
@@ -317,7 +317,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         }
     }
 
-    public class ColumnSelection
+    public partial class ColumnSelection
     {
         private readonly Worksheet sheet;
         private readonly int from;
@@ -351,7 +351,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         }
     }
 
-    public class CellsIndexer
+    public partial class CellsIndexer
     {
         private readonly Worksheet sheet;
 
@@ -367,7 +367,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public CellSelection this[CellRange range] => new CellSelection(sheet, range);
     }
 
-    public class ColumnsIndexer
+    public partial class ColumnsIndexer
     {
         private readonly Worksheet sheet;
 
@@ -382,7 +382,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
     }
 
     /// <summary>Turns a column index into its header text (A, B, … or a caller's names).</summary>
-    public class HeaderNameRenderingConverterBase
+    public partial class HeaderNameRenderingConverterBase
     {
         public string ConvertColumnIndexToName(HeaderNameRenderingConverterContext context, int columnIndex) => ConvertColumnIndexToNameOverride(context, columnIndex);
 
@@ -393,7 +393,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         protected virtual string ConvertRowIndexToNameOverride(HeaderNameRenderingConverterContext context, int rowIndex) => (rowIndex + 1).ToString(CultureInfo.InvariantCulture);
     }
 
-    public class HeaderNameRenderingConverterContext
+    public partial class HeaderNameRenderingConverterContext
     {
         public HeaderNameRenderingConverterContext(Worksheet worksheet)
         {
@@ -403,7 +403,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public Worksheet Worksheet { get; }
     }
 
-    public class Worksheet
+    public partial class Worksheet
     {
         private readonly Dictionary<(int, int), Cell> cells = new Dictionary<(int, int), Cell>();
 
@@ -474,7 +474,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         }
     }
 
-    public class WorksheetCollection : IEnumerable<Worksheet>
+    public partial class WorksheetCollection : IEnumerable<Worksheet>
     {
         private readonly List<Worksheet> sheets = new List<Worksheet>();
         private readonly Workbook workbook;
@@ -515,12 +515,12 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class WorkbookHistory
+    public partial class WorkbookHistory
     {
         public bool IsEnabled { get; set; } = true;
     }
 
-    public class Workbook
+    public partial class Workbook
     {
         private int layoutSuspended;
 
@@ -582,7 +582,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders
         void Export(Workbook workbook, Stream output);
     }
 
-    public abstract class WorkbookFormatProviderBase : IWorkbookFormatProvider
+    public abstract partial class WorkbookFormatProviderBase : IWorkbookFormatProvider
     {
         public abstract Workbook Import(Stream input);
 
@@ -615,7 +615,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
     using DocumentFormat.OpenXml.Packaging;
 
     /// <summary>Reads and writes XLSX files: values, column widths and the basic cell look.</summary>
-    public class XlsxFormatProvider : WorkbookFormatProviderBase
+    public partial class XlsxFormatProvider : WorkbookFormatProviderBase
     {
         public override Workbook Import(Stream input)
         {
@@ -856,7 +856,7 @@ namespace Telerik.Windows.Controls.Spreadsheet.Dialogs
 
 namespace Telerik.Windows.Controls.Spreadsheet
 {
-    public class MessageShowingEventArgs : EventArgs
+    public partial class MessageShowingEventArgs : EventArgs
     {
         public MessageShowingEventArgs(string header, string content, Dialogs.MessageBoxNotificationType notificationType)
         {
@@ -880,7 +880,7 @@ namespace Telerik.Windows.Controls
     using Telerik.Windows.Controls.Spreadsheet;
 
     /// <summary>Shows the active worksheet of Workbook as an editable table with column headers.</summary>
-    public class RadSpreadsheet : ContentControl
+    public partial class RadSpreadsheet : ContentControl
     {
         public static readonly DependencyProperty WorkbookProperty = DependencyProperty.Register(
             nameof(Workbook), typeof(Workbook), typeof(RadSpreadsheet), new PropertyMetadata(null, (d, e) => ((RadSpreadsheet)d).InvalidateLayout()));
@@ -947,7 +947,7 @@ namespace Telerik.Windows.Controls
         }
 
         /// <summary>One row of the sheet; the indexer reads and writes the cells.</summary>
-        public sealed class SheetRow
+        public sealed partial class SheetRow
         {
             private readonly Worksheet sheet;
             private readonly int row;

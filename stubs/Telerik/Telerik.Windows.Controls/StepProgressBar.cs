@@ -12,7 +12,7 @@ namespace Telerik.Windows.Controls
     /// Shows its items as steps in one row. A clicked step becomes the selected one unless a
     /// StepClicked handler cancels it; every change of the selected step raises SelectionChanged.
     /// </summary>
-    public class RadStepProgressBar : ItemsControl
+    public partial class RadStepProgressBar : ItemsControl
     {
         public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register(
             nameof(SelectedIndex), typeof(int), typeof(RadStepProgressBar),
@@ -81,7 +81,7 @@ namespace Telerik.Windows.Controls
     }
 
     /// <summary>One step of a RadStepProgressBar.</summary>
-    public class RadStepProgressBarItem : ContentControl
+    public partial class RadStepProgressBarItem : ContentControl
     {
         public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register(
             nameof(IsSelected), typeof(bool), typeof(RadStepProgressBarItem), new PropertyMetadata(false));

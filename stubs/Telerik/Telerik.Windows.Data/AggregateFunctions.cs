@@ -6,7 +6,7 @@ using System.Linq;
 namespace Telerik.Windows.Data
 {
     /// <summary>Computes one value over a set of items.</summary>
-    public abstract class AggregateFunction
+    public abstract partial class AggregateFunction
     {
         public string Caption { get; set; }
 
@@ -41,12 +41,12 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class SumFunction : AggregateFunction
+    public partial class SumFunction : AggregateFunction
     {
         public override object Calculate(IEnumerable items) => Values(items).Sum();
     }
 
-    public class AverageFunction : AggregateFunction
+    public partial class AverageFunction : AggregateFunction
     {
         public override object Calculate(IEnumerable items)
         {
@@ -55,12 +55,12 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class CountFunction : AggregateFunction
+    public partial class CountFunction : AggregateFunction
     {
         public override object Calculate(IEnumerable items) => items?.Cast<object>().Count() ?? 0;
     }
 
-    public class AggregateFunctionCollection : Collection<AggregateFunction>
+    public partial class AggregateFunctionCollection : Collection<AggregateFunction>
     {
     }
 }

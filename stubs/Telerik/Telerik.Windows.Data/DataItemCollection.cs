@@ -9,7 +9,7 @@ using System.Windows.Controls;
 namespace Telerik.Windows.Data
 {
     /// <summary>The items as the control shows them (filtered, sorted, grouped), with currency.</summary>
-    public class DataItemCollection : ICollectionView, IList
+    public partial class DataItemCollection : ICollectionView, IList
     {
         private readonly ItemCollection inner;
 

@@ -4,7 +4,7 @@ using System.Windows.Input;
 
 namespace Telerik.Windows.Controls
 {
-    public class DelegateCommand : ICommand
+    public partial class DelegateCommand : ICommand
     {
         private readonly Action<object> execute;
         private readonly Predicate<object> canExecute;

@@ -34,7 +34,7 @@ namespace Telerik.Windows.Data
     }
 
     /// <summary>Base of the filters; a derived class builds the predicate over one item.</summary>
-    public abstract class FilterDescriptorBase : IFilterDescriptor
+    public abstract partial class FilterDescriptorBase : IFilterDescriptor
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -68,7 +68,7 @@ namespace Telerik.Windows.Data
     }
 
     /// <summary>Compares one member of the item with a value.</summary>
-    public class FilterDescriptor : FilterDescriptorBase
+    public partial class FilterDescriptor : FilterDescriptorBase
     {
         private string member;
         private FilterOperator filterOperator;
@@ -172,7 +172,7 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class FilterDescriptorCollection : ObservableCollection<IFilterDescriptor>
+    public partial class FilterDescriptorCollection : ObservableCollection<IFilterDescriptor>
     {
         private readonly Dictionary<(IFilterDescriptor, Type), Delegate> compiled = new Dictionary<(IFilterDescriptor, Type), Delegate>();
 
@@ -225,7 +225,7 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public abstract class GroupDescriptorBase : INotifyPropertyChanged
+    public abstract partial class GroupDescriptorBase : INotifyPropertyChanged
     {
         private ListSortDirection? sortDirection;
 
@@ -249,7 +249,7 @@ namespace Telerik.Windows.Data
     }
 
     /// <summary>Groups by the value of one member.</summary>
-    public class GroupDescriptor : GroupDescriptorBase
+    public partial class GroupDescriptor : GroupDescriptorBase
     {
         public string Member { get; set; }
 
@@ -265,7 +265,7 @@ namespace Telerik.Windows.Data
     }
 
     /// <summary>Groups by a key expression and orders the groups by a sort expression over their items.</summary>
-    public class GroupDescriptor<TElement, TKey, TSortingKey> : GroupDescriptorBase
+    public partial class GroupDescriptor<TElement, TKey, TSortingKey> : GroupDescriptorBase
     {
         public Expression<Func<TElement, TKey>> GroupingExpression { get; set; }
 
@@ -277,11 +277,11 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class GroupDescriptorCollection : ObservableCollection<GroupDescriptorBase>
+    public partial class GroupDescriptorCollection : ObservableCollection<GroupDescriptorBase>
     {
     }
 
-    public class SortDescriptor : INotifyPropertyChanged
+    public partial class SortDescriptor : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -290,7 +290,7 @@ namespace Telerik.Windows.Data
         public ListSortDirection SortDirection { get; set; }
     }
 
-    public class SortDescriptorCollection : ObservableCollection<SortDescriptor>
+    public partial class SortDescriptorCollection : ObservableCollection<SortDescriptor>
     {
     }
 }

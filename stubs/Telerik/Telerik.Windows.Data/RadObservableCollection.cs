@@ -8,7 +8,7 @@ using System.Linq;
 namespace Telerik.Windows.Data
 {
     /// <summary>ObservableCollection that adds and removes ranges with a single reset notification.</summary>
-    public class RadObservableCollection<T> : ObservableCollection<T>
+    public partial class RadObservableCollection<T> : ObservableCollection<T>
     {
         private int suspendCount;
         private bool changedWhileSuspended;
@@ -128,7 +128,7 @@ namespace Telerik.Windows.Data
     }
 
     /// <summary>RadObservableCollection that also reports property changes of its items.</summary>
-    public class ObservableItemCollection<T> : RadObservableCollection<T>
+    public partial class ObservableItemCollection<T> : RadObservableCollection<T>
     {
         public ObservableItemCollection()
         {
@@ -187,7 +187,7 @@ namespace Telerik.Windows.Data
         }
     }
 
-    public class ItemChangedEventArgs<T> : System.EventArgs
+    public partial class ItemChangedEventArgs<T> : System.EventArgs
     {
         public ItemChangedEventArgs(T item, string propertyName)
         {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace Telerik.Windows.Controls
 {
-    public abstract class ViewModelBase : INotifyPropertyChanged
+    public abstract partial class ViewModelBase : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
