@@ -164,6 +164,21 @@ namespace drateTro.LohnPersonalakteModel
             return belegdatei;
         }
 
+        /// <summary>
+        /// The viewer's save delegate: the viewer uploads the file with these commands, for the
+        /// current employee; read-only or locked entries never upload.
+        /// </summary>
+        public drateTro.UserControls.DataMySingleFileViewerLohn OnSaveFile()
+        {
+            return new drateTro.UserControls.DataMySingleFileViewerLohn()
+            {
+                FkMandantMitarbeiterLfdNr = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr,
+                IsReadOnly = _isReadOnly || _isFestgeschrieben,
+                CmdInsert = LohnRequestXamarin.eCommand.InsertPersonalakteArbeitsunfaehigContent,
+                CmdUpdate = LohnRequestXamarin.eCommand.UpdatePersonalakteArbeitsunfaehigContent
+            };
+        }
+
 
 
         public void InsertUpdate()
