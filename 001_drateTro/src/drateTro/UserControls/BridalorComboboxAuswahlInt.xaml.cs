@@ -37,7 +37,7 @@ public partial class BridalorComboboxAuswahlInt : MyBridalorControl
 	}
 
 	/// <summary>
-	/// Entries supply Wert as the selected value and Text as the display text.
+	/// Entries supply Wert as the selected value and Bezeichnung as the display text.
 	/// </summary>
 	public RadObservableCollection<DataComboboxAuswahl<int>> Table { get; set; }
 }

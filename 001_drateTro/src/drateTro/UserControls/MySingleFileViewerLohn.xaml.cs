@@ -232,6 +232,14 @@ public partial class MySingleFileViewerLohn: UserControl, INotifyPropertyChanged
     	_model.PrintCurrentDocument();
     }
     
+    /// <summary>
+    /// Prints the document shown in the viewer, the same as the print button.
+    /// </summary>
+    public void PrintDocument()
+    {
+    	_model.PrintCurrentDocument();
+    }
+
     public void OnBtnMailClick(object sender, RoutedEventArgs e)
     {
     	_model.MailCurrentDocument();
