@@ -1,0 +1,9 @@
+using Telerik.Windows.Controls;
+
+namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
+{
+    /// <summary>Combo box of the explicitly listed values of an enum (Key = value, Value = text); written from its use in the view.</summary>
+    public class RadComboBoxEnumExplicit : RadComboBox
+    {
+    }
+}
