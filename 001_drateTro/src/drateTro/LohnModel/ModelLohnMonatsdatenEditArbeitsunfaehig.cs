@@ -102,6 +102,21 @@ namespace drateTro.LohnModel
         }
 
         /// <summary>
+        /// What the viewer's save needs: the sick-note upload commands for the session's employee;
+        /// read-only or festgeschrieben entries send nothing.
+        /// </summary>
+        public DataMySingleFileViewerLohn OnSaveFile()
+        {
+            return new DataMySingleFileViewerLohn
+            {
+                IsReadOnly = _isReadOnly || _isFestgeschrieben,
+                FkMandantMitarbeiterLfdNr = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr,
+                CmdInsert = LohnRequestXamarin.eCommand.InsertMonatsdatenArbeitsunfaehigContent,
+                CmdUpdate = LohnRequestXamarin.eCommand.UpdateMonatsdatenArbeitsunfaehigContent
+            };
+        }
+
+        /// <summary>
         /// Uploads the sick-note content and returns the document the viewer should hold. Read-only
         /// or festgeschrieben entries return the source unchanged, and empty content returns a new
         /// document without sending anything.
