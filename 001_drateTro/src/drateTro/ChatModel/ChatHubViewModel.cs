@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Windows;
 using drateTro.GlobalPages;
 using drateTro.Session;
-using drateTro.WebApi;
-using privoRo.Chat;
-using privoRo.Session;
 using privoRo.Lohn;
 using drateTro.LohnPersonalaktePages;
 using drateTro.LohnEinstellungenPages;
@@ -158,67 +154,6 @@ namespace drateTro.ChatModel
         }
 
 		#endregion
-
-        #region Chat group
-
-        /// <summary>
-        /// The group chosen in the chat page; messages are read from and sent to this group.
-        /// </summary>
-        public static DataChatGroupStamm CurrentChatGroupStamm { get; set; }
-
-        /// <summary>
-        /// Reloads the messages of the current group in time order; without a group the list stays
-        /// empty.
-        /// </summary>
-        public static void RefreshChatGroup()
-        {
-            Instance.CurrentChatMessages.Clear();
-            if (CurrentChatGroupStamm == null)
-                return;
-
-            var request = new ChatRequest { ChatGroupStammLfdNr = CurrentChatGroupStamm.ChatGroupStammLfdNr, MandantLfdNr = MySession.AktMandant.MandantLfdNr };
-            var result = WebApiChat.Execute(ChatRequest.eCommand.SelectChatChannel, request);
-            if (result?.ChatGroupNachrichten == null)
-                return;
-
-            foreach (var nachricht in result.ChatGroupNachrichten.OrderBy(n => n.DatumZeitNachricht))
-            {
-                Author author = Instance.GetAuthor(nachricht.FkZugriffLoginVerfasserLfdNr, result.DictUserLoginZusatzdaten);
-                Instance.CurrentChatMessages.Add(new TextMessage(author, nachricht.Text, nachricht.DatumZeitNachricht));
-            }
-        }
-
-        /// <summary>
-        /// Sends the message to the current group of the current client, then reloads the group so
-        /// the message shows with the time the server gave it.
-        /// </summary>
-        public static void SendMessage(ChatRequest request)
-        {
-            request.ChatGroupStammLfdNr = CurrentChatGroupStamm?.ChatGroupStammLfdNr ?? 0;
-            request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
-            WebApiChat.Execute(ChatRequest.eCommand.SendMessage, request);
-            RefreshChatGroup();
-        }
-
-        /// <summary>
-        /// One author per login, named by its short name; the own login becomes the current author,
-        /// so its messages show on the own side of the chat.
-        /// </summary>
-        private Author GetAuthor(int zugriffLoginLfdNr, Dictionary<int, DataUserLoginZusatzdaten> dictZusatzdaten)
-        {
-            if (!_dictAuthors.TryGetValue(zugriffLoginLfdNr, out Author author))
-            {
-                DataUserLoginZusatzdaten zusatzdaten = null;
-                dictZusatzdaten?.TryGetValue(zugriffLoginLfdNr, out zusatzdaten);
-                author = new Author(zusatzdaten?.Kurzname ?? "");
-                _dictAuthors[zugriffLoginLfdNr] = author;
-            }
-            if (zugriffLoginLfdNr == MySession.ZugriffLoginLfdNr)
-                _currentAuthor ??= author;
-            return author;
-        }
-
-        #endregion
 
 		#region Public Properties
 		public static Author CurrentAuthor => Instance._currentAuthor;

@@ -8,10 +8,7 @@ namespace drateTro.Global
     {
         public enum eTooltipPlacement
         {
-            Bottom,
-            Top,
-            Left,
-            Right
+            Top
         }
     }
 }
