@@ -83,7 +83,6 @@ namespace privoRo.Lohn
             WerteStamm = new ObservableCollection<DataWertStamm>();
             Berechnungsvorschriften = new ObservableCollection<DataBerechnungsvorschrift>();
             Monate = new ObservableCollection<int>();
-            MonatswerteGlobalStamm = new ObservableCollection<DataMonatswertGlobal>();
             ExcelImportMapping = new DataExcelImportMapping();
 
             Clear();
@@ -94,7 +93,6 @@ namespace privoRo.Lohn
             WerteStamm.Clear();
             Berechnungsvorschriften.Clear();
             Monate.Clear();
-            MonatswerteGlobalStamm.Clear();
             ExcelImportMapping.Clear();
 
             LohnMonatsdatenVorerfassungStammLfdNr = 0;
@@ -137,12 +135,6 @@ namespace privoRo.Lohn
             foreach (var item in source.Monate)
             {
                 Monate.Add(item);
-            }
-
-            MonatswerteGlobalStamm.Clear();
-            foreach (var item in source.MonatswerteGlobalStamm)
-            {
-                MonatswerteGlobalStamm.Add(item);
             }
 
             // The import mapping is copied entry by entry, not taken over by reference.
@@ -309,11 +301,6 @@ namespace privoRo.Lohn
         public ObservableCollection<DataWertStamm> WerteStamm { get; set; }
         public ObservableCollection<DataBerechnungsvorschrift> Berechnungsvorschriften { get; set; }
         public ObservableCollection<int> Monate { get; set; }
-        /// <summary>
-        /// The monthly values kept for all employees alike; filled in place like the other
-        /// collections.
-        /// </summary>
-        public ObservableCollection<DataMonatswertGlobal> MonatswerteGlobalStamm { get; set; }
 
         #region für Combobox
 
