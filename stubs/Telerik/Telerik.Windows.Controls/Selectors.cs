@@ -403,9 +403,43 @@ namespace Telerik.Windows.Controls
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadTreeViewItem;
     }
 
-    /// <summary>Navigation pane: a list whose item clicks are reported through ItemClick.</summary>
+    /// <summary>Navigation view: a pane with the header built from PaneHeaderTemplate above the item list, and Content beside it; a click on an item of any level is reported through ItemClick.</summary>
+    [System.Windows.Markup.ContentProperty(nameof(Content))]
     public partial class RadNavigationView : ListBox
     {
+        static RadNavigationView()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(RadNavigationView), new FrameworkPropertyMetadata(typeof(RadNavigationView)));
+            KeyboardNavigation.TabNavigationProperty.OverrideMetadata(typeof(RadNavigationView), new FrameworkPropertyMetadata(KeyboardNavigationMode.Continue));
+            var header = new FrameworkElementFactory(typeof(ContentPresenter), "PART_PaneHeader");
+            header.SetValue(DockPanel.DockProperty, Dock.Top);
+            header.SetValue(ContentPresenter.ContentProperty, new TemplateBindingExtension(PaneHeaderProperty));
+            header.SetValue(ContentPresenter.ContentTemplateProperty, new TemplateBindingExtension(PaneHeaderTemplateProperty));
+            var items = new FrameworkElementFactory(typeof(ScrollViewer), "PART_Items");
+            items.SetValue(ScrollViewer.HorizontalScrollBarVisibilityProperty, ScrollBarVisibility.Disabled);
+            items.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(IsPaneOpen)) { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent, Converter = new BooleanToVisibilityConverter() });
+            items.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+            var pane = new FrameworkElementFactory(typeof(DockPanel));
+            pane.SetValue(DockPanel.DockProperty, Dock.Left);
+            pane.AppendChild(header);
+            pane.AppendChild(items);
+            var content = new FrameworkElementFactory(typeof(ContentPresenter));
+            content.SetValue(ContentPresenter.ContentProperty, new TemplateBindingExtension(ContentProperty));
+            var root = new FrameworkElementFactory(typeof(DockPanel));
+            root.AppendChild(pane);
+            root.AppendChild(content);
+            var template = new ControlTemplate(typeof(RadNavigationView)) { VisualTree = root };
+            template.Seal();
+            TemplateProperty.OverrideMetadata(typeof(RadNavigationView), new FrameworkPropertyMetadata(template));
+        }
+
+        public static readonly DependencyProperty ContentProperty = DependencyProperty.Register(
+            nameof(Content), typeof(object), typeof(RadNavigationView), new PropertyMetadata(null, (d, e) =>
+            {
+                ((RadNavigationView)d).RemoveLogicalChild(e.OldValue);
+                ((RadNavigationView)d).AddLogicalChild(e.NewValue);
+            }));
+
         public static readonly RoutedEvent ItemClickEvent = EventManager.RegisterRoutedEvent(
             nameof(ItemClick), RoutingStrategy.Bubble, typeof(Telerik.Windows.RadRoutedEventHandler), typeof(RadNavigationView));
 
@@ -417,6 +451,13 @@ namespace Telerik.Windows.Controls
 
         public static readonly DependencyProperty IsPaneOpenProperty = DependencyProperty.Register(
             nameof(IsPaneOpen), typeof(bool), typeof(RadNavigationView), new PropertyMetadata(true));
+
+        /// <summary>The element shown beside the pane.</summary>
+        public object Content
+        {
+            get => GetValue(ContentProperty);
+            set => SetValue(ContentProperty, value);
+        }
 
         public DataTemplate PaneHeaderTemplate
         {
@@ -457,17 +498,93 @@ namespace Telerik.Windows.Controls
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is RadNavigationViewItem;
 
+        /// <summary>The pane header is built at once, so that its named elements can be found while the view is still collapsed.</summary>
+        protected override void OnInitialized(System.EventArgs e)
+        {
+            base.OnInitialized(e);
+            ApplyTemplate();
+            (GetTemplateChild("PART_PaneHeader") as FrameworkElement)?.ApplyTemplate();
+        }
+
+        /// <summary>Keys reach the item list only from its items, not from the pane header or the content.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (IsFromItem(e))
+                base.OnKeyDown(e);
+        }
+
+        protected override void OnTextInput(TextCompositionEventArgs e)
+        {
+            if (IsFromItem(e))
+                base.OnTextInput(e);
+        }
+
+        private static bool IsFromItem(RoutedEventArgs e) => e.OriginalSource is RadNavigationViewItem || (e.OriginalSource as DependencyObject)?.ParentOfType<RadNavigationViewItem>() != null;
+
+        /// <summary>A click selects the item, whatever its level, toggles the sub-items of an item that has some and raises ItemClick.</summary>
         protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
         {
             base.OnPreviewMouseLeftButtonUp(e);
-            var container = (e.OriginalSource as DependencyObject)?.ParentOfType<RadNavigationViewItem>();
+            var container = e.OriginalSource as RadNavigationViewItem ?? (e.OriginalSource as DependencyObject)?.ParentOfType<RadNavigationViewItem>();
             if (container != null)
+            {
+                foreach (var other in (GetTemplateChild("PART_Items") as DependencyObject).ChildrenOfType<RadNavigationViewItem>())
+                    other.IsSelected = other == container;
+                if (container.ItemsSource?.Cast<object>().Any() == true)
+                    container.IsExpanded = !container.IsExpanded;
                 RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, container));
+            }
         }
     }
 
+    /// <summary>Item of the navigation view; the items of its ItemsSource are shown below it, indented, while it is expanded.</summary>
     public partial class RadNavigationViewItem : ListBoxItem
     {
+        static RadNavigationViewItem()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(RadNavigationViewItem), new FrameworkPropertyMetadata(typeof(RadNavigationViewItem)));
+            var header = new FrameworkElementFactory(typeof(Border), "Bd");
+            header.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(BackgroundProperty));
+            header.SetValue(Border.PaddingProperty, new TemplateBindingExtension(PaddingProperty));
+            header.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            var subItems = new FrameworkElementFactory(typeof(SubItemsControl));
+            subItems.SetValue(MarginProperty, new Thickness(16, 0, 0, 0));
+            subItems.SetValue(ItemsControl.ItemsSourceProperty, new TemplateBindingExtension(ItemsSourceProperty));
+            subItems.SetBinding(ItemsControl.ItemContainerStyleProperty, new System.Windows.Data.Binding(nameof(ItemsControl.ItemContainerStyle)) { RelativeSource = new System.Windows.Data.RelativeSource(System.Windows.Data.RelativeSourceMode.FindAncestor, typeof(RadNavigationView), 1) });
+            subItems.SetBinding(VisibilityProperty, new System.Windows.Data.Binding(nameof(IsExpanded)) { RelativeSource = System.Windows.Data.RelativeSource.TemplatedParent, Converter = new BooleanToVisibilityConverter() });
+            var root = new FrameworkElementFactory(typeof(StackPanel));
+            root.AppendChild(header);
+            root.AppendChild(subItems);
+            var template = new ControlTemplate(typeof(RadNavigationViewItem)) { VisualTree = root };
+            template.Triggers.Add(new Trigger { Property = IsSelectedProperty, Value = true, Setters = { new Setter(Border.BackgroundProperty, SystemColors.HighlightBrush, "Bd"), new Setter(ForegroundProperty, SystemColors.HighlightTextBrush) } });
+            template.Seal();
+            TemplateProperty.OverrideMetadata(typeof(RadNavigationViewItem), new FrameworkPropertyMetadata(template));
+        }
+
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
+            nameof(ItemsSource), typeof(IEnumerable), typeof(RadNavigationViewItem), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty IsExpandedProperty = DependencyProperty.Register(
+            nameof(IsExpanded), typeof(bool), typeof(RadNavigationViewItem), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public IEnumerable ItemsSource
+        {
+            get => (IEnumerable)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public bool IsExpanded
+        {
+            get => (bool)GetValue(IsExpandedProperty);
+            set => SetValue(IsExpandedProperty, value);
+        }
+
+        internal sealed class SubItemsControl : ItemsControl
+        {
+            protected override DependencyObject GetContainerForItemOverride() => new RadNavigationViewItem();
+
+            protected override bool IsItemItsOwnContainerOverride(object item) => item is RadNavigationViewItem;
+        }
     }
 
     public enum NavigationViewDisplayMode
