@@ -3,14 +3,15 @@ using System.Windows;
 namespace drateTro.Session
 {
     /// <summary>
-    /// Start of the session from the main window: sign in, then build the menus and open the
-    /// company, directly when the login has only one, else through the company dialog.
+    /// Start of the session from the main window: sign in, open the company (directly when the
+    /// login has only one, else through the company dialog), then build the menus and open the
+    /// dashboard.
     /// </summary>
     public static class ModelLogin
     {
         /// <summary>
-        /// A cancelled login, or one without any company, closes the main window and so ends the
-        /// program.
+        /// A cancelled login or company choice, or a login without any company, closes the main
+        /// window and so ends the program.
         /// </summary>
         public static void Login(MainWindow mainWindow, bool noDongle)
         {
@@ -28,7 +29,6 @@ namespace drateTro.Session
                 return;
             }
 
-            MyPageFactory.Init();
             if (MySession.ListeMandanten.Count == 1)
             {
                 MyPageFactory._instance.SelectMandant(MySession.ListeMandanten[0], true);
@@ -37,6 +37,14 @@ namespace drateTro.Session
             {
                 MyPageFactory.MandantAuswaehlen();
             }
+            if (MySession.AktMandant == null)
+            {
+                mainWindow.Close();
+                return;
+            }
+
+            MyPageFactory.Init();
+            MyPageFactory._instance.OnOpenDashboard();
         }
     }
 }
