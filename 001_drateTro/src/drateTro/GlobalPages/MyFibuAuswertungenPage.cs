@@ -20,7 +20,7 @@ namespace drateTro.GlobalPages
     /// Base page for evaluation pages; besides the worker's IsBusy flag, _mySemaphore is held from
     /// RefreshData until the completion handler, so only one refresh can be pending at a time.
     /// </summary>
-    public class MyFibuAuswertungenPage : Page, INotifyPropertyChanged
+    public class MyFibuAuswertungenPage : Page, INotifyPropertyChanged, IMyPage
     {
         private readonly BackgroundWorker _worker;
         protected virtual IMyFibuAuswertungenModel _backgroundModel { get; set; }

@@ -23,7 +23,7 @@ namespace drateTro.GlobalPages
     /// settings dialog. _backgroundModel and ToolbarItems have no default here and must be set
     /// before the page loads or a refresh starts.
     /// </summary>
-    public class MyLohnAuswertungenPage : Page
+    public class MyLohnAuswertungenPage : Page, IMyPage
     {
         public MyLohnAuswertungenPage()
         {

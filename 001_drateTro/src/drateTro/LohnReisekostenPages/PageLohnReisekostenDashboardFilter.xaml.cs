@@ -18,7 +18,7 @@ using Telerik.Windows.Controls.TextBoxes;
 
 namespace drateTro.LohnReisekostenPages
 {
-    public partial class PageLohnReisekostenDashboardFilter : Page, IMyPageQuery
+    public partial class PageLohnReisekostenDashboardFilter : Page, IMyPageQuery, IMyPage
     {
         protected BackgroundWorker _worker = null; // wird benötigt wenn Backgroundworker einzelne Status wissen muss (IsBusy)
         public ModelLohnReisekostenDashboard _model = null;
