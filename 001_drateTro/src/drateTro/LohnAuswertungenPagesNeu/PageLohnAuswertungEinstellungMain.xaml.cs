@@ -15,6 +15,7 @@ namespace drateTro.LohnAuswertungenPagesNeu
     /// Overview of the wage reports: lists the reports of the client (favourites first), filters
     /// them by text, view and label, and runs, edits, creates, copies or deletes them.
     /// </summary>
+    [MyPage(MenuItem = "GlobalHeader-Auswertungen")]
     public partial class PageLohnAuswertungEinstellungMain : MyPageBackgroundWorker
     {
         public PageLohnAuswertungEinstellungMain()
