@@ -200,7 +200,7 @@ namespace drateTro.LohnEinstellungenModel
         /// </summary>
         public void OnPageExit()
         {
-            _lohnAuswertungEinstellungen.Update(AktEinstellungen);
+            _lohnAuswertungEinstellungen.Update(AktEinstellungen, saveDatabase: false);
         }
         #endregion
     }

@@ -57,9 +57,9 @@ namespace drateTro.LohnEinstellungenModel
         #region OnPageExit
         public void OnPageExit()
         {
-            // An unchanged record is not sent, the same handling as the wage-development
-            // settings page.
-            _lohnAuswertungEinstellungen.Update(AktEinstellungen);
+            // Passes the record with saveDatabase false, which is the same handling as the
+            // wage-development settings page.
+            _lohnAuswertungEinstellungen.Update(AktEinstellungen,saveDatabase:false );
         }
         #endregion
     }

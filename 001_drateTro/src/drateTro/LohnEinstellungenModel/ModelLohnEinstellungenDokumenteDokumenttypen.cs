@@ -8,13 +8,11 @@ using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;
-using drateTro.Session;
 using privoRo.Excel;
 using Microsoft.Win32;
 using Telerik.Windows.Data;
 using GemBox.Spreadsheet;
 using privoRo.Global;
-using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {
@@ -62,7 +60,7 @@ namespace drateTro.LohnEinstellungenModel
 
                 // The keyword rows are reloaded only after the categories are in place, so the
                 // rows are shown against the current list.
-                ModelLohnStichwortPostart.SelectAll(MySession.AktMandant.MandantLfdNr);
+                ModelLohnStichwortPostart.SelectAll();
 
             }
         }
@@ -111,9 +109,10 @@ namespace drateTro.LohnEinstellungenModel
                 // Table
                 foreach (DataDmsLohnStichwortPostart tableRow in ModelLohnStichwortPostart.Table)
                 {
-                    string funcBezeichung = DataComboboxExtension<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
+                    string funcBezeichung = DataCombobox<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
                         tableCombobox,
-                        tableRow.SpecialFunction);
+                        tableRow.SpecialFunction,
+                        MyGlobal.Sprache);
                     worksheet.Cells[row, 0].SetStringLeft(tableRow.BezeichnungDeutsch);
                     // The two flag columns show "x" when set and stay empty otherwise.
                     worksheet.Cells[row, 1].SetStringCenter(tableRow.IsMitMitarbeiternummer ? "x" : "");

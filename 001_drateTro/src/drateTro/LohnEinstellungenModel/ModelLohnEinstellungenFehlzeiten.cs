@@ -165,12 +165,12 @@ namespace drateTro.LohnEinstellungenModel
                 // hidden from the free list; otherwise only codes of this category are excluded.
                 // Example: code "K" in category 1 while category 2 is shown counts as taken when
                 // hiding is on and as free when it is off.
-                if ((IsFehlzeitenAusblenden == true || zeile.FkDatevLohnFehlzeitenKategorieLfdNr == AktKategorie.DatevLohnFehlzeitenKategorieLfdNr) && fehlzeiten.Contains(zeile.FehlzeitAbkuerzung) == false)
+                if ((IsFehlzeitenAusblenden == true || zeile.DatevLohnFehlzeitenKategorieLfdNr == AktKategorie.DatevLohnFehlzeitenKategorieLfdNr) && fehlzeiten.Contains(zeile.FehlzeitAbkuerzung) == false)
                 {
                     fehlzeiten.Add(zeile.FehlzeitAbkuerzung);
                 }
 
-                if (zeile.FkDatevLohnFehlzeitenKategorieLfdNr == AktKategorie.DatevLohnFehlzeitenKategorieLfdNr)
+                if (zeile.DatevLohnFehlzeitenKategorieLfdNr == AktKategorie.DatevLohnFehlzeitenKategorieLfdNr)
                 {
                     TableZeilenAusgewaehlt.Add(zeile);
                 }
@@ -211,7 +211,7 @@ namespace drateTro.LohnEinstellungenModel
             request.SessionId = MySession.SessionId;
             request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
             request.LohnFehlzeitenZeile = new DataLohnFehlzeitenZeile();
-            request.LohnFehlzeitenZeile.FkDatevLohnFehlzeitenKategorieLfdNr = kategorie.DatevLohnFehlzeitenKategorieLfdNr;
+            request.LohnFehlzeitenZeile.DatevLohnFehlzeitenKategorieLfdNr = kategorie.DatevLohnFehlzeitenKategorieLfdNr;
             request.LohnFehlzeitenZeile.FehlzeitAbkuerzung = zeile.FehlzeitAbkuerzung;
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertLohnFehlzeitenZeile, request);
             if (result.LohnFehlzeitenZeile != null)
@@ -242,7 +242,7 @@ namespace drateTro.LohnEinstellungenModel
             List<DataLohnFehlzeitenZeile> list = new List<DataLohnFehlzeitenZeile>();
             foreach (DataLohnFehlzeitenZeile item2 in TableLohnFehlzeitenZeilen)
             {
-                if (item2.FehlzeitAbkuerzung == zeile.FehlzeitAbkuerzung && item2.FkDatevLohnFehlzeitenKategorieLfdNr == zeile.FkDatevLohnFehlzeitenKategorieLfdNr)
+                if (item2.FehlzeitAbkuerzung == zeile.FehlzeitAbkuerzung && item2.DatevLohnFehlzeitenKategorieLfdNr == zeile.DatevLohnFehlzeitenKategorieLfdNr)
                 {
                     list.Add(item2);
                 }

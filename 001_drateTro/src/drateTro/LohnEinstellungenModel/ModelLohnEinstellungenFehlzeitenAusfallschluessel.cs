@@ -9,7 +9,9 @@ using drateTro.LohnEinstellungenPages;
 using drateTro.GlobalPages;
 using Telerik.Windows.Data;
 using drateTro.Global;
+using drateTro.Global.ToolLists;
 using drateTro.TelerikExtensions;
+using drateTro.Dialoge.Lohn.Fehlzeiten;
 using System.Windows.Controls;
 using privoRo.Global;
 

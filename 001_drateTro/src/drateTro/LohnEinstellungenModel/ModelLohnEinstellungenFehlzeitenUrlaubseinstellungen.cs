@@ -1,6 +1,7 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnEinstellungenPages;
+using drateTro.Resources;
 using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.WebApi;

@@ -6,6 +6,7 @@ using drateTro.GlobalPages;
 using drateTro.WebApi;
 using privoRo.Lohn;
 using System.Linq;
+using drateTro.Lohn.Pages;
 using privoRo.Lohn.Fehlzeiten;
 using System;
 using drateTro.TelerikExtensions;

@@ -11,7 +11,6 @@ using privoRo.Dms;
 using privoRo.Global;
 using privoRo.Lohn;
 using Telerik.Windows.Data;
-using MyGlobal = drateTro.Global.MyGlobal;
 
 namespace drateTro.LohnEinstellungenModel
 {
@@ -236,10 +235,10 @@ namespace drateTro.LohnEinstellungenModel
           abruf3.CopyFrom(item);
           abruf4.CopyFrom(item);
 
-          abruf1.Abrechnungsart = MyGlobalEnums.eAbrechnungsart.Abruf1;
-          abruf2.Abrechnungsart = MyGlobalEnums.eAbrechnungsart.Abruf2;
-          abruf3.Abrechnungsart = MyGlobalEnums.eAbrechnungsart.Abruf3;
-          abruf4.Abrechnungsart = MyGlobalEnums.eAbrechnungsart.Abschlag;
+          abruf1.Abrechnungsart = DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf1;
+          abruf2.Abrechnungsart = DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf2;
+          abruf3.Abrechnungsart = DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf3;
+          abruf4.Abrechnungsart = DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abschlag;
 
           foreach (DataLohnMonatsdatenVorerfassungAbrufZuordnung zuordnung in ModelLohnVorerfassungAbrufZuordnung.Table)
           {
@@ -253,16 +252,16 @@ namespace drateTro.LohnEinstellungenModel
 
             switch (zuordnung.Abrechnungsart)
             {
-              case MyGlobalEnums.eAbrechnungsart.Abruf1:
+              case DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf1:
                 abruf1.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr = zuordnung.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr;
                 break;
-              case MyGlobalEnums.eAbrechnungsart.Abruf2:
+              case DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf2:
                 abruf2.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr = zuordnung.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr;
                 break;
-              case MyGlobalEnums.eAbrechnungsart.Abruf3:
+              case DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abruf3:
                 abruf3.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr = zuordnung.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr;
                 break;
-              case MyGlobalEnums.eAbrechnungsart.Abschlag:
+              case DataLohnMonatsdatenVorerfassungStamm.eAbrechnungsart.Abschlag:
                 abruf4.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr = zuordnung.LohnMonatsdatenVorerfassungAbrufZuordnungLfdNr;
                 break;
             }

@@ -102,7 +102,7 @@ namespace drateTro.LohnEinstellungenModel
                 break;
                 case MyPageBackgroundWorker.eAction.Berechnen:
                 {
-                    if ((_result != null) && (_result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler))
+                    if ((_result != null) && (_result.Fehlermeldung == DataLohnFehlermeldung.eFehlermeldung.KeineFehler))
                         MyRadWindow.Alert("GlobalHeader-NeuBerechnet");
                 }
                 break;

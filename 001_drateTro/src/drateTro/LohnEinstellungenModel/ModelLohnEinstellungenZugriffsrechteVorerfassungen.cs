@@ -5,7 +5,7 @@ using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Extras;
 using privoRo.Lohn;
-using static privoRo.Lohn.DataLohnZugriffsrechte;
+using privoRo.Lohn.DataLohnZugriffsrechte;
 using System.Collections.Generic;
 using Telerik.Windows.Data;
 

@@ -19,7 +19,7 @@ namespace drateTro.LohnReisekostenPages
     /// <summary>
     /// DlgReiseBelegNeu
     /// </summary>
-    public partial class DlgReiseBelegNeu : drateTro.LohnReisekostenPages.RadWindowReisebestandteil, System.Windows.Markup.IComponentConnector
+    public partial class DlgReiseBelegNeu : drateTro.TelerikExtensions.RadWindowReisebestandteil, System.Windows.Markup.IComponentConnector
     {
         
         #line 411 "..\..\..\..\..\..\..\..\src\Client\Clients\drateTro\LohnReisekostenPages\DlgReiseBelegNeu.xaml"

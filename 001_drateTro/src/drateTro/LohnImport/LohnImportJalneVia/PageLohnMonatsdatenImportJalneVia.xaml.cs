@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using drateTro.LohnImport.LohnImportJalneVia;
-using drateTro.Global;
+using drateTro.Lohnimport;
 using drateTro.LohnImport.LohnImportSchablone;
+using drateTro.LohnLohnabrechnungPages;
 using drateTro.TelerikExtensions;
 using privoRo.Lohn.LohnImport;
 using Telerik.Windows.Controls;
@@ -34,8 +35,85 @@ namespace drateTro.LohnImport.LohnImportJalneVia
 
       #region Interface IMyPageLohnMonatsdaten
 
+      public drateTro.LohnProcessPages.PageLohnMonatsdatenMain ParentPage { get; set; }
       public MyToolbarItems ToolbarItems { get; set; }
+
+      public void OnPageExit()
+      {
+         _model.OnPageExit();
+      }
+
+      public void OnPrint()
+      {
+         _model.OnPrint();
+      }
+
+      public void OnListLabel()
+      {
+         _model.OnListLabel();
+      }
+
+      public void OnOpenZeiterfassung()
+      {
+         _model.OnOpenZeiterfassung();
+      }
+
+      public void OnClock()
+      {
+         _model.OnClock();
+      }
+
+      public void OnCook()
+      {
+         _model.OnCook();
+      }
+      public void OnProcess()
+      {
+         _model.OnProcess();
+      }
+
+      public void OnTableEdit()
+      {
+         _model.OnTableEdit();
+      }
+
+      public void OnFilter()
+      {
+         _model.OnFilter();
+      }
+
+      public void OnImportExcel()
+      {
+         _model.OnImportExcel();
+      }
+
+      public void OnDebug()
+      {
+         _model.OnDebug();
+      }
+
+      public void OnRefresh()
+      {
+         _model.OnRefresh();
+      }
+
+      public void BeginRefresh(MyBackgroundWorkerPage.eAction action)
+      {
+         _model.BeginRefresh(action);
+      }
+
+      public void EndRefresh(MyBackgroundWorkerPage.eAction action)
+      {
+         _model.EndRefresh(action);
+      }
+
+      public void CheckButtons()
+      {
+         _model.CheckButtons();
+      }
       #endregion
+
+      private ModelLohnMonatsdatenImportJalneVia _model;
 
       private void Button_Click(object sender, RoutedEventArgs e)
       {
