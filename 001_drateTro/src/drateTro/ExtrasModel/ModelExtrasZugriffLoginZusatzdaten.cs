@@ -1,4 +1,5 @@
 using drateTro.Global;
+using drateTro.Session;
 using drateTro.WebApi;
 using privoRo.Extras;
 using drateTro.ExtrasPages;
@@ -95,6 +96,11 @@ public class ModelExtrasZugriffLoginZusatzdaten : BindableBase, IMyExtrasModel
         request.UserLoginZusatzdaten = UserLoginZusatzdaten;
         // The server result is not checked, and the fields are not reloaded afterwards.
         WebApiLohn.Execute(LohnRequest.eCommand.UpdateUserLoginZusatzdaten, request);
+
+        // The session keeps its own copy, so the passwords are used at once, e.g. to open PDFs.
+        var gespeichert = new DataUserLoginZusatzdaten();
+        gespeichert.CopyFrom(UserLoginZusatzdaten);
+        MySession.UserLoginZusatzdaten = gespeichert;
     }
 
 }

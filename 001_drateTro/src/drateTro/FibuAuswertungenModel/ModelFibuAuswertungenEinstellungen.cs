@@ -33,7 +33,7 @@ namespace drateTro.FibuAuswertungenModel
             TableBereichNotSelected.Clear();
 
             var mandant = MySession.GetMandant(Einstellungen.FkMandantLfdNr);
-            foreach (var rolle in mandant.Rollen)
+            foreach (var rolle in MySession.GetRollen(mandant.MandantLfdNr))
             {
                 var comboBox = new DataCombobox<int>() { Wert = rolle.Key, BezeichnungDeutsch = rolle.Value };
                 (Einstellungen.ZugriffRollen.Contains(rolle.Key) ? TableZugriffSelected : TableZugriffNotSelected).Add(comboBox);

@@ -111,7 +111,7 @@ namespace drateTro.LohnDmsModel
             AktEinstellungen.CopyFrom(aus);
 
             // Füllt die Rollen zweiteilig in gewählt / nicht gewählt
-            foreach (var wert in Session.MySession.GetMandant(AktEinstellungen.FkMandantLfdNr).Rollen) {
+            foreach (var wert in Session.MySession.GetRollen(AktEinstellungen.FkMandantLfdNr)) {
                 var dc = new DataCombobox<int>();
                 dc.Wert = wert.Key;
                 dc.BezeichnungDeutsch = wert.Value;

@@ -57,7 +57,7 @@ namespace drateTro.LohnDmsModel
             MySession.VerifyDatevLoaded();
             // Every role of the client lands in exactly one of the two lists, depending on whether
             // its key is in ZugriffRollen.
-            foreach (var kp in MySession.GetMandant(AktEinstellungen.FkMandantLfdNr).Rollen)
+            foreach (var kp in MySession.GetRollen(AktEinstellungen.FkMandantLfdNr))
             {
                 var b = new DataCombobox<int>();
                 b.Wert = kp.Key;

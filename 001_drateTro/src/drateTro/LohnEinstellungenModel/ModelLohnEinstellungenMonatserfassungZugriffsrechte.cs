@@ -22,7 +22,7 @@ namespace drateTro.LohnEinstellungenModel
 
 		public ModelLohnEinstellungenMonatserfassungZugriffsrechte()
 		{
-			AktEinstellungen = MySession.AktMandant.ExtrasEinstellungenLohnMandant;
+			AktEinstellungen = MySession.AktEinstellungenLohnMandant;
 
 			TableDatenfelder = new RadObservableCollection<DataExtrasEinstellungenRolleZeile>();
 

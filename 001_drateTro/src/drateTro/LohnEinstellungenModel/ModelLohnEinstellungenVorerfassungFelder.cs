@@ -21,10 +21,11 @@ namespace drateTro.LohnEinstellungenModel
     {
         public DataGlobalEinstellungen AktEinstellungen { get; set; }
         public DataLohnLuGMandant LohnMandant { get; set; }
+        public MyZugriffsrechte Zugriffsrechte { get; } = new MyZugriffsrechte();
         /// <summary>
-        /// The payroll client comes back only when the user may read it; without it no template row is opened.
+        /// A template row opens only with the right to the details of the pre-entry fields.
         /// </summary>
-        public bool IsZugriff_LohnmandantLesen => LohnMandant != null;
+        public bool IsZugriff_LohnmandantLesen => Zugriffsrechte.IsAccess(privoRo.Zugriff.MyZugriffEinstellungen.MonatsdatenVorerfassungFelderDetails);
         public DataLohnMonatsdatenVorerfassungStamm AktLohnVorerfassungStamm { get; set; }
 
         private bool _isZuordnungEnabled;
@@ -80,6 +81,7 @@ namespace drateTro.LohnEinstellungenModel
                 {
                     var req = new LohnRequest();
                     var res = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllMitarbeiterLohnartenStamm, req);
+                    Zugriffsrechte.Init(res);
 
                     // With no payroll client in the response the list stays empty, with not even
                     // the "all" entry.

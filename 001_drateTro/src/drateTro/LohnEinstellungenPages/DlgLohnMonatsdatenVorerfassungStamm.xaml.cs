@@ -23,9 +23,10 @@ namespace drateTro.LohnEinstellungenPages
 
         /// <summary>
         /// Dialog for one advance-entry master record: the employee values, the calculation rules
-        /// that refer to them, and the months the record applies to.
+        /// that refer to them, and the months the record applies to. The page hands in its rights
+        /// when it opens a stored record.
         /// </summary>
-        public DlgLohnMonatsdatenVorerfassungStamm(DataLohnLuGMandant lohnMandant, DataLohnMonatsdatenVorerfassungStamm data, RadObservableCollection<DataLohnLuGLohnart> tableLohnarten)
+        public DlgLohnMonatsdatenVorerfassungStamm(DataLohnLuGMandant lohnMandant, DataLohnMonatsdatenVorerfassungStamm data, RadObservableCollection<DataLohnLuGLohnart> tableLohnarten, MyZugriffsrechte zugriffsrechte = null)
         {
             this._model = new ModelLohnEinstellungenMonatsdatenVorerfassungStamm();
             // A null record starts a new, empty one, so the dialog never binds to null.

@@ -79,7 +79,7 @@ namespace drateTro.LohnEinstellungenPages
             DataLohnMonatsdatenVorerfassungStamm aktVorerfassungStamm = (e.Row as RadRowItem)?.Item as DataLohnMonatsdatenVorerfassungStamm;
             if (aktVorerfassungStamm != null)
             {
-                DlgLohnMonatsdatenVorerfassungStamm dlg = new DlgLohnMonatsdatenVorerfassungStamm(_model.LohnMandant, aktVorerfassungStamm, _model.TableLohnarten);
+                DlgLohnMonatsdatenVorerfassungStamm dlg = new DlgLohnMonatsdatenVorerfassungStamm(_model.LohnMandant, aktVorerfassungStamm, _model.TableLohnarten, _model.Zugriffsrechte);
                 dlg.ShowDialog();
                 CheckButtons(true);
 

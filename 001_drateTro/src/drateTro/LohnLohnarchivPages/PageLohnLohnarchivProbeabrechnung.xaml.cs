@@ -65,10 +65,10 @@ namespace drateTro.LohnLohnarchivPages
             // page is loaded again.
             CbAlleVersionen.IsChecked = MainModel.IsAlleVkzAnzeigen;
 
-            MainPage.ToolbarItems.BtnPrint.SetToolTip(    this, 1);
-            MainPage.ToolbarItems.BtnSavePdf.SetToolTip(  this, 1);
-            MainPage.ToolbarItems.BtnClipboardCopy.SetToolTip(this, 1);
-            MainPage.ToolbarItems.BtnSort.SetToolTip(this, 1);
+            MainPage.ToolbarItems.BtnPrint.SetToolTip(    this, align: 1);
+            MainPage.ToolbarItems.BtnSavePdf.SetToolTip(  this, align: 1);
+            MainPage.ToolbarItems.BtnClipboardCopy.SetToolTip(this, align: 1);
+            MainPage.ToolbarItems.BtnSort.SetToolTip(this, align: 1);
         }
 
         private void GridDetails_SelectionChanged(object sender, SelectionChangeEventArgs e)

@@ -33,7 +33,7 @@ namespace drateTro.LohnModel
     /// </summary>
     public ModelLohnMitarbeiterStammdatenFeld(int mandantMitarbeiterLfdNr)
     {
-      DataExtrasEinstellungenLohnMandant lohnMandantEinstellungen = MySession.AktMandant.ExtrasEinstellungenLohnMandant;
+      DataExtrasEinstellungenLohnMandant lohnMandantEinstellungen = MySession.AktEinstellungenLohnMandant;
       List<MyGlobalEnums.eFeldStammdaten> source1 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
       List<MyGlobalEnums.eFeldStammdaten> source2 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
       if (lohnMandantEinstellungen.PersonalakteZugriffEffektiv.ContainsKey(mandantMitarbeiterLfdNr))

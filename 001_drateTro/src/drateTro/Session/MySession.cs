@@ -295,7 +295,8 @@ namespace drateTro.Session
 
         /// <summary>
         /// The employees of the current company ordered by name; those who have left only when
-        /// asked for.
+        /// asked for. With a module, only the employees that the company's access to the module
+        /// names (all, when it grants all employees; none, when the company lacks the module).
         /// </summary>
         public static List<SessionDataMandantMitarbeiter> GetListeMitarbeiter(privoRo.Global.MyGlobal.eModul modul = privoRo.Global.MyGlobal.eModul.Kein, bool isAlleAusgeschiedeneMitarbeiterAnzeigen = false)
         {
@@ -308,8 +309,17 @@ namespace drateTro.Session
                 LoadMitarbeiter(AktMandant);
             }
 
+            SessionDataMandantModul mandantModul = null;
+            bool isAlleImModul = modul == privoRo.Global.MyGlobal.eModul.Kein;
+            if (!isAlleImModul && AktMandant.Module.TryGetValue(modul, out mandantModul))
+            {
+                isAlleImModul = mandantModul.IsAlleMitarbeiter;
+            }
+
             return AktMandant.Mitarbeiter
                 .Where(m => isAlleAusgeschiedeneMitarbeiterAnzeigen || m.IsAktiv)
+                .Where(m => isAlleImModul || (mandantModul != null && (mandantModul.MandantMitarbeiterLfdNr.Contains(m.MandantMitarbeiterLfdNr)
+                    || mandantModul.Mitarbeiternummer.Contains(m.Mitarbeiternummer))))
                 .OrderBy(m => m.Mitarbeitername)
                 .ToList();
         }
@@ -403,6 +413,15 @@ namespace drateTro.Session
         /// </summary>
         public static bool IsCurrentLoginDevoleper => IsAccessDebug;
 
+        /// <summary>
+        /// The role names of the company by role number, loaded from the server.
+        /// </summary>
+        public static Dictionary<int, string> GetRollen(int mandantLfdNr)
+        {
+            var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffsrechteRollen, new LohnRequest { MandantLfdNr = mandantLfdNr });
+            return (result?.ExtrasRollenstammdaten ?? new List<privoRo.Extras.DataExtrasRollenstammdaten>()).ToDictionary(r => r.Nummer, r => r.Bezeichnung);
+        }
+
         #endregion Rechte
 
         #region Einstellungen
@@ -465,7 +484,8 @@ namespace drateTro.Session
         }
 
         /// <summary>
-        /// The additional data of the login, loaded on first use.
+        /// The additional data of the login, loaded on first use and kept once loaded; a failed
+        /// load gives empty data and is tried again on the next use. Extras sets the saved data.
         /// </summary>
         public static DataUserLoginZusatzdaten UserLoginZusatzdaten
         {
@@ -474,9 +494,31 @@ namespace drateTro.Session
                 if (_userLoginZusatzdaten == null)
                 {
                     var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectUserLoginZusatzdaten, new LohnRequest());
-                    _userLoginZusatzdaten = result?.UserLoginZusatzdaten ?? new DataUserLoginZusatzdaten();
+                    if (result?.UserLoginZusatzdaten == null)
+                    {
+                        return new DataUserLoginZusatzdaten();
+                    }
+                    _userLoginZusatzdaten = result.UserLoginZusatzdaten;
                 }
                 return _userLoginZusatzdaten;
+            }
+            set => _userLoginZusatzdaten = value;
+        }
+
+        /// <summary>
+        /// The payroll settings of the current company, loaded on its first use; null without a
+        /// company or when the load failed.
+        /// </summary>
+        public static privoRo.Extras.DataExtrasEinstellungenLohnMandant AktEinstellungenLohnMandant
+        {
+            get
+            {
+                if (AktMandant != null && AktMandant.ExtrasEinstellungenLohnMandant == null)
+                {
+                    var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectEinstellungenBridalorSettings, new LohnRequest());
+                    AktMandant.ExtrasEinstellungenLohnMandant = result?.ExtrasEinstellungenLohnMandant;
+                }
+                return AktMandant?.ExtrasEinstellungenLohnMandant;
             }
         }
 

@@ -33,7 +33,6 @@ namespace privoRo.Session
             Mitarbeiter = new ObservableCollection<SessionDataMandantMitarbeiter>();
             Einstellungen = new List<DataGlobalEinstellungen>();
             ExtrasEinstellungenLohnMandant = null;
-            Rollen = new Dictionary<int, string>();
         }
 
         /// <summary>
@@ -74,9 +73,6 @@ namespace privoRo.Session
             // throws.
             Einstellungen.AddRange(source.Einstellungen);
             ExtrasEinstellungenLohnMandant = source.ExtrasEinstellungenLohnMandant;
-            Rollen.Clear();
-            foreach (KeyValuePair<int, string> rol in source.Rollen)
-                Rollen.Add(rol.Key, rol.Value);
         }
         /// <summary>
         /// Mandant laufende Nummer
@@ -144,11 +140,6 @@ namespace privoRo.Session
         public XmlDatevReweStamm DatevReweStamm { get; set; }
 
         public Extras.DataExtrasEinstellungenLohnMandant ExtrasEinstellungenLohnMandant { get; set; }
-
-        /// <summary>
-        /// Role names of the client by role number.
-        /// </summary>
-        public Dictionary<int, string> Rollen { get; set; }
 
     }
 }
