@@ -87,7 +87,7 @@ namespace privoRo.SqlServer
         }
 
         /// <summary>
-        /// Accepts decimal, double, int and long; any other non-null type is cast to string, so a type
+        /// Accepts decimal, double and int; any other non-null type is cast to string, so a type
         /// other than these throws InvalidCastException.
         /// </summary>
         public static decimal GetAsDecimal(this DataRow row, string feldname)
@@ -107,8 +107,6 @@ namespace privoRo.SqlServer
                 int ix = (int)val;
                 return (decimal)ix;
             }
-            if (val is long)
-                return (decimal)(long)val;
             string t = (string)val;
             // Spaces are stripped before parsing, e.g. "1 234.5" becomes "1234.5"; parsing uses
             // the current culture.

@@ -38,7 +38,6 @@ namespace drateTro.Tests.privoRo
         [Fact]
         public void GetAsDecimalConvertsOtherColumnTypes()
         {
-            Assert.Equal(300m, Row("a", typeof(long), 300L).GetAsDecimal("a"));
             Assert.Equal(1234m, Row("a", typeof(string), "1 234").GetAsDecimal("a"));
         }
 

@@ -5,8 +5,7 @@ using System.Windows.Markup;
 namespace drateTro.Global
 {
     /// <summary>
-    /// Gives the application resource of the given key as button content, e.g. {iLang:ButtonResource Key};
-    /// written from its use in the views.
+    /// Gives the application resource of the given key as button content, e.g. {iLang:ButtonResource Key}.
     /// </summary>
     public class ButtonResource : MarkupExtension
     {

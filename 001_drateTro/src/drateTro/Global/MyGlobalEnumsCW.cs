@@ -1,8 +1,7 @@
 namespace drateTro.Global
 {
     /// <summary>
-    /// Enums of the WPF client (written from their callers: the toolbar tooltips of the Personalakte
-    /// documents page open above the buttons).
+    /// Enums of the WPF client; eTooltipPlacement is the side on which a tooltip opens.
     /// </summary>
     public static class MyGlobalEnumsCW
     {

@@ -32,7 +32,7 @@ public class ModelWorkflowZeitkorrekturGenehmigung : ModelLohnAufgabenBase
         Ablehnen
     }
 
-    private LohnResult _result;
+    protected LohnResult _result;
     
     public ModelWorkflowZeitkorrekturGenehmigung(DataWorkflowAufgabeClient aufgabe) :
             base(aufgabe)
@@ -67,6 +67,15 @@ public class ModelWorkflowZeitkorrekturGenehmigung : ModelLohnAufgabenBase
         RefreshData(MyPageBackgroundWorker.eAction.DeleteAufgabe);
     }
     
+    /// <summary>
+    /// The server commands and the two approval stages of the request kind this task decides.
+    /// </summary>
+    protected virtual LohnRequestXamarin.eCommand WorkflowSelect => LohnRequestXamarin.eCommand.SelectWorkflowZeitkorrekturGenehmigung;
+    protected virtual LohnRequestXamarin.eCommand WorkflowUpdate => LohnRequestXamarin.eCommand.UpdateWorkflowZeitkorrekturGenehmigung;
+    protected virtual LohnRequestXamarin.eCommand WorkflowRemove => LohnRequestXamarin.eCommand.RemoveWorkflowZeitkorrekturGenehmigung;
+    protected virtual DataWorkflowAufgabe.eAufgabeArt ArtGenehmigung1 => DataWorkflowAufgabe.eAufgabeArt.ZeitkorrekturGenehmigung1;
+    protected virtual DataWorkflowAufgabe.eAufgabeArt ArtGenehmigung2 => DataWorkflowAufgabe.eAufgabeArt.ZeitkorrekturGenehmigung2;
+
     public override void BeginRefresh(MyPageBackgroundWorker.eAction action)
     {
         base.BeginRefresh(action);
@@ -75,7 +84,7 @@ public class ModelWorkflowZeitkorrekturGenehmigung : ModelLohnAufgabenBase
         {
             LohnRequest encodeObj = new LohnRequest();
             encodeObj.WorkflowAufgabe = AktAufgabe;
-            _result = WebApi.WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectWorkflowZeitkorrekturGenehmigung, encodeObj);
+            _result = WebApi.WebApiLohn.Execute(WorkflowSelect, encodeObj);
             // Access rights are set from the loaded result on the background step, before
             // EndRefresh fills the view.
             _zugriffsrechte.Init(_result);
@@ -88,26 +97,26 @@ public class ModelWorkflowZeitkorrekturGenehmigung : ModelLohnAufgabenBase
             
             // Only the approval stage of this task gets a new decision. The other stage is left
             // unchanged in the sent booking.
-            if (AktAufgabe.Art == DataWorkflowAufgabe.eAufgabeArt.ZeitkorrekturGenehmigung1)
+            if (AktAufgabe.Art == ArtGenehmigung1)
             {
                 encodeObj.ZeiterfassungAntragBuchung.Genehmigung1 = new DataWorkflowGenehmigung();
                 // Any value other than Genehmigen is sent as Abgelehnt, including Unbekannt.
                 encodeObj.ZeiterfassungAntragBuchung.Genehmigung1.GenehmigungStatus = (GenehmigenOderAblehnen == eGenehmigenOderAblehnen.Genehmigen) ? DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt : DataWorkflowGenehmigung.eGenehmigungStatus.Abgelehnt;
             }
-            else if (AktAufgabe.Art == DataWorkflowAufgabe.eAufgabeArt.ZeitkorrekturGenehmigung2)
+            else if (AktAufgabe.Art == ArtGenehmigung2)
             {
                 encodeObj.ZeiterfassungAntragBuchung.Genehmigung2 = new DataWorkflowGenehmigung();
                 encodeObj.ZeiterfassungAntragBuchung.Genehmigung2.GenehmigungStatus = (GenehmigenOderAblehnen == eGenehmigenOderAblehnen.Genehmigen) ? DataWorkflowGenehmigung.eGenehmigungStatus.Genehmigt : DataWorkflowGenehmigung.eGenehmigungStatus.Abgelehnt;               
             }
 
-            WebApi.WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateWorkflowZeitkorrekturGenehmigung, encodeObj);
+            WebApi.WebApiLohn.Execute(WorkflowUpdate, encodeObj);
         }
         else if (action == MyPageBackgroundWorker.eAction.DeleteAufgabe)
         {
             LohnRequest encodeObj = new LohnRequest();
             encodeObj.WorkflowAufgabe = AktAufgabe;
 
-            WebApi.WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveWorkflowZeitkorrekturGenehmigung, encodeObj);
+            WebApi.WebApiLohn.Execute(WorkflowRemove, encodeObj);
         }
     }
 
@@ -250,7 +259,7 @@ public class ModelWorkflowZeitkorrekturGenehmigung : ModelLohnAufgabenBase
     public decimal Dauer
     {
         get => _dauer;
-        private set => SetProperty(ref _dauer, value);
+        protected set => SetProperty(ref _dauer, value);
     }
 
     private bool _isReadOnly;

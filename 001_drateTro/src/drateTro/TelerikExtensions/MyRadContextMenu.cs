@@ -4,7 +4,7 @@ using Telerik.Windows.Controls;
 
 namespace drateTro.TelerikExtensions
 {
-    /// <summary>Context menu of a grid that copies its selected rows; written from its use in the views.</summary>
+    /// <summary>Context menu of a grid that copies its selected rows.</summary>
     public class MyRadContextMenu : RadContextMenu
     {
         public MyRadContextMenu()

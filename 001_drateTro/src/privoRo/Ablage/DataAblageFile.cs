@@ -80,8 +80,6 @@ namespace privoRo.Ablage
 
             Sprache = MyGlobal.eSprache.deutsch;
             Herkunft = eHerkunft.Unbekannt;
-            IsHidden = false;
-            IsReplaceDuplicates = false;
         }
 
         /// <summary>
@@ -135,8 +133,6 @@ namespace privoRo.Ablage
             this.InfoNettoverdienst = source.InfoNettoverdienst;
             this.InfoAuszahlungsbetrag = source.InfoAuszahlungsbetrag;
             this.Herkunft = source.Herkunft;
-            this.IsHidden = source.IsHidden;
-            this.IsReplaceDuplicates = source.IsReplaceDuplicates;
 
             // Barcodes is filled in place rather than replaced, so references to this list stay
             // valid. It must be non-null here, and a null source.Barcodes makes AddRange throw.
@@ -168,10 +164,6 @@ namespace privoRo.Ablage
         }
 
         public eHerkunft Herkunft { get; set; }
-
-        public bool IsHidden { get; set; }
-
-        public bool IsReplaceDuplicates { get; set; }
 
         public int AblageFileLfdNr { get; set; }
 
@@ -385,27 +377,6 @@ namespace privoRo.Ablage
                     new DataCombobox<MyGlobalEnums.eDateiformat>() { Wert = MyGlobalEnums.eDateiformat.DocX, BezeichnungKey = "Combobox-DocX" },
                     new DataCombobox<MyGlobalEnums.eDateiformat>() { Wert = MyGlobalEnums.eDateiformat.Rtf, BezeichnungKey = "Combobox-Rtf" },
                     new DataCombobox<MyGlobalEnums.eDateiformat>() { Wert = MyGlobalEnums.eDateiformat.Zip, BezeichnungKey = "Combobox-Zip" },
-                };
-            }
-        }
-
-        /// <summary>
-        /// The kinds a filed document can be marked with; FibuBelegDatenuebernahme is not offered.
-        /// </summary>
-        public static ObservableCollection<DataCombobox<MyGlobalEnums.eSpecialFunction>> TableSonderfunktion
-        {
-            get
-            {
-                return new ObservableCollection<DataCombobox<MyGlobalEnums.eSpecialFunction>>
-                {
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.Unbekannt, BezeichnungKey = "Combobox-Unbekannt" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.FibuBeleg, BezeichnungKey = "Combobox-FibuBeleg" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.ManuellZuordnen, BezeichnungKey = "Combobox-ManuellZuordnen" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.MitarbeiterPersonalakteKrankenschein, BezeichnungKey = "Combobox-MitarbeiterPersonalakteKrankenschein" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.Posteingang, BezeichnungKey = "Combobox-Posteingang" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.FibuBelegRechnungseingang, BezeichnungKey = "Combobox-FibuBelegRechnungseingang" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.FibuBelegRechnungsausgang, BezeichnungKey = "Combobox-FibuBelegRechnungsausgang" },
-                    new DataCombobox<MyGlobalEnums.eSpecialFunction>() { Wert = MyGlobalEnums.eSpecialFunction.FibuBelegSonstiges, BezeichnungKey = "Combobox-FibuBelegSonstiges" },
                 };
             }
         }

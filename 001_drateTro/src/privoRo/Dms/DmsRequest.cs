@@ -36,7 +36,6 @@ namespace privoRo.Dms
             /// Ein bestehendes Document updaten
             /// </summary>
             UpdateFibuBelegPeriode = 6,
-            // Commands the client sends that this list did not hold yet.
             FilterDocumentsKreditorenKostenstellen,
             LohnarchivDokumenteFuerMitarbeiterFreigeben,
             LohnarchivDokumenteFuerMitarbeiterSperren,

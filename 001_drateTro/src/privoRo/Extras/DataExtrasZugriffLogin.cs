@@ -26,11 +26,6 @@ namespace privoRo.Extras
         private string _loginNameDefault = "";
         private string _eMail = "";
         private string _smsFunktelefon = "";
-        private string _smsPasswort = "";
-        private string _tokenname = "";
-        private bool _isNewSecovidServer;
-        private bool _isSmsPassword;
-        private bool _isEditRollen;
         private string _smsFunktelefonDefault = "";
         private string _anrede = "";
         private int _internetMandantMitarbeiterLfdNr;
@@ -106,11 +101,6 @@ namespace privoRo.Extras
             LoginNameDefault = "";
             EMail = "";
             SmsFunktelefon = "";
-            SmsPasswort = "";
-            Tokenname = "";
-            IsNewSecovidServer = false;
-            IsSmsPassword = false;
-            IsEditRollen = false;
             SmsFunktelefonDefault = "";
             Anrede = "";
 
@@ -239,36 +229,6 @@ namespace privoRo.Extras
         {
             get { return _smsFunktelefon; }
             set { SetProperty(ref _smsFunktelefon, value); }
-        }
-
-        public string SmsPasswort
-        {
-            get { return _smsPasswort; }
-            set { SetProperty(ref _smsPasswort, value); }
-        }
-
-        public string Tokenname
-        {
-            get { return _tokenname; }
-            set { SetProperty(ref _tokenname, value); }
-        }
-
-        public bool IsNewSecovidServer
-        {
-            get { return _isNewSecovidServer; }
-            set { SetProperty(ref _isNewSecovidServer, value); }
-        }
-
-        public bool IsSmsPassword
-        {
-            get { return _isSmsPassword; }
-            set { SetProperty(ref _isSmsPassword, value); }
-        }
-
-        public bool IsEditRollen
-        {
-            get { return _isEditRollen; }
-            set { SetProperty(ref _isEditRollen, value); }
         }
 
         /// <summary>

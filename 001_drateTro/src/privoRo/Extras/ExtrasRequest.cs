@@ -64,7 +64,6 @@ namespace privoRo.Extras
             InsertRolle,                                            // InsertRolle
             RemoveRolle,                                            // DeleteRolle
             RenameRolle,                                            // RenameRolle
-            // Commands the client sends that this list did not hold yet.
             UpdateEinstellungenLohnPersonalakteFelder,
         }
 

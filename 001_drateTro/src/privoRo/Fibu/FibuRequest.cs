@@ -33,7 +33,6 @@ namespace privoRo.Fibu
 			SelectSachkontenFromWirtschaftsjahr,
 			SelectVolltextsuche,
 			SelectWirtschaftsjahre,
-			// Commands the client sends that this list did not hold yet.
 			CreateBarcodes,
 			InsertFibuAggregationZeile,
 			RemoveFibuAggregationZeile,

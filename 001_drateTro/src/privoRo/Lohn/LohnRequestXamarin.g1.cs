@@ -1748,7 +1748,6 @@ namespace privoRo.Lohn
             SelectAufgabeTicketAntwortWorkflow,
             InsertAufgabeTicketAntwortRueckfrageWorkflow,
             UpdateAufgabeTicketAntwortWorkflow,
-            // Commands of the other version of this class (002_privoRo), joined here.
             InsertLohnAggregationZeile,
             InsertLohnFehlzeitenZeile,
             MitarbeiterportalSelectAllDocuments,
@@ -1794,7 +1793,6 @@ namespace privoRo.Lohn
             UpdateReisekostenReiseTag,
             RemoveReisekostenReiseTag,
             SelectReisekostenReiseDatei,
-            // Commands the client sends that this list did not hold yet.
             AddReisekostenReiseBeleg,
             AddReisekostenReiseHotel,
             AddReisekostenReiseReise,

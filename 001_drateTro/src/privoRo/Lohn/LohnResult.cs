@@ -861,12 +861,10 @@ namespace privoRo.Lohn
         public List<DataBridalorBetriebsveranstaltungPersonExtern> BridalorBetriebsveranstaltungPersonExtern { get; set; }
         public List<DataBridalorBetriebsveranstaltungStammTemplate> BridalorBetriebsveranstaltungStammTemplate { get; set; }
         public List<DataBridalorPersonExtern> BridalorPersonExtern { get; set; }
-        public List<DataLohnAggregationZeile> LohnAggregationZeilen { get; set; }
         public List<DataLohnFehlzeitenZeile> LohnFehlzeitenZeilen { get; set; }
         public DataLohnPersonalakteIndividuelleFelder LohnPersonalakteIndividuelleFelder { get; set; }
         public List<DataLohnMitarbeiterportalDokumenttyp> LohnMitarbeiterportalDokumenttypen { get; set; }
         public List<DataLohnBetriebspruefungDokumenttyp> LohnBetriebspruefungDokumenttypen { get; set; }
-        public List<DataReisekostenStammFibukonto> ReisekostenStammFibukonto { get; set; }
         public DataLohnChatbotAntwort LohnChatbotAntwort { get; set; }
         public List<DataLohnBridalorDokumenttypSonderfunktion> BridalorDokumenttypSonderfunktion { get; set; }
         public List<DataFehlzeitenStammMitarbeiterportal> FehlzeitenStammMitarbeiterportal { get; set; }

@@ -34,8 +34,6 @@ namespace privoRo.Session
         /// Benachrichtigung bei MAImport in Lohn
         /// </summary>
         eBenachrichtigung benachrichtigungLohn;
-        eBenachrichtigung benachrichtigungChat;
-        byte[] chatIcon;
 
         /// <summary>
         /// Sprache
@@ -64,8 +62,6 @@ namespace privoRo.Session
             // Keine is the first member of eBenachrichtigung, and it is also the default after
             // Clear.
             BenachrichtigungLohn = eBenachrichtigung.Keine;
-            BenachrichtigungChat = eBenachrichtigung.Keine;
-            ChatIcon = null;
             Sprache  = MyGlobal.eSprache.deutsch;
             Email = "";
             // The list is emptied in place rather than replaced, so any reference someone else
@@ -85,9 +81,6 @@ namespace privoRo.Session
             Anrede = source.Anrede;
             Kurzname = source.Kurzname;
             BenachrichtigungLohn = source.BenachrichtigungLohn;
-            BenachrichtigungChat = source.BenachrichtigungChat;
-            // The icon bytes are shared with the source.
-            ChatIcon = source.ChatIcon;
             Sprache = source.Sprache;
             Email = source.Email;
             // The strings are copied into this object's own list instead of assigning the
@@ -172,18 +165,6 @@ namespace privoRo.Session
             {
                 SetProperty(ref benachrichtigungLohn, value);
             }
-        }
-
-        public eBenachrichtigung BenachrichtigungChat
-        {
-            get { return benachrichtigungChat; }
-            set { SetProperty(ref benachrichtigungChat, value); }
-        }
-
-        public byte[] ChatIcon
-        {
-            get { return chatIcon; }
-            set { SetProperty(ref chatIcon, value); }
         }
 
         /// <summary>

@@ -88,15 +88,5 @@ namespace privoRo.Session
             return Mitarbeitername.Trim() + " (" + Mitarbeiternummer.ToString().Trim() + ")";
         }
 
-        /// <summary>
-        /// Like GetKurzname(), with the company's own personnel number in brackets when asked for.
-        /// </summary>
-        public string GetKurzname(bool isUseBetrieblichePersonalnummer)
-        {
-            if (isUseBetrieblichePersonalnummer)
-                return Mitarbeitername.Trim() + " (" + BetrieblichePersonalnummer.Trim() + ")";
-            else
-                return GetKurzname();
-        }
     }
 }

@@ -65,7 +65,6 @@ namespace privoRo.Session
             // flow continues with that tenant's number.
             MandantLfdNr = 0;
             DeviceToken = "";
-            IsMitarbeiterNichtLaden = false;
         }
 
         /// <summary>
@@ -149,10 +148,5 @@ namespace privoRo.Session
         /// Device Token. Ist ggf. erzwungen
         /// </summary>
         public string DeviceToken { get; set; }
-
-        /// <summary>
-        /// Login without loading the employee lists of the clients.
-        /// </summary>
-        public bool IsMitarbeiterNichtLaden { get; set; }
     }
 }

@@ -310,30 +310,9 @@ namespace privoRo.SqlServer
 		/// </summary>
 		public int Insert(SqlConnection con, SqlTransaction transaction = null)
 		{
-			int lastid = 0;
-			SqlCommand cmd = BuildInsert(con, transaction);
-
-			if (con.State != System.Data.ConnectionState.Open)
-			{
-				con.Open();
-				lastid = (Int32)cmd.ExecuteScalar();
-				con.Close();
-			}
-			else
-			{
-				lastid = (Int32)cmd.ExecuteScalar();
-			}
-
-			return lastid;
-		}
-
-		/// <summary>
-		/// The INSERT with one parameter per set column, followed by the scope_identity query.
-		/// </summary>
-		internal SqlCommand BuildInsert(SqlConnection con, SqlTransaction transaction)
-		{
 			StringBuilder sqlWhat = new StringBuilder();
 			StringBuilder sqlValue = new StringBuilder();
+			int lastid = 0;
 
 			SqlCommand cmd = new SqlCommand();
 			cmd.Connection = con;
@@ -391,7 +370,18 @@ namespace privoRo.SqlServer
 			sqlWhat.Insert(0, string.Format("INSERT {0} (", m_tableName));
 			cmd.CommandText = sqlWhat.ToString();
 
-			return cmd;
+			if (con.State != System.Data.ConnectionState.Open)
+			{
+				con.Open();
+				lastid = (Int32)cmd.ExecuteScalar();
+				con.Close();
+			}
+			else
+			{
+				lastid = (Int32)cmd.ExecuteScalar();
+			}
+
+			return lastid;
 		}
 
 		/// <summary>
@@ -400,38 +390,16 @@ namespace privoRo.SqlServer
 		/// </summary>
 		public int Update(SqlConnection con, SqlTransaction transaction = null)
 		{
-			int lastid = 0;
-
-			if (m_parameter.Count < 1)
-				return 0;
-
-			SqlCommand cmd = BuildUpdate(con, transaction);
-
-			if (con.State != System.Data.ConnectionState.Open)
-			{
-				con.Open();
-				lastid = cmd.ExecuteNonQuery();
-				con.Close();
-			}
-			else
-			{
-				lastid = cmd.ExecuteNonQuery();
-			}
-
-			return lastid;
-		}
-
-		/// <summary>
-		/// The UPDATE of the set columns, limited by the Where keys.
-		/// </summary>
-		internal SqlCommand BuildUpdate(SqlConnection con, SqlTransaction transaction)
-		{
 			StringBuilder sqlWhat = new StringBuilder();
 			StringBuilder sqlWhere = new StringBuilder();
+			int lastid = 0;
 
 			SqlCommand cmd = new SqlCommand();
 			cmd.Connection = con;
 			cmd.Transaction = transaction;
+
+			if (m_parameter.Count < 1)
+				return 0;
 
 			foreach (tParam p in m_parameter)
 			{
@@ -498,7 +466,18 @@ namespace privoRo.SqlServer
 			sqlWhat.Insert(0, string.Format("UPDATE {0} SET ", m_tableName));
 			cmd.CommandText = sqlWhat.ToString();
 
-			return cmd;
+			if (con.State != System.Data.ConnectionState.Open)
+			{
+				con.Open();
+				lastid = cmd.ExecuteNonQuery();
+				con.Close();
+			}
+			else
+			{
+				lastid = cmd.ExecuteNonQuery();
+			}
+
+			return lastid;
 		}
 
 		private class tParam

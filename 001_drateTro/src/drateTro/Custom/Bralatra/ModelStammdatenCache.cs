@@ -54,7 +54,7 @@ namespace drateTro.Custom.Bralatra
             }
             catch (Exception ex)
             {
-                var m = MyExceptionExtensions.GetString(ex);
+                var m = MyExceptionExtension.GetString(ex);
                 MessageBox.Show(m);
             }
         }

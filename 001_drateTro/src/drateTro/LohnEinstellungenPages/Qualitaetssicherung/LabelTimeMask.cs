@@ -2,7 +2,7 @@ using Telerik.Windows.Controls;
 
 namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
 {
-    /// <summary>Masked input of a day and month (dd.MM) of a rule's period; written from its use in the view.</summary>
+    /// <summary>Masked input of a day and month (dd.MM) of a rule's period.</summary>
     public class LabelTimeMask : RadMaskedTextInput
     {
         public LabelTimeMask()

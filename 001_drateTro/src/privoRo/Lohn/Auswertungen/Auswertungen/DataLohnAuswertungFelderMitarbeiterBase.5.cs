@@ -18,11 +18,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         #region Variablen
 
-        /// <summary>
-        /// The null-versus-empty rule of the other string fields applies here too, since no
-        /// initializer sets the field to "".
-        /// </summary>
-
         #endregion
 
         #region Properties
@@ -102,11 +97,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #region Mitarbeiter Stamm
 
         #region Variablen
-
-        /// <summary>
-        /// These Ms fields follow the same pattern as the Vms fields: plain backing fields with no
-        /// initializers, so each starts at its type default.
-        /// </summary>
 
         #endregion
 
@@ -214,22 +204,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         #region Variablen
 
-        /// <summary>
-        /// The daily working-time fields are declared in alphabetical order, not in weekday order.
-        /// Their order here does not affect the columns, because each one is named through nameof.
-        /// </summary>
-        /// <summary>
-        /// The daily hours for Monday to Sunday, the full-time daily hours and the weekly hours are
-        /// independent fields. No setter here keeps the week in line with the sum of the days.
-        /// </summary>
-        /// <summary>
-        /// An unset DateTime field holds DateTime.MinValue. Code that reads these dates must treat
-        /// that value as "no date" rather than as a real date.
-        /// </summary>
-        /// <summary>
-        /// The entry date, the deviating entry dates and the exit date offer grouping. Because of
-        /// that, MinValue rows fall into a group of their own.
-        /// </summary>
         #endregion
 
         #region Properties
@@ -483,10 +457,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { this.SetProperty(ref this._vmsBetriebsstaetteBetriebsnummer, value); }
         }
 
-        /// <summary>
-        /// The backing field is declared next to its property, unlike the other fields, which are
-        /// grouped in the Variablen region.
-        /// </summary>
         [DataLohnAuswertungAttributeAuswertung(
             nameof(VmsBetriebsstaetteBezeichnung),
             "GlobalHeader-BetriebsstaetteBezeichnung", /* Bezeichnung */
@@ -660,16 +630,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #region Calc
         #region Variablen
 
-        /// <summary>
-        /// Age is a decimal shown with two places, so it can hold fractional years. Birth year is a
-        /// whole number.
-        /// </summary>
-
-        /// <summary>
-        /// This is the start of the evaluation period, and it is the only field that lets the user
-        /// choose a unit. Its category is ErrechneteWerte, which places it among the calculated
-        /// values and not among the master data.
-        /// </summary>
         #endregion
 
         #region Properties

@@ -12,11 +12,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
     public partial class DataLohnAuswertungFelderMitarbeiterBase : BindableBase
     {
         /// <summary>
-        /// DateTime defaults to DateTime.MinValue, so an instance whose evaluation date was never
-        /// set reports that value rather than an empty date.
-        /// </summary>
-
-        /// <summary>
         /// Formatted as Datum and placed in ErrechneteWerte. Of the attributed properties, only
         /// this one uses EinheitAuswaehlen.
         /// </summary>
@@ -34,11 +29,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
 
 
-        /// <summary>
-        /// The three fluctuation values share identical metadata apart from their names and keys.
-        /// They use Wert2OhneNull and ListeMitZeitraumGruppierung, so keep them aligned when one is
-        /// changed.
-        /// </summary>
         /// <summary>
         /// Decimal, not int, so fractional contributions can be stored. Unset values stay 0.
         /// </summary>
@@ -100,10 +90,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         /// <summary>
-        /// Same DateTime.MinValue default as CalcAuswertungBis when no entry date has been
-        /// assigned.
-        /// </summary>
-        /// <summary>
         /// The date column is categorised under Beschaeftigung rather than Kennzahlen, and it
         /// allows period grouping.
         /// </summary>
@@ -145,11 +131,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
 
 
-        /// <summary>
-        /// The key strings drop the Ms prefix ("GlobalHeader-EtrlMedianWeiblich"), as the
-        /// Calc-prefixed properties sometimes do. Keep the key and resource names consistent when
-        /// renaming.
-        /// </summary>
         /// <summary>
         /// Median and average amounts use the Betrag format. The FTE columns beside them use Wert2,
         /// and the head counts use Anzahl.
@@ -308,10 +289,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             }
         }
 
-        /// <summary>
-        /// The quarterly values are decimal and formatted as Wert2OhneNull, although the name says
-        /// Anzahl. They can therefore hold fractional amounts, unlike the int child counts.
-        /// </summary>
         /// <summary>
         /// Each quarter is its own property rather than an indexed collection, so adding a period
         /// means adding a property and its attribute.

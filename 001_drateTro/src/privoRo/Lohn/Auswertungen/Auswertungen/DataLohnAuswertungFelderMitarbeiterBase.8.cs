@@ -18,47 +18,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 	{
 		#region Felder
 
-		/// <summary>
-		/// The int fields start at 0, and the string fields start at null rather than at the ""
-		/// named in their DefaultValue attributes.
-		/// </summary>
-
-
-
-
-
-
-
-
-		/// <summary>
-		/// Every headcount field starts at 0 in a new object, even though MsHeadcount declares 1 as
-		/// its default.
-		/// </summary>
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 		#endregion
 
 		#region Eigenschaften

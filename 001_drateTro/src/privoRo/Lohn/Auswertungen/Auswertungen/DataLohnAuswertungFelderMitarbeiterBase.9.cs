@@ -10,26 +10,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
     {
         #region Members
 
-        /// <summary>
-        /// Headcount backing fields start at zero, so an employee with no assigned figure reports 0
-        /// rather than an empty value.
-        /// </summary>
-
-        /// <summary>
-        /// Yes/no backing fields start as false, so an unassigned field reports the same as an
-        /// explicit "no".
-        /// </summary>
-
-        /// <summary>
-        /// Date backing fields start at DateTime.MinValue until assigned; report code that formats
-        /// these columns sees that value for any field never set.
-        /// </summary>
-
-        /// <summary>
-        /// Amount backing fields start at zero, so an unassigned amount cannot be told apart from a
-        /// real zero.
-        /// </summary>
-
         #endregion
 
         #region Properties

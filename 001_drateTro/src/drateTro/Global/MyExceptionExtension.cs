@@ -7,7 +7,7 @@ namespace drateTro.Global
     /// The full text of an exception for messages and error reports: type, message and stack trace
     /// of the exception and of each inner exception.
     /// </summary>
-    public static class MyExceptionExtensions
+    public static class MyExceptionExtension
     {
         public static string GetString(this Exception exception)
         {
