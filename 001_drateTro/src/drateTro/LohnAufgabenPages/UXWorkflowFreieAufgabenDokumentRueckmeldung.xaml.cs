@@ -45,5 +45,18 @@ namespace drateTro.LohnAufgabenPages
                 r.Culture.DateTimeFormat.ShortDatePattern = "MMMM yyyy";
             }
         }
+
+        /// <summary>
+        /// Hands the PDF control to the model once, so the model handles the control's open and
+        /// save actions.
+        /// </summary>
+        private void PdfControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (DataContext is ModelWorkflowFreieAufgabeDokumentRueckmeldung model && sender is zendedor.Controls.MyPdfControl pdfControl)
+            {
+                pdfControl.Loaded -= PdfControl_Loaded;
+                ((System.Windows.Input.ICommand)model.CommandLoadPdfControl).Execute(pdfControl);
+            }
+        }
     }
 }
