@@ -47,6 +47,11 @@ namespace drateTro.FibuPages
 
       // The list is reloaded every time the page is loaded.
       RefreshData (MyBackgroundWorkerPage.eAction.Verarbeiten1);
+
+      ToolbarItems.BtnPrint.Visibility = Visibility.Visible;
+      ToolbarItems.BtnPrint.Click += BtnPrint_Click;
+      ToolbarItems.BtnClipboardCopy.Visibility = Visibility.Visible;
+      ToolbarItems.BtnClipboardCopy.Click += BtnClipboardCopy_Click;
     }
 
     /// <summary>
@@ -190,10 +195,14 @@ namespace drateTro.FibuPages
     }
 
     /// <summary>
-    /// Nothing to undo here, because this page attaches no toolbar handlers.
+    /// Detaches the toolbar handlers that the page attaches on load.
     /// </summary>
     public void OnPageExit ()
     {
+      ToolbarItems.BtnPrint.Visibility = Visibility.Collapsed;
+      ToolbarItems.BtnPrint.Click -= BtnPrint_Click;
+      ToolbarItems.BtnClipboardCopy.Visibility = Visibility.Collapsed;
+      ToolbarItems.BtnClipboardCopy.Click -= BtnClipboardCopy_Click;
     }
   }
 }
