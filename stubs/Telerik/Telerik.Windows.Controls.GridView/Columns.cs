@@ -177,7 +177,7 @@ namespace Telerik.Windows.Controls
             nameof(Footer), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null));
 
         public static readonly DependencyProperty ColumnGroupNameProperty = DependencyProperty.Register(
-            nameof(ColumnGroupName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null));
+            nameof(ColumnGroupName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).DataControl?.UpdateColumnGroups()));
 
         public static readonly DependencyProperty ShowDistinctFiltersProperty = DependencyProperty.Register(
             nameof(ShowDistinctFilters), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
@@ -207,6 +207,8 @@ namespace Telerik.Windows.Controls
             nameof(ToolTip), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).UpdateHeaderStyle()));
 
         private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
+        private GridViewColumnGroup columnGroup;
+        private bool showsGroupHeader;
         private readonly System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>> handlers = new System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>>();
 
         [TypeConverter(typeof(GridViewLengthConverter))]
@@ -346,17 +348,148 @@ namespace Telerik.Windows.Controls
             set => SetValue(ToolTipProperty, value);
         }
 
-        /// <summary>The header shows HeaderCellStyle, with the ToolTip added on top when one is set.</summary>
+        /// <summary>The header shows HeaderCellStyle, with the ToolTip added on top when one is set, and the column group's header above it.</summary>
         private void UpdateHeaderStyle()
         {
-            if (ToolTip == null)
+            var style = HeaderCellStyle;
+            if (ToolTip != null)
             {
-                HeaderStyle = HeaderCellStyle;
-                return;
+                style = new Style(HeaderCellStyle?.TargetType ?? typeof(DataGridColumnHeader), HeaderCellStyle);
+                style.Setters.Add(new Setter(FrameworkElement.ToolTipProperty, ToolTip));
             }
-            var style = new Style(HeaderCellStyle?.TargetType ?? typeof(DataGridColumnHeader), HeaderCellStyle);
-            style.Setters.Add(new Setter(FrameworkElement.ToolTipProperty, ToolTip));
+            if (columnGroup != null)
+            {
+                var grouped = new Style(style?.TargetType ?? typeof(DataGridColumnHeader), style);
+                grouped.Setters.Add(new Setter(Control.TemplateProperty, CreateGroupedHeaderTemplate(showsGroupHeader ? columnGroup : null)));
+                style = grouped;
+            }
             HeaderStyle = style;
+        }
+
+        /// <summary>Puts the column under a column group; the first column of a run of the group shows the group's header.</summary>
+        internal void ShowColumnGroup(GridViewColumnGroup group, bool showHeader)
+        {
+            if (group == columnGroup && showHeader == showsGroupHeader)
+                return;
+            columnGroup = group;
+            showsGroupHeader = showHeader;
+            UpdateHeaderStyle();
+        }
+
+        /// <summary>
+        /// Header of a grouped column: a row for the group's header (one height in all headers of the grid), then the column header
+        /// with its resize grip. The group's header may reach over the next columns of its group.
+        /// </summary>
+        private static ControlTemplate CreateGroupedHeaderTemplate(GridViewColumnGroup group)
+        {
+            var root = new FrameworkElementFactory(typeof(GroupedHeaderGrid));
+
+            var groupPanel = new FrameworkElementFactory(typeof(OverflowPanel));
+            var groupHeader = new FrameworkElementFactory(typeof(CommonColumnHeader));
+            groupHeader.SetValue(FrameworkElement.TagProperty, group);
+            if (group?.HeaderStyle != null)
+                groupHeader.SetValue(FrameworkElement.StyleProperty, group.HeaderStyle);
+            if (group?.HeaderTemplate != null)
+                groupHeader.SetValue(ContentControl.ContentTemplateProperty, group.HeaderTemplate);
+            groupHeader.AddHandler(FrameworkElement.LoadedEvent, new RoutedEventHandler(GroupHeader_Loaded));
+            groupPanel.AppendChild(groupHeader);
+            root.AppendChild(groupPanel);
+
+            var border = new FrameworkElementFactory(typeof(Border));
+            border.SetValue(System.Windows.Controls.Grid.RowProperty, 1);
+            border.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(Control.BackgroundProperty));
+            border.SetValue(Border.BorderBrushProperty, new TemplateBindingExtension(Control.BorderBrushProperty));
+            border.SetValue(Border.BorderThicknessProperty, new TemplateBindingExtension(Control.BorderThicknessProperty));
+            border.SetValue(Border.PaddingProperty, new TemplateBindingExtension(Control.PaddingProperty));
+            var content = new FrameworkElementFactory(typeof(ContentPresenter));
+            content.SetValue(FrameworkElement.HorizontalAlignmentProperty, new TemplateBindingExtension(Control.HorizontalContentAlignmentProperty));
+            content.SetValue(FrameworkElement.VerticalAlignmentProperty, new TemplateBindingExtension(Control.VerticalContentAlignmentProperty));
+            border.AppendChild(content);
+            root.AppendChild(border);
+
+            var gripper = new FrameworkElementFactory(typeof(Thumb), "PART_RightHeaderGripper");
+            gripper.SetValue(System.Windows.Controls.Grid.RowSpanProperty, 2);
+            gripper.SetValue(FrameworkElement.WidthProperty, 8d);
+            gripper.SetValue(FrameworkElement.HorizontalAlignmentProperty, HorizontalAlignment.Right);
+            gripper.SetValue(FrameworkElement.CursorProperty, System.Windows.Input.Cursors.SizeWE);
+            var grip = new FrameworkElementFactory(typeof(Border));
+            grip.SetValue(Border.BackgroundProperty, System.Windows.Media.Brushes.Transparent);
+            gripper.SetValue(Control.TemplateProperty, new ControlTemplate(typeof(Thumb)) { VisualTree = grip });
+            root.AppendChild(gripper);
+            return new ControlTemplate(typeof(DataGridColumnHeader)) { VisualTree = root };
+        }
+
+        /// <summary>Shows the group's header; an element header moves from the header element shown before.</summary>
+        private static void GroupHeader_Loaded(object sender, RoutedEventArgs e)
+        {
+            var header = (CommonColumnHeader)sender;
+            if (!(header.Tag is GridViewColumnGroup group) || header.Content == group.Header)
+                return;
+            if (group.Header is FrameworkElement element && element.Parent is ContentControl owner)
+                owner.Content = null;
+            header.Content = group.Header;
+        }
+
+        /// <summary>Two rows: the group's header, of one height in all headers of the grid, and the column header.</summary>
+        private sealed class GroupedHeaderGrid : System.Windows.Controls.Grid
+        {
+            public GroupedHeaderGrid()
+            {
+                RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto, SharedSizeGroup = "ColumnGroupHeader" });
+                RowDefinitions.Add(new RowDefinition());
+            }
+        }
+
+        /// <summary>Gives its child the width it asks for, beyond its own width, and takes the child's height.</summary>
+        private sealed class OverflowPanel : Panel
+        {
+            protected override Size MeasureOverride(Size availableSize)
+            {
+                double height = 0;
+                foreach (UIElement child in InternalChildren)
+                {
+                    child.Measure(new Size(double.PositiveInfinity, availableSize.Height));
+                    height = Math.Max(height, child.DesiredSize.Height);
+                }
+                return new Size(0, height);
+            }
+
+            protected override Size ArrangeOverride(Size finalSize)
+            {
+                foreach (UIElement child in InternalChildren)
+                    child.Arrange(new Rect(new Point(), new Size(Math.Max(finalSize.Width, child.DesiredSize.Width), finalSize.Height)));
+                return finalSize;
+            }
+        }
+
+        /// <summary>Points the column's bindings that name no source at the DataContext of the grid.</summary>
+        internal void TakeDataContextOf(FrameworkElement grid)
+        {
+            var found = new System.Collections.Generic.List<(DependencyProperty Property, Binding Binding)>();
+            var values = GetLocalValueEnumerator();
+            while (values.MoveNext())
+            {
+                if (values.Current.Value is BindingExpression expression && expression.ParentBinding.Source == null
+                    && expression.ParentBinding.RelativeSource == null && expression.ParentBinding.ElementName == null)
+                    found.Add((values.Current.Property, expression.ParentBinding));
+            }
+            foreach (var (property, binding) in found)
+            {
+                var path = binding.Path == null || string.IsNullOrEmpty(binding.Path.Path) || binding.Path.Path == "." ? "DataContext" : "DataContext." + binding.Path.Path;
+                BindingOperations.SetBinding(this, property, new Binding
+                {
+                    Path = new PropertyPath(path, binding.Path?.PathParameters.ToArray() ?? new object[0]),
+                    Source = grid,
+                    Mode = binding.Mode,
+                    Converter = binding.Converter,
+                    ConverterParameter = binding.ConverterParameter,
+                    ConverterCulture = binding.ConverterCulture,
+                    StringFormat = binding.StringFormat,
+                    FallbackValue = binding.FallbackValue,
+                    TargetNullValue = binding.TargetNullValue,
+                    UpdateSourceTrigger = binding.UpdateSourceTrigger,
+                });
+            }
         }
 
         public bool IsEnabled

@@ -89,6 +89,9 @@ namespace Telerik.Windows.Controls.GridView
         public static readonly DependencyProperty RowStyleSelectorProperty2 = DependencyProperty.Register(
             "RowStyleSelector", typeof(StyleSelector), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).RowStyleSelector = (StyleSelector)e.NewValue));
 
+        public static new readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
+            nameof(IsReadOnly), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(false, (d, e) => ((DataGrid)d).IsReadOnly = (bool)e.NewValue));
+
         public static readonly DependencyProperty AlternateRowStyleProperty = DependencyProperty.Register(
             nameof(AlternateRowStyle), typeof(Style), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).AlternationCount = e.NewValue != null ? 2 : 0));
 
@@ -149,6 +152,10 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewDataControl()
         {
             CanUserAddRows = false;
+            base.IsReadOnly = IsReadOnly;
+            GroupStyle.Add(CreateGroupStyle());
+            System.Windows.Controls.Grid.SetIsSharedSizeScope(this, true);
+            columnGroups.CollectionChanged += (s, e) => UpdateColumnGroups();
             SelectionMode = SelectionMode.Single;
             base.SelectionMode = DataGridSelectionMode.Single;
             columns.CollectionChanged += OwnColumns_CollectionChanged;
@@ -187,6 +194,13 @@ namespace Telerik.Windows.Controls.GridView
         {
             get => (Style)GetValue(AlternateRowStyleProperty);
             set => SetValue(AlternateRowStyleProperty, value);
+        }
+
+        /// <summary>Whether the cells can be edited; drives the editing of the grid.</summary>
+        public new bool IsReadOnly
+        {
+            get => (bool)GetValue(IsReadOnlyProperty);
+            set => SetValue(IsReadOnlyProperty, value);
         }
 
         public bool ShowGroupPanel
@@ -401,6 +415,14 @@ namespace Telerik.Windows.Controls.GridView
             writer.Flush();
         }
 
+        /// <summary>A pending edit is committed when the keyboard focus leaves the grid.</summary>
+        protected override void OnIsKeyboardFocusWithinChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnIsKeyboardFocusWithinChanged(e);
+            if (!(bool)e.NewValue)
+                CommitEdit(DataGridEditingUnit.Row, true);
+        }
+
         protected override DependencyObject GetContainerForItemOverride() => new GridViewRow();
 
         protected override bool IsItemItsOwnContainerOverride(object item) => item is GridViewRow;
@@ -572,6 +594,9 @@ namespace Telerik.Windows.Controls.GridView
 
         private void OwnColumns_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            foreach (var column in e.NewItems?.OfType<GridViewColumn>() ?? Enumerable.Empty<GridViewColumn>())
+                column.TakeDataContextOf(this);
+            UpdateColumnGroups();
             if (syncingColumns)
                 return;
             syncingColumns = true;
@@ -616,13 +641,54 @@ namespace Telerik.Windows.Controls.GridView
                 view.SortDescriptions.Clear();
                 foreach (var group in groupDescriptors)
                 {
-                    view.GroupDescriptions.Add(new DescriptorGroupDescription(group));
+                    view.GroupDescriptions.Add(new DescriptorGroupDescription(group) { CustomSort = group.CreateGroupComparer(view.SourceCollection) });
                     if (group is Telerik.Windows.Data.GroupDescriptor plain && !string.IsNullOrEmpty(plain.Member) && group.SortDirection.HasValue)
                         view.SortDescriptions.Add(new SortDescription(plain.Member, group.SortDirection.Value));
                 }
                 foreach (var sort in sortDescriptors)
                     view.SortDescriptions.Add(new SortDescription(sort.Member, sort.SortDirection));
             }
+        }
+
+        /// <summary>Each group shows as a header row with an expander over its rows; groups start expanded when AutoExpandGroups is set.</summary>
+        private static GroupStyle CreateGroupStyle()
+        {
+            var expander = new FrameworkElementFactory(typeof(Expander));
+            expander.SetBinding(HeaderedContentControl.HeaderProperty, new Binding(nameof(CollectionViewGroup.Name)));
+            expander.SetBinding(Expander.IsExpandedProperty, new Binding(nameof(AutoExpandGroups))
+            {
+                RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(GridViewDataControl), 1),
+                Mode = BindingMode.OneTime,
+            });
+            expander.AppendChild(new FrameworkElementFactory(typeof(ItemsPresenter)));
+            var style = new Style(typeof(GroupItem));
+            style.Setters.Add(new Setter(TemplateProperty, new ControlTemplate(typeof(GroupItem)) { VisualTree = expander }));
+            return new GroupStyle { ContainerStyle = style };
+        }
+
+        /// <summary>Shows the header of each column's group over the column; a run of columns of one group shows it once.</summary>
+        internal void UpdateColumnGroups()
+        {
+            string previous = null;
+            foreach (var column in columns)
+            {
+                var group = FindColumnGroup(columnGroups, column.ColumnGroupName);
+                column.ShowColumnGroup(group, group != null && column.ColumnGroupName != previous);
+                previous = group?.Name;
+            }
+        }
+
+        private static GridViewColumnGroup FindColumnGroup(IEnumerable<GridViewColumnGroup> groups, string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return null;
+            foreach (var group in groups)
+            {
+                var found = group.Name == name ? group : FindColumnGroup(group.ChildGroups, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private sealed class DescriptorGroupDescription : GroupDescription

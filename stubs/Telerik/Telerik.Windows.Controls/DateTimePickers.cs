@@ -4,6 +4,8 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
 
 namespace Telerik.Windows.Controls.Calendar
 {
@@ -132,7 +134,7 @@ namespace Telerik.Windows.Controls
             nameof(SelectionChanged), RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(RadDateTimePicker));
 
         public static readonly DependencyProperty InputModeProperty = DependencyProperty.Register(
-            nameof(InputMode), typeof(InputMode), typeof(RadDateTimePicker), new PropertyMetadata(InputMode.DateTimePicker));
+            nameof(InputMode), typeof(InputMode), typeof(RadDateTimePicker), new PropertyMetadata(InputMode.DateTimePicker, (d, e) => ((RadDateTimePicker)d).UpdateText()));
 
         public static readonly DependencyProperty DateSelectionModeProperty = DependencyProperty.Register(
             nameof(DateSelectionMode), typeof(DateSelectionMode), typeof(RadDateTimePicker), new PropertyMetadata(DateSelectionMode.Day));
@@ -153,11 +155,15 @@ namespace Telerik.Windows.Controls
             nameof(SelectableDateEnd), typeof(DateTime?), typeof(RadDateTimePicker), new PropertyMetadata(null, (d, e) => ((RadDateTimePicker)d).DisplayDateEnd = (DateTime?)e.NewValue));
 
         public static readonly DependencyProperty CultureProperty = DependencyProperty.Register(
-            nameof(Culture), typeof(CultureInfo), typeof(RadDateTimePicker), new PropertyMetadata(null));
+            nameof(Culture), typeof(CultureInfo), typeof(RadDateTimePicker), new PropertyMetadata(null, (d, e) => ((RadDateTimePicker)d).UpdateText()));
 
         public static readonly DependencyProperty DisplayFormatProperty = DependencyProperty.Register(
             nameof(DisplayFormat), typeof(DateTimePickerFormat), typeof(RadDateTimePicker),
-            new PropertyMetadata(DateTimePickerFormat.Short, (d, e) => ((DatePicker)d).SelectedDateFormat = (DateTimePickerFormat)e.NewValue == DateTimePickerFormat.Long ? DatePickerFormat.Long : DatePickerFormat.Short));
+            new PropertyMetadata(DateTimePickerFormat.Short, (d, e) =>
+            {
+                ((DatePicker)d).SelectedDateFormat = (DateTimePickerFormat)e.NewValue == DateTimePickerFormat.Long ? DatePickerFormat.Long : DatePickerFormat.Short;
+                ((RadDateTimePicker)d).UpdateText();
+            }));
 
         public static readonly DependencyProperty OpenDropDownOnFocusProperty = DependencyProperty.Register(
             nameof(OpenDropDownOnFocus), typeof(bool), typeof(RadDateTimePicker), new PropertyMetadata(false));
@@ -166,9 +172,12 @@ namespace Telerik.Windows.Controls
             nameof(DateTimeWatermarkContent), typeof(object), typeof(RadDateTimePicker), new PropertyMetadata(null));
 
         private bool syncing;
+        private TextBox input;
 
         public RadDateTimePicker()
         {
+            Loaded += (s, e) => UpdateText();
+            CalendarOpened += (s, e) => OpenCalendarView();
             SelectedDateChanged += (s, e) =>
             {
                 if (syncing)
@@ -272,18 +281,136 @@ namespace Telerik.Windows.Controls
         }
 
         /// <summary>The text in the input box as the user sees it.</summary>
-        public string CurrentDateTimeText
-        {
-            get => this.ChildrenOfType<System.Windows.Controls.Primitives.DatePickerTextBox>().FirstOrDefault()?.Text
-                   ?? (SelectedValue.HasValue ? SelectedValue.Value.ToString((Culture ?? CultureInfo.CurrentCulture).DateTimeFormat.ShortDatePattern, Culture ?? CultureInfo.CurrentCulture) : string.Empty);
-        }
+        public string CurrentDateTimeText => input?.Text ?? FormatValue();
 
         /// <summary>Rewrites the input text from the selected value.</summary>
         public void UpdateText()
         {
-            var box = this.ChildrenOfType<System.Windows.Controls.Primitives.DatePickerTextBox>().FirstOrDefault();
-            if (box != null)
-                box.Text = SelectedValue.HasValue ? SelectedValue.Value.ToString((Culture ?? CultureInfo.CurrentCulture).DateTimeFormat.ShortDatePattern, Culture ?? CultureInfo.CurrentCulture) : string.Empty;
+            if (input != null)
+                input.Text = FormatValue();
+        }
+
+        private CultureInfo ShownCulture => Culture ?? CultureInfo.CurrentCulture;
+
+        /// <summary>What the calendar picks: a month also where DisplayMode is MonthYear.</summary>
+        private DateSelectionMode PickedUnit => DisplayMode == DateTimePickerDisplayMode.MonthYear && DateSelectionMode == DateSelectionMode.Day ? DateSelectionMode.Month : DateSelectionMode;
+
+        /// <summary>The pattern of the text: the culture's date pattern, its short time pattern, or both, after InputMode.</summary>
+        private string Pattern
+        {
+            get
+            {
+                var format = ShownCulture.DateTimeFormat;
+                var date = DisplayFormat == DateTimePickerFormat.Long ? format.LongDatePattern : format.ShortDatePattern;
+                return InputMode == InputMode.DatePicker ? date : InputMode == InputMode.TimePicker ? format.ShortTimePattern : date + " " + format.ShortTimePattern;
+            }
+        }
+
+        private string FormatValue() => SelectedValue.HasValue ? SelectedValue.Value.ToString(Pattern, ShownCulture) : string.Empty;
+
+        /// <summary>
+        /// Reads changed text with the pattern, else as any date and time of the culture; ParseDateTimeValue may change the result.
+        /// A time alone keeps the date of the value; a date alone keeps no time; a month or year starts at its first day.
+        /// </summary>
+        private void TakeTypedText()
+        {
+            var text = input.Text.Trim();
+            if (text == FormatValue())
+                return;
+            if (text.Length == 0)
+            {
+                SelectedValue = null;
+                return;
+            }
+            bool parsed = DateTime.TryParseExact(text, Pattern, ShownCulture, DateTimeStyles.AllowWhiteSpaces, out var result)
+                          || DateTime.TryParse(text, ShownCulture, DateTimeStyles.AllowWhiteSpaces, out result);
+            if (parsed && InputMode == InputMode.TimePicker)
+                result = (SelectedValue ?? DateTime.Today).Date + result.TimeOfDay;
+            else if (parsed && InputMode == InputMode.DatePicker)
+                result = result.Date;
+            if (parsed && PickedUnit == DateSelectionMode.Month)
+                result = new DateTime(result.Year, result.Month, 1);
+            else if (parsed && PickedUnit == DateSelectionMode.Year)
+                result = new DateTime(result.Year, 1, 1);
+            var args = new ParseDateTimeEventArgs(text, parsed ? result : (DateTime?)null, parsed);
+            ParseDateTimeValue?.Invoke(this, args);
+            if (args.IsParsingSuccessful)
+                SelectedValue = args.Result;
+            UpdateText();
+        }
+
+        /// <summary>Puts an input box of the picker's own in place of the template's date text box, which would read every text as a date.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (GetTemplateChild("PART_TextBox") is TextBox templateBox && VisualTreeHelper.GetParent(templateBox) is Panel panel)
+            {
+                input = new TextBox
+                {
+                    VerticalContentAlignment = VerticalAlignment.Center,
+                    HorizontalContentAlignment = templateBox.HorizontalContentAlignment,
+                };
+                foreach (var property in new[] { System.Windows.Controls.Grid.RowProperty, System.Windows.Controls.Grid.ColumnProperty, System.Windows.Controls.Grid.RowSpanProperty, System.Windows.Controls.Grid.ColumnSpanProperty })
+                    input.SetValue(property, templateBox.GetValue(property));
+                input.SetBinding(TextBoxBase.IsReadOnlyProperty, new System.Windows.Data.Binding(nameof(IsReadOnly)) { Source = this });
+                input.LostKeyboardFocus += (s, e) => TakeTypedText();
+                input.KeyDown += Input_KeyDown;
+                templateBox.Visibility = Visibility.Collapsed;
+                panel.Children.Insert(panel.Children.IndexOf(templateBox) + 1, input);
+            }
+            if (GetTemplateChild("PART_Button") is UIElement button)
+                button.Visibility = InputMode == InputMode.TimePicker ? Visibility.Collapsed : Visibility.Visible;
+            if (GetTemplateChild("PART_Popup") is System.Windows.Controls.Primitives.Popup popup && popup.Child is System.Windows.Controls.Calendar calendar)
+            {
+                calendar.DisplayModeChanged -= Calendar_DisplayModeChanged;
+                calendar.DisplayModeChanged += Calendar_DisplayModeChanged;
+            }
+            UpdateText();
+        }
+
+        protected override void OnGotFocus(RoutedEventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (e.OriginalSource == this)
+                input?.Focus();
+        }
+
+        private void Input_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            if (e.Key == System.Windows.Input.Key.Enter)
+                TakeTypedText();
+            else if (e.Key == System.Windows.Input.Key.Escape)
+                UpdateText();
+            else if (e.Key == System.Windows.Input.Key.Down && (System.Windows.Input.Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Alt) != 0 && InputMode != InputMode.TimePicker)
+                IsDropDownOpen = true;
+            else
+                return;
+            e.Handled = true;
+        }
+
+        /// <summary>A month picker opens on the months of a year, a year picker on the years of a decade.</summary>
+        private void OpenCalendarView()
+        {
+            if (!(GetTemplateChild("PART_Popup") is System.Windows.Controls.Primitives.Popup popup && popup.Child is System.Windows.Controls.Calendar calendar))
+                return;
+            if (SelectedValue.HasValue)
+                calendar.DisplayDate = SelectedValue.Value;
+            calendar.DisplayMode = PickedUnit == DateSelectionMode.Year || PickedUnit == DateSelectionMode.Decade ? CalendarMode.Decade
+                : PickedUnit == DateSelectionMode.Month ? CalendarMode.Year : CalendarMode.Month;
+        }
+
+        /// <summary>A click on a month (month picker) or a year (year picker) selects its first day and closes the calendar.</summary>
+        private void Calendar_DisplayModeChanged(object sender, CalendarModeChangedEventArgs e)
+        {
+            var calendar = (System.Windows.Controls.Calendar)sender;
+            var picked = calendar.DisplayDate;
+            if (PickedUnit == DateSelectionMode.Month && e.OldMode == CalendarMode.Year && e.NewMode == CalendarMode.Month)
+                SelectedValue = new DateTime(picked.Year, picked.Month, 1);
+            else if ((PickedUnit == DateSelectionMode.Year || PickedUnit == DateSelectionMode.Decade) && e.OldMode == CalendarMode.Decade && e.NewMode == CalendarMode.Year)
+                SelectedValue = new DateTime(picked.Year, 1, 1);
+            else
+                return;
+            IsDropDownOpen = false;
         }
 
         protected override void OnGotKeyboardFocus(System.Windows.Input.KeyboardFocusChangedEventArgs e)
@@ -348,6 +475,7 @@ namespace Telerik.Windows.Controls
                     picker.syncing = false;
                 }
             }
+            picker.UpdateText();
             var removed = e.OldValue == null ? new object[0] : new[] { e.OldValue };
             var added = newValue == null ? new object[0] : new object[] { newValue };
             picker.RaiseEvent(new SelectionChangedEventArgs(SelectionChangedEvent, removed, added));
@@ -478,7 +606,9 @@ namespace Telerik.Windows.Controls
                 {
                     foreach (var setter in current.Setters)
                     {
-                        if (setter is Setter plain && plain.Property != null && plain.Property.OwnerType.IsAssignableFrom(typeof(System.Windows.Controls.Control)) && button.ReadLocalValue(plain.Property) == DependencyProperty.UnsetValue)
+                        if (setter is Setter plain && plain.Property != null && plain.Property != TemplateProperty
+                            && System.ComponentModel.DependencyPropertyDescriptor.FromProperty(plain.Property, button.GetType()) != null
+                            && button.ReadLocalValue(plain.Property) == DependencyProperty.UnsetValue)
                             button.SetValue(plain.Property, plain.Value);
                     }
                 }

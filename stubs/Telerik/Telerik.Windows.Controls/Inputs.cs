@@ -40,19 +40,64 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>Password input; Password holds the typed text.</summary>
+    /// <summary>Password input: the box shows one mask character per character of Password; typing and setting Password change both.</summary>
     public partial class RadPasswordBox : RadWatermarkTextBox
     {
         public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register(
             nameof(Password), typeof(string), typeof(RadPasswordBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                (d, e) => ((RadPasswordBox)d).RaiseEvent(new RoutedEventArgs(PasswordChangedEvent, d))));
+                (d, e) => ((RadPasswordBox)d).OnPasswordChanged()));
 
         public static readonly RoutedEvent PasswordChangedEvent = EventManager.RegisterRoutedEvent(
             nameof(PasswordChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadPasswordBox));
 
+        private const char MaskChar = '\u25CF';
+        private bool masking;
+
         public RadPasswordBox()
         {
-            TextChanged += (s, e) => Password = Text;
+            IsUndoEnabled = false;
+            TextChanged += (s, e) => TakeTypedText(e);
+        }
+
+        /// <summary>Applies the change of the shown text to Password, then masks the new characters.</summary>
+        private void TakeTypedText(TextChangedEventArgs e)
+        {
+            if (masking)
+                return;
+            var password = Password ?? string.Empty;
+            foreach (var change in e.Changes)
+            {
+                int offset = Math.Min(change.Offset, password.Length);
+                password = password.Remove(offset, Math.Min(change.RemovedLength, password.Length - offset))
+                    .Insert(offset, Text.Substring(change.Offset, change.AddedLength));
+            }
+            int caret = CaretIndex;
+            Password = password;
+            ShowMask();
+            CaretIndex = Math.Min(caret, Text.Length);
+        }
+
+        private void ShowMask()
+        {
+            var mask = new string(MaskChar, (Password ?? string.Empty).Length);
+            if (Text == mask)
+                return;
+            masking = true;
+            try
+            {
+                Text = mask;
+            }
+            finally
+            {
+                masking = false;
+            }
+        }
+
+        /// <summary>Shows the mask of the new Password and reports the change.</summary>
+        private void OnPasswordChanged()
+        {
+            ShowMask();
+            RaiseEvent(new RoutedEventArgs(PasswordChangedEvent, this));
         }
 
         public string Password

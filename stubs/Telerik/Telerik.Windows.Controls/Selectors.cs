@@ -158,11 +158,22 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty ContextMenuProperty = DependencyProperty.RegisterAttached(
             "ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu), new PropertyMetadata(null, OnContextMenuChanged));
 
+        static RadContextMenu()
+        {
+            EventManager.RegisterClassHandler(typeof(FrameworkElement), ContextMenuOpeningEvent, new ContextMenuEventHandler(Element_ContextMenuOpening), true);
+        }
+
         public RadContextMenu()
         {
             AddHandler(MenuItem.ClickEvent, new RoutedEventHandler((s, e) =>
                 RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, e.OriginalSource))));
-            Opened += (s, e) => ClickedElement = Mouse.DirectlyOver as UIElement;
+        }
+
+        /// <summary>Keeps the element under the mouse, before the menu opens and takes the mouse.</summary>
+        private static void Element_ContextMenuOpening(object sender, ContextMenuEventArgs e)
+        {
+            if (((FrameworkElement)sender).ContextMenu is RadContextMenu menu)
+                menu.ClickedElement = e.OriginalSource as UIElement ?? Mouse.DirectlyOver as UIElement;
         }
 
         public event Telerik.Windows.RadRoutedEventHandler ItemClick

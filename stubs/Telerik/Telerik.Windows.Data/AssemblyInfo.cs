@@ -3,3 +3,4 @@ using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Data")]
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Telerik.Windows.Controls.GridView")]

@@ -8,7 +8,7 @@ using System.Windows.Controls;
 
 namespace Telerik.Windows.Data
 {
-    /// <summary>The items as the control shows them (filtered, sorted, grouped), with currency.</summary>
+    /// <summary>The items as the control shows them (filtered, sorted, grouped), with currency; Add, Insert, Remove and Clear change the source collection.</summary>
     public partial class DataItemCollection : ICollectionView, IList
     {
         private readonly ItemCollection inner;
@@ -94,23 +94,26 @@ namespace Telerik.Windows.Data
 
         public IEnumerator GetEnumerator() => ((IEnumerable)inner).GetEnumerator();
 
-        public bool IsReadOnly => true;
+        /// <summary>The collection the items come from: ItemsSource, or the control's own items when no ItemsSource is set.</summary>
+        private IList Source => inner.SourceCollection as IList ?? throw new NotSupportedException();
 
-        public bool IsFixedSize => true;
+        public bool IsReadOnly => Source.IsReadOnly;
+
+        public bool IsFixedSize => Source.IsFixedSize;
 
         public object SyncRoot => this;
 
         public bool IsSynchronized => false;
 
-        public int Add(object value) => throw new NotSupportedException();
+        public int Add(object value) => Source.Add(value);
 
-        public void Clear() => throw new NotSupportedException();
+        public void Clear() => Source.Clear();
 
-        public void Insert(int index, object value) => throw new NotSupportedException();
+        public void Insert(int index, object value) => Source.Insert(index, value);
 
-        public void Remove(object value) => throw new NotSupportedException();
+        public void Remove(object value) => Source.Remove(value);
 
-        public void RemoveAt(int index) => throw new NotSupportedException();
+        public void RemoveAt(int index) => Source.Remove(inner[index]);
 
         public void CopyTo(Array array, int index) => ((ICollection)inner).CopyTo(array, index);
     }

@@ -242,6 +242,9 @@ namespace Telerik.Windows.Data
         /// <summary>Returns the group key of an item.</summary>
         public abstract object GetGroupKey(object item);
 
+        /// <summary>Orders the groups (CollectionViewGroups) of the items; null keeps them in the order of their items.</summary>
+        internal virtual System.Collections.IComparer CreateGroupComparer(System.Collections.IEnumerable items) => null;
+
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
@@ -274,6 +277,23 @@ namespace Telerik.Windows.Data
         public override object GetGroupKey(object item)
         {
             return item is TElement element && GroupingExpression != null ? GroupingExpression.Compile()(element) : null;
+        }
+
+        /// <summary>Orders the groups by GroupSortingExpression over the items of each group, in SortDirection.</summary>
+        internal override System.Collections.IComparer CreateGroupComparer(System.Collections.IEnumerable items)
+        {
+            if (GroupingExpression == null || GroupSortingExpression == null)
+                return null;
+            var key = GroupingExpression.Compile();
+            var sortingKey = GroupSortingExpression.Compile();
+            int sign = SortDirection == ListSortDirection.Descending ? -1 : 1;
+            Func<object, TSortingKey> keyOfGroup = name =>
+            {
+                var members = items.OfType<TElement>().Where(e => Equals(key(e), name)).ToList();
+                return members.Count == 0 ? default : sortingKey(members.GroupBy(key).First());
+            };
+            return Comparer<object>.Create((x, y) => sign * Comparer<TSortingKey>.Default.Compare(
+                keyOfGroup((x as System.Windows.Data.CollectionViewGroup)?.Name), keyOfGroup((y as System.Windows.Data.CollectionViewGroup)?.Name)));
         }
     }
 
