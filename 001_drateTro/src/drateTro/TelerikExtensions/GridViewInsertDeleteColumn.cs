@@ -33,10 +33,10 @@ namespace drateTro.TelerikExtensions
         }
 
         /// <summary>
-        /// The default metadata value is null, although the property type is bool.
+        /// The header button creates rows only while IsNewEnabled is set; it is off by default.
         /// </summary>
         public static readonly DependencyProperty IsNewEnabledProperty =
-            DependencyProperty.Register("IsNewEnabled", typeof(bool), typeof(GridViewInsertDeleteColumn), new PropertyMetadata(null));
+            DependencyProperty.Register("IsNewEnabled", typeof(bool), typeof(GridViewInsertDeleteColumn), new PropertyMetadata(false));
 
         public bool IsNewEnabled
         {

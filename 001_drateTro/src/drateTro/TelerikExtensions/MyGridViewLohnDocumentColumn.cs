@@ -14,11 +14,10 @@ namespace drateTro.TelerikExtensions
     public class MyGridViewLohnDocumentColumn : Telerik.Windows.Controls.GridViewColumn
     {
         /// <summary>
-        /// The metadata default is null on a bool property. The getter's cast to bool relies on a
-        /// value actually being set for it.
+        /// Set in the view of one employee, where the cells leave out the employee label; off by default.
         /// </summary>
         public static readonly DependencyProperty IsMitarbeiterViewProperty =
-            DependencyProperty.Register("IsMitarbeiterView", typeof(bool), typeof(MyGridViewLohnDocumentColumn), new PropertyMetadata(null));
+            DependencyProperty.Register("IsMitarbeiterView", typeof(bool), typeof(MyGridViewLohnDocumentColumn), new PropertyMetadata(false));
 
         public bool IsMitarbeiterView
         {
