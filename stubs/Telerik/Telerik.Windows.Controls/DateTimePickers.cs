@@ -174,6 +174,11 @@ namespace Telerik.Windows.Controls
         private bool syncing;
         private TextBox input;
 
+        static RadDateTimePicker()
+        {
+            EventManager.RegisterClassHandler(typeof(RadDateTimePicker), GotFocusEvent, new RoutedEventHandler(Picker_GotFocus), true);
+        }
+
         public RadDateTimePicker()
         {
             Loaded += (s, e) => UpdateText();
@@ -368,11 +373,12 @@ namespace Telerik.Windows.Controls
             UpdateText();
         }
 
-        protected override void OnGotFocus(RoutedEventArgs e)
+        /// <summary>Focus given to the picker goes on to its input box.</summary>
+        private static void Picker_GotFocus(object sender, RoutedEventArgs e)
         {
-            base.OnGotFocus(e);
-            if (e.OriginalSource == this)
-                input?.Focus();
+            var picker = (RadDateTimePicker)sender;
+            if (e.OriginalSource == picker && picker.input != null)
+                e.Handled = picker.input.Focus();
         }
 
         private void Input_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
