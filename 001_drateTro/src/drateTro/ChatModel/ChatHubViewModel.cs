@@ -1,9 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
 using System.Windows;
 using drateTro.GlobalPages;
 using drateTro.Session;
+using drateTro.TelerikExtensions;
+using drateTro.WebApi;
+using privoRo.Ablage;
+using privoRo.Chat;
+using privoRo.Session;
 using privoRo.Lohn;
 using drateTro.LohnPersonalaktePages;
 using drateTro.LohnEinstellungenPages;
@@ -35,7 +42,7 @@ namespace drateTro.ChatModel
         {
             _dictAuthors = new Dictionary<int, Author>();
 
-            _currentAuthor = null;              
+            _currentAuthor = new Author(MySession.UserLoginZusatzdaten.Kurzname);
             CurrentChatMessages = new ObservableCollection<TextMessage>();                        
             _tableGroups = new RadObservableCollection<RadTreeViewItem>();
             // The hub address is the web API base address with "MyChatHub" appended, so the base
@@ -155,9 +162,118 @@ namespace drateTro.ChatModel
 
 		#endregion
 
+        #region Chat group
+
+        /// <summary>
+        /// The group chosen in the chat page; messages are read from and sent to this group.
+        /// </summary>
+        public static DataChatGroupStamm CurrentChatGroupStamm { get; set; }
+
+        /// <summary>
+        /// Reloads the groups of the current client, one tree item per group with the group in its
+        /// Tag, so a page that opens shows the groups of the client chosen then.
+        /// </summary>
+        private RadObservableCollection<RadTreeViewItem> LoadChatGroups()
+        {
+            _tableGroups.Clear();
+            var result = WebApiChat.Execute(ChatRequest.eCommand.SelectAllChatPartner);
+            if (result?.ChatGroupStaemme != null)
+            {
+                foreach (var group in result.ChatGroupStaemme)
+                    _tableGroups.Add(new RadTreeViewItem { Header = group.BezeichnungGlobal, Tag = group });
+            }
+            return _tableGroups;
+        }
+
+        /// <summary>
+        /// Reloads the messages of the current group in time order; without a group the list stays
+        /// empty.
+        /// </summary>
+        public static void RefreshChatGroup()
+        {
+            Instance.CurrentChatMessages.Clear();
+            if (CurrentChatGroupStamm == null)
+                return;
+
+            var request = new ChatRequest { ChatGroupStammLfdNr = CurrentChatGroupStamm.ChatGroupStammLfdNr };
+            var result = WebApiChat.Execute(ChatRequest.eCommand.SelectChatChannel, request);
+            if (result?.ChatGroupNachrichten == null)
+                return;
+
+            foreach (var nachricht in result.ChatGroupNachrichten.OrderBy(n => n.DatumZeitNachricht))
+            {
+                Author author = Instance.GetAuthor(nachricht.FkZugriffLoginVerfasserLfdNr, result.DictUserLoginZusatzdaten);
+                Instance.CurrentChatMessages.Add(new TextMessage(author, nachricht.Text, nachricht.DatumZeitNachricht));
+            }
+        }
+
+        /// <summary>
+        /// Sends the message to the current group, then reloads the group so the message shows
+        /// with the time the server gave it. Without a group nothing is sent.
+        /// </summary>
+        public static void SendMessage(ChatRequest request)
+        {
+            if (CurrentChatGroupStamm == null)
+                return;
+
+            request.ChatGroupStammLfdNr = CurrentChatGroupStamm.ChatGroupStammLfdNr;
+            WebApiChat.Execute(ChatRequest.eCommand.SendMessage, request);
+            RefreshChatGroup();
+        }
+
+        /// <summary>
+        /// Sends a file dropped on the chat to the current group as a message named after the
+        /// file; a drop that holds no readable file of a known type is ignored.
+        /// </summary>
+        public static void OnAddDragDropFile(Telerik.Windows.DragDrop.DragEventArgs e)
+        {
+            if (CurrentChatGroupStamm == null || !e.IsValidFileType())
+                return;
+
+            byte[] content = e.GetFileContent();
+            if (content == null)
+                return;
+
+            string dateiname = Path.GetFileName(e.GetFileName());
+            SendMessage(new ChatRequest
+            {
+                NachrichtText = dateiname,
+                AblageFile = new DataAblageFile
+                {
+                    Bezeichnung = Path.GetFileNameWithoutExtension(dateiname),
+                    Dateiformat = DataAblageFile.ConvertFileExtension(Path.GetExtension(dateiname)),
+                    Dateiname = dateiname,
+                    FkMandantLfdNr = MySession.AktMandant.MandantLfdNr,
+                    Herkunft = DataAblageFile.eHerkunft.Client,
+                    ImageData = content,
+                },
+            });
+        }
+
+        /// <summary>
+        /// One author per login, named by its short name; the own login is the current author, so
+        /// its messages show on the own side of the chat.
+        /// </summary>
+        private Author GetAuthor(int zugriffLoginLfdNr, Dictionary<int, DataUserLoginZusatzdaten> dictZusatzdaten)
+        {
+            if (zugriffLoginLfdNr == MySession.ZugriffLoginLfdNr)
+                return _currentAuthor;
+
+            if (!_dictAuthors.TryGetValue(zugriffLoginLfdNr, out Author author))
+            {
+                DataUserLoginZusatzdaten zusatzdaten = null;
+                dictZusatzdaten?.TryGetValue(zugriffLoginLfdNr, out zusatzdaten);
+                author = new Author(zusatzdaten?.Kurzname ?? "");
+                _dictAuthors[zugriffLoginLfdNr] = author;
+            }
+            return author;
+        }
+
+        #endregion
+
 		#region Public Properties
 		public static Author CurrentAuthor => Instance._currentAuthor;
-        public static RadObservableCollection<RadTreeViewItem> TableGroups => Instance._tableGroups;
+        public static RadObservableCollection<RadTreeViewItem> TableGroups => Instance.LoadChatGroups();
         public ObservableCollection<TextMessage> CurrentChatMessages { get; set; }
         private RadObservableCollection<RadTreeViewItem> _tableGroups { get; set; }
         #endregion

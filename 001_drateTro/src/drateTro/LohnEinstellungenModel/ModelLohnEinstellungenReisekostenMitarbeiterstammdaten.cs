@@ -29,9 +29,9 @@ namespace drateTro.LohnEinstellungenModel
         /// Runs on the background worker, so results go into the private lists only; the bound
         /// collections are filled later in EndRefresh on the page thread.
         /// </summary>
-        public void BeginRefresh(MyBackgroundWorkerPage.eAction action)
+        public void BeginRefresh(MyPageBackgroundWorker.eAction action)
         {
-            if (action == MyBackgroundWorkerPage.eAction.RefreshChildPage)
+            if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
                 // Cleared first so a failed or empty service result leaves empty lists instead of
                 // stale rows.
@@ -46,9 +46,9 @@ namespace drateTro.LohnEinstellungenModel
             }
         }
 
-        public void EndRefresh(MyBackgroundWorkerPage.eAction action)
+        public void EndRefresh(MyPageBackgroundWorker.eAction action)
         {
-            if (action == MyBackgroundWorkerPage.eAction.RefreshChildPage)
+            if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
                 // The selection is reset on every refresh, so CheckButtons below always disables
                 // editing until an employee is selected again.
@@ -90,13 +90,12 @@ namespace drateTro.LohnEinstellungenModel
                     var lohnRequest = new LohnRequest();
                     lohnRequest.InternetMandantMitarbeiterLfdNr = mitarbeiter.InternetMandantLohnMitarbeiterLfdNr;
                     var lohnResult = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ReisekostenMitarbeiterstammdaten, lohnRequest);
-                    // An empty result list means the employee has no travel record yet; editing
+                    // No record in the answer means the employee has no travel record yet; editing
                     // stays off because only an existing record may be changed.
-                    if (lohnResult?.ReisekostenMitarbeiterstammdaten != null && lohnResult.ReisekostenMitarbeiterstammdaten.Count > 0)
+                    if (lohnResult?.ReisekostenMitarbeiterstammdaten != null)
                     {
-                        // Only the first returned record is used; CopyFrom keeps the same
-                        // AktMitarbeiter instance that the page is bound to.
-                        AktMitarbeiter.CopyFrom(lohnResult.ReisekostenMitarbeiterstammdaten.FirstOrDefault());
+                        // CopyFrom keeps the same AktMitarbeiter instance that the page is bound to.
+                        AktMitarbeiter.CopyFrom(lohnResult.ReisekostenMitarbeiterstammdaten);
                         IsEditEnabled = true;
                     }
                     else

@@ -31,12 +31,12 @@ namespace drateTro.LohnEinstellungenPages
 
 		#region IMyPageLohnEinstellungen
 
-		public void BeginRefresh(MyBackgroundWorkerPage.eAction action)
+		public void BeginRefresh(MyPageBackgroundWorker.eAction action)
 		{
 			_model.BeginRefresh(action);
 		}
 
-		public void EndRefresh(MyBackgroundWorkerPage.eAction action)
+		public void EndRefresh(MyPageBackgroundWorker.eAction action)
 		{
 			_model.EndRefresh(action);
 		}

@@ -241,6 +241,16 @@ public void OnPageExit()
  AktPage = null;
 }
 
+/// <summary>
+/// Called when the chat window closes: the chat group is left, so the shared chat holds no
+/// messages of it any more.
+/// </summary>
+public void OnChatExit()
+{
+ ChatModel.ChatHubViewModel.CurrentChatGroupStamm = null;
+ ChatModel.ChatHubViewModel.RefreshChatGroup();
+}
+
 public void OnSelectPage( object tag , RadTabItem tabItem)
 {
  // Tags are set only by CreateTab, so any other tag type is ignored.

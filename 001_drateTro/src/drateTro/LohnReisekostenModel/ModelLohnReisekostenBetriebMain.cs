@@ -138,10 +138,9 @@ namespace drateTro.LohnReisekostenModel
                     return;
 
                 ModelReise model1 = new ModelReise();
-                model1.Init(this._resultReisekostenNew);
+                model1.Init(this._resultReisekostenNew, true);
 
-                ModelReiseNeu model2 = new ModelReiseNeu(model1);
-                LohnReisekostenPages.DlgReiseNeu dlg = new LohnReisekostenPages.DlgReiseNeu(model2, model1);
+                LohnReisekostenPages.DlgReiseNeu dlg = new LohnReisekostenPages.DlgReiseNeu(model1);
                 dlg.ShowDialog();
 
                 // Reloads the selected employee's trips after the dialog closes, whether the user
@@ -157,14 +156,14 @@ namespace drateTro.LohnReisekostenModel
                     return;
 
                 ModelReise model1 = new ModelReise();
-                model1.Init(this._resultReisekostenEdit);
+                model1.Init(this._resultReisekostenEdit, true);
 
                 ModelReiseBearbeiten model2 = new ModelReiseBearbeiten(model1);
                 // Unlike the new-trip path, the edit model is also initialised from the server
                 // result, not only from model1.
                 model2.Init(this._resultReisekostenEdit);
 
-                LohnReisekostenPages.DlgReiseBearbeiten dlg = new LohnReisekostenPages.DlgReiseBearbeiten(model2, model1);
+                LohnReisekostenPages.DlgReiseBearbeiten dlg = new LohnReisekostenPages.DlgReiseBearbeiten(model1);
                 dlg.ShowDialog();
 
                 this.Parent.RefreshData(eAction.RefreshMitarbeiter);
@@ -193,7 +192,7 @@ namespace drateTro.LohnReisekostenModel
             if (this.AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr < 1)
                 return;
 
-            LohnReisekostenPages.DlgReiseNeuBasisdaten dlg = new LohnReisekostenPages.DlgReiseNeuBasisdaten();
+            LohnReisekostenPages.DlgReiseNeuBasisdaten dlg = new LohnReisekostenPages.DlgReiseNeuBasisdaten(this.AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr);
             dlg.ShowDialog();
 
             // A null AktReise from the dialog means the basic data was not confirmed.

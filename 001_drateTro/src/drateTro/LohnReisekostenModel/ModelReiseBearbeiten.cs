@@ -141,16 +141,16 @@ namespace drateTro.LohnReisekostenModel
         zeile1.CopyFrom(result.ReisekostenReiseReise.FirstOrDefault());
         DataReisekostenReiseReise neuerGang = null;
 
-        // Only plane journeys and the three private kinds (rail, car, motorcycle) get a dialog.
-        // Any other kind is reloaded from the server but never edited, and neuerGang stays null,
+        // Only plane journeys and the three private-vehicle kinds (business trip, first place of
+        // work, home trip) get a dialog. Any other kind is reloaded from the server but never edited, and neuerGang stays null,
         // so no update is sent.
         if (zeile1.Art == eArt.Flugreise)
         {
-          var dlg = new DlgReiseReisekostenNeu(_mainModel, zeile1, result.ReisekostenDatei, zeile1.Art);
+          var dlg = new DlgReiseReisekostenNeu(_mainModel, zeile1, result.ReisekostenDatei);
           dlg.ShowDialog();
           neuerGang = dlg.AktReiseReise;
         }
-        else if (zeile1.Art == eArt.PrivatBahn || zeile1.Art == eArt.PrivatPKW || zeile1.Art == eArt.PrivatMotorrad)
+        else if (zeile1.Art == eArt.Dienstfahrt || zeile1.Art == eArt.ErsteTaetigkeitsstaette || zeile1.Art == eArt.Familienheimfahrt)
         {
           var dlg = new DlgReisePrivatPkwNeu(_mainModel, zeile1);
           dlg.ShowDialog();
@@ -179,7 +179,7 @@ namespace drateTro.LohnReisekostenModel
     public void OnAddAirplane()
     {
       DlgReiseReisekostenNeu dlgReiseReisekostenNeu =
-        new DlgReiseReisekostenNeu(_mainModel, null, null, DataReisekostenReiseReise.eArt.Flugreise);
+        new DlgReiseReisekostenNeu(_mainModel, new DataReisekostenReiseReise { Art = DataReisekostenReiseReise.eArt.Flugreise }, null);
       dlgReiseReisekostenNeu.ShowDialog();
       if (dlgReiseReisekostenNeu.AktReiseReise != null)
       {

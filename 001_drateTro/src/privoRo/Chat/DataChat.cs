@@ -1,3 +1,4 @@
+using privoRo.Ablage;
 using privoRo.Global;
 using privoRo.Session;
 using Newtonsoft.Json;
@@ -23,6 +24,7 @@ namespace privoRo.Chat
             this.Command = eCommand.NoCommand;
             this.Sprache = MyGlobal.eSprache.deutsch;
             this.SessionId = Guid.Empty;
+            this.AblageFile = null;
         }
 
         public DateTime PeriodeVon { get; set; }
@@ -40,6 +42,11 @@ namespace privoRo.Chat
         public MyGlobal.eSprache Sprache { get; set; }
 
         public Guid SessionId { get; set; }
+
+        /// <summary>
+        /// A file sent with the message, as dropped on the chat; null for a text message.
+        /// </summary>
+        public DataAblageFile AblageFile { get; set; }
 
         public enum eCommand
         {
@@ -66,6 +73,11 @@ namespace privoRo.Chat
         public Dictionary<int, DataUserLoginZusatzdaten> DictUserLoginZusatzdaten { get; set; }
 
         /// <summary>
+        /// The chat groups of the client, as SelectAllChatPartner answers.
+        /// </summary>
+        public List<DataChatGroupStamm> ChatGroupStaemme { get; set; }
+
+        /// <summary>
         /// Set by the server when the session is no longer valid. The client then closes its
         /// session.
         /// </summary>
@@ -78,6 +90,7 @@ namespace privoRo.Chat
             this.ChatGroupStammLfdNr = 0;
             this.ChatGroupNachrichtLfdNr = 0;
             this.ChatGroupNachrichten = null;
+            this.ChatGroupStaemme = null;
         }
     }
 
