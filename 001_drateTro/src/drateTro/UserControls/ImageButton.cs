@@ -16,7 +16,7 @@ namespace drateTro.UserControls
         public static readonly DependencyProperty ImageProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(ImageButton), new UIPropertyMetadata(null));
         public static readonly DependencyProperty GlyphNumberProperty = DependencyProperty.Register("GlyphNumber", typeof(string), typeof(ImageButton), new UIPropertyMetadata() { PropertyChangedCallback = new PropertyChangedCallback(propChanged) });
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(ImageButton), new UIPropertyMetadata(null));
-        public static readonly DependencyProperty IsPrimaryStyleProperty = DependencyProperty.Register("IsPrimaryStyle", typeof(bool), typeof(ImageButton), new UIPropertyMetadata(null));
+        public static readonly DependencyProperty IsPrimaryStyleProperty = DependencyProperty.Register("IsPrimaryStyle", typeof(bool), typeof(ImageButton), new UIPropertyMetadata(false));
 
         static ImageButton()
         {
