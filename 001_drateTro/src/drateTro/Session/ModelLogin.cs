@@ -4,8 +4,8 @@ namespace drateTro.Session
 {
     /// <summary>
     /// Start of the session from the main window: sign in, open the company (directly when the
-    /// login has only one, else through the company dialog), then build the menus and open the
-    /// dashboard.
+    /// login has only one, else through the company dialog), connect the chat hub, then build the
+    /// menus and open the dashboard.
     /// </summary>
     public static class ModelLogin
     {
@@ -42,6 +42,7 @@ namespace drateTro.Session
                 mainWindow.Close();
                 return;
             }
+            ChatModel.ChatHubViewModel.Login();
 
             MyPageFactory.Init();
             MyPageFactory._instance.OnOpenDashboard();
