@@ -1,0 +1,94 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Text;
+using drateTro.Datev;
+using privoRo.DatevReweData;
+using Xunit;
+
+namespace drateTro.Tests.drateTro
+{
+    /// <summary>
+    /// The booking batch export of the accounting imports: MyBuchungsvorlauf.Write with the
+    /// client's DATEV master data, read back from the EXTF file it leaves in the Personal folder.
+    /// </summary>
+    [Collection("PersonalFolder")]
+    public class MyBuchungsvorlaufTests
+    {
+        private static string[][] Export(ObservableCollection<XmlBuchung> buchungen, int monatWirtschaftsjahrVon, string bezeichnung)
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            var stamm = new XmlDatevReweStamm { Beraternummer = 5750, Mandantennummer = 11616 };
+            stamm.Wirtschaftsjahre.Add(new XmlDatevReweStamm.XmlDatevReweStammWirtschaftsjahr
+            {
+                WirtschaftsjahrVon = new DateTime(2023, monatWirtschaftsjahrVon, 1),
+                WirtschaftsjahrBis = new DateTime(2023, monatWirtschaftsjahrVon, 1).AddYears(1).AddDays(-1),
+                Sachkontenlaenge = 4,
+            });
+            // On Linux the Personal folder is HOME, and the file lands beside it as "<HOME>\EXTF_...".
+            string home = Environment.GetEnvironmentVariable("HOME");
+            Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "drateTro.Tests"));
+            string datei = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\EXTF_" + bezeichnung + ".CSV";
+            try
+            {
+                Assert.True(MyBuchungsvorlauf.Write(buchungen, stamm, bezeichnung));
+                return Array.ConvertAll(File.ReadAllLines(datei, Encoding.GetEncoding(1252)), z => z.Split(';'));
+            }
+            finally
+            {
+                File.Delete(datei);
+                Environment.SetEnvironmentVariable("HOME", home);
+            }
+        }
+
+        [Fact]
+        public void BuchungsstapelCarriesPeriodFiscalYearAndBookings()
+        {
+            var buchungen = new ObservableCollection<XmlBuchung>
+            {
+                new XmlBuchung { Datum = new DateTime(2024, 2, 15), Betrag = 1234.5m, SollHabenKennzeichen = "S", Konto = 4120, Gegenkonto = 1740, Beleg1 = "RE 2024.01,5", Bemerkung = "Löhne" },
+                new XmlBuchung { Datum = new DateTime(2024, 1, 17), Betrag = 10m, SollHabenKennzeichen = "H", Konto = 3120, Gegenkonto = 70001, Buchungsschluessel = 94 },
+            };
+
+            string[][] zeilen = Export(buchungen, 7, "LohnTest1");
+
+            Assert.Equal(4, zeilen.Length);
+            string[] kopf = zeilen[0];
+            Assert.Equal(new[] { "\"EXTF\"", "21", "\"Buchungsstapel\"" }, new[] { kopf[0], kopf[2], kopf[3] });
+            Assert.Equal(new[] { "5750", "11616", "20230701", "4", "20240101", "20240229", "\"LohnTest1\"" }, kopf[10..17]);
+            Assert.Equal("\"04\"", kopf[26]);
+            Assert.Equal(new[] { "1234,50", "\"S\"", "\"\"", "", "", "\"\"", "4120", "1740", "\"\"", "1502", "\"RE-2024-01-5\"" }, zeilen[2][..11]);
+            Assert.Equal("\"Löhne\"", zeilen[2][13]);
+            Assert.Equal(new[] { "10,00", "\"H\"" }, zeilen[3][..2]);
+            Assert.Equal(new[] { "\"94\"", "1701" }, zeilen[3][8..10]);
+        }
+
+        [Fact]
+        public void FiscalYearStartingInJanuaryStaysInTheBookingYear()
+        {
+            var buchungen = new ObservableCollection<XmlBuchung>
+            {
+                new XmlBuchung { Datum = new DateTime(2023, 12, 31), Betrag = 1m, SollHabenKennzeichen = "S", Konto = 4120, Gegenkonto = 1740 },
+            };
+
+            string[] kopf = Export(buchungen, 1, "LohnTest2")[0];
+
+            Assert.Equal(new[] { "20230101", "4", "20231201", "20231231" }, kopf[12..16]);
+        }
+
+        [Fact]
+        public void ReverseChargeCaseGivesItsFactAndTaxCode()
+        {
+            var buchungen = new ObservableCollection<XmlBuchung>
+            {
+                new XmlBuchung { Datum = new DateTime(2024, 3, 1), Betrag = 1m, SollHabenKennzeichen = "S", Konto = 3120, Gegenkonto = 70001, Art13b = XmlBuchung.eArt13b.Bauleistungen, Steuer13b = XmlBuchung.eSteuer13b.Steuer19 },
+                new XmlBuchung { Datum = new DateTime(2024, 3, 1), Betrag = 1m, SollHabenKennzeichen = "S", Konto = 3120, Gegenkonto = 70001 },
+            };
+
+            string[][] zeilen = Export(buchungen, 1, "LohnTest3");
+
+            Assert.Equal(new[] { "4", "190" }, zeilen[2][42..44]);
+            Assert.Equal(new[] { "", "" }, zeilen[3][42..44]);
+        }
+    }
+}
