@@ -302,8 +302,7 @@ namespace privoRo.Global
 
         public static (DateTime BeginnDerWoche, DateTime EndeDerWoche) GetCurrentWeekDateRange(this DateTime date)
         {
-            // The range is built from today; the date argument is never used.
-            DateTime heute = DateTime.Today;
+            DateTime heute = date;
 
             // Wochentag als Zahl: So=0, Mo=1, ..., Sa=6
             // Wir verschieben den Anfang nach hinten. Beispiel:
