@@ -1,0 +1,48 @@
+using System;
+using privoRo.Global;
+using Xunit;
+
+namespace drateTro.Tests.privoRo
+{
+    /// <summary>
+    /// The periods the evaluations offer: this or last week, month and quarter.
+    /// </summary>
+    public class MyDateTimeExtensionsTests
+    {
+        [Fact]
+        public void WeekRunsFromMondayToSundayOfTheGivenDay()
+        {
+            var woche = (new DateTime(2024, 3, 11), new DateTime(2024, 3, 17));
+
+            Assert.Equal(woche, new DateTime(2024, 3, 13, 15, 30, 0).GetCurrentWeekDateRange());
+            Assert.Equal(woche, new DateTime(2024, 3, 17).GetCurrentWeekDateRange());
+        }
+
+        [Fact]
+        public void LastWeekEndsTheDayBeforeThisWeekBegins()
+        {
+            var dieseWoche = DateTime.Now.GetCurrentWeekDateRange();
+            var letzteWoche = DateTime.Now.AddDays(-7).GetCurrentWeekDateRange();
+
+            Assert.Equal(dieseWoche.BeginnDerWoche.AddDays(-1), letzteWoche.EndeDerWoche);
+        }
+
+        [Fact]
+        public void MonthEndsOnItsLastDayAndNeverPastTheLastRepresentableDay()
+        {
+            Assert.Equal(new DateTime(2024, 2, 29), new DateTime(2024, 2, 10, 8, 0, 0).EndOfMonth());
+            Assert.Equal(new DateTime(2023, 2, 28), new DateTime(2023, 2, 28).EndOfMonth());
+            Assert.Equal(DateTime.MaxValue.Date, new DateTime(9999, 12, 1).EndOfMonth());
+        }
+
+        [Fact]
+        public void LastQuarterInTheFirstQuarterIsTheFourthOfTheYearBefore()
+        {
+            var heute = new DateTime(2024, 2, 10);
+            int letztesQuartal = heute.GetQuarter() == 1 ? 4 : heute.GetQuarter() - 1;
+
+            Assert.Equal((new DateTime(2023, 10, 1), new DateTime(2023, 12, 31)), heute.AddYears(-1).GetQuarterDateRange(letztesQuartal));
+            Assert.Throws<ArgumentException>(() => heute.GetQuarterDateRange(0));
+        }
+    }
+}
