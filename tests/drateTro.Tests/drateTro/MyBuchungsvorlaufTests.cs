@@ -1,7 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using System.IO;
-using System.Text;
 using drateTro.Datev;
 using privoRo.DatevReweData;
 using Xunit;
@@ -17,7 +15,6 @@ namespace drateTro.Tests.drateTro
     {
         private static string[][] Export(ObservableCollection<XmlBuchung> buchungen, int monatWirtschaftsjahrVon, string bezeichnung)
         {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             var stamm = new XmlDatevReweStamm { Beraternummer = 5750, Mandantennummer = 11616 };
             stamm.Wirtschaftsjahre.Add(new XmlDatevReweStamm.XmlDatevReweStammWirtschaftsjahr
             {
@@ -25,20 +22,8 @@ namespace drateTro.Tests.drateTro
                 WirtschaftsjahrBis = new DateTime(2023, monatWirtschaftsjahrVon, 1).AddYears(1).AddDays(-1),
                 Sachkontenlaenge = 4,
             });
-            // On Linux the Personal folder is HOME, and the file lands beside it as "<HOME>\EXTF_...".
-            string home = Environment.GetEnvironmentVariable("HOME");
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "drateTro.Tests"));
-            string datei = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\EXTF_" + bezeichnung + ".CSV";
-            try
-            {
-                Assert.True(MyBuchungsvorlauf.Write(buchungen, stamm, bezeichnung));
-                return Array.ConvertAll(File.ReadAllLines(datei, Encoding.GetEncoding(1252)), z => z.Split(';'));
-            }
-            finally
-            {
-                File.Delete(datei);
-                Environment.SetEnvironmentVariable("HOME", home);
-            }
+            string[] zeilen = PersonalFolder.Lines("EXTF_" + bezeichnung + ".CSV", () => Assert.True(MyBuchungsvorlauf.Write(buchungen, stamm, bezeichnung)));
+            return Array.ConvertAll(zeilen, z => z.Split(';'));
         }
 
         [Fact]

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Text;
 using drateTro.Datev;
 using Xunit;
 
@@ -16,28 +13,17 @@ namespace drateTro.Tests.drateTro
         [Fact]
         public void EntriesOfOneKeyAddUpAndAreWrittenUnderTheHeader()
         {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             var schnittstelle = new MyLohnZeitwirtschaftsschnittstelle { Berater = 5750, Mandant = 11616, Monat = 3, Jahr = 2024 };
             schnittstelle.AddEintragWert(12, 9650, 7.5m, "100");
             schnittstelle.AddEintragWert(12, 1009, 2m, "", 14.25m);
             schnittstelle.AddEintragWert(12, 9650, 3m, "100");
             schnittstelle.AddEintragWert(12, 9650, 1m, "200");
 
-            // On Linux the Personal folder is HOME, and the file lands beside it as "<HOME>\...".
-            string home = Environment.GetEnvironmentVariable("HOME");
-            Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "drateTro.Tests"));
-            string datei = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\11616, Lohn Bewegungsdaten 2024-03.txt";
-            try
-            {
-                Assert.Equal("3 Kalenderbuchungen für Zeitraum 03/2024 geschrieben", schnittstelle.Write());
-                Assert.Equal(new[] { "5750;11616;3/2024", "12;;;9650;;;10,50;;;100;", "12;;;1009;;;2,00;14,25;;;", "12;;;9650;;;1,00;;;200;" },
-                    File.ReadAllLines(datei, Encoding.GetEncoding(1252)));
-            }
-            finally
-            {
-                File.Delete(datei);
-                Environment.SetEnvironmentVariable("HOME", home);
-            }
+            string meldung = "";
+            string[] zeilen = PersonalFolder.Lines("11616, Lohn Bewegungsdaten 2024-03.txt", () => meldung = schnittstelle.Write());
+
+            Assert.Equal("3 Kalenderbuchungen für Zeitraum 03/2024 geschrieben", meldung);
+            Assert.Equal(new[] { "5750;11616;3/2024", "12;;;9650;;;10,50;;;100;", "12;;;1009;;;2,00;14,25;;;", "12;;;9650;;;1,00;;;200;" }, zeilen);
         }
     }
 }
