@@ -25,7 +25,7 @@ namespace privoRo.Fibu
 			DatumVon = DateTime.MinValue;
 			DatumBis = DateTime.MaxValue;
 			Waehrungskennzeichen = "EUR";
-			Versionsnummer = 510;
+			Versionsnummer = 700;
 			Herkunft = "SV";
 			Importiert = "";
 			Festschreibung = 0;

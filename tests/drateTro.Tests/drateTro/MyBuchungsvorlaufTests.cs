@@ -39,7 +39,7 @@ namespace drateTro.Tests.drateTro
 
             Assert.Equal(4, zeilen.Length);
             string[] kopf = zeilen[0];
-            Assert.Equal(new[] { "\"EXTF\"", "21", "\"Buchungsstapel\"" }, new[] { kopf[0], kopf[2], kopf[3] });
+            Assert.Equal(new[] { "\"EXTF\"", "700", "21", "\"Buchungsstapel\"" }, kopf[..4]);
             Assert.Equal(new[] { "5750", "11616", "20230701", "4", "20240101", "20240229", "\"LohnTest1\"" }, kopf[10..17]);
             Assert.Equal("\"04\"", kopf[26]);
             Assert.Equal(new[] { "1234,50", "\"S\"", "\"\"", "", "", "\"\"", "4120", "1740", "\"\"", "1502", "\"RE-2024-01-5\"" }, zeilen[2][..11]);
