@@ -33,7 +33,7 @@ namespace drateTro.UserControls
             }
         }
 
-        public static readonly DependencyProperty ZeitraumProperty = DependencyProperty.Register("Zeitraum", typeof(System.DateTime), typeof(MyNotesControl), new PropertyMetadata(null));
+        public static readonly DependencyProperty ZeitraumProperty = DependencyProperty.Register("Zeitraum", typeof(System.DateTime), typeof(MyNotesControl), new PropertyMetadata(System.DateTime.MinValue));
         public System.DateTime Zeitraum
         {
             get { return (System.DateTime)GetValue(ZeitraumProperty); }
@@ -45,7 +45,7 @@ namespace drateTro.UserControls
             }
         }
 
-        public static readonly DependencyProperty MandantMitarbeiterLfdNrProperty = DependencyProperty.Register("MandantMitarbeiterLfdNr", typeof(int), typeof(MyNotesControl), new PropertyMetadata(null));
+        public static readonly DependencyProperty MandantMitarbeiterLfdNrProperty = DependencyProperty.Register("MandantMitarbeiterLfdNr", typeof(int), typeof(MyNotesControl), new PropertyMetadata(0));
         public int MandantMitarbeiterLfdNr
         {
             get { return (int)GetValue(MandantMitarbeiterLfdNrProperty); }

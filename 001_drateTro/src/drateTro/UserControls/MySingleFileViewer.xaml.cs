@@ -27,7 +27,7 @@ namespace drateTro.UserControls
         }
 
         public static readonly DependencyProperty DmsDocumentInfoLfdNrProperty =
-            DependencyProperty.Register("DmsDocumentInfoLfdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(null));
+            DependencyProperty.Register("DmsDocumentInfoLfdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0));
 
         public int DmsDocumentInfoLfdNr
         {
@@ -46,7 +46,7 @@ namespace drateTro.UserControls
 
 
         public static readonly DependencyProperty AblageFileLFdNrProperty =
-            DependencyProperty.Register("AblageFileLFdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(null));
+            DependencyProperty.Register("AblageFileLFdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0));
 
         public int AblageFileLfdNr
         {
