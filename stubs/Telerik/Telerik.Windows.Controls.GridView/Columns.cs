@@ -647,6 +647,23 @@ namespace Telerik.Windows.Controls
             set => SetValue(DataTypeProperty, value);
         }
 
+        /// <summary>
+        /// Two-way for an item whose bound member has a public setter, else one-way: a member that
+        /// cannot be set is shown but not edited.
+        /// </summary>
+        protected BindingMode EditMode(object dataItem)
+        {
+            string path = DataMemberBinding?.Path?.Path;
+            if (dataItem == null || string.IsNullOrEmpty(path) || DataMemberBinding.Source != null)
+                return BindingMode.TwoWay;
+            object target = dataItem;
+            string[] parts = path.Split('.');
+            for (int i = 0; i < parts.Length - 1 && target != null; i++)
+                target = target.GetType().GetProperty(parts[i])?.GetValue(target);
+            var property = target?.GetType().GetProperty(parts[parts.Length - 1]);
+            return property != null && property.GetSetMethod() == null ? BindingMode.OneWay : BindingMode.TwoWay;
+        }
+
         /// <summary>Returns a copy of DataMemberBinding for one cell element.</summary>
         protected Binding CreateValueBinding(BindingMode mode)
         {
@@ -693,8 +710,9 @@ namespace Telerik.Windows.Controls
 
         public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem)
         {
-            var box = new TextBox { TextAlignment = TextAlignment, BorderThickness = new Thickness(0), Padding = new Thickness(0) };
-            var binding = CreateValueBinding(BindingMode.TwoWay);
+            var mode = EditMode(dataItem);
+            var box = new TextBox { TextAlignment = TextAlignment, BorderThickness = new Thickness(0), Padding = new Thickness(0), IsReadOnly = mode != BindingMode.TwoWay };
+            var binding = CreateValueBinding(mode);
             if (binding != null)
                 box.SetBinding(TextBox.TextProperty, binding);
             BindingTarget = TextBox.TextProperty;
@@ -745,8 +763,9 @@ namespace Telerik.Windows.Controls
             set => SetValue(ItemTemplateProperty, value);
         }
 
-        private ComboBox CreateComboBox(bool editable)
+        private ComboBox CreateComboBox(bool editable, object dataItem)
         {
+            editable = editable && EditMode(dataItem) == BindingMode.TwoWay;
             var combo = new RadComboBox
             {
                 ItemsSource = ItemsSource,
@@ -771,15 +790,16 @@ namespace Telerik.Windows.Controls
             return combo;
         }
 
-        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateComboBox(false);
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateComboBox(false, dataItem);
 
-        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateComboBox(true);
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateComboBox(true, dataItem);
     }
 
     public partial class GridViewCheckBoxColumn : GridViewBoundColumnBase
     {
-        private CheckBox CreateCheckBox(bool editable)
+        private CheckBox CreateCheckBox(bool editable, object dataItem)
         {
+            editable = editable && EditMode(dataItem) == BindingMode.TwoWay;
             var box = new CheckBox { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, IsHitTestVisible = editable, Focusable = editable };
             var binding = CreateValueBinding(editable ? BindingMode.TwoWay : BindingMode.OneWay);
             if (binding != null)
@@ -791,9 +811,9 @@ namespace Telerik.Windows.Controls
             return box;
         }
 
-        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateCheckBox(false);
+        public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem) => CreateCheckBox(false, dataItem);
 
-        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateCheckBox(true);
+        public override FrameworkElement CreateCellEditElement(GridViewCell cell, object dataItem) => CreateCheckBox(true, dataItem);
     }
 
     /// <summary>A check box per row that shows and changes whether the row is selected.</summary>
