@@ -47,6 +47,8 @@ namespace O2S.Components.PDF4NET.Rendering
             var options = new RenderOptions
             {
                 Dpi = (int)settings.DpiX,
+                WithAnnotations = true,
+                WithFormFill = true,
                 BackgroundColor = new SKColor((byte)(color >> 16), (byte)(color >> 8), (byte)color)
             };
 #pragma warning disable CA1416
