@@ -21,14 +21,43 @@ namespace O2S.Components.PDF4NET
 
         public PDFFixedDocument(Stream stream)
         {
-            Document = PdfReader.Open(stream, PdfDocumentOpenMode.Modify);
+            Document = Open(stream);
             Pages = new PDFPageCollection(this);
         }
 
         public PDFFixedDocument(string fileName)
         {
-            Document = PdfReader.Open(fileName, PdfDocumentOpenMode.Modify);
+            using (FileStream stream = File.OpenRead(fileName))
+            {
+                Document = Open(stream);
+            }
             Pages = new PDFPageCollection(this);
+        }
+
+        /// <summary>
+        /// Opens the PDF for changes. PDFsharp changes a protected PDF only with its owner password,
+        /// so one that opens without a password has its pages taken over into an unprotected one.
+        /// </summary>
+        private static PdfDocument Open(Stream stream)
+        {
+            long start = stream.Position;
+            try
+            {
+                return PdfReader.Open(stream, PdfDocumentOpenMode.Modify);
+            }
+            catch (PdfReaderException)
+            {
+                stream.Position = start;
+                using (PdfDocument source = PdfReader.Open(stream, PdfDocumentOpenMode.Import))
+                {
+                    var document = new PdfDocument();
+                    foreach (PdfPage page in source.Pages)
+                    {
+                        document.AddPage(page);
+                    }
+                    return document;
+                }
+            }
         }
 
         public PDFPageCollection Pages { get; }
@@ -103,16 +132,35 @@ namespace O2S.Components.PDF4NET
             set { Page.Rotate = value; }
         }
 
+        /// <summary>The width as the page is shown, after its turn.</summary>
         public double Width
         {
-            get { return Page.Width.Point; }
-            set { Page.Width = PdfSharp.Drawing.XUnit.FromPoint(value); }
+            get { return Turned ? Page.Height.Point : Page.Width.Point; }
+            set { SetSide(!Turned, value); }
         }
 
+        /// <summary>The height as the page is shown, after its turn.</summary>
         public double Height
         {
-            get { return Page.Height.Point; }
-            set { Page.Height = PdfSharp.Drawing.XUnit.FromPoint(value); }
+            get { return Turned ? Page.Width.Point : Page.Height.Point; }
+            set { SetSide(Turned, value); }
+        }
+
+        private bool Turned
+        {
+            get { return Page.Rotate % 180 != 0; }
+        }
+
+        private void SetSide(bool width, double value)
+        {
+            if (width)
+            {
+                Page.Width = PdfSharp.Drawing.XUnit.FromPoint(value);
+            }
+            else
+            {
+                Page.Height = PdfSharp.Drawing.XUnit.FromPoint(value);
+            }
         }
 
         public PDFGraphics Canvas
