@@ -63,8 +63,12 @@ namespace zendedor.PdfModel.MyO2SPdf
             lock (document)
             {
                 PDFPage page = document.Pages[pageIndex];
-                // The PDF library gives the page's own rotation inside the rendered image only.
-                return new MyPdfPageDescriptor(pageIndex, DrawingExtensions.PointToMm(page.Width), DrawingExtensions.PointToMm(page.Height), 0, page);
+                // The PDF library gives the size as the page is shown; the descriptor takes the size
+                // before the page's own rotation, which the rendered image already holds.
+                bool turned = page.Rotation % 180 != 0;
+                double width = turned ? page.Height : page.Width;
+                double height = turned ? page.Width : page.Height;
+                return new MyPdfPageDescriptor(pageIndex, DrawingExtensions.PointToMm(width), DrawingExtensions.PointToMm(height), page.Rotation, page);
             }
         }
 
