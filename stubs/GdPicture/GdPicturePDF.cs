@@ -32,6 +32,8 @@ namespace GdPicture14
         private bool _compression = true;
         private int _jpegQuality = 75;
         private PdfCompression _colorCompression = PdfCompression.PdfCompressionJPEG;
+        // The source documents that pages were cloned from, opened for import, with their bytes.
+        private readonly Dictionary<GdPicturePDF, (byte[] Bytes, PdfDocument Document)> _imports = new Dictionary<GdPicturePDF, (byte[] Bytes, PdfDocument Document)>();
 
         public GdPictureStatus GetStat()
         {
@@ -212,11 +214,16 @@ namespace GdPicture14
             {
                 return Status(GdPictureStatus.InvalidParameter);
             }
-            // PDFsharp takes pages over only from a document opened for import.
-            using (PdfDocument import = source.OpenForImport())
+            // PDFsharp takes pages over only from a document opened for import. A source is opened
+            // once for its bytes, so the resources its pages share are taken over once.
+            byte[] bytes = source.GetBytes();
+            if (!_imports.TryGetValue(source, out var import) || import.Bytes != bytes)
             {
-                Changing.AddPage(import.Pages[page - 1]);
+                import.Document?.Dispose();
+                import = (bytes, source.OpenForImport());
+                _imports[source] = import;
             }
+            Changing.AddPage(import.Document.Pages[page - 1]);
             _page = _document.PageCount;
             return Status(GdPictureStatus.OK);
         }
@@ -720,6 +727,11 @@ namespace GdPicture14
 
         public GdPictureStatus CloseDocument()
         {
+            foreach (var import in _imports.Values)
+            {
+                import.Document.Dispose();
+            }
+            _imports.Clear();
             _document?.Dispose();
             _document = null;
             _bytes = null;
