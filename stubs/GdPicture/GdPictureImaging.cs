@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Media.Imaging;
 using ZXing;
 using ZXing.Common;
+using ZXing.Common.Detector;
 
 namespace GdPicture14
 {
@@ -96,8 +97,60 @@ namespace GdPicture14
                 Options = new DecodingOptions { PossibleFormats = new[] { format }, TryHarder = tryHarder }
             };
             Result[] results = reader.DecodeMultiple(source);
+            if (results == null && !tryHarder)
+            {
+                // A quick pass that finds nothing is followed by a thorough one.
+                reader.AutoRotate = true;
+                reader.Options.TryHarder = true;
+                results = reader.DecodeMultiple(source);
+            }
+            if (results == null && format == BarcodeFormat.DATA_MATRIX)
+            {
+                results = ScanRegions(source, reader);
+            }
             Status(GdPictureStatus.OK);
             return results?.Select(r => r.Text).ToList() ?? new List<string>();
+        }
+
+        /// <summary>
+        /// ZXing looks for a DataMatrix code from the centre of the image only, so each black region
+        /// that white surrounds is read on its own, found from a grid of points.
+        /// </summary>
+        private static Result[] ScanRegions(LuminanceSource source, BarcodeReaderGeneric reader)
+        {
+            const int step = 20;
+            BitMatrix image = new HybridBinarizer(source).BlackMatrix;
+            var regions = new List<(int Left, int Top, int Right, int Bottom)>();
+            var results = new List<Result>();
+            for (int y = step / 2; y < image.Height; y += step)
+            {
+                for (int x = step / 2; x < image.Width; x += step)
+                {
+                    if (!image[x, y] || regions.Exists(r => x >= r.Left && x <= r.Right && y >= r.Top && y <= r.Bottom))
+                    {
+                        continue;
+                    }
+                    ResultPoint[] corners = WhiteRectangleDetector.Create(image, 10, x, y)?.detect();
+                    if (corners == null)
+                    {
+                        continue;
+                    }
+                    var region = (Left: (int)corners.Min(p => p.X), Top: (int)corners.Min(p => p.Y), Right: (int)corners.Max(p => p.X), Bottom: (int)corners.Max(p => p.Y));
+                    regions.Add(region);
+                    // The region is read with a white border, so that its centre is the image's.
+                    int margin = Math.Max(region.Right - region.Left, region.Bottom - region.Top) / 4 + 4;
+                    int left = Math.Max(0, region.Left - margin);
+                    int top = Math.Max(0, region.Top - margin);
+                    int right = Math.Min(image.Width, region.Right + margin);
+                    int bottom = Math.Min(image.Height, region.Bottom + margin);
+                    Result result = reader.Decode(source.crop(left, top, right - left, bottom - top));
+                    if (result != null && !results.Exists(r => r.Text == result.Text))
+                    {
+                        results.Add(result);
+                    }
+                }
+            }
+            return results.Count > 0 ? results.ToArray() : null;
         }
 
         /// <summary>Reads linear barcodes (Code 128); with expectedCount 0 a slower, fuller search runs.</summary>
