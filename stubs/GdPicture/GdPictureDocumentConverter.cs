@@ -3,6 +3,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Media.Imaging;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace GdPicture14
 {
@@ -134,7 +136,10 @@ namespace GdPicture14
         public PDFReducerPDFVersion OutputFormat { get; set; } = PDFReducerPDFVersion.PDFReducerPDF1_5;
     }
 
-    /// <summary>Shrinks a PDF by writing it again with compressed streams (PDFsharp).</summary>
+    /// <summary>
+    /// Shrinks a PDF (PDFsharp): objects that nothing refers to are dropped, every stream without a
+    /// filter is compressed, and the document is written in the configured PDF version.
+    /// </summary>
     public class GdPicturePDFReducer
     {
         public PDFReducerConfiguration PDFReducerConfiguration { get; set; } = new PDFReducerConfiguration();
@@ -143,12 +148,27 @@ namespace GdPicture14
         {
             try
             {
-                using (PdfSharp.Pdf.PdfDocument document = PdfSharp.Pdf.IO.PdfReader.Open(input, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+                using (PdfDocument document = PdfReader.Open(input, PdfDocumentOpenMode.Modify))
                 {
-                    document.Version = Math.Max(document.Version, 10 + (int)PDFReducerConfiguration.OutputFormat);
                     document.Options.CompressContentStreams = true;
                     document.Options.NoCompression = false;
-                    document.Options.FlateEncodeMode = PdfSharp.Pdf.PdfFlateEncodeMode.BestCompression;
+                    document.Options.FlateEncodeMode = PdfFlateEncodeMode.BestCompression;
+                    // PDFsharp writes new XML metadata on saving, so the old one goes.
+                    document.Internals.Catalog.Elements.Remove("/Metadata");
+                    var used = new HashSet<PdfObject>(document.Internals.GetClosure(document.Internals.Catalog));
+                    used.UnionWith(document.Internals.GetClosure(document.Info));
+                    foreach (PdfObject item in document.Internals.GetAllObjects())
+                    {
+                        if (!used.Contains(item))
+                        {
+                            document.Internals.RemoveObject(item);
+                        }
+                        else if (item is PdfDictionary dictionary && dictionary.Stream != null)
+                        {
+                            dictionary.Stream.Zip();
+                        }
+                    }
+                    document.Version = 10 + (int)PDFReducerConfiguration.OutputFormat;
                     document.Save(output, false);
                 }
                 return GdPictureStatus.OK;
