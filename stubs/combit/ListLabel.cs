@@ -57,8 +57,8 @@ namespace combit.Reporting
 
     /// <summary>
     /// Holds data source, variables and licence text as given. The report engine is not here:
-    /// Design leaves the layout stream as it is, Print reports that no engine is present through
-    /// a ListLabelException (as the callers expect from a failed print), and Export writes nothing.
+    /// Design leaves the layout stream as it is; Print and Export report that no engine is present
+    /// through a ListLabelException (as the callers expect from a failed print or export).
     /// </summary>
     public class ListLabel : IDisposable
     {
@@ -80,7 +80,10 @@ namespace combit.Reporting
             throw new ListLabelException("List & Label is not installed: the report cannot be printed.");
         }
 
-        public void Export(ExportConfiguration configuration) { }
+        public void Export(ExportConfiguration configuration)
+        {
+            throw new ListLabelException("List & Label is not installed: the report cannot be exported.");
+        }
 
         public void Dispose() { }
     }
