@@ -215,11 +215,16 @@ namespace GdPicture14
                 return Status(GdPictureStatus.InvalidParameter);
             }
             // PDFsharp takes pages over only from a document opened for import. A source is opened
-            // once for its bytes, so the resources its pages share are taken over once.
+            // once for its bytes, so the resources its pages share are taken over once; sources
+            // closed since then are let go.
             byte[] bytes = source.GetBytes();
             if (!_imports.TryGetValue(source, out var import) || import.Bytes != bytes)
             {
-                import.Document?.Dispose();
+                foreach (GdPicturePDF done in _imports.Keys.Where(k => k == source || k._document == null).ToList())
+                {
+                    _imports[done].Document.Dispose();
+                    _imports.Remove(done);
+                }
                 import = (bytes, source.OpenForImport());
                 _imports[source] = import;
             }
