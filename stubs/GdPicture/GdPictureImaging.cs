@@ -122,11 +122,11 @@ namespace GdPicture14
             BitMatrix image = new HybridBinarizer(source).BlackMatrix;
             var regions = new List<(int Left, int Top, int Right, int Bottom)>();
             var results = new List<Result>();
-            for (int y = step / 2; y < image.Height; y += step)
+            for (int y = step / 2; y < image.Height - step / 2; y += step)
             {
-                for (int x = step / 2; x < image.Width; x += step)
+                for (int x = step / 2; x < image.Width - step / 2; x += step)
                 {
-                    if (!image[x, y] || regions.Exists(r => x >= r.Left && x <= r.Right && y >= r.Top && y <= r.Bottom))
+                    if (!BlackOnEachSide(image, x, y, 5) || regions.Exists(r => x >= r.Left && x <= r.Right && y >= r.Top && y <= r.Bottom))
                     {
                         continue;
                     }
@@ -151,6 +151,24 @@ namespace GdPicture14
                 }
             }
             return results.Count > 0 ? results.ToArray() : null;
+        }
+
+        /// <summary>
+        /// Whether each side of the square around the point holds black. Only from such a point
+        /// inside a code does the square grow to the code's edges; from its edge it would grow
+        /// out over the white around the code to what lies beyond.
+        /// </summary>
+        private static bool BlackOnEachSide(BitMatrix image, int x, int y, int half)
+        {
+            bool top = false, bottom = false, left = false, right = false;
+            for (int i = -half; i <= half; i++)
+            {
+                top |= image[x + i, y - half];
+                bottom |= image[x + i, y + half];
+                left |= image[x - half, y + i];
+                right |= image[x + half, y + i];
+            }
+            return top && bottom && left && right;
         }
 
         /// <summary>Reads linear barcodes (Code 128); with expectedCount 0 a slower, fuller search runs.</summary>
