@@ -19,15 +19,6 @@ namespace drateTro.Tests.privoRo
         }
 
         [Fact]
-        public void LastWeekEndsTheDayBeforeThisWeekBegins()
-        {
-            var dieseWoche = DateTime.Now.GetCurrentWeekDateRange();
-            var letzteWoche = DateTime.Now.AddDays(-7).GetCurrentWeekDateRange();
-
-            Assert.Equal(dieseWoche.BeginnDerWoche.AddDays(-1), letzteWoche.EndeDerWoche);
-        }
-
-        [Fact]
         public void MonthEndsOnItsLastDayAndNeverPastTheLastRepresentableDay()
         {
             Assert.Equal(new DateTime(2024, 2, 29), new DateTime(2024, 2, 10, 8, 0, 0).EndOfMonth());

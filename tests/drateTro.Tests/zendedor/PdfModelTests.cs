@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Text;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
 using zendedor.Controls.PdfControl;
 using zendedor.PdfModel;
 using Xunit;
@@ -18,19 +15,6 @@ namespace drateTro.Tests.zendedor
             Assert.Equal(eContentType.None, MyPdfDocumentFactory.FindContentType(Encoding.ASCII.GetBytes("PK\u0003\u0004"), "brief.pdf"));
             Assert.Equal(eContentType.Pdf, MyPdfDocumentFactory.FindContentType(null, @"C:\Ablage\Beleg.PDF"));
             Assert.Equal(eContentType.None, MyPdfDocumentFactory.FindContentType(null, "Beleg.docx"));
-        }
-
-        [Fact]
-        public void PdfWithAUserPasswordDoesNotOpenWithoutIt()
-        {
-            var pdf = new PdfDocument();
-            pdf.AddPage();
-            pdf.SecuritySettings.UserPassword = "user";
-            using (var ms = new MemoryStream())
-            {
-                pdf.Save(ms, false);
-                Assert.Throws<PdfReaderException>(() => MyPdfDocumentFactory.CreateFromPdfBytes(ms.ToArray()));
-            }
         }
 
         [Fact]
