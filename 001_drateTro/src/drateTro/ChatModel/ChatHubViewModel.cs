@@ -49,11 +49,6 @@ namespace drateTro.ChatModel
             // must end in a separator.
             string webApiUrl = MySession.GetWebApiBaseAdresse + "MyChatHub";
             _connection = new HubConnectionBuilder().WithUrl(webApiUrl).Build();
-            _connection.Closed += async (error) =>
-            {
-            };
-
-            RegisterCallbacks();
         }
         #endregion
 
@@ -86,6 +81,14 @@ namespace drateTro.ChatModel
                 {
                     await Instance._connection.StartAsync();
                 }
+                
+                // Each Login call adds another Closed handler and, through RegisterCallbacks,
+                // another set of hub callbacks.
+                Instance._connection.Closed += async (error) =>
+                {
+                };
+
+                Instance.RegisterCallbacks();
                 
                 // Registering the session id lets the server address this client.
                 await Instance._connection.InvokeAsync("Register", MySession.SessionId);

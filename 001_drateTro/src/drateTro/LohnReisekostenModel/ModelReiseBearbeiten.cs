@@ -142,7 +142,8 @@ namespace drateTro.LohnReisekostenModel
         DataReisekostenReiseReise neuerGang = null;
 
         // Only plane journeys and the three private-vehicle kinds (business trip, first place of
-        // work, home trip) get a dialog. Any other kind is reloaded from the server but never edited, and neuerGang stays null,
+        // work, home trip) get a dialog.
+        // Any other kind is reloaded from the server but never edited, and neuerGang stays null,
         // so no update is sent.
         if (zeile1.Art == eArt.Flugreise)
         {
