@@ -556,6 +556,21 @@ namespace Telerik.Windows.Controls
             set => SetValue(SelectedDateProperty2, value);
         }
 
+        private CultureInfo _culture;
+
+        /// <summary>The culture of month and day names and of the first day of the week.</summary>
+        public CultureInfo Culture
+        {
+            get => _culture ?? CultureInfo.CurrentCulture;
+            set
+            {
+                _culture = value;
+                if (value == null) return;
+                Language = System.Windows.Markup.XmlLanguage.GetLanguage(value.IetfLanguageTag);
+                FirstDayOfWeek = value.DateTimeFormat.FirstDayOfWeek;
+            }
+        }
+
         public int Columns
         {
             get => (int)GetValue(ColumnsProperty);

@@ -534,6 +534,17 @@ namespace Telerik.Windows.Controls
             set => SetValue(ZoomProperty, value);
         }
 
+        /// <summary>Sets the zoom and scrolls the shape shown for the given graph item into view.</summary>
+        public void BringIntoView(object item, double zoom, bool useAnimation)
+        {
+            Zoom = zoom;
+            if (item != null && shapeOf.TryGetValue(item, out RadDiagramShape shape))
+            {
+                UpdateLayout();
+                BringIntoView(shape.Bounds);
+            }
+        }
+
         public DiagramRoutingService RoutingService { get; } = new DiagramRoutingService();
 
         public DiagramServiceLocator ServiceLocator { get; }
