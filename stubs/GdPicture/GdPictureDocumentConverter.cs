@@ -137,8 +137,8 @@ namespace GdPicture14
     }
 
     /// <summary>
-    /// Shrinks a PDF (PDFsharp): objects that nothing refers to are dropped, every stream without a
-    /// filter is compressed, and the document is written in the configured PDF version.
+    /// Shrinks a PDF (PDFsharp): every stream without a filter is compressed, objects that nothing
+    /// refers to are left out on saving, and the document is written in the configured PDF version.
     /// </summary>
     public class GdPicturePDFReducer
     {
@@ -155,15 +155,9 @@ namespace GdPicture14
                     document.Options.FlateEncodeMode = PdfFlateEncodeMode.BestCompression;
                     // PDFsharp writes new XML metadata on saving, so the old one goes.
                     document.Internals.Catalog.Elements.Remove("/Metadata");
-                    var used = new HashSet<PdfObject>(document.Internals.GetClosure(document.Internals.Catalog));
-                    used.UnionWith(document.Internals.GetClosure(document.Info));
                     foreach (PdfObject item in document.Internals.GetAllObjects())
                     {
-                        if (!used.Contains(item))
-                        {
-                            document.Internals.RemoveObject(item);
-                        }
-                        else if (item is PdfDictionary dictionary && dictionary.Stream != null)
+                        if (item is PdfDictionary dictionary && dictionary.Stream != null)
                         {
                             dictionary.Stream.Zip();
                         }
