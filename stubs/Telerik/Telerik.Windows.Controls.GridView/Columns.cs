@@ -651,7 +651,7 @@ namespace Telerik.Windows.Controls
         /// Two-way for an item whose bound member has a public setter, else one-way: a member that
         /// cannot be set is shown but not edited.
         /// </summary>
-        protected BindingMode EditMode(object dataItem)
+        private protected BindingMode EditMode(object dataItem)
         {
             string path = DataMemberBinding?.Path?.Path;
             if (dataItem == null || string.IsNullOrEmpty(path) || DataMemberBinding.Source != null)

@@ -196,7 +196,7 @@ namespace Telerik.Windows.Controls.GridView
             set => SetValue(AlternateRowStyleProperty, value);
         }
 
-        /// <summary>Whether the cells can be edited; drives the editing of the grid.</summary>
+        /// <summary>Whether the cells are shown only, not edited; drives the editing of the grid.</summary>
         public new bool IsReadOnly
         {
             get => (bool)GetValue(IsReadOnlyProperty);
