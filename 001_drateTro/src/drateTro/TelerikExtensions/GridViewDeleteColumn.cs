@@ -203,6 +203,13 @@ namespace drateTro.TelerikExtensions
             tb.Background = System.Windows.Media.Brushes.Transparent;
             tb.BorderThickness = new System.Windows.Thickness(0);
             tb.BorderBrush = System.Windows.Media.Brushes.Transparent;
+            tb.Content = new System.Windows.Controls.TextBlock()
+            {
+                FontFamily = FontAweSomeRegularFont,
+                Text = drateTro.UserControls.MyLBImageButtonIconType.File,
+                Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
+            };
+            tb.Click += OnClickNew;
             SetValue(HeaderProperty, tb);
             SetValue(MinWidthProperty, 16.0);
         }
@@ -231,6 +238,11 @@ namespace drateTro.TelerikExtensions
         {
             add { AddHandler(ClickDeleteEvent, value); }
             remove { RemoveHandler(ClickDeleteEvent, value); }
+        }
+
+        public void OnClickNew(object sender, System.Windows.RoutedEventArgs e)
+        {
+            RaiseEvent(new System.Windows.RoutedEventArgs(ClickNewEvent));
         }
 
         /// <summary>
