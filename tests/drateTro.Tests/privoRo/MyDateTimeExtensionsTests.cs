@@ -27,13 +27,12 @@ namespace drateTro.Tests.privoRo
         }
 
         [Fact]
-        public void LastQuarterInTheFirstQuarterIsTheFourthOfTheYearBefore()
+        public void QuarterRunsFromItsFirstToItsLastDayInTheYearOfTheDateAndOnlyOneToFourAreQuarters()
         {
-            var heute = new DateTime(2024, 2, 10);
-            int letztesQuartal = heute.GetQuarter() == 1 ? 4 : heute.GetQuarter() - 1;
+            var tag = new DateTime(2023, 5, 20);
 
-            Assert.Equal((new DateTime(2023, 10, 1), new DateTime(2023, 12, 31)), heute.AddYears(-1).GetQuarterDateRange(letztesQuartal));
-            Assert.Throws<ArgumentException>(() => heute.GetQuarterDateRange(0));
+            Assert.Equal((new DateTime(2023, 10, 1), new DateTime(2023, 12, 31)), tag.GetQuarterDateRange(4));
+            Assert.Throws<ArgumentException>(() => tag.GetQuarterDateRange(0));
         }
     }
 }

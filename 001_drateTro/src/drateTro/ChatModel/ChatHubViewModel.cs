@@ -170,19 +170,19 @@ namespace drateTro.ChatModel
         public static DataChatGroupStamm CurrentChatGroupStamm { get; set; }
 
         /// <summary>
-        /// Reloads the groups of the current client, one tree item per group with the group in its
-        /// Tag, so a page that opens shows the groups of the client chosen then.
+        /// Reloads the groups of the current client into TableGroups, one tree item per group with
+        /// the group in its Tag, so a page that opens shows the groups of the client chosen then.
         /// </summary>
-        private RadObservableCollection<RadTreeViewItem> LoadChatGroups()
+        public static void LoadChatGroups()
         {
-            _tableGroups.Clear();
+            var tableGroups = Instance._tableGroups;
+            tableGroups.Clear();
             var result = WebApiChat.Execute(ChatRequest.eCommand.SelectAllChatPartner);
             if (result?.ChatGroupStaemme != null)
             {
                 foreach (var group in result.ChatGroupStaemme)
-                    _tableGroups.Add(new RadTreeViewItem { Header = group.BezeichnungGlobal, Tag = group });
+                    tableGroups.Add(new RadTreeViewItem { Header = group.BezeichnungGlobal, Tag = group });
             }
-            return _tableGroups;
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace drateTro.ChatModel
 
 		#region Public Properties
 		public static Author CurrentAuthor => Instance._currentAuthor;
-        public static RadObservableCollection<RadTreeViewItem> TableGroups => Instance.LoadChatGroups();
+        public static RadObservableCollection<RadTreeViewItem> TableGroups => Instance._tableGroups;
         public ObservableCollection<TextMessage> CurrentChatMessages { get; set; }
         private RadObservableCollection<RadTreeViewItem> _tableGroups { get; set; }
         #endregion

@@ -40,6 +40,7 @@ namespace drateTro.ChatPages
             // args go on to the view model.
             DragDropManager.AddDropHandler(MyChat, MyChat_Drop);
             DragDropManager.AddDragOverHandler(MyChat, MyChat_DragOver);
+            ChatHubViewModel.LoadChatGroups();
             TreeGroups.ItemsSource = ChatHubViewModel.TableGroups;
             TreeGroups.ExpandAll();
             // Clears any group left from an earlier visit so a fresh page starts with none

@@ -9,46 +9,94 @@ namespace drateTro.TelerikExtensions
     /// </summary>
     public static class EventCommandExtension
     {
-        public static readonly DependencyProperty PreviewKeyDownCommandProperty = DependencyProperty.RegisterAttached(
-            "PreviewKeyDownCommand", typeof(ICommand), typeof(EventCommandExtension), new PropertyMetadata(null, OnPreviewKeyDownCommandChanged));
+        public static readonly DependencyProperty PreviewKeyDownCommandProperty =
+            DependencyProperty.RegisterAttached
+            (
+                "PreviewKeyDownCommand",
+                typeof(ICommand),
+                typeof(EventCommandExtension),
+                new PropertyMetadata(null, new PropertyChangedCallback(OnPreviewKeyDownCommandChanged))
+            );
 
-        public static readonly DependencyProperty LoadedCommandProperty = DependencyProperty.RegisterAttached(
-            "LoadedCommand", typeof(ICommand), typeof(EventCommandExtension), new PropertyMetadata(null, OnLoadedCommandChanged));
+        public static readonly DependencyProperty LoadedCommandProperty =
+            DependencyProperty.RegisterAttached
+            (
+                "LoadedCommand",
+                typeof(ICommand),
+                typeof(EventCommandExtension),
+                new PropertyMetadata(null, new PropertyChangedCallback(OnLoadedCommandChanged))
+            );
 
-        public static ICommand GetPreviewKeyDownCommand(DependencyObject d) => (ICommand)d.GetValue(PreviewKeyDownCommandProperty);
+        public static ICommand GetPreviewKeyDownCommand(DependencyObject d)
+        {
+            return (ICommand)d.GetValue(PreviewKeyDownCommandProperty);
+        }
 
-        public static void SetPreviewKeyDownCommand(DependencyObject d, ICommand value) => d.SetValue(PreviewKeyDownCommandProperty, value);
+        public static void SetPreviewKeyDownCommand(DependencyObject d, ICommand value)
+        {
+            d.SetValue(PreviewKeyDownCommandProperty, value);
+        }
 
-        public static ICommand GetLoadedCommand(DependencyObject d) => (ICommand)d.GetValue(LoadedCommandProperty);
+        public static ICommand GetLoadedCommand(DependencyObject d)
+        {
+            return (ICommand)d.GetValue(LoadedCommandProperty);
+        }
 
-        public static void SetLoadedCommand(DependencyObject d, ICommand value) => d.SetValue(LoadedCommandProperty, value);
+        public static void SetLoadedCommand(DependencyObject d, ICommand value)
+        {
+            d.SetValue(LoadedCommandProperty, value);
+        }
 
         private static void OnPreviewKeyDownCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (d is not UIElement element)
+            UIElement element = d as UIElement;
+
+            // Elements of any other type are ignored.
+            if (element == null)
+            {
                 return;
+            }
+
             element.PreviewKeyDown -= OnPreviewKeyDown;
             if (e.NewValue != null)
+            {
                 element.PreviewKeyDown += OnPreviewKeyDown;
+            }
         }
 
         private static void OnLoadedCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (d is not FrameworkElement element)
+            FrameworkElement element = d as FrameworkElement;
+
+            // Elements of any other type are ignored.
+            if (element == null)
+            {
                 return;
+            }
+
             element.Loaded -= OnLoaded;
             if (e.NewValue != null)
+            {
                 element.Loaded += OnLoaded;
+            }
         }
 
-        private static void OnPreviewKeyDown(object sender, KeyEventArgs e) => Execute(GetPreviewKeyDownCommand((DependencyObject)sender), e);
+        private static void OnPreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            Execute(GetPreviewKeyDownCommand((DependencyObject)sender), e);
+        }
 
-        private static void OnLoaded(object sender, RoutedEventArgs e) => Execute(GetLoadedCommand((DependencyObject)sender), e);
+        private static void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Execute(GetLoadedCommand((DependencyObject)sender), e);
+        }
 
         private static void Execute(ICommand command, object parameter)
         {
             if (command != null && command.CanExecute(parameter))
+            {
                 command.Execute(parameter);
+            }
         }
     }
 }
