@@ -69,6 +69,10 @@ namespace privoRo.Dms
             Kost2 = "";
             FibuBetrag = 0m;
             Barcode = "";
+            Description = "";
+            Name = "";
+            DocumentType = "";
+            IstVerbucht = false;
         }
 
         public int Kontonummer { get; set; }
@@ -112,6 +116,17 @@ namespace privoRo.Dms
         public decimal FibuBetrag { get; set; }
 
         public string Barcode { get; set; }
+
+        public string Description { get; set; }
+
+        public string Name { get; set; }
+
+        public string DocumentType { get; set; }
+
+        /// <summary>
+        /// True once the receipt has been booked (transferred to the bookkeeping).
+        /// </summary>
+        public bool IstVerbucht { get; set; }
 
         /// <summary>
         /// The row numbers of the receipt in the DMS and in the filing; 0 when unknown.
