@@ -32,8 +32,9 @@ namespace GdPicture14
         private bool _compression = true;
         private int _jpegQuality = 75;
         private PdfCompression _colorCompression = PdfCompression.PdfCompressionJPEG;
-        // The source documents that pages were cloned from, opened for import, with their bytes.
-        private readonly Dictionary<GdPicturePDF, (byte[] Bytes, PdfDocument Document)> _imports = new Dictionary<GdPicturePDF, (byte[] Bytes, PdfDocument Document)>();
+        // This document opened for import, with the bytes it was opened from; pages cloned from
+        // this document into others are taken from it.
+        private (byte[] Bytes, PdfDocument Document) _import;
 
         public GdPictureStatus GetStat()
         {
@@ -215,20 +216,15 @@ namespace GdPicture14
                 return Status(GdPictureStatus.InvalidParameter);
             }
             // PDFsharp takes pages over only from a document opened for import. A source is opened
-            // once for its bytes, so the resources its pages share are taken over once; sources
-            // closed since then are let go.
+            // once for its bytes and kept until it changes or closes, so the resources its pages
+            // share are taken over once into each target.
             byte[] bytes = source.GetBytes();
-            if (!_imports.TryGetValue(source, out var import) || import.Bytes != bytes)
+            if (source._import.Bytes != bytes)
             {
-                foreach (GdPicturePDF done in _imports.Keys.Where(k => k == source || k._document == null).ToList())
-                {
-                    _imports[done].Document.Dispose();
-                    _imports.Remove(done);
-                }
-                import = (bytes, source.OpenForImport());
-                _imports[source] = import;
+                source._import.Document?.Dispose();
+                source._import = (bytes, source.OpenForImport());
             }
-            Changing.AddPage(import.Document.Pages[page - 1]);
+            Changing.AddPage(source._import.Document.Pages[page - 1]);
             _page = _document.PageCount;
             return Status(GdPictureStatus.OK);
         }
@@ -732,11 +728,8 @@ namespace GdPicture14
 
         public GdPictureStatus CloseDocument()
         {
-            foreach (var import in _imports.Values)
-            {
-                import.Document.Dispose();
-            }
-            _imports.Clear();
+            _import.Document?.Dispose();
+            _import = default;
             _document?.Dispose();
             _document = null;
             _bytes = null;

@@ -125,10 +125,10 @@ namespace O2S.Components.PDF4NET
             get { return Owner != null ? Owner.Document.Pages[Index] : _page; }
         }
 
-        /// <summary>The page's turn in degrees clockwise, a multiple of 90.</summary>
+        /// <summary>The page's turn in degrees clockwise, a multiple of 90 in 0..359.</summary>
         public int Rotation
         {
-            get { return Page.Rotate; }
+            get { return (Page.Rotate % 360 + 360) % 360; }
             set { Page.Rotate = value; }
         }
 

@@ -623,9 +623,9 @@ namespace Telerik.Windows.Controls
             if (container != null)
             {
                 foreach (var other in (GetTemplateChild("PART_Items") as DependencyObject).ChildrenOfType<RadNavigationViewItem>())
-                    other.IsSelected = other == container;
+                    other.SetCurrentValue(RadNavigationViewItem.IsSelectedProperty, other == container);
                 if (container.ItemsSource?.Cast<object>().Any() == true)
-                    container.IsExpanded = !container.IsExpanded;
+                    container.SetCurrentValue(RadNavigationViewItem.IsExpandedProperty, !container.IsExpanded);
                 RaiseEvent(new Telerik.Windows.RadRoutedEventArgs(ItemClickEvent, container));
             }
         }

@@ -105,7 +105,8 @@ namespace zendedor.PdfModel.MyO2SPdf
         }
 
         /// <summary>
-        /// The document as it is shown: without removed pages, each page turned as it is shown.
+        /// The document as it is shown: without removed pages, each page turned as it is shown. The
+        /// open document keeps each page's own rotation, which PageRotation holds.
         /// </summary>
         public override async Task<byte[]> GetModifiedDocumentDataAsync()
         {
@@ -120,11 +121,16 @@ namespace zendedor.PdfModel.MyO2SPdf
                 {
                     lock (O2SPdfDocument)
                     {
-                        foreach (var page in Pages.OfType<MyO2SPdfPage>().Where(p => p.Rotation != 0 && p.O2SPdfPage != null))
+                        var turned = Pages.OfType<MyO2SPdfPage>().Where(p => p.Rotation != 0 && p.O2SPdfPage != null).ToArray();
+                        foreach (var page in turned)
                         {
                             page.O2SPdfPage.Rotation = (page.EffectiveRotation % 360 + 360) % 360;
                         }
                         O2SPdfDocument.Save(ms);
+                        foreach (var page in turned)
+                        {
+                            page.O2SPdfPage.Rotation = page.PageRotation;
+                        }
                     }
                     return ms.ToArray();
                 }

@@ -24,8 +24,8 @@ namespace zendedor.PdfModel.MyO2SPdf
         }
 
         /// <summary>
-        /// Takes size and rotation from the PDF page; the rendered image already holds the page's
-        /// own rotation.
+        /// Takes size and rotation from the PDF page: the size before the page's own rotation. The
+        /// rendered image holds that rotation, so LoadPageImage turns it back by ImageRotation.
         /// </summary>
         protected override void OnUnderlyingPdfPageLoaded()
         {
@@ -60,6 +60,7 @@ namespace zendedor.PdfModel.MyO2SPdf
                 image.BeginInit();
                 image.CacheOption = BitmapCacheOption.OnLoad;
                 image.StreamSource = stream;
+                image.Rotation = (System.Windows.Media.Imaging.Rotation)((360 - ImageRotation) % 360 / 90);
                 image.EndInit();
                 image.Freeze();
                 return image;
