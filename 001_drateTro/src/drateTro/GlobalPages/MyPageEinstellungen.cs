@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using System.Windows.Input;
 using drateTro.LohnEinstellungenPages;
 
 namespace drateTro.GlobalPages
@@ -21,6 +22,15 @@ namespace drateTro.GlobalPages
 
         public virtual void OnPageExit()
         {
+        }
+
+        /// <summary>
+        /// A choice box of the page that loses the keyboard focus saves the page's data the way
+        /// leaving the page does, so a chosen value is stored while the page stays open.
+        /// </summary>
+        protected void OnParentPagePreviewLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+        {
+            OnPageExit();
         }
     }
 }
