@@ -47,6 +47,15 @@ typeof(MyEditTemplateWindow));
         private RadObservableCollection<MyLBImageButton> _dynamicButtons;
 
         /// <summary>
+        /// The look of the window, with the alert bar and the footer buttons, is its default style
+        /// in Themes/Generic.xaml.
+        /// </summary>
+        static MyEditTemplateWindow()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(MyEditTemplateWindow), new FrameworkPropertyMetadata(typeof(MyEditTemplateWindow)));
+        }
+
+        /// <summary>
         /// Constructor
         /// </summary>
         public MyEditTemplateWindow()
