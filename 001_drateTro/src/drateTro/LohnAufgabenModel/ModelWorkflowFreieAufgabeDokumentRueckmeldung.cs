@@ -275,6 +275,7 @@ namespace drateTro.LohnAufgabenModel
 					// categories that CanExecuteCommandSave would accept.
 					AllDokumenttypen = new RadObservableCollection<DataLohnBridalorDokumenttyp>(_result.BridalorDokumenttypen.Where(a => a.FkLohnPersonalakteStichwortPostartLfdNr > 0));
 				}
+				FilteredDokumenttyp.Replace(AllDokumenttypen);
 
 				if (_result?.ListeZeitraum != null)
 				{

@@ -304,6 +304,7 @@ namespace drateTro.LohnAufgabenModel
                 // needs such a key.
                 if (_result?.BridalorDokumenttypen != null)
                     AllDokumenttypen = new Telerik.Windows.Data.RadObservableCollection<DataLohnBridalorDokumenttyp>(_result?.BridalorDokumenttypen.Where(a => a.FkLohnPersonalakteStichwortPostartLfdNr > 0));
+                FilteredDokumenttyp.Replace(AllDokumenttypen);
 
                 // Appends rather than replaces, so each load adds the server periods to those
                 // already present.

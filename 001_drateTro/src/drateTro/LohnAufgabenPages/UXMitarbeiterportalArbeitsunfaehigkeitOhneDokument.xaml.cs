@@ -17,8 +17,7 @@ namespace drateTro.LohnAufgabenPages
         }
 
         /// <summary>
-        /// Loads the details each time the control is loaded; this handler is not attached in the
-        /// shown XAML.
+        /// Loads the details each time the control is loaded.
         /// </summary>
         private void DlgMitarbeiterportalArbeitsunfaehigkeitOhneDokument_Loaded (object sender, RoutedEventArgs e)
         {
