@@ -3,6 +3,7 @@ using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel.Dokumentvorlagen;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using privoRo.Lohn;
 using Telerik.Windows.Controls;
 using privoRo.Lohn.Dokumentvorlagen;
@@ -103,6 +104,20 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
                     // save has been triggered.
                     e.Handled = true;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Runs the command held in the element's Tag with the loaded element as its parameter, so
+        /// a view model can take up the control it works with (PDF view, HTML editor, date picker).
+        /// </summary>
+        private void CommandControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            FrameworkElement element = sender as FrameworkElement;
+            ICommand command = element?.Tag as ICommand;
+            if (command != null && command.CanExecute(element))
+            {
+                command.Execute(element);
             }
         }
     }
