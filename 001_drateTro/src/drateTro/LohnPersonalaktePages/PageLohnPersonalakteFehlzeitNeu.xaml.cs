@@ -32,7 +32,7 @@ namespace drateTro.LohnPersonalaktePages
 
       _model = m;
       Model = m;
-      this.DataContext = Model;
+      this.DataContext = _model;
 
       // Files saved in the viewer are handed to the model that the caller supplied.
       MyViewer.MySaveFile += m.OnSaveFile;
