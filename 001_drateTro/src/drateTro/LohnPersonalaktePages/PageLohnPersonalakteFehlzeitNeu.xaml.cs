@@ -32,7 +32,7 @@ namespace drateTro.LohnPersonalaktePages
 
       _model = m;
       Model = m;
-      this.DataContext = _model;
+      this.DataContext = Model;
 
       // Files saved in the viewer are handed to the model that the caller supplied.
       MyViewer.MySaveFile += m.OnSaveFile;
