@@ -203,12 +203,6 @@ namespace drateTro.TelerikExtensions
             tb.Background = System.Windows.Media.Brushes.Transparent;
             tb.BorderThickness = new System.Windows.Thickness(0);
             tb.BorderBrush = System.Windows.Media.Brushes.Transparent;
-            tb.Content = new System.Windows.Controls.TextBlock()
-            {
-                FontFamily = FontAweSomeRegularFont,
-                Text = drateTro.UserControls.MyLBImageButtonIconType.File,
-                Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
-            };
             tb.Click += OnClickNew;
             SetValue(HeaderProperty, tb);
             SetValue(MinWidthProperty, 16.0);
@@ -228,9 +222,26 @@ namespace drateTro.TelerikExtensions
                 parent.Visibility = (bool)e.NewValue == true ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
         }
 
+        /// <summary>
+        /// A column with a NewItem handler shows the "new" glyph in its header button; a column
+        /// that only removes keeps the button empty.
+        /// </summary>
         public event RoutedEventHandler NewItem
         {
-            add { AddHandler(ClickNewEvent, value); }
+            add
+            {
+                AddHandler(ClickNewEvent, value);
+                var header = GetValue(HeaderProperty) as RadButton;
+                if (header != null && header.Content == null)
+                {
+                    header.Content = new System.Windows.Controls.TextBlock()
+                    {
+                        FontFamily = FontAweSomeRegularFont,
+                        Text = drateTro.UserControls.MyLBImageButtonIconType.File,
+                        Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
+                    };
+                }
+            }
             remove { RemoveHandler(ClickNewEvent, value); }
         }
 
