@@ -89,9 +89,6 @@ namespace Telerik.Windows.Controls.GridView
         public static readonly DependencyProperty RowStyleSelectorProperty2 = DependencyProperty.Register(
             "RowStyleSelector", typeof(StyleSelector), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).RowStyleSelector = (StyleSelector)e.NewValue));
 
-        public static new readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
-            nameof(IsReadOnly), typeof(bool), typeof(GridViewDataControl), new PropertyMetadata(false, (d, e) => ((DataGrid)d).IsReadOnly = (bool)e.NewValue));
-
         public static readonly DependencyProperty AlternateRowStyleProperty = DependencyProperty.Register(
             nameof(AlternateRowStyle), typeof(Style), typeof(GridViewDataControl), new PropertyMetadata(null, (d, e) => ((DataGrid)d).AlternationCount = e.NewValue != null ? 2 : 0));
 
@@ -152,7 +149,6 @@ namespace Telerik.Windows.Controls.GridView
         public GridViewDataControl()
         {
             CanUserAddRows = false;
-            base.IsReadOnly = IsReadOnly;
             GroupStyle.Add(CreateGroupStyle());
             System.Windows.Controls.Grid.SetIsSharedSizeScope(this, true);
             columnGroups.CollectionChanged += (s, e) => UpdateColumnGroups();
@@ -194,13 +190,6 @@ namespace Telerik.Windows.Controls.GridView
         {
             get => (Style)GetValue(AlternateRowStyleProperty);
             set => SetValue(AlternateRowStyleProperty, value);
-        }
-
-        /// <summary>Whether the cells are shown only, not edited; drives the editing of the grid.</summary>
-        public new bool IsReadOnly
-        {
-            get => (bool)GetValue(IsReadOnlyProperty);
-            set => SetValue(IsReadOnlyProperty, value);
         }
 
         public bool ShowGroupPanel

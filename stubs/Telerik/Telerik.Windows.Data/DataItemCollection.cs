@@ -97,9 +97,9 @@ namespace Telerik.Windows.Data
         /// <summary>The collection the items come from: ItemsSource, or the control's own items when no ItemsSource is set.</summary>
         private IList Source => inner.SourceCollection as IList ?? throw new NotSupportedException();
 
-        public bool IsReadOnly => Source.IsReadOnly;
+        public bool IsReadOnly => (inner.SourceCollection as IList)?.IsReadOnly ?? true;
 
-        public bool IsFixedSize => Source.IsFixedSize;
+        public bool IsFixedSize => (inner.SourceCollection as IList)?.IsFixedSize ?? true;
 
         public object SyncRoot => this;
 

@@ -23,7 +23,7 @@ namespace drateTro.ChatModel
 {
     /// <summary>
     /// Process-wide singleton around one SignalR hub connection used to push payroll changes to
-    /// open pages.
+    /// open pages; it also holds the chat groups and the messages of the chosen group.
     /// </summary>
     public class ChatHubViewModel : ViewModelBase
     {

@@ -52,7 +52,9 @@ namespace drateTro.LohnAufgabenPages
         /// </summary>
         private void PdfControl_Loaded(object sender, RoutedEventArgs e)
         {
-            if (DataContext is ModelWorkflowFreieAufgabeDokumentRueckmeldung model && sender is zendedor.Controls.MyPdfControl pdfControl)
+            ModelWorkflowFreieAufgabeDokumentRueckmeldung model = DataContext as ModelWorkflowFreieAufgabeDokumentRueckmeldung;
+            zendedor.Controls.MyPdfControl pdfControl = sender as zendedor.Controls.MyPdfControl;
+            if (model != null && pdfControl != null)
             {
                 pdfControl.Loaded -= PdfControl_Loaded;
                 ((System.Windows.Input.ICommand)model.CommandLoadPdfControl).Execute(pdfControl);

@@ -72,7 +72,9 @@ namespace drateTro.LohnAufgabenPages
         /// </summary>
         private void PdfControl_Loaded(object sender, RoutedEventArgs e)
         {
-            if (DataContext is ModelWorkflowMitarbeiterportalDokumentPosteingangZurKenntnis model && sender is zendedor.Controls.MyPdfControl pdfControl)
+            ModelWorkflowMitarbeiterportalDokumentPosteingangZurKenntnis model = DataContext as ModelWorkflowMitarbeiterportalDokumentPosteingangZurKenntnis;
+            zendedor.Controls.MyPdfControl pdfControl = sender as zendedor.Controls.MyPdfControl;
+            if (model != null && pdfControl != null)
             {
                 pdfControl.Loaded -= PdfControl_Loaded;
                 ((System.Windows.Input.ICommand)model.CommandLoadPdfControl).Execute(pdfControl);

@@ -525,7 +525,7 @@ public void OnDatevLohnClick()
   return ;
  }
 
- // Undefiniert means the dialog was left without choosing a billing type.
+ // Unbekannt means the dialog was left without choosing a billing type.
  if( dlg.Auswahl == MyGlobalEnums.eAbrechnungsart.Unbekannt) return;
 
  DataLohnMonatsdatenVorerfassungVorlaufParam param = new DataLohnMonatsdatenVorerfassungVorlaufParam();

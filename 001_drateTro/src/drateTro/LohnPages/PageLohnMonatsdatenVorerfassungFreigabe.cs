@@ -55,7 +55,7 @@ namespace drateTro.LohnPages
             // es reicht nicht einfach _model.AlleAnzeigen = cb.IsChecked == true;
             // denn falls die Checkbox indeterminate (graues Haeckchen) ist, funktioniert das Lesen ueber IsChecked nicht
             cb.GetBindingExpression(CheckBox.IsCheckedProperty).UpdateSource();
-            // Reloads after the source update, so the list is filtered by the new AlleAnzeigen
+            // Reloads after the source update, so the list is filtered by the new IsNurOffeneAnzeigen
             // value.
             RefreshData(eAction.RefreshAuswertungen);
         }
