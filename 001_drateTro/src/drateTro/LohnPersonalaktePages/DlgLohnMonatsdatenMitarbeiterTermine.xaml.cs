@@ -47,7 +47,6 @@ namespace drateTro.LohnPersonalaktePages
             InitializeComponent();
             this.SetIsShadow(true);
             Owner = (ContentControl)Application.Current.MainWindow;
-            DataContext = this;
 
             InternetMandantMitarbeiterLfdNr = internetMandantMitarbeiterLfdNr;
             _zugriffsrechte = new MyZugriffsrechte();
@@ -80,6 +79,7 @@ namespace drateTro.LohnPersonalaktePages
             CommandLoadTermine = ReactiveCommand.CreateFromObservable(LoadTermine);
             CommandInsertTermin = ReactiveCommand.CreateFromObservable(InsertTermin);
             CommandUpdateTermin = ReactiveCommand.CreateFromObservable<DataBridalorTermin, LohnResult>(UpdateTermin);
+            DataContext = this;
 
             // Each load replaces the whole grid content, so after an insert or delete the list
             // always matches the server.

@@ -108,7 +108,7 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
         }
 
         /// <summary>
-        /// Runs the command held in the element's Tag with the loaded element as its parameter, so
+        /// Runs the command held in the element's Tag once with the loaded element as its parameter, so
         /// a view model can take up the control it works with (PDF view, HTML editor, date picker).
         /// </summary>
         private void CommandControl_Loaded(object sender, RoutedEventArgs e)
@@ -117,6 +117,7 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
             ICommand command = element?.Tag as ICommand;
             if (command != null && command.CanExecute(element))
             {
+                element.Loaded -= CommandControl_Loaded;
                 command.Execute(element);
             }
         }
