@@ -99,8 +99,8 @@ namespace drateTro.LohnMitarbeiterportalPages
         }
 
         /// <summary>
-        /// The country combo is not bound; the chosen country's BezeichnungDeutsch is copied into
-        /// NameLand of the selected grid row by hand, and nothing happens without a selected row.
+        /// The chosen country's BezeichnungDeutsch is copied into NameLand of the selected grid
+        /// row, and nothing happens without a selected row.
         /// </summary>
         private void CbReiseland_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
