@@ -76,8 +76,8 @@ namespace drateTro.LohnPersonalaktePages
         }
 
         /// <summary>
-        /// Assigning a new value rebuilds the timeline too, although the rebuild reads only
-        /// FormularClientList.
+        /// A sick note set here puts its period into DatumVon and DatumBis, shown in the header,
+        /// and rebuilds the timeline.
         /// </summary>
         public static readonly DependencyProperty AktArbeitsunfaehigkeitProperty =
             DependencyProperty.Register(nameof(AktArbeitsunfaehigkeit),
@@ -134,7 +134,14 @@ namespace drateTro.LohnPersonalaktePages
         private static void OnAktArbeitsunfaehigkeitChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             if (d is UxPersonalakteElektronischeArbeitsunfaehigkeitDetail2 ctrl)
+            {
+                if (e.NewValue is DataFehlzeitenArbeitsunfaehig au)
+                {
+                    ctrl.DatumVon = au.DatumVon;
+                    ctrl.DatumBis = au.DatumBis;
+                }
                 ctrl.RebuildTimeline();
+            }
         }
 
         // ──────────────────────────────────────────────────────────────────────

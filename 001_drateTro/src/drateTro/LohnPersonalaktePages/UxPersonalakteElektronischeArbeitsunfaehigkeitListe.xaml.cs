@@ -64,11 +64,19 @@ namespace drateTro.LohnPersonalaktePages
         }
 
         /// <summary>
-        /// Plain storage with no change handling, unlike the detail control, where changing this
-        /// value rebuilds the timeline.
+        /// A sick note set here puts its period into DatumVon and DatumBis, shown in the header.
         /// </summary>
         public static readonly DependencyProperty AktArbeitsunfaehigkeitProperty =
-            DependencyProperty.Register("AktArbeitsunfaehigkeit", typeof(DataFehlzeitenArbeitsunfaehig), typeof(UxPersonalakteElektronischeArbeitsunfaehigkeitListe), new PropertyMetadata(null));
+            DependencyProperty.Register("AktArbeitsunfaehigkeit", typeof(DataFehlzeitenArbeitsunfaehig), typeof(UxPersonalakteElektronischeArbeitsunfaehigkeitListe), new PropertyMetadata(null, OnAktArbeitsunfaehigkeitChanged));
+
+        private static void OnAktArbeitsunfaehigkeitChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (d is UxPersonalakteElektronischeArbeitsunfaehigkeitListe ctrl && e.NewValue is DataFehlzeitenArbeitsunfaehig au)
+            {
+                ctrl.DatumVon = au.DatumVon;
+                ctrl.DatumBis = au.DatumBis;
+            }
+        }
         
 
         public string Title

@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Input;
 using ReactiveUI;
 using drateTro.GlobalPages;
 using drateTro.LohnPersonalakteModel.Onboarding;
@@ -37,6 +38,21 @@ namespace drateTro.LohnPersonalaktePages.Onboarding
 		private void BtnCancel_Click(object sender, RoutedEventArgs e)
 		{
 			Close();
+		}
+
+		/// <summary>
+		/// Runs the command held in the element's Tag once, with the loaded element as its parameter,
+		/// so a wizard page takes up its alert bar or the grid it fills.
+		/// </summary>
+		private void CommandControl_Loaded(object sender, RoutedEventArgs e)
+		{
+			FrameworkElement element = sender as FrameworkElement;
+			ICommand command = element?.Tag as ICommand;
+			if (command != null && command.CanExecute(element))
+			{
+				element.Loaded -= CommandControl_Loaded;
+				command.Execute(element);
+			}
 		}
 
 
