@@ -137,8 +137,8 @@ namespace drateTro.LohnPersonalaktePages
             {
                 if (e.NewValue is DataFehlzeitenArbeitsunfaehig au)
                 {
-                    ctrl.DatumVon = au.DatumVon;
-                    ctrl.DatumBis = au.DatumBis;
+                    ctrl.SetCurrentValue(DatumVonProperty, au.DatumVon);
+                    ctrl.SetCurrentValue(DatumBisProperty, au.DatumBis);
                 }
                 ctrl.RebuildTimeline();
             }

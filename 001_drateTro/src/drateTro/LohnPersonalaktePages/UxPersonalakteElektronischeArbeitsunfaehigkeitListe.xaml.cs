@@ -73,8 +73,8 @@ namespace drateTro.LohnPersonalaktePages
         {
             if (d is UxPersonalakteElektronischeArbeitsunfaehigkeitListe ctrl && e.NewValue is DataFehlzeitenArbeitsunfaehig au)
             {
-                ctrl.DatumVon = au.DatumVon;
-                ctrl.DatumBis = au.DatumBis;
+                ctrl.SetCurrentValue(DatumVonProperty, au.DatumVon);
+                ctrl.SetCurrentValue(DatumBisProperty, au.DatumBis);
             }
         }
         
