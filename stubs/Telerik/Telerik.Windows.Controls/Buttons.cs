@@ -2,6 +2,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 
 namespace Telerik.Windows.Controls
 {
@@ -121,12 +122,42 @@ namespace Telerik.Windows.Controls
         protected override void OnClick()
         {
             base.OnClick();
-            IsOpen = !IsOpen;
+            if (this is not RadSplitButton)
+                IsOpen = !IsOpen;
         }
     }
 
-    /// <summary>A button with a separate drop-down part; clicking the button itself raises Click.</summary>
+    /// <summary>A button with a separate drop-down part: clicking the button itself raises Click and runs
+    /// Command, the arrow part beside it opens and closes DropDownContent.</summary>
     public partial class RadSplitButton : RadDropDownButton
     {
+        static RadSplitButton()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(RadSplitButton), new FrameworkPropertyMetadata(typeof(RadSplitButton)));
+            BackgroundProperty.OverrideMetadata(typeof(RadSplitButton), new FrameworkPropertyMetadata(System.Windows.Media.Brushes.Transparent));
+            TemplateProperty.OverrideMetadata(typeof(RadSplitButton), new FrameworkPropertyMetadata(CreateTemplate()));
+        }
+
+        /// <summary>The content in a gray frame, and at its right the arrow part, a toggle button bound to IsOpen.</summary>
+        private static ControlTemplate CreateTemplate()
+        {
+            var root = new FrameworkElementFactory(typeof(Border));
+            root.SetValue(Border.BackgroundProperty, new TemplateBindingExtension(BackgroundProperty));
+            root.SetValue(Border.BorderBrushProperty, System.Windows.Media.Brushes.Gray);
+            root.SetValue(Border.BorderThicknessProperty, new Thickness(1));
+            var panel = new FrameworkElementFactory(typeof(DockPanel));
+            var arrow = new FrameworkElementFactory(typeof(ToggleButton));
+            arrow.SetValue(DockPanel.DockProperty, Dock.Right);
+            arrow.SetValue(ContentProperty, "\u25BE");
+            arrow.SetValue(VisibilityProperty, new TemplateBindingExtension(DropDownIndicatorVisibilityProperty));
+            arrow.SetBinding(ToggleButton.IsCheckedProperty, new Binding(nameof(IsOpen)) { RelativeSource = RelativeSource.TemplatedParent, Mode = BindingMode.TwoWay });
+            panel.AppendChild(arrow);
+            var content = new FrameworkElementFactory(typeof(ContentPresenter));
+            content.SetValue(MarginProperty, new Thickness(6, 2, 6, 2));
+            content.SetValue(VerticalAlignmentProperty, VerticalAlignment.Center);
+            panel.AppendChild(content);
+            root.AppendChild(panel);
+            return new ControlTemplate(typeof(RadSplitButton)) { VisualTree = root };
+        }
     }
 }

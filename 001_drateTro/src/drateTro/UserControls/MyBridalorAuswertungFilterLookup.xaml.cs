@@ -21,7 +21,8 @@ namespace drateTro.UserControls
             "OnCancel", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(MyBridalorAuswertungFilterLookup));
 
         public static readonly DependencyProperty IsBezeichnungAnzeigenProperty = DependencyProperty.Register(
-            "IsBezeichnung", typeof(bool), typeof(MyBridalorAuswertungFilterLookup));
+            "IsBezeichnung", typeof(bool), typeof(MyBridalorAuswertungFilterLookup),
+            new PropertyMetadata(false, OnCaptionChange));
 
         public static readonly DependencyProperty ItemsProperty = DependencyProperty.Register(
             "Items", typeof(RadObservableCollection<DataLohnAuswertungEinstellungenFilterZeile>), typeof(MyBridalorAuswertungFilterLookup),

@@ -48,6 +48,19 @@ namespace drateTro.UserControls
         {
             BtnRoot.IsOpen = true;
         }
+
+        /// <summary>
+        /// Choosing an entry closes the drop-down and runs the entry's command; the choice is
+        /// cleared, so the same entry can be chosen again.
+        /// </summary>
+        private void RadListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            if (radListBox.SelectedItem is not SubAction subAction) return;
+            radListBox.SelectedItem = null;
+            BtnRoot.IsOpen = false;
+            if (subAction.Command != null && subAction.Command.CanExecute(null))
+                subAction.Command.Execute(null);
+        }
         
         #endregion Commands
 

@@ -45,8 +45,11 @@ namespace drateTro.UserControls
         }
 
 
+        /// <summary>
+        /// Each new value, set in code or through a binding, loads that archived file.
+        /// </summary>
         public static readonly DependencyProperty AblageFileLFdNrProperty =
-            DependencyProperty.Register("AblageFileLFdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0));
+            DependencyProperty.Register("AblageFileLFdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0, (d, e) => ((MySingleFileViewer)d).ShowAblageFile((int)e.NewValue)));
 
         public int AblageFileLfdNr
         {
@@ -54,31 +57,46 @@ namespace drateTro.UserControls
             get => (int)GetValue(AblageFileLFdNrProperty);
             set
             {
-                SetValue(AblageFileLFdNrProperty, value);
-                // This is the reverse of the document number setter: the document number is zeroed
-                // so the model loads the archived file.
-                _model.DmsDocumentInfoLfdNr = 0;
-                _model.AblageFileLfdNr = value;
-                _model.RefreshSeletectedItem();
-                CheckButtons();
+                // The same number set again loads the file again, since another source may be
+                // shown meanwhile.
+                if (AblageFileLfdNr == value) ShowAblageFile(value);
+                else SetValue(AblageFileLFdNrProperty, value);
             }
 }
 
+        private void ShowAblageFile(int ablageFileLfdNr)
+        {
+            // This is the reverse of the document number setter: the document number is zeroed
+            // so the model loads the archived file.
+            _model.DmsDocumentInfoLfdNr = 0;
+            _model.AblageFileLfdNr = ablageFileLfdNr;
+            _model.RefreshSeletectedItem();
+            CheckButtons();
+        }
+
+        /// <summary>
+        /// Each new stream, set in code or through a binding, is shown.
+        /// </summary>
         public static readonly DependencyProperty MyMemoryStreamProperty =
-            DependencyProperty.Register("MyMemoryStream", typeof(MemoryStream), typeof(MySingleFileViewer), new PropertyMetadata(null));
+            DependencyProperty.Register("MyMemoryStream", typeof(MemoryStream), typeof(MySingleFileViewer), new PropertyMetadata(null, (d, e) => ((MySingleFileViewer)d).ShowMemoryStream((MemoryStream)e.NewValue)));
         public MemoryStream MyMemoryStream
         {
             get => (MemoryStream)GetValue(MyMemoryStreamProperty);
             set
             {
-                SetValue(MyMemoryStreamProperty, value);
-                // Both archive numbers are cleared so the stream is the only source the model
-                // sees.
-                _model.DmsDocumentInfoLfdNr = 0;
-                _model.AblageFileLfdNr = 0;
-                _model.RefreshMemoryStream(value);
-                CheckButtons();
+                if (MyMemoryStream == value) ShowMemoryStream(value);
+                else SetValue(MyMemoryStreamProperty, value);
             }
+        }
+
+        private void ShowMemoryStream(MemoryStream ms)
+        {
+            // Both archive numbers are cleared so the stream is the only source the model
+            // sees.
+            _model.DmsDocumentInfoLfdNr = 0;
+            _model.AblageFileLfdNr = 0;
+            _model.RefreshMemoryStream(ms);
+            CheckButtons();
         }
 
 
@@ -94,8 +112,11 @@ namespace drateTro.UserControls
         public static readonly DependencyProperty IsSaveVisbileProperty =
             DependencyProperty.Register("IsSaveVisible", typeof(bool), typeof(MySingleFileViewer));
 
+        /// <summary>
+        /// A change is also raised as PropertyChanged of IsPrintVisible, the name the print button binds.
+        /// </summary>
         public static readonly DependencyProperty IsPrintVisbileProperty =
-    DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewer));
+    DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewer), new PropertyMetadata(false, (d, e) => ((MySingleFileViewer)d).OnPropertyChanged(nameof(IsPrintVisible))));
 
         public static readonly DependencyProperty IsMailVisbileProperty =
     DependencyProperty.Register("IsMailVisible", typeof(bool), typeof(MySingleFileViewer));

@@ -33,7 +33,10 @@ namespace drateTro.UserControls
             DependencyProperty.Register("IsSaveVisible", typeof(bool), typeof(MySingleFileViewerAUBeta));
 
         public static readonly DependencyProperty IsPrintVisbileProperty =
-            DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewerAUBeta));
+            DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewerAUBeta), new PropertyMetadata
+            {
+                PropertyChangedCallback = OnPrintChanged
+            });
 
         public static readonly DependencyProperty IsMailVisbileProperty =
             DependencyProperty.Register("IsMailVisible", typeof(bool), typeof(MySingleFileViewerAUBeta));
@@ -322,6 +325,15 @@ namespace drateTro.UserControls
         {
             if (sender is MySingleFileViewerAUBeta result)
                 result.OnPropertyChanged(nameof(result.IsRotateVisible));
+        }
+
+        /// <summary>
+        /// Raised under IsPrintVisible, the name the print button binds.
+        /// </summary>
+        public static void OnPrintChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (sender is MySingleFileViewerAUBeta result)
+                result.OnPropertyChanged(nameof(result.IsPrintVisible));
         }
 
         public RadObservableCollection<MySingleFileViewerAUBetaPreviewModel.Thumbnail> Thumbnails => _model?.Thumbnails;

@@ -28,7 +28,10 @@ public partial class MySingleFileViewerLohn: UserControl, INotifyPropertyChanged
 		DependencyProperty.Register("IsSaveVisible", typeof(bool), typeof(MySingleFileViewerLohn));
 	
 	public static readonly DependencyProperty IsPrintVisbileProperty =
-		DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewerLohn));
+		DependencyProperty.Register("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewerLohn), new()
+	{
+		PropertyChangedCallback = OnPrintChanged
+	});
 	
 	public static readonly DependencyProperty IsMailVisbileProperty =
 		DependencyProperty.Register("IsMailVisible", typeof(bool), typeof(MySingleFileViewerLohn));
@@ -349,6 +352,15 @@ public partial class MySingleFileViewerLohn: UserControl, INotifyPropertyChanged
     	var my = sender as MySingleFileViewerLohn;
     	
     	my?.OnPropertyChanged("IsRotateVisible");
+    }
+
+    /// <summary>
+    /// Raised under IsPrintVisible, the name the print button binds.
+    /// </summary>
+    public static void OnPrintChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e) {
+    	var my = sender as MySingleFileViewerLohn;
+    	
+    	my?.OnPropertyChanged("IsPrintVisible");
     }
     
     /// <summary>
