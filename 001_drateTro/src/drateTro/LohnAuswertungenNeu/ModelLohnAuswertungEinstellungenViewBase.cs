@@ -628,6 +628,7 @@ namespace drateTro.LohnAuswertungenNeu
         SelectedTemplate = selectedTemplate.Value;
 
         AuswertungLabel.Clear();
+        ParentPage?.CbTags.SelectedItems.Clear();
 
         // Combobox-Werte aus DB anzeigen
         foreach (var label in einstellungenBase.AuswertungLabel)
@@ -639,6 +640,7 @@ namespace drateTro.LohnAuswertungenNeu
           if (labelModel != null)
           {
             AuswertungLabel.Add(labelModel);
+            ParentPage?.CbTags.SelectedItems.Add(labelModel);
           }
         }
 

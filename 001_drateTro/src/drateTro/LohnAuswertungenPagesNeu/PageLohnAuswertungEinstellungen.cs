@@ -243,6 +243,15 @@ namespace drateTro.LohnAuswertungenPagesNeu
             }
         }
 
+        /// <summary>
+        /// The chosen tags are the box's selected items; the model keeps them in AuswertungLabel,
+        /// which the save stores.
+        /// </summary>
+        private void CbTags_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            Model?.AuswertungLabel.Replace(CbTags.SelectedItems.Cast<DataCombobox<MyGlobalEnums.eAuswertungLabel>>().ToList());
+        }
+
         private void btnSort1_Click(object sender, RoutedEventArgs e)
         {
             Model?.ToggleSort1();

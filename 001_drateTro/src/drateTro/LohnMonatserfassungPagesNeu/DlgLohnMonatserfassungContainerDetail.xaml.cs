@@ -40,7 +40,6 @@ namespace drateTro.LohnMonatserfassungPagesNeu
             this.Owner = Application.Current.MainWindow;
 
             _model = model;
-            this.DataContext = _model;
 
             _backgroundModel = _model;
             model.ParentPage = this;
@@ -50,6 +49,10 @@ namespace drateTro.LohnMonatserfassungPagesNeu
             // A fresh busy indicator not placed in the visual tree, so IsBusy can be queried
             // without a visible overlay.
             this._myBusyIndicator = new RadBusyIndicator();
+
+            // Set last: the previous/next buttons ask the model, which asks this window whether it
+            // is busy, as soon as they are bound.
+            this.DataContext = _model;
 
             this.Loaded += DlgLohnMonatserfassungContainerDetail_Loaded;
         }

@@ -103,6 +103,17 @@ namespace drateTro.LohnMonatserfassungPagesNeu
         }
 
         /// <summary>
+        /// The chosen employee is the one a container is created for.
+        /// </summary>
+        private void autoSuggestMitarbeiter_SuggestionChosen(object sender, Telerik.Windows.Controls.AutoSuggestBox.SuggestionChosenEventArgs e)
+        {
+            if (_model != null)
+            {
+                _model.SelectedMitarbeiter = e.Suggestion as DataMitarbeiter;
+            }
+        }
+
+        /// <summary>
         /// Shared by all five column lists. A container opens only when the double-click lands
         /// directly on a TextBlock whose DataContext is a container.
         /// </summary>
