@@ -54,6 +54,7 @@ namespace drateTro.LohnEinstellungenPages
          {
             _model.SaveKategorie(dataKategorie);
          }
+         _model.CheckButtons();
       }
 
 
