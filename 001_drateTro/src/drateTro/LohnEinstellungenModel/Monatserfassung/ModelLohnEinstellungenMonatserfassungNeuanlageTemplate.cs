@@ -42,7 +42,7 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung {
     public RadObservableCollection<DataComboboxAuswahl<string>> TableKostenstellen { get; set; }
     public RadObservableCollection<DataComboboxAuswahl<string>> TableAbteilungsnummer { get; set; }
     public RadObservableCollection<DataComboboxAuswahl<int>> TableMitarbeitergruppennummer { get; set; }
-    public RadObservableCollection<DataComboboxAuswahl<int>> TableGefahrtarifstellen { get; set; }
+    public RadObservableCollection<DataComboboxAuswahl<string>> TableGefahrtarifstellen { get; set; }
     public RadObservableCollection<DataCombobox<DataLohnMandantMitarbeiterStamm.eZahlungsform>> TableZahlungsform { get; set; }
     public RadObservableCollection<DataComboboxAuswahl<int>> TableHoechsterSchulabschluss { get; set; }
     public RadObservableCollection<DataComboboxAuswahl<int>> TableHoechsterAusbildungsabschluss { get; set; }
@@ -72,7 +72,7 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung {
       TableAbteilungsnummer = new RadObservableCollection<DataComboboxAuswahl<string>>();
       TableMitarbeitergruppennummer = new RadObservableCollection<DataComboboxAuswahl<int>>();
       TableKrankenkassen = new RadObservableCollection<DataComboboxAuswahl<int>>();
-      TableGefahrtarifstellen = new RadObservableCollection<DataComboboxAuswahl<int>>();
+      TableGefahrtarifstellen = new RadObservableCollection<DataComboboxAuswahl<string>>();
       TableHoechsterAusbildungsabschluss = new RadObservableCollection<DataComboboxAuswahl<int>>();
       TableHoechsterSchulabschluss = new RadObservableCollection<DataComboboxAuswahl<int>>();
       // Payment forms come from a static list on the staff master type, so this table is filled
@@ -120,7 +120,7 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung {
         TableAbteilungsnummer.Replace(_result?.MandantMitarbeiterStammClient?.ListeAbteilung);
         TableMitarbeitergruppennummer.Replace(_result?.MandantMitarbeiterStammClient?.ListeMitarbeitergruppe);
         TableKrankenkassen.Replace(_result?.MandantMitarbeiterStammClient?.ListeKrankenkasse);
-        TableGefahrtarifstellen.Replace(_result?.MandantMitarbeiterStammClient?.ListeGefahrtarifstellen);
+        TableGefahrtarifstellen.Replace(_result?.MandantMitarbeiterStammClient?.ListeGefahrtarifstellen2);
         TableHoechsterSchulabschluss.Replace(_result?.MandantMitarbeiterStammClient?.ListeSchulabschluss);
         TableHoechsterAusbildungsabschluss.Replace(_result?.MandantMitarbeiterStammClient?.ListeAusbildungsabschluss);
         TableBetriebsstaetten.Replace(_result?.MandantMitarbeiterStammClient?.ListeBeschaeftigungsbetrieb);
