@@ -95,24 +95,6 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             }
             if (action == MyPageBackgroundWorker.eAction.RefreshDetails)
             {
-                // The account-type and key-group combo boxes are cleared before the new
-                // connection's data is loaded, so a selection from the previously shown connection
-                // is not carried over.
-                Parent.CbAusfallschluesselgruppe.SelectedItem = null;
-
-                Parent.CbTypes1.SelectedItem = null;
-                Parent.CbTypes2.SelectedItem = null;
-                Parent.CbTypes3.SelectedItem = null;
-                Parent.CbTypes4.SelectedItem = null;
-                Parent.CbTypes5.SelectedItem = null;
-                Parent.CbTypes6.SelectedItem = null;
-                Parent.CbTypes7.SelectedItem = null;
-                Parent.CbTypes8.SelectedItem = null;
-                Parent.CbTypes9.SelectedItem = null;
-                Parent.CbTypes10.SelectedItem = null;
-                Parent.CbTypes11.SelectedItem = null;
-                Parent.CbTypes12.SelectedItem = null;
-
                 TableFeldMappings.Replace(_result?.BridalorIntegrationPlandayFeld);
                 TableFelderBridalor.Replace(_result?.LohnAuswertungEinstellungenMitarbeiterlisteMaui?.AuswertungFelder);
                 // Unlike the lines around it, this one has no null-conditional access on _result,
