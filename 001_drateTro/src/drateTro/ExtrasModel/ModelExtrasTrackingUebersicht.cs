@@ -80,9 +80,7 @@ public class ModelExtrasTrackingUebersicht : BindableBase, IMyExtrasModel
                 _tableTrackingCurrentUsers.AddRange(result.ExtrasCurrentUsers);
                 _tableTrackingLastSessions.AddRange(result.ExtrasTrackingLastSessions);
                 _tableTrackingZeitreihe.AddRange(result.ExtrasUsersZeitreihe);
-                // Written to the field directly, so SetProperty is bypassed and no change
-                // notification is raised here.
-                _isLohnUndGehaltStammdatenserverAktiv = result.IsLohnUndGehaltStammdatenserverAktiv;
+                IsLohnUndGehaltStammdatenserverAktiv = result.IsLohnUndGehaltStammdatenserverAktiv;
             }
         }
     }

@@ -42,7 +42,8 @@ namespace drateTro.ExtrasPages
             // ItemsSource can only be set after InitializeComponent, because the named controls
             // exist only from then on.
             this.GridSessions.ItemsSource = _model.TableTrackingLastSessions;
-            // No Zeitraum is selected here, so ChangeZeitraum runs only after the user picks one.
+            // The bound Zeitraum selects its entry here; ChangeZeitraum runs only for a choice made
+            // after the page is loaded.
             this.CbZeitraum.ItemsSource = _model.TableZeitraeume;
 
             
@@ -102,6 +103,7 @@ namespace drateTro.ExtrasPages
         private void CbZeitraum_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Selektierten Zeitraum setzen
+            if (!IsLoaded) return;
             foreach (DataCombobox<int> container in e.AddedItems)
             {
                 // A single-select ComboBox adds at most one item. When the selection is cleared

@@ -34,11 +34,11 @@ namespace drateTro.FibuAuswertungenPages
             base._backgroundModel = this._model;
             this.InitializeComponent();
             this._model.Parent = this;
+            this.DataContext = this._model;
             // Date handlers are attached after InitializeComponent, because the pickers only exist
-            // then.
+            // then, and after the DataContext, so the first bound dates save nothing.
             this.DateVon.SelectionChanged += OnDateChanged;
             this.DateBis.SelectionChanged += OnDateChanged;
-            this.DataContext = this._model;
             // Spider-aligned smart labels keep pie labels readable when many small slices sit side
             // by side.
             this.ChartPie.SmartLabelsStrategy = new PieChartSmartLabelsStrategy

@@ -134,9 +134,10 @@ namespace drateTro.FibuModel {
         #region Events/Commands
 
         public void OnDateChanged(object item) {
-            // Read-only receipts keep their period. The local value is changed before the server
-            // call and is not rolled back if the call fails.
-            if (AktBeleg != null && !AktBeleg.IsReadOnly) {
+            // Read-only receipts keep their period, and the period shown for a receipt is not sent
+            // again. The local value is changed before the server call and is not rolled back if
+            // the call fails.
+            if (AktBeleg != null && !AktBeleg.IsReadOnly && AktBeleg.Periode != (DateTime)item) {
                 AktBeleg.Periode = (DateTime)item;
                 var myReq = new DmsRequest {
                     DmsDocumentInfoId = AktBeleg.Id,

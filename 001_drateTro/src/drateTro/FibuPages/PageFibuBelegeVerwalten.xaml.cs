@@ -88,7 +88,9 @@ namespace drateTro.FibuPages
     /// <param name="e"></param>
     void OnPeriodeChanged (object sender, SelectionChangedEventArgs e)
     {
-      // Any change to the from or to date clears the list and reloads it with the current filter.
+      // Any change to the from or to date clears the list and reloads it with the current filter;
+      // the dates the binding shows before the page is loaded start no reload.
+      if (!IsLoaded) return;
       _model.Clear ();
       RefreshData (MyBackgroundWorkerPage.eAction.Verarbeiten1);
     }

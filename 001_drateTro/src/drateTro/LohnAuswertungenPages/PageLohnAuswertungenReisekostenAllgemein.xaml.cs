@@ -23,6 +23,8 @@ namespace drateTro.LohnAuswertungenPages
             // The model gets a back reference to the page before the DataContext is set.
             _model.ParentPage = this;
             this.DataContext = _model;
+            // The employees of the company, those who have left among them; no choice means all.
+            CbMitarbeiter.ItemsSource = drateTro.Session.MySession.GetListeMitarbeiter(isAlleAusgeschiedeneMitarbeiterAnzeigen: true);
 
             this.Loaded += PageLohnAuswertungenReisekostenAllgemein_Loaded;
         }

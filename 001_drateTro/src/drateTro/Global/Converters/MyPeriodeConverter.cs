@@ -5,12 +5,15 @@ using System.Windows.Data;
 namespace drateTro.Global.Converters
 {
     /// <summary>
-    /// Shows a period held as yyyyMM (e.g. 202403) as MM/yyyy; 0 shows as empty.
+    /// Shows a period held as yyyyMM (e.g. 202403) or as a date as MM/yyyy; 0 and DateTime.MinValue
+    /// show as empty.
     /// </summary>
     public class MyPeriodeConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value is DateTime datum)
+                return datum == DateTime.MinValue ? "" : string.Format("{0:00}/{1:0000}", datum.Month, datum.Year);
             if (value == null || !int.TryParse(value.ToString(), out int periode) || periode <= 0)
                 return "";
             if (periode < 100)
