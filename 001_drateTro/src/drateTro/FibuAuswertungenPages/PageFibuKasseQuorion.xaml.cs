@@ -34,11 +34,11 @@ namespace drateTro.FibuAuswertungenPages
             base._backgroundModel = this._model;
             this.InitializeComponent();
             this._model.Parent = this;
-            this.DataContext = this._model;
             // Date handlers are attached after InitializeComponent, because the pickers only exist
-            // then, and after the DataContext, so the first bound dates save nothing.
+            // then.
             this.DateVon.SelectionChanged += OnDateChanged;
             this.DateBis.SelectionChanged += OnDateChanged;
+            this.DataContext = this._model;
             // Spider-aligned smart labels keep pie labels readable when many small slices sit side
             // by side.
             this.ChartPie.SmartLabelsStrategy = new PieChartSmartLabelsStrategy
@@ -104,7 +104,9 @@ namespace drateTro.FibuAuswertungenPages
 
         private void OnDateChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // The settings are saved before the refresh, so the reload uses the new period.
+            // The settings are saved before the refresh, so the reload uses the new period; dates
+            // that the binding shows while the settings are still being loaded save nothing.
+            if (!this.IsLoaded) return;
             this.EinstellungenSpeichern();
             this.OnRefreshPage();
         }

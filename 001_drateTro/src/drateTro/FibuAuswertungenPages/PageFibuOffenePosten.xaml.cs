@@ -111,6 +111,8 @@ namespace drateTro.FibuAuswertungenPages
         ///////////////////////////////////////////////////////////////////////////////////
         void OnDateChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Dates that the binding shows while the settings are still being loaded save nothing.
+            if (!IsLoaded) return;
             EinstellungenSpeichern();
 
             RefreshData(MyPageBackgroundWorker.eAction.RefreshAuswertungen);

@@ -107,7 +107,9 @@ namespace drateTro.FibuAuswertungenPages
 
         private void OnDateChanged(object sender, SelectionChangedEventArgs e)
         {
-            // The chosen month is saved before reloading so the refresh runs with the new period.
+            // The chosen month is saved before reloading so the refresh runs with the new period;
+            // dates that the binding shows while the settings are still being loaded save nothing.
+            if (!IsLoaded) return;
             EinstellungenSpeichern();
             OnRefreshPage();
         }

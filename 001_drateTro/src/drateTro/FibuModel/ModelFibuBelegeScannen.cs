@@ -384,6 +384,9 @@ namespace drateTro.FibuModel {
         public bool IsNotizfeld {
             get { return AnzSeiten > 0 && AktSeite > 0; }
         }
+        public bool IsScanEnabled {
+            get { return true; }
+        }
         public bool IsOpenFolder {
             get { return true; }
         }
