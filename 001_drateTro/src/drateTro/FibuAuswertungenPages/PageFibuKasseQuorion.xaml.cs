@@ -104,7 +104,9 @@ namespace drateTro.FibuAuswertungenPages
 
         private void OnDateChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // The settings are saved before the refresh, so the reload uses the new period.
+            // The settings are saved before the refresh, so the reload uses the new period; dates
+            // that the binding shows while the settings are still being loaded save nothing.
+            if (!this.IsLoaded) return;
             this.EinstellungenSpeichern();
             this.OnRefreshPage();
         }
