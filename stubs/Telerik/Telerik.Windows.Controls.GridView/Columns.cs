@@ -127,19 +127,39 @@ namespace Telerik.Windows.Controls
         Descending
     }
 
-    /// <summary>A grid column; the cell content comes from CellTemplate, CellTemplateSelector or CreateCellElement.</summary>
-    public partial class GridViewColumn : DataGridColumn
+    /// <summary>
+    /// A grid column, a content element as Telerik's: it takes the grid's DataContext and raises its routed events
+    /// on to the grid. The grid shows it through a DataGridColumn of its own (Host) that hands the cells, the edit
+    /// cells, header, width, visibility and sorting to the column; the cell content comes from CellTemplate,
+    /// CellTemplateSelector or CreateCellElement.
+    /// </summary>
+    public partial class GridViewColumn : FrameworkContentElement
     {
-        public static new readonly DependencyProperty WidthProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register(
+            nameof(Header), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).Host.Header = e.NewValue));
+
+        public static readonly DependencyProperty WidthProperty = DependencyProperty.Register(
             nameof(Width), typeof(GridViewLength), typeof(GridViewColumn),
-            new PropertyMetadata(GridViewLength.Auto, (d, e) => ((DataGridColumn)d).Width = (GridViewLength)e.NewValue));
+            new PropertyMetadata(GridViewLength.Auto, (d, e) => ((GridViewColumn)d).Host.Width = (GridViewLength)e.NewValue));
+
+        public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register(
+            nameof(MinWidth), typeof(double), typeof(GridViewColumn), new PropertyMetadata(20d, (d, e) => ((GridViewColumn)d).Host.MinWidth = (double)e.NewValue));
+
+        public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(
+            nameof(IsReadOnly), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(false, (d, e) => ((GridViewColumn)d).Host.IsReadOnly = (bool)e.NewValue));
+
+        public static readonly DependencyProperty SortMemberPathProperty = DependencyProperty.Register(
+            nameof(SortMemberPath), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).Host.SortMemberPath = (string)e.NewValue));
+
+        public static readonly DependencyProperty CellStyleProperty = DependencyProperty.Register(
+            nameof(CellStyle), typeof(Style), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).Host.CellStyle = (Style)e.NewValue));
 
         public static readonly DependencyProperty UniqueNameProperty = DependencyProperty.Register(
             nameof(UniqueName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null));
 
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register(
             nameof(IsVisible), typeof(bool), typeof(GridViewColumn),
-            new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed));
+            new PropertyMetadata(true, (d, e) => ((GridViewColumn)d).Host.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed));
 
         public static readonly DependencyProperty IsFilterableProperty = DependencyProperty.Register(
             nameof(IsFilterable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
@@ -148,16 +168,16 @@ namespace Telerik.Windows.Controls
             nameof(IsGroupable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
 
         public static readonly DependencyProperty IsResizableProperty = DependencyProperty.Register(
-            nameof(IsResizable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).CanUserResize = (bool)e.NewValue));
+            nameof(IsResizable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((GridViewColumn)d).Host.CanUserResize = (bool)e.NewValue));
 
         public static readonly DependencyProperty IsSortableProperty = DependencyProperty.Register(
-            nameof(IsSortable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((DataGridColumn)d).CanUserSort = (bool)e.NewValue));
+            nameof(IsSortable), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true, (d, e) => ((GridViewColumn)d).Host.CanUserSort = (bool)e.NewValue));
 
         public static readonly DependencyProperty SortingStateProperty = DependencyProperty.Register(
             nameof(SortingState), typeof(SortingState), typeof(GridViewColumn), new PropertyMetadata(SortingState.None, (d, e) =>
             {
                 var state = (SortingState)e.NewValue;
-                ((DataGridColumn)d).SortDirection = state == SortingState.None ? (ListSortDirection?)null
+                ((GridViewColumn)d).Host.SortDirection = state == SortingState.None ? (ListSortDirection?)null
                     : state == SortingState.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending;
             }));
 
@@ -179,9 +199,6 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty ColumnGroupNameProperty = DependencyProperty.Register(
             nameof(ColumnGroupName), typeof(string), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).DataControl?.UpdateColumnGroups()));
 
-        public static readonly DependencyProperty ShowDistinctFiltersProperty = DependencyProperty.Register(
-            nameof(ShowDistinctFilters), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
-
         public static readonly DependencyProperty HeaderTextAlignmentProperty = DependencyProperty.Register(
             nameof(HeaderTextAlignment), typeof(TextAlignment), typeof(GridViewColumn), new PropertyMetadata(TextAlignment.Left));
 
@@ -191,31 +208,60 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty CellStyleSelectorProperty = DependencyProperty.Register(
             nameof(CellStyleSelector), typeof(StyleSelector), typeof(GridViewColumn), new PropertyMetadata(null));
 
-        public static readonly DependencyProperty TagProperty = DependencyProperty.Register(
-            nameof(Tag), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null));
-
         public static readonly DependencyProperty EditTriggersProperty = DependencyProperty.Register(
             nameof(EditTriggers), typeof(GridViewEditTriggers), typeof(GridViewColumn), new PropertyMetadata(GridViewEditTriggers.Default));
-
-        public static readonly DependencyProperty IsEnabledProperty = DependencyProperty.Register(
-            nameof(IsEnabled), typeof(bool), typeof(GridViewColumn), new PropertyMetadata(true));
 
         public static readonly DependencyProperty HeaderCellStyleProperty = DependencyProperty.Register(
             nameof(HeaderCellStyle), typeof(Style), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).UpdateHeaderStyle()));
 
-        public static readonly DependencyProperty ToolTipProperty = DependencyProperty.Register(
-            nameof(ToolTip), typeof(object), typeof(GridViewColumn), new PropertyMetadata(null, (d, e) => ((GridViewColumn)d).UpdateHeaderStyle()));
-
         private readonly AggregateFunctionCollection aggregateFunctions = new AggregateFunctionCollection();
         private GridViewColumnGroup columnGroup;
         private bool showsGroupHeader;
-        private readonly System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>> handlers = new System.Collections.Generic.Dictionary<RoutedEvent, System.Collections.Generic.List<Delegate>>();
+
+        public GridViewColumn()
+        {
+            Host = new ColumnHost(this);
+        }
+
+        /// <summary>The DataGridColumn through which the grid shows this column.</summary>
+        internal ColumnHost Host { get; }
+
+        public object Header
+        {
+            get => GetValue(HeaderProperty);
+            set => SetValue(HeaderProperty, value);
+        }
 
         [TypeConverter(typeof(GridViewLengthConverter))]
-        public new GridViewLength Width
+        public GridViewLength Width
         {
             get => (GridViewLength)GetValue(WidthProperty);
             set => SetValue(WidthProperty, value);
+        }
+
+        public double MinWidth
+        {
+            get => (double)GetValue(MinWidthProperty);
+            set => SetValue(MinWidthProperty, value);
+        }
+
+        public bool IsReadOnly
+        {
+            get => (bool)GetValue(IsReadOnlyProperty);
+            set => SetValue(IsReadOnlyProperty, value);
+        }
+
+        public string SortMemberPath
+        {
+            get => (string)GetValue(SortMemberPathProperty);
+            set => SetValue(SortMemberPathProperty, value);
+        }
+
+        /// <summary>Style of the column's cells.</summary>
+        public Style CellStyle
+        {
+            get => (Style)GetValue(CellStyleProperty);
+            set => SetValue(CellStyleProperty, value);
         }
 
         public string UniqueName
@@ -296,12 +342,6 @@ namespace Telerik.Windows.Controls
             set => SetValue(ColumnGroupNameProperty, value);
         }
 
-        public bool ShowDistinctFilters
-        {
-            get => (bool)GetValue(ShowDistinctFiltersProperty);
-            set => SetValue(ShowDistinctFiltersProperty, value);
-        }
-
         public TextAlignment HeaderTextAlignment
         {
             get => (TextAlignment)GetValue(HeaderTextAlignmentProperty);
@@ -321,12 +361,6 @@ namespace Telerik.Windows.Controls
             set => SetValue(CellStyleSelectorProperty, value);
         }
 
-        public object Tag
-        {
-            get => GetValue(TagProperty);
-            set => SetValue(TagProperty, value);
-        }
-
         /// <summary>How the user starts editing a cell of the column; None keeps the cells from entering edit mode.</summary>
         public GridViewEditTriggers EditTriggers
         {
@@ -339,13 +373,6 @@ namespace Telerik.Windows.Controls
         {
             get => (Style)GetValue(HeaderCellStyleProperty);
             set => SetValue(HeaderCellStyleProperty, value);
-        }
-
-        /// <summary>Tooltip of the column's header cell.</summary>
-        public object ToolTip
-        {
-            get => GetValue(ToolTipProperty);
-            set => SetValue(ToolTipProperty, value);
         }
 
         /// <summary>The header shows HeaderCellStyle, with the ToolTip added on top when one is set, and the column group's header above it.</summary>
@@ -363,7 +390,14 @@ namespace Telerik.Windows.Controls
                 grouped.Setters.Add(new Setter(Control.TemplateProperty, CreateGroupedHeaderTemplate(showsGroupHeader ? columnGroup : null)));
                 style = grouped;
             }
-            HeaderStyle = style;
+            Host.HeaderStyle = style;
+        }
+
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == ToolTipProperty)
+                UpdateHeaderStyle();
         }
 
         /// <summary>Puts the column under a column group; the first column of a run of the group shows the group's header.</summary>
@@ -462,86 +496,11 @@ namespace Telerik.Windows.Controls
             }
         }
 
-        /// <summary>Points the column's bindings that name no source at the DataContext of the grid.</summary>
-        internal void TakeDataContextOf(FrameworkElement grid)
-        {
-            var found = new System.Collections.Generic.List<(DependencyProperty Property, Binding Binding)>();
-            var values = GetLocalValueEnumerator();
-            while (values.MoveNext())
-            {
-                if (values.Current.Value is BindingExpression expression && expression.ParentBinding.Source == null
-                    && expression.ParentBinding.RelativeSource == null && expression.ParentBinding.ElementName == null)
-                    found.Add((values.Current.Property, expression.ParentBinding));
-            }
-            foreach (var (property, binding) in found)
-            {
-                var path = binding.Path == null || string.IsNullOrEmpty(binding.Path.Path) || binding.Path.Path == "." ? "DataContext" : "DataContext." + binding.Path.Path;
-                BindingOperations.SetBinding(this, property, new Binding
-                {
-                    Path = new PropertyPath(path, binding.Path?.PathParameters.ToArray() ?? new object[0]),
-                    Source = grid,
-                    Mode = binding.Mode,
-                    Converter = binding.Converter,
-                    ConverterParameter = binding.ConverterParameter,
-                    ConverterCulture = binding.ConverterCulture,
-                    StringFormat = binding.StringFormat,
-                    FallbackValue = binding.FallbackValue,
-                    TargetNullValue = binding.TargetNullValue,
-                    UpdateSourceTrigger = binding.UpdateSourceTrigger,
-                });
-            }
-        }
-
-        public bool IsEnabled
-        {
-            get => (bool)GetValue(IsEnabledProperty);
-            set => SetValue(IsEnabledProperty, value);
-        }
-
-        public void AddHandler(RoutedEvent routedEvent, Delegate handler)
-        {
-            if (routedEvent == null || handler == null)
-                return;
-            if (!handlers.TryGetValue(routedEvent, out var list))
-                handlers[routedEvent] = list = new System.Collections.Generic.List<Delegate>();
-            list.Add(handler);
-        }
-
-        public void RemoveHandler(RoutedEvent routedEvent, Delegate handler)
-        {
-            if (routedEvent != null && handlers.TryGetValue(routedEvent, out var list))
-                list.Remove(handler);
-        }
-
-        /// <summary>Calls the column's handlers of the event, then lets a bubbling event go on from the grid.</summary>
-        public void RaiseEvent(RoutedEventArgs e)
-        {
-            if (e.Source == null)
-                e.Source = this;
-            if (handlers.TryGetValue(e.RoutedEvent, out var list))
-            {
-                foreach (var handler in list.ToArray())
-                {
-                    handler.DynamicInvoke(this, e);
-                    if (e.Handled)
-                        return;
-                }
-            }
-            if (e.RoutedEvent.RoutingStrategy == RoutingStrategy.Bubble && DataGridOwner != null)
-                DataGridOwner.RaiseEvent(e);
-        }
-
-        public object FindResource(object resourceKey)
-            => TryFindResource(resourceKey) ?? throw new ResourceReferenceKeyNotFoundException("Resource not found: " + resourceKey, resourceKey);
-
-        public object TryFindResource(object resourceKey)
-            => DataGridOwner?.TryFindResource(resourceKey) ?? Application.Current?.TryFindResource(resourceKey);
-
         /// <summary>The aggregates shown in the column footer and the group footers.</summary>
         public AggregateFunctionCollection AggregateFunctions => aggregateFunctions;
 
         /// <summary>The grid that shows this column.</summary>
-        public GridViewDataControl DataControl => DataGridOwner as GridViewDataControl;
+        public GridViewDataControl DataControl => Host.Owner as GridViewDataControl;
 
         /// <summary>The dependency property of the cell element that carries the bound value.</summary>
         public DependencyProperty BindingTarget { get; set; }
@@ -564,7 +523,7 @@ namespace Telerik.Windows.Controls
             return editor is DependencyObject d && BindingTarget != null ? d.GetValue(BindingTarget) : null;
         }
 
-        protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
+        private FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
         {
             var cellStyle = CellStyleSelector?.SelectStyle(dataItem, cell);
             if (cellStyle != null)
@@ -578,14 +537,14 @@ namespace Telerik.Windows.Controls
             return element;
         }
 
-        protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
+        private FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem)
         {
             if (CellEditTemplate != null)
                 return new ContentPresenter { Content = dataItem, ContentTemplate = CellEditTemplate };
             return CreateCellEditElement(cell as GridViewCell, dataItem);
         }
 
-        protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs)
+        private object PrepareCellForEdit(FrameworkElement editingElement)
         {
             if (editingElement is TextBox textBox)
             {
@@ -600,12 +559,36 @@ namespace Telerik.Windows.Controls
             return GetNewValueFromEditor(editingElement);
         }
 
-        protected override bool CommitCellEdit(FrameworkElement editingElement)
+        private static bool CommitCellEdit(FrameworkElement editingElement)
         {
             foreach (var expression in BindingOperations.GetSourceUpdatingBindings(editingElement))
                 expression.UpdateSource();
             return true;
         }
+
+        /// <summary>The grid's column of a GridViewColumn: it builds its cells through the GridViewColumn.</summary>
+        internal sealed class ColumnHost : DataGridColumn
+        {
+            public ColumnHost(GridViewColumn column)
+            {
+                Column = column;
+            }
+
+            public GridViewColumn Column { get; }
+
+            public DataGrid Owner => DataGridOwner;
+
+            protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem) => Column.GenerateElement(cell, dataItem);
+
+            protected override FrameworkElement GenerateEditingElement(DataGridCell cell, object dataItem) => Column.GenerateEditingElement(cell, dataItem);
+
+            protected override object PrepareCellForEdit(FrameworkElement editingElement, RoutedEventArgs editingEventArgs) => Column.PrepareCellForEdit(editingElement);
+
+            protected override bool CommitCellEdit(FrameworkElement editingElement) => GridViewColumn.CommitCellEdit(editingElement);
+        }
+
+        /// <summary>The GridViewColumn that a column of the grid shows.</summary>
+        internal static GridViewColumn Of(DataGridColumn column) => (column as ColumnHost)?.Column;
     }
 
     /// <summary>A column bound to one member of the row item through DataMemberBinding.</summary>

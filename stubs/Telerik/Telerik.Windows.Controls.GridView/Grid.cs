@@ -99,6 +99,7 @@ namespace Telerik.Windows.Controls.GridView
         private readonly System.Collections.ObjectModel.ObservableCollection<GridViewColumnGroup> columnGroups = new System.Collections.ObjectModel.ObservableCollection<GridViewColumnGroup>();
         private DataItemCollection items;
         private bool syncingColumns;
+        private readonly List<GridViewColumn> childColumns = new List<GridViewColumn>();
         private readonly System.Collections.ObjectModel.ObservableCollection<object> selectedItems = new System.Collections.ObjectModel.ObservableCollection<object>();
         private bool syncingSelection;
         private object lastCurrentItem;
@@ -165,7 +166,7 @@ namespace Telerik.Windows.Controls.GridView
             base.BeginningEdit += Base_BeginningEdit;
             base.CellEditEnding += Base_CellEditEnding;
             base.RowEditEnding += Base_RowEditEnding;
-            base.PreparingCellForEdit += (s, e) => PreparingCellForEdit?.Invoke(this, new GridViewPreparingCellForEditEventArgs(null, e.Column as GridViewColumn, e.Row as GridViewRow, e.EditingElement));
+            base.PreparingCellForEdit += (s, e) => PreparingCellForEdit?.Invoke(this, new GridViewPreparingCellForEditEventArgs(null, GridViewColumn.Of(e.Column), e.Row as GridViewRow, e.EditingElement));
             base.LoadingRow += (s, e) =>
             {
                 if (AlternateRowStyle != null && RowStyleSelector == null)
@@ -174,7 +175,7 @@ namespace Telerik.Windows.Controls.GridView
             };
             base.CurrentCellChanged += (s, e) =>
             {
-                var cell = new GridViewCellInfo(CurrentCell.Item, CurrentCell.Column as GridViewColumn);
+                var cell = new GridViewCellInfo(CurrentCell.Item, GridViewColumn.Of(CurrentCell.Column));
                 CurrentCellInfoChanged?.Invoke(this, new GridViewCurrentCellInfoChangedEventArgs(null, lastCurrentCell, cell));
                 lastCurrentCell = cell;
             };
@@ -302,8 +303,8 @@ namespace Telerik.Windows.Controls.GridView
 
         public GridViewCellInfo CurrentCellInfo
         {
-            get => new GridViewCellInfo(CurrentCell.Item, CurrentCell.Column as GridViewColumn);
-            set => CurrentCell = value == null || value.Column == null ? new DataGridCellInfo() : new DataGridCellInfo(value.Item, value.Column);
+            get => new GridViewCellInfo(CurrentCell.Item, GridViewColumn.Of(CurrentCell.Column));
+            set => CurrentCell = value == null || value.Column == null ? new DataGridCellInfo() : new DataGridCellInfo(value.Item, value.Column.Host);
         }
 
         /// <summary>The selected items; adding or removing items here selects or unselects their rows.</summary>
@@ -368,7 +369,7 @@ namespace Telerik.Windows.Controls.GridView
 
         public void ScrollIntoViewAsync(object item, GridViewColumn column, Action<FrameworkElement> scrollFinishedCallback)
         {
-            ScrollIntoView(item, column);
+            ScrollIntoView(item, column?.Host);
             Dispatcher.BeginInvoke(new Action(() => scrollFinishedCallback?.Invoke(ItemContainerGenerator.ContainerFromItem(item) as FrameworkElement)), DispatcherPriority.Loaded);
         }
 
@@ -515,7 +516,7 @@ namespace Telerik.Windows.Controls.GridView
         protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
         {
             base.OnAutoGeneratingColumn(e);
-            if (e.Cancel || e.Column is GridViewColumn)
+            if (e.Cancel || e.Column is GridViewColumn.ColumnHost)
                 return;
             var column = e.PropertyType == typeof(bool) || e.PropertyType == typeof(bool?)
                 ? (GridViewBoundColumnBase)new GridViewCheckBoxColumn()
@@ -524,12 +525,12 @@ namespace Telerik.Windows.Controls.GridView
             column.UniqueName = e.PropertyName;
             column.DataMemberBinding = new Binding(e.PropertyName);
             column.IsReadOnly = e.Column.IsReadOnly;
-            e.Column = column;
+            e.Column = column.Host;
         }
 
         private void Base_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
-            if (e.Column is GridViewColumn column && (column.EditTriggers == GridViewEditTriggers.None || !column.IsEnabled))
+            if (GridViewColumn.Of(e.Column)?.EditTriggers == GridViewEditTriggers.None)
             {
                 e.Cancel = true;
                 return;
@@ -569,7 +570,7 @@ namespace Telerik.Windows.Controls.GridView
                 DispatcherPriority.DataBind);
         }
 
-        private static GridViewCellInfo ToCellInfo(DataGridCellInfo info) => new GridViewCellInfo(info.Item, info.Column as GridViewColumn);
+        private static GridViewCellInfo ToCellInfo(DataGridCellInfo info) => new GridViewCellInfo(info.Item, GridViewColumn.Of(info.Column));
 
         private void UpdateHeaders()
         {
@@ -581,10 +582,31 @@ namespace Telerik.Windows.Controls.GridView
             HeadersVisibility = headers;
         }
 
+        /// <summary>The columns are logical children of the grid, so they take its DataContext and their events go on from it.</summary>
+        protected override IEnumerator LogicalChildren
+        {
+            get
+            {
+                var children = base.LogicalChildren;
+                while (children != null && children.MoveNext())
+                    yield return children.Current;
+                foreach (var column in childColumns)
+                    yield return column;
+            }
+        }
+
         private void OwnColumns_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            foreach (var column in e.NewItems?.OfType<GridViewColumn>() ?? Enumerable.Empty<GridViewColumn>())
-                column.TakeDataContextOf(this);
+            foreach (var column in childColumns.Except(columns).ToList())
+            {
+                childColumns.Remove(column);
+                RemoveLogicalChild(column);
+            }
+            foreach (var column in columns.Where(c => c.Parent == null))
+            {
+                childColumns.Add(column);
+                AddLogicalChild(column);
+            }
             UpdateColumnGroups();
             if (syncingColumns)
                 return;
@@ -593,7 +615,7 @@ namespace Telerik.Windows.Controls.GridView
             {
                 base.Columns.Clear();
                 foreach (var column in columns)
-                    base.Columns.Add(column);
+                    base.Columns.Add(column.Host);
             }
             finally
             {
@@ -609,8 +631,8 @@ namespace Telerik.Windows.Controls.GridView
             try
             {
                 columns.Clear();
-                foreach (var column in base.Columns.OfType<GridViewColumn>())
-                    columns.Add(column);
+                foreach (var column in base.Columns.OfType<GridViewColumn.ColumnHost>())
+                    columns.Add(column.Column);
             }
             finally
             {

@@ -298,7 +298,7 @@ namespace Telerik.Windows.Controls.GridView
             VerticalContentAlignmentProperty.OverrideMetadata(typeof(GridViewCell), new FrameworkPropertyMetadata(VerticalAlignment.Center));
         }
 
-        public new GridViewColumn Column => base.Column as GridViewColumn;
+        public new GridViewColumn Column => GridViewColumn.Of(base.Column);
 
         public GridViewRow ParentRow => this.ParentOfType<GridViewRow>();
 

@@ -20,7 +20,7 @@ namespace drateTro.TelerikExtensions
          /// The event is registered with GridViewFunktionsmatrixColumn as owner type, not with this
          /// class.
          /// </summary>
-         public static readonly RoutedEvent ClickSelectEvent = EventManager.RegisterRoutedEvent("SelectItem", RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(GridViewFunktionsmatrixColumn));
+         public static readonly RoutedEvent ClickSelectEvent = EventManager.RegisterRoutedEvent("SelectItem", RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(GridViewGfosMatrixColumn));
 
         public override FrameworkElement CreateCellElement(Telerik.Windows.Controls.GridView.GridViewCell cell, object dataItem)
         {
