@@ -1,10 +1,9 @@
-// Stand-in for Telerik UI for WPF: grid columns on the WPF DataGridColumn; cells are built by CreateCellElement.
+// Stand-in for Telerik UI for WPF: grid columns are content elements that the grid shows through a DataGridColumn of its own; cells are built by CreateCellElement.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -597,9 +596,6 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty DataFormatStringProperty = DependencyProperty.Register(
             nameof(DataFormatString), typeof(string), typeof(GridViewBoundColumnBase), new PropertyMetadata(null));
 
-        public static readonly DependencyProperty DataTypeProperty = DependencyProperty.Register(
-            nameof(DataType), typeof(Type), typeof(GridViewBoundColumnBase), new PropertyMetadata(null));
-
         private Binding dataMemberBinding;
 
         public Binding DataMemberBinding
@@ -622,12 +618,6 @@ namespace Telerik.Windows.Controls
         {
             get => (string)GetValue(DataFormatStringProperty);
             set => SetValue(DataFormatStringProperty, value);
-        }
-
-        public Type DataType
-        {
-            get => (Type)GetValue(DataTypeProperty);
-            set => SetValue(DataTypeProperty, value);
         }
 
         /// <summary>
@@ -719,9 +709,6 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty SelectedValueMemberPathProperty = DependencyProperty.Register(
             nameof(SelectedValueMemberPath), typeof(string), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
 
-        public static readonly DependencyProperty ItemTemplateProperty = DependencyProperty.Register(
-            nameof(ItemTemplate), typeof(DataTemplate), typeof(GridViewComboBoxColumn), new PropertyMetadata(null));
-
         public IEnumerable ItemsSource
         {
             get => (IEnumerable)GetValue(ItemsSourceProperty);
@@ -740,20 +727,13 @@ namespace Telerik.Windows.Controls
             set => SetValue(SelectedValueMemberPathProperty, value);
         }
 
-        public DataTemplate ItemTemplate
-        {
-            get => (DataTemplate)GetValue(ItemTemplateProperty);
-            set => SetValue(ItemTemplateProperty, value);
-        }
-
         private ComboBox CreateComboBox(bool editable, object dataItem)
         {
             editable = editable && EditMode(dataItem) == BindingMode.TwoWay;
             var combo = new RadComboBox
             {
                 ItemsSource = ItemsSource,
-                DisplayMemberPath = ItemTemplate == null ? DisplayMemberPath : null,
-                ItemTemplate = ItemTemplate,
+                DisplayMemberPath = DisplayMemberPath,
                 SelectedValuePath = SelectedValueMemberPath,
                 IsHitTestVisible = editable,
                 Focusable = editable,
@@ -834,11 +814,8 @@ namespace Telerik.Windows.Controls
         public ObservableCollection<GridViewColumnGroup> ChildGroups { get; } = new ObservableCollection<GridViewColumnGroup>();
     }
 
-    /// <summary>The columns of a grid; they can be found by UniqueName.</summary>
+    /// <summary>The columns of a grid.</summary>
     public partial class GridViewColumnCollection : ObservableCollection<GridViewColumn>
     {
-        public GridViewColumn this[string uniqueName]
-            => this.FirstOrDefault(c => c.UniqueName == uniqueName)
-               ?? this.OfType<GridViewBoundColumnBase>().FirstOrDefault(c => c.DataMemberBinding?.Path?.Path == uniqueName);
     }
 }

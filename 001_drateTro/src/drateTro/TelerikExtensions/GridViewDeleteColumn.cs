@@ -204,6 +204,7 @@ namespace drateTro.TelerikExtensions
             tb.BorderThickness = new System.Windows.Thickness(0);
             tb.BorderBrush = System.Windows.Media.Brushes.Transparent;
             tb.Click += OnClickNew;
+            tb.Loaded += OnHeaderLoaded;
             SetValue(HeaderProperty, tb);
             SetValue(MinWidthProperty, 16.0);
         }
@@ -231,18 +232,54 @@ namespace drateTro.TelerikExtensions
             add
             {
                 AddHandler(ClickNewEvent, value);
-                var header = GetValue(HeaderProperty) as RadButton;
-                if (header != null && header.Content == null)
-                {
-                    header.Content = new System.Windows.Controls.TextBlock()
-                    {
-                        FontFamily = FontAweSomeRegularFont,
-                        Text = drateTro.UserControls.MyLBImageButtonIconType.File,
-                        Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
-                    };
-                }
+                ShowNewGlyph();
             }
             remove { RemoveHandler(ClickNewEvent, value); }
+        }
+
+        private void ShowNewGlyph()
+        {
+            var header = GetValue(HeaderProperty) as RadButton;
+            if (header != null && header.Content == null)
+            {
+                header.Content = new System.Windows.Controls.TextBlock()
+                {
+                    FontFamily = FontAweSomeRegularFont,
+                    Text = drateTro.UserControls.MyLBImageButtonIconType.File,
+                    Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
+                };
+            }
+        }
+
+        /// <summary>
+        /// A view's NewItem attribute hangs its handler on the routed event without the accessor above;
+        /// once the header button is shown, a probe through the column's handlers finds it and shows the glyph.
+        /// </summary>
+        private void OnHeaderLoaded(object sender, RoutedEventArgs e)
+        {
+            var probe = new HandlerProbe(ClickNewEvent, this);
+            RaiseEvent(probe);
+            if (probe.Found)
+                ShowNewGlyph();
+        }
+
+        /// <summary>Calls no handler; notes whether the column itself holds one for the event.</summary>
+        private sealed class HandlerProbe : RoutedEventArgs
+        {
+            private readonly object column;
+
+            public HandlerProbe(RoutedEvent routedEvent, object column) : base(routedEvent)
+            {
+                this.column = column;
+            }
+
+            public bool Found { get; private set; }
+
+            protected override void InvokeEventHandler(Delegate genericHandler, object genericTarget)
+            {
+                if (genericTarget == column)
+                    Found = true;
+            }
         }
 
         public event System.Windows.Controls.SelectionChangedEventHandler RemoveItem
