@@ -253,33 +253,16 @@ namespace drateTro.TelerikExtensions
 
         /// <summary>
         /// A view's NewItem attribute hangs its handler on the routed event without the accessor above;
-        /// once the header button is shown, a probe through the column's handlers finds it and shows the glyph.
+        /// once the header button is shown, the column's handlers of the event are looked up and the
+        /// glyph shows when there is one.
         /// </summary>
         private void OnHeaderLoaded(object sender, RoutedEventArgs e)
         {
-            var probe = new HandlerProbe(ClickNewEvent, this);
-            RaiseEvent(probe);
-            if (probe.Found)
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            var store = typeof(ContentElement).GetProperty("EventHandlersStore", flags)?.GetValue(this);
+            var lookup = store?.GetType().GetMethod("GetRoutedEventHandlers", flags, null, new[] { typeof(RoutedEvent) }, null);
+            if (lookup?.Invoke(store, new object[] { ClickNewEvent }) is RoutedEventHandlerInfo[] handlers && handlers.Length > 0)
                 ShowNewGlyph();
-        }
-
-        /// <summary>Calls no handler; notes whether the column itself holds one for the event.</summary>
-        private sealed class HandlerProbe : RoutedEventArgs
-        {
-            private readonly object column;
-
-            public HandlerProbe(RoutedEvent routedEvent, object column) : base(routedEvent)
-            {
-                this.column = column;
-            }
-
-            public bool Found { get; private set; }
-
-            protected override void InvokeEventHandler(Delegate genericHandler, object genericTarget)
-            {
-                if (genericTarget == column)
-                    Found = true;
-            }
         }
 
         public event System.Windows.Controls.SelectionChangedEventHandler RemoveItem
