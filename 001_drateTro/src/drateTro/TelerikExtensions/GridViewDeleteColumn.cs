@@ -204,6 +204,7 @@ namespace drateTro.TelerikExtensions
             tb.BorderThickness = new System.Windows.Thickness(0);
             tb.BorderBrush = System.Windows.Media.Brushes.Transparent;
             tb.Click += OnClickNew;
+            tb.Loaded += OnHeaderLoaded;
             SetValue(HeaderProperty, tb);
             SetValue(MinWidthProperty, 16.0);
         }
@@ -231,18 +232,37 @@ namespace drateTro.TelerikExtensions
             add
             {
                 AddHandler(ClickNewEvent, value);
-                var header = GetValue(HeaderProperty) as RadButton;
-                if (header != null && header.Content == null)
-                {
-                    header.Content = new System.Windows.Controls.TextBlock()
-                    {
-                        FontFamily = FontAweSomeRegularFont,
-                        Text = drateTro.UserControls.MyLBImageButtonIconType.File,
-                        Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
-                    };
-                }
+                ShowNewGlyph();
             }
             remove { RemoveHandler(ClickNewEvent, value); }
+        }
+
+        private void ShowNewGlyph()
+        {
+            var header = GetValue(HeaderProperty) as RadButton;
+            if (header != null && header.Content == null)
+            {
+                header.Content = new System.Windows.Controls.TextBlock()
+                {
+                    FontFamily = FontAweSomeRegularFont,
+                    Text = drateTro.UserControls.MyLBImageButtonIconType.File,
+                    Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(64, 64, 64))
+                };
+            }
+        }
+
+        /// <summary>
+        /// A view's NewItem attribute hangs its handler on the routed event without the accessor above;
+        /// once the header button is shown, the column's handlers of the event are looked up and the
+        /// glyph shows when there is one.
+        /// </summary>
+        private void OnHeaderLoaded(object sender, RoutedEventArgs e)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            var store = typeof(ContentElement).GetProperty("EventHandlersStore", flags)?.GetValue(this);
+            var lookup = store?.GetType().GetMethod("GetRoutedEventHandlers", flags, null, new[] { typeof(RoutedEvent) }, null);
+            if (lookup?.Invoke(store, new object[] { ClickNewEvent }) is RoutedEventHandlerInfo[] handlers && handlers.Length > 0)
+                ShowNewGlyph();
         }
 
         public event System.Windows.Controls.SelectionChangedEventHandler RemoveItem
