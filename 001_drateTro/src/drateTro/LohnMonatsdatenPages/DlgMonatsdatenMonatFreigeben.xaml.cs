@@ -21,16 +21,10 @@ namespace drateTro.LohnMonatsdatenPages
         /// </summary>
         public Byte[] PdfContent;
 
-        private bool _isFreigabe;
-
         /// <summary>
         /// true, wenn freigegeben
         /// </summary>
-        public bool IsFreigabe
-        {
-            get { return _isFreigabe; }
-            set { SetProperty(ref _isFreigabe, value); }
-        }
+        public bool IsFreigabe;
 
 
         public DlgMonatsdatenMonatFreigeben()
@@ -62,15 +56,14 @@ namespace drateTro.LohnMonatsdatenPages
 
         private void OnFreigebenClick(object sender, RoutedEventArgs e)
         {
-            // The button approves whether or not the checkbox is ticked.
+            // Approval is recorded only through this button; the checkbox state is not read here,
+            // and closing any other way leaves IsFreigabe false.
             IsFreigabe = true;
             Close();
         }
 
         private void OnAbbrechenClick(object sender, RoutedEventArgs e)
         {
-            // Cancel approves nothing, even with the checkbox ticked.
-            IsFreigabe = false;
             Close();
         }
     }
