@@ -530,7 +530,7 @@ namespace Telerik.Windows.Controls.GridView
 
         private void Base_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
-            if (GridViewColumn.Of(e.Column)?.EditTriggers == GridViewEditTriggers.None)
+            if (GridViewColumn.Of(e.Column) is GridViewColumn column && (column.EditTriggers == GridViewEditTriggers.None || !column.IsEnabled))
             {
                 e.Cancel = true;
                 return;

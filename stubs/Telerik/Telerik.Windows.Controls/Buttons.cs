@@ -138,7 +138,7 @@ namespace Telerik.Windows.Controls
             TemplateProperty.OverrideMetadata(typeof(RadSplitButton), new FrameworkPropertyMetadata(CreateTemplate()));
         }
 
-        /// <summary>The content in a gray frame, and at its right the arrow part, a toggle button bound to IsOpen.</summary>
+        /// <summary>The content in a gray frame, and at its right the arrow part, a toggle button bound to IsOpen whose Click stays with it.</summary>
         private static ControlTemplate CreateTemplate()
         {
             var root = new FrameworkElementFactory(typeof(Border));
@@ -151,6 +151,7 @@ namespace Telerik.Windows.Controls
             arrow.SetValue(ContentProperty, "\u25BE");
             arrow.SetValue(VisibilityProperty, new TemplateBindingExtension(DropDownIndicatorVisibilityProperty));
             arrow.SetBinding(ToggleButton.IsCheckedProperty, new Binding(nameof(IsOpen)) { RelativeSource = RelativeSource.TemplatedParent, Mode = BindingMode.TwoWay });
+            arrow.AddHandler(ClickEvent, new RoutedEventHandler((s, e) => e.Handled = true));
             panel.AppendChild(arrow);
             var content = new FrameworkElementFactory(typeof(ContentPresenter));
             content.SetValue(MarginProperty, new Thickness(6, 2, 6, 2));

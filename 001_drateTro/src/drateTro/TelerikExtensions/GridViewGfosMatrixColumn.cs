@@ -17,8 +17,7 @@ namespace drateTro.TelerikExtensions
     public class GridViewGfosMatrixColumn : GridViewBoundColumnBase
     {
          /// <summary>
-         /// The event is registered with GridViewFunktionsmatrixColumn as owner type, not with this
-         /// class.
+         /// The SelectItem event, registered with this class as owner type.
          /// </summary>
          public static readonly RoutedEvent ClickSelectEvent = EventManager.RegisterRoutedEvent("SelectItem", RoutingStrategy.Bubble, typeof(SelectionChangedEventHandler), typeof(GridViewGfosMatrixColumn));
 
