@@ -85,6 +85,19 @@ public class ModelExtrasTrackingUebersicht : BindableBase, IMyExtrasModel
         }
     }
 
+    public void EndRefresh()
+    {
+        if (BackgroundAction == MyExtrasPage.eAction.RefreshMain)
+        {
+            TableTrackingCurrentUsers.Clear();
+            TableTrackingLastSessions.Clear();
+            TableTrackingZeitreihe.Clear();
+            TableTrackingCurrentUsers.AddRange(_tableTrackingCurrentUsers);
+            TableTrackingLastSessions.AddRange(_tableTrackingLastSessions);
+            TableTrackingZeitreihe.AddRange(_tableTrackingZeitreihe);
+        }
+    }
+
     public void OnExportExcel()
     {
         ExtrasRequest request = new ExtrasRequest();
