@@ -180,6 +180,7 @@ namespace privoRo.Dms
         private bool _isMitMitarbeiternummer;
         private bool _isZugriffSteuerberater;
         private MyGlobalEnums.eSpecialFunction _specialFunction;
+        private MyGlobalEnums.eFormatZeitraum _formatZeitraum;
 
         [JsonIgnore]
         private DataDmsLohnStichwortPostart _shadowCopy;
@@ -200,6 +201,7 @@ namespace privoRo.Dms
             IsMitMitarbeiternummer = false;
             IsZugriffSteuerberater = false;
             SpecialFunction = MyGlobalEnums.eSpecialFunction.Unbekannt;
+            FormatZeitraum = MyGlobalEnums.eFormatZeitraum.Ohne;
         }
 
         /// <summary>
@@ -226,6 +228,7 @@ namespace privoRo.Dms
             target.IsMitMitarbeiternummer = source.IsMitMitarbeiternummer;
             target.IsZugriffSteuerberater = source.IsZugriffSteuerberater;
             target.SpecialFunction = source.SpecialFunction;
+            target.FormatZeitraum = source.FormatZeitraum;
         }
 
         [JsonIgnore]
@@ -244,6 +247,7 @@ namespace privoRo.Dms
                        IsMitMitarbeiternummer != _shadowCopy.IsMitMitarbeiternummer ||
                        IsZugriffSteuerberater != _shadowCopy.IsZugriffSteuerberater ||
                        SpecialFunction != _shadowCopy.SpecialFunction ||
+                       FormatZeitraum != _shadowCopy.FormatZeitraum ||
                        BezeichnungDeutsch != _shadowCopy.BezeichnungDeutsch ||
                        BezeichnungEnglisch != _shadowCopy.BezeichnungEnglisch ||
                        BezeichnungNiederlaendisch != _shadowCopy.BezeichnungNiederlaendisch ||
@@ -312,6 +316,12 @@ namespace privoRo.Dms
         {
             get => _specialFunction;
             set => SetProperty(ref _specialFunction, value);
+        }
+
+        public MyGlobalEnums.eFormatZeitraum FormatZeitraum
+        {
+            get => _formatZeitraum;
+            set => SetProperty(ref _formatZeitraum, value);
         }
     }
 
