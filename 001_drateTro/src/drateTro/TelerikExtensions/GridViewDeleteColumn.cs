@@ -229,11 +229,7 @@ namespace drateTro.TelerikExtensions
         /// </summary>
         public event RoutedEventHandler NewItem
         {
-            add
-            {
-                AddHandler(ClickNewEvent, value);
-                ShowNewGlyph();
-            }
+            add { AddHandler(ClickNewEvent, value); }
             remove { RemoveHandler(ClickNewEvent, value); }
         }
 
