@@ -64,14 +64,14 @@ namespace drateTro.FibuAuswertungenPages
         }
 
         /// <summary>
-        /// Settings are saved on every date change, even before loading; the data refresh runs only
-        /// once the page is loaded.
+        /// A date change saves the settings and refreshes the data only once the page is loaded, so
+        /// the dates bound while the settings load save nothing.
         /// </summary>
         private void OnDateChanged(object sender, SelectionChangedEventArgs e)
         {
-            EinstellungenSpeichern();
             if (IsLoaded)
             {
+                EinstellungenSpeichern();
                 RefreshData(MyPageBackgroundWorker.eAction.RefreshAuswertungen);
             }
         }
