@@ -649,13 +649,13 @@ namespace privoRo.Lohn
         public DateTime Geburtsdatum
         {
             get { return _geburtsdatum; }
-            set { SetProperty(ref _geburtsdatum, value); }
+            set { SetPropertyEx<DateTime>(ref _geburtsdatum, value, "IsSpeichern", "IsSpeichernGruppen", null); }
         }
 
         public DateTime Eintritt
         {
             get { return _eintritt; }
-            set { SetProperty(ref _eintritt, value); }
+            set { SetPropertyEx<DateTime>(ref _eintritt, value, "IsSpeichern", "IsSpeichernGruppen", "IsSpeichernWiedereintritt"); }
         }
 
         public DateTime Austritt
