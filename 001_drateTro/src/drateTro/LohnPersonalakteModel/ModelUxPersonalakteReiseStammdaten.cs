@@ -179,6 +179,28 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
         }
 
         /// <summary>
+        /// index is the slot of the family home trip as the string "1", "2" or "3"; the choice is
+        /// made from the full destination list and stored as in SelectReisezielTaetigkeitsstaette.
+        /// </summary>
+        public void SelectReisezielFamilienheimfahrt(string index)
+        {
+            int fkReisezielLfdNr = 0;
+            if (index == "1") { fkReisezielLfdNr = this.AktMitarbeiter.Familienheimfahrt1.FkReisekostenStammReisezielLfdNr; }
+            if (index == "2") { fkReisezielLfdNr = this.AktMitarbeiter.Familienheimfahrt2.FkReisekostenStammReisezielLfdNr; }
+            if (index == "3") { fkReisezielLfdNr = this.AktMitarbeiter.Familienheimfahrt3.FkReisekostenStammReisezielLfdNr; }
+
+            var dlg = new DlgReisezielAuswaehlen(this.TableReisezieleAlle, fkReisezielLfdNr);
+            dlg.ShowDialog();
+
+            if (dlg.Auswahl != null)
+            {
+                if (index == "1") { this.AktMitarbeiter.Familienheimfahrt1.FkReisekostenStammReisezielLfdNr = dlg.Auswahl.ReisekostenStammReisezielLfdNr; this.AktMitarbeiter.Familienheimfahrt1.Bezeichnung = dlg.Auswahl.BezeichnungGlobal + ", " + dlg.Auswahl.Ort; }
+                if (index == "2") { this.AktMitarbeiter.Familienheimfahrt2.FkReisekostenStammReisezielLfdNr = dlg.Auswahl.ReisekostenStammReisezielLfdNr; this.AktMitarbeiter.Familienheimfahrt2.Bezeichnung = dlg.Auswahl.BezeichnungGlobal + ", " + dlg.Auswahl.Ort; }
+                if (index == "3") { this.AktMitarbeiter.Familienheimfahrt3.FkReisekostenStammReisezielLfdNr = dlg.Auswahl.ReisekostenStammReisezielLfdNr; this.AktMitarbeiter.Familienheimfahrt3.Bezeichnung = dlg.Auswahl.BezeichnungGlobal + ", " + dlg.Auswahl.Ort; }
+            }
+        }
+
+        /// <summary>
         /// Reloads the posting from the server into the object the grid holds, so the grid row
         /// updates in place. An empty answer keeps the current values.
         /// </summary>

@@ -88,6 +88,15 @@ namespace drateTro.LohnPersonalaktePages
             _model.SelectReisezielTaetigkeitsstaette(reisezielLfdNrStr);
         }
 
+        private void OnReisezielFamilienheimfahrt(object sender, RoutedEventArgs e)
+        {
+            // The Tag holds the slot of the family home trip as the string "1", "2" or "3".
+            if ((sender as Button)?.Tag is string index)
+            {
+                _model.SelectReisezielFamilienheimfahrt(index);
+            }
+        }
+
         private void GridReiseziele_SelectionChanged(object sender, SelectionChangeEventArgs e)
         {
             // The row being left is saved before the new row is selected, so its edits are stored
