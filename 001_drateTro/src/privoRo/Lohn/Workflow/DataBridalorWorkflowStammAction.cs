@@ -148,7 +148,7 @@ namespace privoRo.Lohn.Workflow
     public bool IsBlock2Gruppe2Anzeigen
     {
       get => _isBlock2Gruppe2Anzeigen;
-      set => SetProperty(ref _isBlock2Gruppe2Anzeigen, value);
+      set => SetPropertyEx(ref _isBlock2Gruppe2Anzeigen, value, nameof(IsBlock2Anzeigen));
     }
 
     public bool IsBlock2Nachricht2Anzeigen
