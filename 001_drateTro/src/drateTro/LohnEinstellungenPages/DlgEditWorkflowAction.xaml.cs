@@ -358,10 +358,10 @@ namespace drateTro.LohnEinstellungenPages
 
             if (hierarchicalData != null)
             {
-                // A list entry matches only if both the LfdNr and the topic Guid agree with the
-                // stored values. When nothing matches, the current combobox selection is left as
-                // it is.
-                var selectedItem = hierarchicalData.FirstOrDefault(x=> x.BridalorAufgabenEinstellungenLfdNr == AktWorkflowAction.FkBridalorAufgabenEinstellungenLfdNr && x.ThemaId == AktWorkflowAction.BridalorFreieAufgabeGuid );
+                // A list entry matches only if the LfdNr agrees with the stored value and, for a
+                // topic, its Guid agrees with the stored topic Guid; a main entry matches the stored
+                // Guid.Empty. When nothing matches, the current combobox selection is left as it is.
+                var selectedItem = hierarchicalData.FirstOrDefault(x=> x.BridalorAufgabenEinstellungenLfdNr == AktWorkflowAction.FkBridalorAufgabenEinstellungenLfdNr && (x.IsThema ? x.ThemaId == AktWorkflowAction.BridalorFreieAufgabeGuid : AktWorkflowAction.BridalorFreieAufgabeGuid == Guid.Empty) );
 
                 if (selectedItem != null)
                 {
