@@ -694,6 +694,7 @@ namespace drateTro.LohnAuswertungenNeu
         IsAggregationVisible = IsLohnentwicklung || IsLohnwerteInZeilen;
 
         IsBerichtseinstellungenVisible = (IsLohnentwicklung || IsLohnwerteInZeilen || IsReisekostenAggregation);
+        IsAuswertungsintervallVisible = IsBerichtseinstellungenVisible || this is ModelLohnAuswertungEinstellungenBetrieblicheAltersvorsorge;
       }
     }
 
@@ -942,6 +943,7 @@ namespace drateTro.LohnAuswertungenNeu
     #region Properties
 
     private bool _isBerichtseinstellungenVisible;
+    private bool _isAuswertungsintervallVisible;
 
     public LohnResult Result
     {
@@ -1043,6 +1045,12 @@ namespace drateTro.LohnAuswertungenNeu
     {
       get => _isBerichtseinstellungenVisible;
       set => SetProperty(ref _isBerichtseinstellungenVisible, value);
+    }
+
+    public bool IsAuswertungsintervallVisible
+    {
+      get => _isAuswertungsintervallVisible;
+      set => SetProperty(ref _isAuswertungsintervallVisible, value);
     }
 
     private BindableBase _berichtseinstellungenViewModel;
