@@ -358,10 +358,10 @@ namespace drateTro.LohnEinstellungenPages
 
             if (hierarchicalData != null)
             {
-                // A list entry matches only if the LfdNr agrees with the stored value and, for a
-                // topic, its Guid agrees with the stored topic Guid; a main entry matches the stored
-                // Guid.Empty. When nothing matches, the current combobox selection is left as it is.
-                var selectedItem = hierarchicalData.FirstOrDefault(x=> x.BridalorAufgabenEinstellungenLfdNr == AktWorkflowAction.FkBridalorAufgabenEinstellungenLfdNr && (x.IsThema ? x.ThemaId == AktWorkflowAction.BridalorFreieAufgabeGuid : AktWorkflowAction.BridalorFreieAufgabeGuid == Guid.Empty) );
+                // A list entry matches only if both the LfdNr and the topic Guid agree with the
+                // stored values; a main entry has no topic and matches Guid.Empty, as the selection
+                // stores it. When nothing matches, the current combobox selection is left as it is.
+                var selectedItem = hierarchicalData.FirstOrDefault(x=> x.BridalorAufgabenEinstellungenLfdNr == AktWorkflowAction.FkBridalorAufgabenEinstellungenLfdNr && (x.ThemaId ?? Guid.Empty) == AktWorkflowAction.BridalorFreieAufgabeGuid );
 
                 if (selectedItem != null)
                 {
