@@ -26,8 +26,8 @@ namespace drateTro.LohnPages
             //Init
             KurzarbeitAusgabe = new DataLohnKurzarbeitAusgabe();
             KurzarbeitEingabe = new DataLohnKurzarbeitEingabe();
-            // The state is stored as a display name; CbBundesland selects the entry whose
-            // BezeichnungGlobal equals it.
+            // The state is stored as its German name; CbBundesland selects the entry whose
+            // BezeichnungDeutsch equals it.
             KurzarbeitEingabe.Bundesland = "Nordrhein-Westfalen";
             // Tax class is stored as the integer 1 to 6, matching the Wert of the combo entries
             // below, so the two-way SelectedValue binding on CbSteuerklasse preselects "I".

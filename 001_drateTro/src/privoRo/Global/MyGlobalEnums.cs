@@ -127,26 +127,27 @@ namespace privoRo.Global
         };
 
         /// <summary>
-        /// Unbekannt is left out, so a value of 0 has no entry to select.
+        /// Unbekannt is left out, so a value of 0 has no entry to select. BezeichnungDeutsch holds
+        /// the German name, which the short-time allowance stores; the key gives the shown text.
         /// </summary>
         public static List<DataCombobox<eBundesland>> TableBundeslaender => new List<DataCombobox<eBundesland>>()
         {
-            new DataCombobox<eBundesland>() { Wert = eBundesland.BadenWuerttemberg, BezeichnungKey = "Combobox-BadenWuerttemberg" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Bayern, BezeichnungKey = "Combobox-Bayern" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Berlin, BezeichnungKey = "Combobox-Berlin" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Brandenburg, BezeichnungKey = "Combobox-Brandenburg" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Bremen, BezeichnungKey = "Combobox-Bremen" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Hamburg, BezeichnungKey = "Combobox-Hamburg" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Hessen, BezeichnungKey = "Combobox-Hessen" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.MeckelnburgVorpommern, BezeichnungKey = "Combobox-MecklenburgVorpommern" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Niedersachsen, BezeichnungKey = "Combobox-Niedersachsen" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.NordrheinWestfalen, BezeichnungKey = "Combobox-NordrheinWestfalen" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.RheinlandPflanz, BezeichnungKey = "Combobox-RheinlandPfalz" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Saarland, BezeichnungKey = "Combobox-Saarland" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Sachsen, BezeichnungKey = "Combobox-Sachsen" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.SachsenAnhalt, BezeichnungKey = "Combobox-SachsenAnhalt" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.SchleswigHolstein, BezeichnungKey = "Combobox-SchleswigHolstein" },
-            new DataCombobox<eBundesland>() { Wert = eBundesland.Thueringen, BezeichnungKey = "Combobox-Thueringen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.BadenWuerttemberg, BezeichnungKey = "Combobox-BadenWuerttemberg", BezeichnungDeutsch = "Baden-Württemberg" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Bayern, BezeichnungKey = "Combobox-Bayern", BezeichnungDeutsch = "Bayern" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Berlin, BezeichnungKey = "Combobox-Berlin", BezeichnungDeutsch = "Berlin" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Brandenburg, BezeichnungKey = "Combobox-Brandenburg", BezeichnungDeutsch = "Brandenburg" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Bremen, BezeichnungKey = "Combobox-Bremen", BezeichnungDeutsch = "Bremen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Hamburg, BezeichnungKey = "Combobox-Hamburg", BezeichnungDeutsch = "Hamburg" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Hessen, BezeichnungKey = "Combobox-Hessen", BezeichnungDeutsch = "Hessen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.MeckelnburgVorpommern, BezeichnungKey = "Combobox-MecklenburgVorpommern", BezeichnungDeutsch = "Mecklenburg-Vorpommern" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Niedersachsen, BezeichnungKey = "Combobox-Niedersachsen", BezeichnungDeutsch = "Niedersachsen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.NordrheinWestfalen, BezeichnungKey = "Combobox-NordrheinWestfalen", BezeichnungDeutsch = "Nordrhein-Westfalen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.RheinlandPflanz, BezeichnungKey = "Combobox-RheinlandPfalz", BezeichnungDeutsch = "Rheinland-Pfalz" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Saarland, BezeichnungKey = "Combobox-Saarland", BezeichnungDeutsch = "Saarland" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Sachsen, BezeichnungKey = "Combobox-Sachsen", BezeichnungDeutsch = "Sachsen" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.SachsenAnhalt, BezeichnungKey = "Combobox-SachsenAnhalt", BezeichnungDeutsch = "Sachsen-Anhalt" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.SchleswigHolstein, BezeichnungKey = "Combobox-SchleswigHolstein", BezeichnungDeutsch = "Schleswig-Holstein" },
+            new DataCombobox<eBundesland>() { Wert = eBundesland.Thueringen, BezeichnungKey = "Combobox-Thueringen", BezeichnungDeutsch = "Thüringen" },
         };
 
         /// <summary>
