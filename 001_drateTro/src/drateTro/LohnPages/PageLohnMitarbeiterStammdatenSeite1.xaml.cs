@@ -10,7 +10,7 @@ namespace drateTro.LohnPages
     {
         /// <summary>
         /// Page one of the employee master-data form; every field is created in code into GridMain,
-        /// since the XAML declares only the empty grid.
+        /// whose rows and columns the XAML declares.
         /// </summary>
         public PageLohnMitarbeiterStammdatenSeite1(ModelLohnMitarbeiterStammdatenMain mainModel)
         {
