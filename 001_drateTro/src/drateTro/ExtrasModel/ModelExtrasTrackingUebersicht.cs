@@ -89,12 +89,9 @@ public class ModelExtrasTrackingUebersicht : BindableBase, IMyExtrasModel
     {
         if (BackgroundAction == MyExtrasPage.eAction.RefreshMain)
         {
-            TableTrackingCurrentUsers.Clear();
-            TableTrackingLastSessions.Clear();
-            TableTrackingZeitreihe.Clear();
-            TableTrackingCurrentUsers.AddRange(_tableTrackingCurrentUsers);
-            TableTrackingLastSessions.AddRange(_tableTrackingLastSessions);
-            TableTrackingZeitreihe.AddRange(_tableTrackingZeitreihe);
+            TableTrackingCurrentUsers.Replace(_tableTrackingCurrentUsers);
+            TableTrackingLastSessions.Replace(_tableTrackingLastSessions);
+            TableTrackingZeitreihe.Replace(_tableTrackingZeitreihe);
         }
     }
 
