@@ -50,8 +50,8 @@ namespace drateTro.LohnMonatserfassungPagesNeu
             // without a visible overlay.
             this._myBusyIndicator = new RadBusyIndicator();
 
-            // Set last: the previous/next buttons ask the model, which asks this window whether it
-            // is busy, as soon as they are bound.
+            // The DataContext follows ParentPage and the busy indicator: the previous/next buttons'
+            // CanExecute reads this window's IsBusy through the model once they are bound.
             this.DataContext = _model;
 
             this.Loaded += DlgLohnMonatserfassungContainerDetail_Loaded;
