@@ -213,6 +213,11 @@ namespace drateTro.LohnPersonalaktePages
             Close();
         }
 
+        private void OnIsErledigtClick(object sender, RoutedEventArgs e)
+        {
+            ((System.Windows.Input.ICommand)CommandIsErledigt).Execute(e);
+        }
+
         /// <summary>
         /// Rows with BridalorTerminLfdNr 0 or less are not deleted, and nothing happens unless the
         /// user confirms.
