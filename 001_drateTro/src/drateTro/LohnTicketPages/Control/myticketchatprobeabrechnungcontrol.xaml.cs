@@ -112,6 +112,11 @@ namespace drateTro.LohnTicketPages.Control
             PopOutClicked?.Invoke(this, EventArgs.Empty);
         }
 
+        private void OnMessageKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            ((System.Windows.Input.ICommand)_model.SendMessageCommandByKey).Execute(e);
+        }
+
         private void ToggleDetails_Click(object sender, RoutedEventArgs e)
         {
         }
