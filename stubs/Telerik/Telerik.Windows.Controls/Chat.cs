@@ -149,6 +149,9 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty MessageConverterProperty = DependencyProperty.Register(
             nameof(MessageConverter), typeof(IMessageConverter), typeof(RadChat), new PropertyMetadata(null, (d, e) => ((RadChat)d).RebuildFromSource()));
 
+        public static readonly DependencyProperty MessageTemplateSelectorProperty = DependencyProperty.Register(
+            nameof(MessageTemplateSelector), typeof(DataTemplateSelector), typeof(RadChat), new PropertyMetadata(null));
+
         public static readonly DependencyProperty TypingIndicatorVisibilityProperty = DependencyProperty.Register(
             nameof(TypingIndicatorVisibility), typeof(Visibility), typeof(RadChat), new PropertyMetadata(Visibility.Collapsed));
 
@@ -162,7 +165,7 @@ namespace Telerik.Windows.Controls
         public RadChat()
         {
             var list = new ListBox { ItemsSource = messages, HorizontalContentAlignment = HorizontalAlignment.Stretch };
-            list.ItemTemplate = CreateMessageTemplate();
+            list.ItemTemplateSelector = new MessageSelector(this, CreateMessageTemplate());
             var send = new Button { Content = "➤", MinWidth = 32, Margin = new Thickness(4, 0, 0, 0) };
             send.Click += (s, e) => SendInput();
             input.KeyDown += (s, e) =>
@@ -210,6 +213,13 @@ namespace Telerik.Windows.Controls
         {
             get => (IMessageConverter)GetValue(MessageConverterProperty);
             set => SetValue(MessageConverterProperty, value);
+        }
+
+        /// <summary>Picks a message's template; where it gives none, the default template shows the message.</summary>
+        public DataTemplateSelector MessageTemplateSelector
+        {
+            get => (DataTemplateSelector)GetValue(MessageTemplateSelectorProperty);
+            set => SetValue(MessageTemplateSelectorProperty, value);
         }
 
         public Visibility TypingIndicatorVisibility
@@ -321,6 +331,21 @@ namespace Telerik.Windows.Controls
                 if (message != null)
                     messages.Add(message);
             }
+        }
+
+        private sealed class MessageSelector : DataTemplateSelector
+        {
+            private readonly RadChat chat;
+            private readonly DataTemplate defaultTemplate;
+
+            public MessageSelector(RadChat chat, DataTemplate defaultTemplate)
+            {
+                this.chat = chat;
+                this.defaultTemplate = defaultTemplate;
+            }
+
+            public override DataTemplate SelectTemplate(object item, DependencyObject container)
+                => chat.MessageTemplateSelector?.SelectTemplate(item, container) ?? defaultTemplate;
         }
 
         private static DataTemplate CreateMessageTemplate()

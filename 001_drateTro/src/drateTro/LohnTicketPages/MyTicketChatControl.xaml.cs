@@ -123,4 +123,23 @@ namespace drateTro.LohnTicketPages
 
         #endregion
     }
+
+    /// <summary>
+    /// Picks the chat template of a message: DokumentTemplate for a document, FormularTemplate for an
+    /// employment certificate form; other messages get the chat's default template.
+    /// </summary>
+    public class TicketChatMessageTemplateSelector : DataTemplateSelector
+    {
+        public DataTemplate DokumentTemplate { get; set; }
+        public DataTemplate FormularTemplate { get; set; }
+
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            if (item is PdfMessage)
+                return DokumentTemplate;
+            if (item is ArbeitsbescheinigungMessageForm)
+                return FormularTemplate;
+            return null;
+        }
+    }
 }

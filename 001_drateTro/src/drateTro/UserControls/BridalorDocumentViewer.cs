@@ -135,7 +135,6 @@ namespace drateTro.UserControls
         public BridalorDocumentViewer(List<DataLohnBridalorDokumenttyp> dokumentTypen, bool showFeldStatus = false)
         {
             InitializeComponent();
-            DataContext = this;
             Dokumenttypen = new RadObservableCollection<DataLohnBridalorDokumenttyp>(dokumentTypen);
             ShowFeldStatus = showFeldStatus;
             MyViewer.PdfAction += MyViewer_PdfAction;
@@ -154,6 +153,7 @@ namespace drateTro.UserControls
                     v2?.BridalorDokumenttypLfdNr > 0 && v1?.Pages.Count > 0);
 
             CommandSave = ReactiveCommand.CreateFromTask(ExecuteSave, nextCommandCanExecute);
+            DataContext = this;
         }
 
         /// <summary>

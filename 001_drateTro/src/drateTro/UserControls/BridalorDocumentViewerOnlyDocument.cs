@@ -27,7 +27,6 @@ namespace drateTro.UserControls
         public BridalorDocumentViewerOnlyDocument()
         {
             InitializeComponent();
-            DataContext = this;
             Owner = Application.Current.MainWindow;
             WindowBaseShadowEx.SetIsShadow(this, true);
             MyViewer.PdfAction += MyViewer_PdfAction;
@@ -39,6 +38,7 @@ namespace drateTro.UserControls
                 Close();
                 return RxVoid.Default;
             });
+            DataContext = this;
         }
 
         /// <summary>
