@@ -259,6 +259,7 @@ namespace drateTro.LohnMonatsdatenModel
                 // AktModelFelder.OnLoaded runs last.
                 ParentPage.Ux1.Refresh(_result);
                 ParentPage.Ux2.Refresh(_result);
+                ParentPage.Ux7.Refresh(_result);
                 ParentPage.Ux3.Refresh(_result);
                 ParentPage.Ux4.Refresh(_result);
                 AktModelFelder.OnLoaded();

@@ -43,10 +43,13 @@ namespace drateTro.LohnPersonalaktePages
             CbStandardentlohnung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeStandardentlohnung ?? new());
             CbPersonengruppenschluessel.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListePersonengruppenschluessel ?? new());
             CbVertragsform.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeVertragsform ?? new());
-            // These two come from static enum tables on DataLohnMandantMitarbeiterStamm, not from
+            CbLeistungsgruppe.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeLeistungsgruppe ?? new());
+            CbSchwerbehinderungPgs.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeSchwerbehinderungPersonengruppe ?? new());
+            // These three come from static enum tables on DataLohnMandantMitarbeiterStamm, not from
             // the lookup data, so they are filled even when the result is null.
             CbStatusDerAushilfe.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(DataComboboxEx.ConvertSpecificEnumListToIntList(DataLohnMandantMitarbeiterStamm.TableStatusDerAushilfe));
             CbArtKrankenversicherung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(DataComboboxEx.ConvertSpecificEnumListToIntList(DataLohnMandantMitarbeiterStamm.TableArtKrankenversicherung));
+            CbZahlungsform.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(DataComboboxEx.ConvertSpecificEnumListToIntList(DataLohnMandantMitarbeiterStamm.TableZahlungsform));
 
             CbSchulabschluss.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeSchulabschluss);
             CbBerufsausbildung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeAusbildungsabschluss);
@@ -62,6 +65,7 @@ namespace drateTro.LohnPersonalaktePages
             // The hazard tariff box holds string values rather than int. It gets an empty
             // collection when ListeGefahrtarifstellen2 is null.
             CbGefahrentarifstelle.ItemsSource = lookupData?.ListeGefahrtarifstellen2 == null ? new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<string>>() : new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<string>>(lookupData?.ListeGefahrtarifstellen2);
+            CbGefahrentarifstelle2.ItemsSource = lookupData?.ListeGefahrtarifstellen2 == null ? new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<string>>() : new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<string>>(lookupData?.ListeGefahrtarifstellen2);
 
         }
     }
