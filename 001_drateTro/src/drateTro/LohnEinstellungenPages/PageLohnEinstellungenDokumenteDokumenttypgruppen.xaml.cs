@@ -65,6 +65,7 @@ namespace drateTro.LohnEinstellungenPages
                 {
                     // The grid row takes the edited values first, then the model stores them, so
                     // the row and the stored group match.
+                    _model.AktGruppe.BezeichnungGlobal = item.BezeichnungGlobal;
                     item.CopyFrom(_model.AktGruppe);
                     _model.Update(_model.AktGruppe);
                 }
