@@ -694,7 +694,7 @@ namespace drateTro.LohnAuswertungenNeu
         IsAggregationVisible = IsLohnentwicklung || IsLohnwerteInZeilen;
 
         IsBerichtseinstellungenVisible = (IsLohnentwicklung || IsLohnwerteInZeilen || IsReisekostenAggregation);
-        IsAuswertungsintervallVisible = IsBerichtseinstellungenVisible || this is ModelLohnAuswertungEinstellungenBetrieblicheAltersvorsorge;
+        IsAuswertungsintervallVisible = IsBerichtseinstellungenVisible || this is ModelLohnAuswertungEinstellungenBetrieblicheAltersvorsorge || this is ModelLohnAuswertungEinstellungenReistenkosten;
       }
     }
 
