@@ -86,6 +86,13 @@ namespace drateTro.LohnEinstellungenPages.Qualitaetssicherung
             }
 
             CbDurchschnitt.ItemsSource = durchschnittItems;
+
+            // The effect box sets IsFehler: false is a warning, true an error.
+            CbAuswirkung.ItemsSource = new List<DataCombobox<bool>>
+            {
+                new DataCombobox<bool> { Wert = false, BezeichnungKey = "Combobox-Warnung" },
+                new DataCombobox<bool> { Wert = true, BezeichnungKey = "Combobox-Fehler" },
+            };
             
             // DataContext is set only once every combo list and the working copy are ready, so the
             // first binding pass sees complete data.
