@@ -1,6 +1,7 @@
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.TelerikExtensions;
+using drateTro.UserControls;
 using privoRo.Lohn.Funktionsmatrix;
 using privoRo.Lohn.Workflow;
 using Telerik.Windows.Controls;
@@ -108,6 +109,14 @@ namespace drateTro.LohnEinstellungenPages
 			// False tells the caller to discard the edited copy.
 			this.DialogResult = false;
 			Close();
+		}
+
+		/// <summary>
+		/// Opens the name of the topic in every language for editing.
+		/// </summary>
+		private void OnBezeichnungClick(object sender, RoutedEventArgs e)
+		{
+			new DlgEditTranslation(Thema).ShowDialog();
 		}
 
 		/// <summary>
