@@ -307,6 +307,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
             IsSortierung1Absteigend = source.IsSortierung1Absteigend;
             IsSortierung2Absteigend = source.IsSortierung2Absteigend;
             IsNurSummenzeilenAusgeben = source.IsNurSummenzeilenAusgeben;
+            AuwertungTabellenblatt = source.AuwertungTabellenblatt;
 
             BezeichnungGruppe1 = source.BezeichnungGruppe1;
             BezeichnungGruppe2 = source.BezeichnungGruppe2;
@@ -609,8 +610,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
         }
 
         /// <summary>
-        /// This value is not reset by Clear and not copied by CopyFrom. It keeps whatever was set
-        /// before.
+        /// This value is not reset by Clear; CopyFrom takes it over from source.
         /// </summary>
         public eAuswertungTabellenblatt AuwertungTabellenblatt
         {
