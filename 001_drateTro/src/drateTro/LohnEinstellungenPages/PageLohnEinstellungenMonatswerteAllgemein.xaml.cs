@@ -5,6 +5,7 @@ using drateTro.LohnEinstellungenModel.Monatswerte;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
 using privoRo.Lohn.Monatswerte;
+using Telerik.Windows.Controls;
 
 
 
@@ -23,6 +24,9 @@ namespace drateTro.LohnEinstellungenPages
             // no sources from bindings.
             GridLohnartenEffektivkosten.ItemsSource = _model.TableLohnartenEffektivkosten;
             GridLohnartenUrlaubsrueckstellung.ItemsSource = _model.TableLohnartenUrlaubsrueckstellung;
+            // Column 1 of both grids is the wage type choice over the selectable wage types.
+            (GridLohnartenEffektivkosten.Columns[1] as GridViewComboBoxColumn).ItemsSource = _model.TableLohnartenAuswahl;
+            (GridLohnartenUrlaubsrueckstellung.Columns[1] as GridViewComboBoxColumn).ItemsSource = _model.TableLohnartenAuswahl;
             // The holiday-day source list is static and shared with every page that uses it.
             CbQuelleUrlaubstage.ItemsSource = DataLohnMandantMonatswerteEinstellungen.TableQuelleUrlaubstage;
             DataContext = _model;
