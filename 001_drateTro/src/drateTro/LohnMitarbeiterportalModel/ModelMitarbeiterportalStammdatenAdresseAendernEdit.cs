@@ -24,6 +24,7 @@ namespace drateTro.LohnMitarbeiterportalModel
         private RadObservableCollection<DataComboboxAuswahl<int>> _listeNationnummerWohnort;
         private RadObservableCollection<DataComboboxAuswahl<int>> _listeStaatsangehoerigkeit;
         private RadObservableCollection<DataComboboxAuswahl<int>> _listeFamilienstand;
+        private RadObservableCollection<DataComboboxAuswahl<int>> _listeStaatsname2;
 
         public DlgLohnMitarbeiterportalStammdatenAdresseAendernEdit ParentPage { get; set; }
         public DataMitarbeiterportalMitarbeiterstammdaten MitarbeiterportalMitarbeiterstammdaten { get; set; }
@@ -88,6 +89,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                 this.ListeNationnummerWohnort = new RadObservableCollection<DataComboboxAuswahl<int>>(MandantMitarbeiterStammClient?.ListeStaatsnameWohnort);
                 this.ListeStaatsangehoerigkeit = new RadObservableCollection<DataComboboxAuswahl<int>>(MandantMitarbeiterStammClient?.ListeStaatsangehoerigkeit);
                 this.ListeFamilienstand = new RadObservableCollection<DataComboboxAuswahl<int>>(MandantMitarbeiterStammClient?.ListeFamilienstand);
+                this.ListeStaatsname2 = new RadObservableCollection<DataComboboxAuswahl<int>>(MandantMitarbeiterStammClient?.ListeStaatsname2);
             }
             else if (action == MyPageBackgroundWorker.eAction.RefreshDocument)
             {
@@ -178,6 +180,7 @@ namespace drateTro.LohnMitarbeiterportalModel
         public RadObservableCollection<DataComboboxAuswahl<int>> ListeNationnummerWohnort { get => _listeNationnummerWohnort = _listeNationnummerWohnort ?? new RadObservableCollection<DataComboboxAuswahl<int>>(); set => SetProperty(ref _listeNationnummerWohnort, value); }
         public RadObservableCollection<DataComboboxAuswahl<int>> ListeStaatsangehoerigkeit { get => _listeStaatsangehoerigkeit=_listeStaatsangehoerigkeit ?? new RadObservableCollection<DataComboboxAuswahl<int>>(); set => SetProperty(ref _listeStaatsangehoerigkeit, value); }
         public RadObservableCollection<DataComboboxAuswahl<int>> ListeFamilienstand { get => _listeFamilienstand=_listeFamilienstand ?? new RadObservableCollection<DataComboboxAuswahl<int>>() ; set => SetProperty(ref _listeFamilienstand, value); }
+        public RadObservableCollection<DataComboboxAuswahl<int>> ListeStaatsname2 { get => _listeStaatsname2 ??= new RadObservableCollection<DataComboboxAuswahl<int>>(); set => SetProperty(ref _listeStaatsname2, value); }
 
         public Telerik.Windows.Controls.DelegateCommand CommandUpload => _commandUpload = _commandUpload ?? new Telerik.Windows.Controls.DelegateCommand(ExecuteUploadDocument, CanExecuteUploadDocument);
         public Telerik.Windows.Controls.DelegateCommand CommandSave => _commandSave = _commandSave ?? new Telerik.Windows.Controls.DelegateCommand(ExecuteSave, CanExecuteSave);
