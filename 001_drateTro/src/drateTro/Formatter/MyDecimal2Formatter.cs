@@ -28,7 +28,7 @@ namespace drateTro.Formatter
                 {
                     string val = (value as string);
                     if (val.Length < 1)
-                        return 0;
+                        return targetType == typeof( double ) ? 0d : 0m;
 
                     // Parsing uses the display culture, so the formatted text parses back to the
                     // same value.
