@@ -161,6 +161,10 @@ namespace drateTro.LohnEinstellungenPages
 
         public override void OnPageExit()
         {
+            if (GridGruppen.SelectedItem is DataLohnBridalorDokumenttypGruppe gruppe && _model.AktGruppe != null && gruppe.BridalorDokumenttypGruppeLfdNr == _model.AktGruppe.BridalorDokumenttypGruppeLfdNr)
+            {
+                _model.AktGruppe.BezeichnungGlobal = gruppe.BezeichnungGlobal;
+            }
             _model.OnPageExit();
         }
     }
