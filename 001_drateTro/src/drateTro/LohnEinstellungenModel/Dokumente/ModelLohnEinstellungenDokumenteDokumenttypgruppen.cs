@@ -211,12 +211,13 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             {
                 // Only the first returned group is used; if the service returns none, nothing
                 // changes and no row is added.
-                AktGruppe.CopyFrom(res.BridalorDokumenttypGruppe.FirstOrDefault());
+                var gruppe = res.BridalorDokumenttypGruppe.FirstOrDefault();
 
-                // AktGruppe itself is added to TableGruppen, so the grid row and AktGruppe are the
-                // same object; edits to one show in the other.
-                TableGruppen.Add(AktGruppe);
-                Parent.GridGruppen.SelectedItem = AktGruppe;
+                // The new row is selected first, so the selection handler writes the group being
+                // left back; AktGruppe then holds a copy of the new group.
+                TableGruppen.Add(gruppe);
+                Parent.GridGruppen.SelectedItem = gruppe;
+                AktGruppe.CopyFrom(gruppe);
             }
         }
 
