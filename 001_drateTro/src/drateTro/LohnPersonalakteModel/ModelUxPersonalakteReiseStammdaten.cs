@@ -11,6 +11,8 @@ namespace drateTro.LohnPersonalakteModel
     using privoRo.Lohn;
     using privoRo.Lohn.Solratia;
     using privoRo.Lohn.Reisekosten;
+    using norbeVo.Workflows.Templates;
+    using norbeVo.Workflows;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -21,6 +23,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
     {
         private MyZugriffsrechte _zugriffsrechte;
         private LohnResult _result;
+        private LohnResult _resultWorkflow;
 
         private List<DataReisekostenStammReiseziel> _tableReisezieleBetriebsstaette;
         private List<DataReisekostenStammReiseziel> _tableReisezieleAlle;
@@ -50,6 +53,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
             this.TableKostenstellen = new RadObservableCollection<DataReisekostenStammKost>();
 
             this.TableEntsendungen = new RadObservableCollection<DataSolratiaA1ClientEntsendung>();
+            this.TableWorkflowA1Bescheinigung = new RadObservableCollection<DataWorkflow>();
 
             this.AktModelFelder = new ModelBridalorFelder();
 
@@ -105,6 +109,11 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
                 // write check in SaveAll depends on this having run.
                 _zugriffsrechte.Init(_result);
                 this.AktModelFelder.Init(_result);
+
+                // The employee's workflows give the A1 certificate workflow choice.
+                request = new LohnRequest();
+                request.InternetMandantMitarbeiterLfdNr = this.AktMitarbeiter.FkInternetMandantLohnMitarbeiterLfdNr;
+                _resultWorkflow = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectWorkflowStammMandantMitarbeiter, request);
             }
         }
 
@@ -138,6 +147,9 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
                 this.TableKostenstellen.Replace(_result?.ReisekostenStammKost);
 
                 this.TableEntsendungen.Replace(_result?.SolratiaA1ClientEntsendung);
+                // WorkflowLfdNr -1 at the top stands for the company settings, as on the workflow page.
+                this.TableWorkflowA1Bescheinigung.Replace(_resultWorkflow?.Workflow?.Where(a => a.Category == eWorkflowCategory.A1Bescheinigung));
+                this.TableWorkflowA1Bescheinigung.Insert(0, new DataWorkflow() { WorkflowLfdNr = -1, BezeichnungDeutsch = "wie Unternehmenseinstellungen", BezeichnungEnglisch = "use company settings" });
 
                 // This list is not bound to the page. It is only the source for the account dialog
                 // in KontoAuswaehlen, so it is rebuilt here rather than replaced.
@@ -479,6 +491,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
         public RadObservableCollection<DataReisekostenStammOrt> TableReiselaender { get; set; }
         public RadObservableCollection<DataReisekostenStammOrt> TableReiselaenderA1 { get; set; }
         public RadObservableCollection<DataSolratiaA1ClientEntsendung> TableEntsendungen { get; set; }
+        public RadObservableCollection<DataWorkflow> TableWorkflowA1Bescheinigung { get; }
         public RadObservableCollection<DataReisekostenStammReisezielgruppe> TableReisezielgruppen { get; set; }
         public RadObservableCollection<DataReisekostenStammReiseziel> TableReiseziele { get; set; }
         public RadObservableCollection<DataReisekostenStammReiseziel> TableReisezieleAlle { get; set; }

@@ -36,10 +36,11 @@ namespace drateTro.LohnPersonalaktePages
             CbLand2.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsname2);
             CbMitarbeitergruppe.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeMitarbeitergruppe);
             CbNation1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsangehoerigkeit);
-            // Status and exit reason come from static tables on DataLohnMandantMitarbeiterStamm,
+            // Status, exit reason and deviating employment status come from static tables on DataLohnMandantMitarbeiterStamm,
             // not from the result, so they are the same for every employee.
             CbStatusMitarbeiter.Table.Replace(DataLohnMandantMitarbeiterStamm.TableStatusMitarbeiter);
             CbAustrittsgrund.Table.Replace(DataLohnMandantMitarbeiterStamm.TableAustrittsgrund);
+            CbBeschaeftigungsstatusAbweichend.Table.Replace(DataLohnMandantMitarbeiterStamm.TableBeschaeftigungsstatusMitarbeiter);
 
             // A new collection is assigned on each refresh, replacing the old ItemsSource instead
             // of changing it.

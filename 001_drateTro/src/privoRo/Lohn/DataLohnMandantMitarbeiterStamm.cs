@@ -1864,6 +1864,54 @@ namespace privoRo.Lohn
         }
 
         /// <summary>
+        /// The choices of BeschaeftigungsstatusMitarbeiterAbweichend, one per status.
+        /// </summary>
+        public static List<DataCombobox<Enum>> TableBeschaeftigungsstatusMitarbeiter
+        {
+            get
+            {
+                return new List<DataCombobox<Enum>>
+                {
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.Unbekannt,
+                        BezeichnungKey ="Combobox-Unbekannt"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.AktiverMitarbeiter,
+                        BezeichnungKey ="Combobox-AktiverMitarbeiter"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.AusgeschiedenerMitarbeiter,
+                        BezeichnungKey ="Combobox-AusgeschiedenerMitarbeiter"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.Betriebsrentner,
+                        BezeichnungKey ="Combobox-Betriebsrentner"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.Elternzeit,
+                        BezeichnungKey ="Combobox-Elternzeit"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.Langzeiterkrankung,
+                        BezeichnungKey ="Combobox-Langzeiterkrankung"
+                    },
+                    new DataCombobox<Enum>
+                    {
+                        Wert = eBeschaeftigungsstatusMitarbeiter.UnbezahlterUrlaub,
+                        BezeichnungKey ="Combobox-UnbezahlterUrlaub"
+                    },
+                };
+            }
+        }
+
+        /// <summary>
         /// Listed as employee resignation before dismissal by the employer, which reverses their
         /// numeric values of 2 and 1. The stored value comes from Wert, not from the position in
         /// the list.
