@@ -82,6 +82,9 @@ namespace drateTro.LohnLohnarchivModel
          if (dlg.AktZahlung.InternetMandantLohnZahlungsdateiLfdNr < 1)
             return;
 
+         // The server applies payer and execution date only where their Modify flag is set.
+         dlg.AktZahlung.ModifyInitiatingParty = dlg.AktZahlung.InitiatingParty != zahlung.InitiatingParty;
+         dlg.AktZahlung.ModifyRequestedExecutionDate = dlg.AktZahlung.RequestedExecutionDate != zahlung.RequestedExecutionDate;
          LohnRequest request = new LohnRequest();
          request.MandantLohnZahlungsdateiModify = dlg.AktZahlung;
          WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateLohnarchivZahlung, request);
