@@ -452,6 +452,9 @@ namespace drateTro.LohnEinstellungenModel
 					case DataRadTreeViewItem.eMenupunkt.IntegrationenGrundeinstellungen:
 						AktPage = new PageLohnEinstellungenIntegrationenGrundeinstellungen();
 						break;
+					case DataRadTreeViewItem.eMenupunkt.OnboardingBetrieb:
+						AktPage = new PageLohnEinstellungenOnboardingMandant();
+						break;
 					case DataRadTreeViewItem.eMenupunkt.OnboardingBetriebLohnarten:
 						AktPage = new PageLohnEinstellungenOnboardingBetriebLohnarten();
 						break;
