@@ -36,8 +36,9 @@ namespace drateTro.LohnEinstellungenPages.Benutzereinstellungen {
         }
 
         /// <summary>
-        /// The button Tag names the profile property to assign, so every absence-key button shares
-        /// this handler; a sender that is not a RadButton or has no string Tag is ignored.
+        /// The button Tag names the entry kind whose key the model assigns, so every absence-key
+        /// button shares this handler; a sender that is not a RadButton or has no string Tag is
+        /// ignored.
         /// </summary>
         private void OnAusfallschluesselClick(object sender, RoutedEventArgs e) {
             var btn = sender as RadButton;
