@@ -82,7 +82,7 @@ namespace drateTro.LohnLohnarchivModel
          if (dlg.AktZahlung.InternetMandantLohnZahlungsdateiLfdNr < 1)
             return;
 
-         // The server applies payer and execution date only where their Modify flag is set.
+         // Marks payer and execution date as modified where the dialog changed them.
          dlg.AktZahlung.ModifyInitiatingParty = dlg.AktZahlung.InitiatingParty != zahlung.InitiatingParty;
          dlg.AktZahlung.ModifyRequestedExecutionDate = dlg.AktZahlung.RequestedExecutionDate != zahlung.RequestedExecutionDate;
          LohnRequest request = new LohnRequest();
