@@ -610,7 +610,7 @@ namespace drateTro
 
 			this.CurrentUserName = MySession.IsCurrentLoginDevoleper ? MySession.CurrentUserName : null;
 			this.BezeichnungBetrieb = sessionMandant.BezeichnungBetrieb;
-			this.BezeichnungMitarbeiter = sessionMitarbeiter == null ? "" : sessionMitarbeiter.GetKurzname();
+			this.BezeichnungMitarbeiter = sessionMitarbeiter == null ? null : sessionMitarbeiter.GetKurzname();
 
 			this.IsMitarbeiterVisible = content is IMyPageMitarbeiter;
 			if (this.SessionDataMitarbeiterLookup != null)
