@@ -40,8 +40,8 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    // Invalid text becomes int 0 rather than a value of the target type.
-                    return 0;
+                    // Invalid text becomes zero of the target type.
+                    return targetType == typeof( double ) ? 0d : 0m;
                 }
             }
 
