@@ -48,6 +48,8 @@ namespace drateTro.LohnPersonalaktePages
             CbKostenstelle.ItemsSource = mandantMitarbeiterStammResult?.ListeKostenstellen == null ? new RadObservableCollection<DataComboboxAuswahl<string>>() : new RadObservableCollection<DataComboboxAuswahl<string>>(mandantMitarbeiterStammResult?.ListeKostenstellen);
             CbKostentraeger.ItemsSource = mandantMitarbeiterStammResult?.ListeKostentraeger == null ? new RadObservableCollection<DataComboboxAuswahl<string>>() : new RadObservableCollection<DataComboboxAuswahl<string>>(mandantMitarbeiterStammResult?.ListeKostentraeger);
             CbFibugruppe.ItemsSource = mandantMitarbeiterStammResult?.ListeFibugruppe == null ? new RadObservableCollection<DataComboboxAuswahl<int>>() : new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeFibugruppe);
+            CbVorsatzwort.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeVorsatzwort ?? new());
+            CbNamenszusatz.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeNamenszusatz ?? new());
         }
     }
 }

@@ -41,6 +41,7 @@ namespace drateTro.LohnPersonalaktePages
             CbAusgeubteTaetigkeit.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeBeruf ?? new());
             CbArbeitnehmertyp.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeArbeitnehmertyp ?? new());
             CbStandardentlohnung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeStandardentlohnung ?? new());
+            CbArbeitgeberkennzeichen.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeArbeitgeberkennzeichen ?? new());
             CbPersonengruppenschluessel.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListePersonengruppenschluessel ?? new());
             CbVertragsform.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeVertragsform ?? new());
             CbLeistungsgruppe.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeLeistungsgruppe ?? new());
