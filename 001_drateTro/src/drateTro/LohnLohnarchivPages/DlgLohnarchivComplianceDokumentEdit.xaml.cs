@@ -6,6 +6,7 @@ using drateTro.Session;
 using drateTro.TelerikExtensions;
 using drateTro.UserControls;
 using ReactiveUI;
+using ReactiveUI.Primitives;
 using privoRo.Lohn;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Data;
@@ -58,21 +59,26 @@ namespace drateTro.LohnLohnarchivPages
          Close();
       }
       /// <summary>
-      /// Saves and then closes without setting DialogResult, so a caller sees the same result as
-      /// for cancel.
+      /// Runs the model's save; once it succeeded the dialog closes without setting DialogResult,
+      /// so a caller sees the same result as for cancel. On an error the alert shows and the
+      /// dialog stays open.
       /// </summary>
       private void OnSpeichernClick(object sender, System.Windows.RoutedEventArgs e)
       {
-         _model.Speichern();
-         Close();
+         _model.CommandSave.Execute().ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(result =>
+         {
+            if (result?.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
+               Close();
+         });
       }
 
       private void GridAuswahl_SelectionChanged(object sender, SelectionChangeEventArgs e)
       {
          // With several rows added at once, the last row wins, because each pass overwrites the
-         // target document number and the category.
+         // target document type, its number and the category.
          foreach (DataLohnBridalorDokumenttyp row in e.AddedItems)
          {
+            _model.SelectedDokumenttyp = row;
             _model.AktDokument.FkLohnPersonalakteStichwortPostartZieldokumentLfdNr = row.FkLohnPersonalakteStichwortPostartLfdNr;
             _model.Kategorie = row.BezeichnungGlobal;
          }
