@@ -151,6 +151,11 @@ namespace drateTro.LohnReisekostenPages
             _model.OnFehlerLoeschen(AktReiseBeleg);
         }
 
+        private void OnRecalcClick(object sender, RoutedEventArgs e)
+        {
+            OnRecalc();
+        }
+
         private void OnWaehrungClick(object sender, RoutedEventArgs e)
         {
             // The last argument tells the model whether the user pressed the currency button or
