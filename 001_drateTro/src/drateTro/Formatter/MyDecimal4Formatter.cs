@@ -71,10 +71,8 @@ namespace drateTro.Formatter
                 try
                 {
                     string tText = (string)((string)value);
-                    // The boxed 0 here is an int; the binding has to convert it to the target
-                    // type.
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(double) ? 0d : 0m;
 
                     if (targetType == typeof(decimal))
                     {
@@ -90,7 +88,7 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(double) ? 0d : 0m;
                 }
             }
             // Also reached when the target type is neither decimal nor double.
