@@ -65,7 +65,7 @@ namespace drateTro.FibuImportModel {
             einstellungen.CopyFrom(Einstellungen);
 
             var model = new ModelStammdaten<DataFibuImportEinstellungen>();
-            model.Update(einstellungen);
+            model.Update(einstellungen, true);
         }
 
 
