@@ -30,7 +30,7 @@ namespace drateTro.LohnPersonalaktePages
 
            
             // Passing a null source list to the collection constructor is not guarded here, unlike
-            // the four lists below, which fall back to an empty collection.
+            // the lists below, which fall back to an empty collection.
             CbGeschlecht1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeGeschlecht);
             CbLand1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsnameWohnort);
             CbLand2.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsname2);
