@@ -47,7 +47,6 @@ namespace drateTro.LohnEinstellungenPages.Workflow
             this.SetIsShadow(true);
             TableGruppen = tableGruppen;
             TableMonatsdatenVorefassungFeld = tableMonatsdatenVorefassungFeld;
-            this.DataContext = this;
 
             // The ?. makes the lookup compare against null when ereignis is null, so item stays
             // null unless the table holds an entry whose Wert is null.
@@ -70,6 +69,8 @@ namespace drateTro.LohnEinstellungenPages.Workflow
                 AktEreignis.CopyFrom(ereignis);
                 Title = String.Format(MyGlobal.GetTranslation("GlobalHeader-EreignisartBearbeiten"), ZeiterfassungWorkflowString);
             }
+            // Set once AktEreignis holds the event, so the bindings to its members attach to it.
+            this.DataContext = this;
             // Must run after AktEreignis is filled, because the dialog variant is derived from its
             // workflow type.
             CheckButtons();
