@@ -59,16 +59,19 @@ namespace drateTro.LohnLohnarchivPages
          Close();
       }
       /// <summary>
-      /// Runs the model's save; once it succeeded the dialog closes without setting DialogResult,
-      /// so a caller sees the same result as for cancel. On an error the alert shows and the
-      /// dialog stays open.
+      /// Runs the model's save, with Speichern disabled until it returns; once it succeeded the
+      /// dialog closes without setting DialogResult, so a caller sees the same result as for
+      /// cancel. On an error the alert shows, the dialog stays open and Speichern is enabled again.
       /// </summary>
       private void OnSpeichernClick(object sender, System.Windows.RoutedEventArgs e)
       {
+         BtnSpeichern.IsEnabled = false;
          _model.CommandSave.Execute().ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(result =>
          {
             if (result?.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
                Close();
+            else
+               BtnSpeichern.IsEnabled = true;
          });
       }
 
