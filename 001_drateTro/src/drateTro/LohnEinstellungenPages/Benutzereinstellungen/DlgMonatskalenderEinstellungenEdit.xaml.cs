@@ -93,7 +93,7 @@ namespace drateTro.LohnEinstellungenPages.Benutzereinstellungen
 			// Cancel still saves edits to the selected row, but it clears the current settings and
 			// leaves DialogResult unset.
 			_model.SaveAktEinstellungen(GridMonatskalenderEinstellungen.SelectedItem as DataBridalorBenutzereinstellungenMonatskalender);
-			_model.AktMonatskalenderEinstellungen.Clear();
+			_model.AktMonatskalenderEinstellungen = new DataBridalorBenutzereinstellungenMonatskalender();
 			Close();
 		}
 	}

@@ -41,8 +41,10 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
 
         void OnIntegrationenClick(object sender, RoutedEventArgs e)
         {          
-            // Unlike the other integration pages, this one neither saves before the dialog nor
-            // refreshes after it.
+            // Saving before the dialog keeps unsaved page edits from being dropped when the dialog
+            // loads another integration.
+            _model.SaveIntegration(_model.AktIntegration);
+
             DlgIntegrationPersonioAuswaehlen dlg = new DlgIntegrationPersonioAuswaehlen(_model);
 
             dlg.ShowDialog();
