@@ -90,7 +90,7 @@ namespace drateTro.LohnEinstellungenPages.Benutzereinstellungen
 
 		private void OnAbbrechenClick(object sender, RoutedEventArgs e)
 		{
-			// Cancel still saves edits to the selected row, but it clears the current settings and
+			// Cancel still saves edits to the selected row, but it sets blank current settings and
 			// leaves DialogResult unset.
 			_model.SaveAktEinstellungen(GridMonatskalenderEinstellungen.SelectedItem as DataBridalorBenutzereinstellungenMonatskalender);
 			_model.AktMonatskalenderEinstellungen = new DataBridalorBenutzereinstellungenMonatskalender();
