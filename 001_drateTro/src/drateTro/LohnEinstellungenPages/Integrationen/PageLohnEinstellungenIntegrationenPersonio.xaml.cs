@@ -41,8 +41,7 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
 
         void OnIntegrationenClick(object sender, RoutedEventArgs e)
         {          
-            // Saving before the dialog keeps unsaved page edits from being dropped when the dialog
-            // loads another integration.
+            // Saves the page's edits before the dialog loads another integration.
             _model.SaveIntegration(_model.AktIntegration);
 
             DlgIntegrationPersonioAuswaehlen dlg = new DlgIntegrationPersonioAuswaehlen(_model);

@@ -69,7 +69,7 @@ namespace drateTro.LohnEinstellungenPages.Workflow
                 AktEreignis.CopyFrom(ereignis);
                 Title = String.Format(MyGlobal.GetTranslation("GlobalHeader-EreignisartBearbeiten"), ZeiterfassungWorkflowString);
             }
-            // Set once AktEreignis holds the event, so the bindings to its members attach to it.
+            // Set once AktEreignis holds the event.
             this.DataContext = this;
             // Must run after AktEreignis is filled, because the dialog variant is derived from its
             // workflow type.
