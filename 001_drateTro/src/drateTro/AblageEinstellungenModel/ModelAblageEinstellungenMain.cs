@@ -40,7 +40,7 @@ namespace drateTro.AblageEinstellungenModel
             {
                 // On a client change the open sub page is closed first, then the menu is rebuilt
                 // for the new client's rights.
-                OnPageExit();
+                SelectionChanged(null);
 
                 CreateMenuItems();
             }
