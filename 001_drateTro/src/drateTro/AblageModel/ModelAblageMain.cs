@@ -194,7 +194,8 @@ namespace drateTro.AblageModel
                 request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
 
                 AblageResult result = WebApiAblage.Execute(AblageRequest.eCommand.SelectBereiche, request);
-                _ablageQueryBereiche.AddRange(result?.AblageQueryBereiche);
+                if (result?.AblageQueryBereiche != null)
+                    _ablageQueryBereiche.AddRange(result.AblageQueryBereiche);
             }
 
             if (BackgroundAction == MyAblagePage.eAction.RefreshFolderBereich)
@@ -206,7 +207,8 @@ namespace drateTro.AblageModel
                 request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
                 request.Bereich = AktBereich;
                 AblageResult result = WebApiAblage.Execute(AblageRequest.eCommand.SelectBereichFolder, request);
-                _ablageQueryFolder.AddRange(result?.AblageQueryFolder);
+                if (result?.AblageQueryFolder != null)
+                    _ablageQueryFolder.AddRange(result.AblageQueryFolder);
             }
 
             if (BackgroundAction == MyAblagePage.eAction.RefreshPosteingang)
@@ -217,7 +219,8 @@ namespace drateTro.AblageModel
                 AblageRequest request = new AblageRequest();
                 request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
                 AblageResult result = WebApiAblage.Execute(AblageRequest.eCommand.SelectPosteingang, request);
-                _ablageQueryFiles.AddRange(result?.AblageQueryFiles);
+                if (result?.AblageQueryFiles != null)
+                    _ablageQueryFiles.AddRange(result.AblageQueryFiles);
             }
 
             // The file list is loaded for the current folder, or for folder number 0 when no
@@ -469,7 +472,8 @@ namespace drateTro.AblageModel
             request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
             request.AblageFolderLfdNr = AktAblageFolder == null ? 0 : AktAblageFolder.AblageFolderLfdNr;
             AblageResult result = WebApiAblage.Execute(AblageRequest.eCommand.SelectFolderFiles, request);
-            _ablageQueryFiles.AddRange(result?.AblageQueryFiles);
+            if (result?.AblageQueryFiles != null)
+                _ablageQueryFiles.AddRange(result.AblageQueryFiles);
         }
 
         /// <summary>
