@@ -236,7 +236,7 @@ public class BridalorGridView : Control
             _grid.AutoGenerateColumns     = false;
             _grid.CanUserSortColumns      = CanUserSortColumns;
             SyncColumns();
-            _grid.ItemsSource             = ItemsSource;
+            _grid.ItemsSource             = _view;
             // Set after ItemsSource, so the selection refers to an item of the new source.
             _grid.SelectedItem            = SelectedItem;
 
@@ -329,9 +329,6 @@ public class BridalorGridView : Control
 
     private void AttachView()
     {
-        if (_grid is not null)
-            _grid.ItemsSource = ItemsSource;
-
         // GetDefaultView returns the view shared by everything bound to the same collection, so
         // the filter set below applies there too.
         _view = ItemsSource is null
@@ -340,6 +337,9 @@ public class BridalorGridView : Control
 
         if (_view != null)
             _view.Filter = FilterItem;
+
+        if (_grid is not null)
+            _grid.ItemsSource = _view;
     }
 
     /// <summary>
