@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -16,9 +17,15 @@ namespace drateTro.BridalorControls
         {
         }
 
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            OnIsVisibleChanged();
+        }
+
         /// <summary>
-        /// Called by an item whose IsVisible changed. Items of other types are ignored, and with no
-        /// visible item all flags become false.
+        /// Called when the items change or an item's IsVisible changed. Items of other types are
+        /// ignored, and with no visible item all flags become false.
         /// </summary>
         internal void OnIsVisibleChanged()
         {
