@@ -156,9 +156,13 @@ namespace drateTro.BridalorControls
             var result = dlg.ShowDialog();
             if (result.GetValueOrDefault())
             {
-                // The accepted values go into TranslationData, not into an external source, and
+                // The accepted values go into TranslationData and into an external source, and
                 // the base is updated only when TranslationData is the source.
                 CopyFromTranslationSource(data);
+                if (!ReferenceEquals(TranslationSource, TranslationData))
+                {
+                    CopyToTranslationSource(data, TranslationSource);
+                }
                 if (BaseBezeichnung != null && ReferenceEquals(TranslationSource, TranslationData))
                 {
                     CopyToBindableBase(TranslationData, BaseBezeichnung);
@@ -192,6 +196,30 @@ namespace drateTro.BridalorControls
         private void CopyFromTranslationSource(IBridalorTranslationSource source)
         {
             CopyInto(TranslationData, source);
+        }
+
+        private static void CopyToTranslationSource(BridalorTranslationData source, IBridalorTranslationSource target)
+        {
+            target.SetTranslation(BridalorTranslationLanguage.Deutsch, source.Deutsch);
+            target.SetTranslation(BridalorTranslationLanguage.Englisch, source.Englisch);
+            target.SetTranslation(BridalorTranslationLanguage.Niederlaendisch, source.Niederlaendisch);
+            target.SetTranslation(BridalorTranslationLanguage.Franzoesisch, source.Franzoesisch);
+            target.SetTranslation(BridalorTranslationLanguage.Italienisch, source.Italienisch);
+            target.SetTranslation(BridalorTranslationLanguage.Polnisch, source.Polnisch);
+            target.SetTranslation(BridalorTranslationLanguage.Tuerkisch, source.Tuerkisch);
+            target.SetTranslation(BridalorTranslationLanguage.Rumaenisch, source.Rumaenisch);
+            target.SetTranslation(BridalorTranslationLanguage.Bulgarisch, source.Bulgarisch);
+            target.SetTranslation(BridalorTranslationLanguage.Spanisch, source.Spanisch);
+            target.SetTranslation(BridalorTranslationLanguage.Portugiesisch, source.Portugiesisch);
+            target.SetTranslation(BridalorTranslationLanguage.Ukrainisch, source.Ukrainisch);
+            target.SetTranslation(BridalorTranslationLanguage.Schwedisch, source.Schwedisch);
+            target.SetTranslation(BridalorTranslationLanguage.Finnisch, source.Finnisch);
+            target.SetTranslation(BridalorTranslationLanguage.Katalanisch, source.Katalanisch);
+            target.SetTranslation(BridalorTranslationLanguage.Kroatisch, source.Kroatisch);
+            target.SetTranslation(BridalorTranslationLanguage.Tschechisch, source.Tschechisch);
+            target.SetTranslation(BridalorTranslationLanguage.Daenisch, source.Daenisch);
+            target.SetTranslation(BridalorTranslationLanguage.Ungarisch, source.Ungarisch);
+            target.SetTranslation(BridalorTranslationLanguage.Norwegisch, source.Norwegisch);
         }
 
         /// <summary>
