@@ -33,6 +33,7 @@ namespace drateTro.ChatModel
         private Dictionary<int, Author> _dictAuthors = null;
         private Author _currentAuthor = null;        
         private HubConnection _connection;
+        private bool _callbacksRegistered = false;
 
         #endregion
 
@@ -82,13 +83,17 @@ namespace drateTro.ChatModel
                     await Instance._connection.StartAsync();
                 }
                 
-                // Each Login call adds another Closed handler and, through RegisterCallbacks,
-                // another set of hub callbacks.
-                Instance._connection.Closed += async (error) =>
+                // The Closed handler and, through RegisterCallbacks, the hub callbacks are added
+                // on the first Login only.
+                if (!Instance._callbacksRegistered)
                 {
-                };
+                    Instance._callbacksRegistered = true;
+                    Instance._connection.Closed += async (error) =>
+                    {
+                    };
 
-                Instance.RegisterCallbacks();
+                    Instance.RegisterCallbacks();
+                }
                 
                 // Registering the session id lets the server address this client.
                 await Instance._connection.InvokeAsync("Register", MySession.SessionId);
