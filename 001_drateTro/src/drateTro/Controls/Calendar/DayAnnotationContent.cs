@@ -133,33 +133,35 @@ namespace drateTro.Controls.Calendar {
             // If SetDirty runs during a build, it moves _isDirty past t0, and the loop rebuilds so
             // the result is not stale.
             do {
-                // Sections with zero or negative width are dropped. NaN passes this filter because
-                // NaN > 0 is false only for the comparison, so NaN-width sections are kept and
-                // counted as width 1 below.
-                var sections = annotation.Sections.Where(i => i.Width > 0).ToArray();
+                t0 = DateTime.Now;
+                annotation = this.Annotation;
+
+                if (annotation == null) {
+                    return this.CreateOrGetVisual(out visual, out border, out aGroup);
+                }
+
+                // Sections with zero or negative width are dropped. NaN is tested for explicitly,
+                // so NaN-width sections are kept and counted as width 1 below.
+                var sections = annotation.Sections.Where(i => i.Width > 0 || double.IsNaN(i.Width)).ToArray();
                 var fillDrawing = new DayAnnotationGeometryDrawingGroup();
                 var sectionsCount = sections.Length;
 
                 if (sectionsCount > 0) {
-                    // A NaN width counts as 1. For widths 2, NaN and 1, allWidth = 4 and cellWidth
-                    // = 4/3.
+                    // A NaN width counts as 1. For widths 2, NaN and 1, allWidth = 4.
                     var allWidth = sections.Sum(i => double.IsNaN(i.Width) ? 1 : i.Width);
-                    var cellWidth = allWidth / sectionsCount;
                     double x = 0;
                     var stripeThickness = 0.4;
 
                     foreach (var section in sections) {
                         var brush = MediaCache.MakeTransparent(section.Fill, section.Opacity);
-                        // The default size gives a NaN section cellWidth/allWidth of the unit-wide
-                        // cell, which equals 1/sectionsCount.
-                        var size = new Size(cellWidth / allWidth, 1);
+                        // The default size gives a NaN section 1/allWidth of the unit-wide cell.
+                        var size = new Size(1 / allWidth, 1);
 
                         if (!double.IsNaN(section.Width)) {
-                            // Each width is scaled as cellWidth*width/allWidth. With widths 2 and
-                            // 2, allWidth = 4 and cellWidth = 2, so each section gets 2*2/4 = 1.
-                            // The shares therefore sum to allWidth/allWidth*cellWidth/allWidth*...
-                            // and only equal 1 when the section widths are equal.
-                            size.Width = cellWidth * section.Width / allWidth;
+                            // Each width is scaled as width/allWidth. With widths 2 and 2,
+                            // allWidth = 4, so each section gets 2/4 = 0.5.
+                            // The shares therefore sum to 1.
+                            size.Width = section.Width / allWidth;
                         }
 
                         var geometry = new RectangleGeometry {
