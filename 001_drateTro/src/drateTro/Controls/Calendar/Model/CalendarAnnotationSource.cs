@@ -134,14 +134,19 @@ namespace drateTro.Controls.Calendar.Model
         }
 
         /// <summary>
-        /// Returns false when there was nothing to clear. The sections keep their ParentAnnotation,
-        /// so they still cannot be added elsewhere.
+        /// Returns false when there was nothing to clear. The sections lose their ParentAnnotation,
+        /// so they can be added again.
         /// </summary>
         public bool ClearSections()
         {
             if (this.Sections.Count == 0)
                 return false;
 
+            foreach (var section in this.Sections)
+            {
+                if (ReferenceEquals(section?.ParentAnnotation, this))
+                    section.ParentAnnotation = null;
+            }
             this.Sections.Clear();
 
             return true;
