@@ -160,8 +160,8 @@ namespace drateTro.Custom.Bralatra
                     // In der Datenbank ist KwekCod wie folgt aufgebaut, wie diese Ziffernfolge gewählt wird, ist beliebig
                     // Die Länge ist aber nie größer 4
                     // 0101
-                    pos.Auktion = Regex.Match(pos.KwekCod, "^[\\w]*").Value;
-                    pos.KwekCod = Regex.Match(pos.KwekCod, "[\\w]*$").Value;
+                    pos.Auktion = Regex.Match(pos.KwekCod, "^[\\w]{0,2}").Value;
+                    pos.KwekCod = Regex.Match(pos.KwekCod, "[\\w]{0,2}$").Value;
 
 
                     // Aalsmeer feststellen
