@@ -31,6 +31,17 @@ namespace drateTro.Tests.Custom
         }
 
         [Fact]
+        public void DecimalCommaDeclaredByUnaAndLineBreaksBetweenSegmentsAreRead()
+        {
+            var model = new ModelRemAdv();
+
+            model.Process("UNA:+,? '\r\nBGM+481+RA1'\r\nDTM+137:20240131:102'\r\nMOA+12:1234,50'\r\n");
+
+            Assert.Equal((new DateTime(2024, 1, 31), 1234.50m), (model.RemAdv.Belegdatum, model.RemAdv.Zahlbetrag));
+            Assert.Empty(model.Fehler);
+        }
+
+        [Fact]
         public void LineAmountBeforeAnyDocumentAndUnknownSegmentsAreReported()
         {
             var model = new ModelRemAdv();

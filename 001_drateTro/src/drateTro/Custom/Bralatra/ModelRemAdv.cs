@@ -61,7 +61,7 @@ namespace drateTro.Custom.Bralatra
                 {
                     continue;
                 }
-                var gruppe = segment.Split(_segmentBezeichnerTrennzeichen);
+                var gruppe = segment.TrimStart('\r', '\n').Split(_segmentBezeichnerTrennzeichen);
                 // Split always returns at least one element, so seg is at least an empty string;
                 // missing qualifier or text become empty strings.
                 var seg = (gruppe.Length > 0 ? gruppe[0] : "");
@@ -134,8 +134,8 @@ namespace drateTro.Custom.Bralatra
                         // Fehler.
                         if (mtype=="12")
                         {
-                            // Parsed with the invariant culture, so only '.' works as decimal mark
-                            // even if UNA declared another; "12:1234,50" yields 123450.
+                            // Parsed with the invariant culture after mapping the decimal mark
+                            // declared by UNA to '.'.
                             RemAdv.Zahlbetrag = GetElementDecimal(qual, 1);
                         }
                         else if (zeile!=null && mtype=="77")
@@ -207,7 +207,7 @@ namespace drateTro.Custom.Bralatra
             {
                 return d;
             }
-            decimal.TryParse(daten[position], NumberStyles.Any, CultureInfo.InvariantCulture, out d);
+            decimal.TryParse(daten[position].Replace(_dezimalTrennzeichen, '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out d);
             return d;
         }
 
