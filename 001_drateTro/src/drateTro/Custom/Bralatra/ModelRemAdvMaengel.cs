@@ -60,7 +60,7 @@ namespace drateTro.Custom.Bralatra
                 {
                     continue;
                 }
-                var gruppe = segment.Split(_segmentBezeichnerTrennzeichen);
+                var gruppe = segment.TrimStart('\r', '\n').Split(_segmentBezeichnerTrennzeichen);
                 var seg = (gruppe.Length > 0 ? gruppe[0] : "");
                 var qual = (gruppe.Length > 1 ? gruppe[1] : "");
                 var text1 = (gruppe.Length > 2 ? gruppe[2] : "");
@@ -127,7 +127,7 @@ namespace drateTro.Custom.Bralatra
                         // current line or the segment is recorded in Fehler.
                         if (mtype=="12")
                         {
-                            // Always parsed with '.' as decimal mark regardless of UNA, e.g.
+                            // Parsed with the decimal mark from UNA ('.' by default), e.g.
                             // "12:99.90" gives 99.90.
                             RemAdv.Zahlbetrag = GetElementDecimal(qual, 1);
                         }
@@ -204,7 +204,7 @@ namespace drateTro.Custom.Bralatra
             {
                 return d;
             }
-            decimal.TryParse(daten[position], NumberStyles.Any, CultureInfo.InvariantCulture, out d);
+            decimal.TryParse(daten[position].Replace(_dezimalTrennzeichen, '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out d);
             return d;
         }
 
