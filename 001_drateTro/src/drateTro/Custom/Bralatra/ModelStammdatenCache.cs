@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Odbc;
+using System.Globalization;
 using System.Windows;
 using drateTro.Global;   // MyExceptionExtension
 using privoRo.SqlServer;
@@ -283,10 +284,9 @@ namespace drateTro.Custom.Bralatra
                 partijnrSatz.VpartijNr = myRow.GetAsDecimal("vpartijnr");
                 partijnrSatz.Inhoud = myRow.GetAsDecimal("inhoud");
                 partijnrSatz.Kolli = myRow.GetAsDecimal("kolli");
-                // The price text has every dot turned into a comma before parsing with the current
-                // culture, so "12.50" reads as 12.50 only where the comma is the decimal
-                // separator.
-                partijnrSatz.Prijs = decimal.Parse(myRow.GetString("prijs").Replace(".", ","));
+                // The price text has every comma turned into a dot before parsing with the invariant
+                // culture, so "12.50" and "12,50" both read as 12.50 under any current culture.
+                partijnrSatz.Prijs = decimal.Parse(myRow.GetString("prijs").Replace(",", "."), CultureInfo.InvariantCulture);
                 var afboekId = myRow.GetAsDecimal("afboekid");
 
                 // The first row for a lot number is kept; later rows with the same vpartijnr still
