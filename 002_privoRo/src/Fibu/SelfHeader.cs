@@ -265,7 +265,7 @@ namespace privoRo.Fibu
 		private string FromString(string s)
 		{
 			// A null string interpolates as empty, so null and "" both come out as "";.
-			return $"\"{s}\";";
+			return $"\"{s?.Replace("\"", "\"\"")}\";";
 		}
 
 		private string FromDate(DateTime d)

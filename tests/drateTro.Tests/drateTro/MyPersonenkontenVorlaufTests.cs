@@ -37,5 +37,17 @@ namespace drateTro.Tests.drateTro
             Assert.Equal(new[] { "70001", "\"\"", "\"\"", "\"Adam\"", "\"Eva\"", "\"\"", "\"1\"", "\"Adam\"", "\"\"", "\"\"" }, zeilen[3][..10]);
             Assert.Equal(new[] { "\"PF\"", "\"\"", "\"4711\"" }, zeilen[3][14..17]);
         }
+
+        [Fact]
+        public void QuotesInATextAreDoubled()
+        {
+            var stamm = new XmlDatevReweStamm { Beraternummer = 5750, Mandantennummer = 11616 };
+            var firma = new XmlPersonenkonto { Konto = 10001, Name = "Berg \"Nord\" GmbH" };
+
+            string[] zeilen = PersonalFolder.Lines("EXTF_Personenkonten_3_2024.CSV",
+                () => Assert.True(MyPersonenkontenVorlauf.Write(new ObservableCollection<XmlPersonenkonto> { firma }, stamm, new DateTime(2024, 3, 1), "Personenkonten 3/2024")));
+
+            Assert.Equal("\"Berg \"\"Nord\"\" GmbH\"", zeilen[2].Split(';')[1]);
+        }
     }
 }

@@ -892,7 +892,7 @@ namespace drateTro.Datev
                 s = s.Substring(0, laenge);
             }
 
-            return "\"" + s + "\";";
+            return "\"" + s.Replace("\"", "\"\"") + "\";";
         }
     }
 }

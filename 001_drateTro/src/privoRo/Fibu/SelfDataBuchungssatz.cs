@@ -545,7 +545,7 @@ namespace privoRo.Fibu
 
       // Text fields are always quoted, even when empty, giving "\"\";". Numeric and date fields
       // stay unquoted and empty when unset, so the two kinds stay distinguishable in the line.
-      return ("\"" + my + "\"" + ";");
+      return ("\"" + my.Replace("\"", "\"\"") + "\"" + ";");
     }
 
     /// <summary>
