@@ -109,6 +109,17 @@ namespace drateTro.DmsModel
             // decides the result, even if a later key would point to a different entry.
             if (Instance.CacheDocumentContent.ContainsKey(doc.ContentId))
             {
+                if (datevFibuBelegtransferLfdNr > 0 && doc.Id != Guid.Empty)
+                {
+                    // Belegtransfer updaten.
+                    DmsRequest updateRequest = new DmsRequest();
+                    updateRequest.DmsDocumentInfoId = doc.Id;
+                    updateRequest.IsUpdateBelegtransfer = isUpdateBelegtransfer;
+                    updateRequest.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
+
+                    WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, updateRequest);
+                }
+
                 return Instance.CacheDocumentContent[doc.ContentId].DmsDocumentContent;
             }
             // On a cache hit by info id with a transfer number above zero, the server call still
@@ -148,6 +159,17 @@ namespace drateTro.DmsModel
             // failed fetch returns empty content without trying the next key.
             if (doc.ContentId != Guid.Empty)
             {
+                if (datevFibuBelegtransferLfdNr > 0 && doc.Id != Guid.Empty)
+                {
+                    // Belegtransfer updaten.
+                    DmsRequest updateRequest = new DmsRequest();
+                    updateRequest.DmsDocumentInfoId = doc.Id;
+                    updateRequest.IsUpdateBelegtransfer = isUpdateBelegtransfer;
+                    updateRequest.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
+
+                    WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, updateRequest);
+                }
+
                 DmsRequest request = new DmsRequest();
                 request.DmsDocumentContentId = doc.ContentId;
                 DmsResult result = WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByContentId, request);
