@@ -77,10 +77,11 @@ namespace drateTro.FibuAuswertungenModel
             if (BackgroundAction == eAction.RefreshMandant)
             {
                 _tableKostenstellen.Clear();
+                _tableMain.Clear();
 
                 FibuResult result = WebApiFibu.Execute(FibuRequest.eCommand.SelectKostenstellenliste, null);
-                // Returning here also skips the row load below. _tableMain then keeps its previous
-                // rows, and EndRefresh shows them again.
+                // Returning here also skips the row load below. _tableMain is already cleared, so
+                // EndRefresh empties the pivot.
                 if (result == null || result.ListeKostenstellen == null)
                     return;
 
