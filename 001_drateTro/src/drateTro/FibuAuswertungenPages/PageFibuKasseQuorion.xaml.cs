@@ -59,8 +59,8 @@ namespace drateTro.FibuAuswertungenPages
         #region Event-Handler
 
         /// <summary>
-        /// Toolbar click handlers are added on every Loaded; OnPageExit removes all of them except
-        /// the gear handler, so a page loaded again gets that one twice.
+        /// Toolbar click handlers are added on every Loaded; OnPageExit removes all of them, so a
+        /// page loaded again gets each one once.
         /// </summary>
         private void PageFibuKasseQuorion_Loaded(object sender, RoutedEventArgs e)
         {
@@ -182,6 +182,7 @@ namespace drateTro.FibuAuswertungenPages
         /// </summary>
         public override void OnPageExit()
         {
+            this.ToolbarItems.BtnGear.Click -= new RoutedEventHandler(BtnGear_Click);
             this.ToolbarItems.BtnPrint.Click -= BtnPrint_Click;
             this.ToolbarItems.BtnListLabel.Click -= BtnListLabel_Click;
             this.ToolbarItems.BtnExportExcel.Click -= BtnExportExcel_Click;
