@@ -186,6 +186,8 @@ namespace drateTro.FibuImportModel.Bralatra
               buchung.Gegenkonto = rechnung.Wareneinkaufskonto;
               buchung.SollHabenKennzeichen = rechnung.Zahlbetrag > 0m ? "H" : "S";
             }
+            else
+              continue;
           }
           else
           {
@@ -300,7 +302,7 @@ namespace drateTro.FibuImportModel.Bralatra
           buchungUst7.Beleg1 = item.Rechnungsnummer;
           buchungUst7.Datum = item.Ausgang;
           buchungUst7.Konto = item.Kundennummer + einstellungen.KontoAlteRexDebitoren;
-          buchungUst7.Kost1 = "90"; ;
+          buchungUst7.Kost1 = einstellungen.KostAlteRex;
           buchungUst7.Bemerkung = item.Name;
 
           TableBuchungssaetze.Add(buchungUst7);
