@@ -299,6 +299,7 @@ namespace drateTro.FibuImportModel.Ellevan
                         else
                         {
                             buchung.Betrag = Math.Abs(p.Betrag);
+                            buchung.SollHabenKennzeichen = p.Betrag + p.UstBetrag < 0 ? "S" : "H";
 
                             buchungUst.Betrag = Math.Abs(p.UstBetrag);
                             buchungUst.WaehrungskennzeichenUmsatz = buchung.WaehrungskennzeichenUmsatz;
