@@ -27,6 +27,7 @@ namespace drateTro.FibuImportModel.Elrotra
         private string _dateiname;
         private DateTime _periode;
         private RadObservableCollection<XmlBuchung> _tableBuchungssaetze;
+        private bool _isJournalFehler;
         #endregion
 
         public ModelFibuImportElrotra()
@@ -50,6 +51,7 @@ namespace drateTro.FibuImportModel.Elrotra
             List<DataDmsDocumentKurzform> fibuZeilen = new List<DataDmsDocumentKurzform>();
             _tableBank.Clear();
             _tableForderungen.Clear();
+            _isJournalFehler = false;
 
             foreach (privoRo.DatevReweData.XmlDatevReweStamm.XmlDatevReweStammWirtschaftsjahr wirtschaftsjahr in MySession.AktMandant.DatevReweStamm.Wirtschaftsjahre)
             {
@@ -71,6 +73,7 @@ namespace drateTro.FibuImportModel.Elrotra
                 // are filled only after this loop.
                 if (fibuResult == null || fibuResult.DmsDocumenteKurzform == null)
                 {
+                    _isJournalFehler = true;
                     return;
                 }
 
@@ -98,6 +101,11 @@ namespace drateTro.FibuImportModel.Elrotra
 
         public string EndBuchungssaetzeKonvertieren()
         {
+            if (_isJournalFehler)
+            {
+                return "Journalbuchungen konnten nicht geladen werden, es wurden keine Buchungssätze erzeugt";
+            }
+
             _tableExcelSheet.Clear();
 
             // Only the first worksheet of the chosen file is read.
@@ -176,8 +184,9 @@ namespace drateTro.FibuImportModel.Elrotra
                         // A spreadsheet row matches a bank posting on the same day if the amounts
                         // agree and the offset account is either a personal account or the account
                         // given in the spreadsheet row.
-                        if ((IsPersonenkonto(bankZeile.Gegenkontonummer) && IsBetrag(excelZeile, bankZeile, false))
-                            || (bankZeile.Gegenkontonummer == excelZeile.Konto && IsBetrag(excelZeile, bankZeile, false)))
+                        if (excelZeile.FibuBuchungZeile == null && !_tableMatch.Any(match => match.FibuBuchungZeile == bankZeile)
+                            && ((IsPersonenkonto(bankZeile.Gegenkontonummer) && IsBetrag(excelZeile, bankZeile, false))
+                            || (bankZeile.Gegenkontonummer == excelZeile.Konto && IsBetrag(excelZeile, bankZeile, false))))
                         {
                             excelZeile.FibuBuchungZeile = bankZeile;
                             _tableMatch.Add(excelZeile);
@@ -230,8 +239,8 @@ namespace drateTro.FibuImportModel.Elrotra
                 {
                     // Rows already matched to a bank posting in the first pass are skipped here,
                     // so one spreadsheet row is never matched twice across the two passes. Within
-                    // a single pass, a row can still be added to _tableMatch once for every
-                    // journal line on the same day that fits.
+                    // a single pass, a row is matched to at most one journal line, and each
+                    // journal line to at most one row.
                     if (excelZeile.FibuBuchungZeile != null || excelZeile.RechnungVom != datum)
                     {
                         continue;
@@ -249,7 +258,8 @@ namespace drateTro.FibuImportModel.Elrotra
                         // gross is matched against the receivable or payable posting on the
                         // invoice date. Only rows left unmatched by the first pass reach this
                         // point.
-                        if (fibuZeile.Gegenkontonummer == excelZeile.Konto && IsBetrag(excelZeile, fibuZeile, false, true))
+                        if (excelZeile.FibuBuchungZeile == null && !_tableMatch.Any(match => match.FibuBuchungZeile == fibuZeile)
+                            && fibuZeile.Gegenkontonummer == excelZeile.Konto && IsBetrag(excelZeile, fibuZeile, false, true))
                         {
                             excelZeile.FibuBuchungZeile = fibuZeile;
                             _tableMatch.Add(excelZeile);
@@ -266,8 +276,7 @@ namespace drateTro.FibuImportModel.Elrotra
             }
 
             // Each matched journal line is taken out of the open lists so that the "DATEV offen"
-            // sheet shows only unmatched postings. The Contains check makes a journal line that
-            // was matched by several rows harmless.
+            // sheet shows only unmatched postings.
             foreach (DataExcelSheet zeile in _tableMatch)
             {
                 if (_tableBank.Contains(zeile.FibuBuchungZeile))
