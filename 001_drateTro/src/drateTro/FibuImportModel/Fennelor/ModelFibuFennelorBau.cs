@@ -103,9 +103,9 @@ namespace drateTro.FibuImportModel.Fennelor
                 datum = zeile.Datum;
             }
 
-            // Last day of the month of datum; for example 14 March gives 14 April minus 14 days,
-            // which is 31 March. If no row was costed, datum stays MinValue.
-            var enddatum = datum.AddMonths(1).AddDays(-datum.Day);
+            // Last day of the month of datum; for example 14 March gives 31 March.
+            // If no row was costed, datum stays MinValue.
+            var enddatum = new DateTime(datum.Year, datum.Month, DateTime.DaysInMonth(datum.Year, datum.Month));
 
             foreach (var zeile in neueKostenVerteilung)
             {
