@@ -121,9 +121,9 @@ namespace drateTro.FibuImportModel
             if (result?.FibuVorlauf == null)
                 return false;
 
-            // The file name is added straight onto the folder path with no separator.
-            var tempFilename = Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) +
-                this.AktVorlauf.Dateiname;
+            // The file name is joined to the folder path.
+            var tempFilename = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.Personal),
+                this.AktVorlauf.Dateiname);
             // Code page 1252 is used for the written lines.
             Encoding enc = Encoding.GetEncoding(1252);
 
