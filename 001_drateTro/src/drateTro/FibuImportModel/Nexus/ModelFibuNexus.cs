@@ -250,6 +250,7 @@ namespace drateTro.FibuImportModel.Nexus
             catch (Exception exception)
             {
                 DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDatenLaden"), exception);
+                return MyGlobal.GetTranslation("GlobalMessage-FehlerDatenLaden");
             }
 
             // Negative amounts are flipped to positive and their debit/credit flag is swapped,
