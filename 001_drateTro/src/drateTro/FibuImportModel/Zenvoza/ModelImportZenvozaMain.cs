@@ -446,8 +446,9 @@ namespace drateTro.FibuImportModel.Zenvoza
 
                 // The single-line path runs even without a conversion table. The Devisenkurs check
                 // only tags the line, and hauptbuchungen is not passed here.
-                PruefeKontenfunktion(trjaufbun,
-                    DataFibuKontenueberleitungZeile.eKontenfunktion.Devisenkurs, funktionen);
+                if (_kontenueberleitung != null)
+                    PruefeKontenfunktion(trjaufbun,
+                        DataFibuKontenueberleitungZeile.eKontenfunktion.Devisenkurs, funktionen);
 
                 var bun = CreateBuchung(trjaufbun);
 
