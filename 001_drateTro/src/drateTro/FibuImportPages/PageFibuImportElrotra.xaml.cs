@@ -176,7 +176,7 @@ namespace drateTro.FibuImportPages
         public void OnCheckButtons()
         {
             MyToolbarItems toolbar = ParentModel.Parent.ToolbarItems;
-            toolbar.BtnImportExcel.IsEnabled = true;
+            toolbar.BtnOpenExcel.IsEnabled = true;
         }
 
         #endregion
