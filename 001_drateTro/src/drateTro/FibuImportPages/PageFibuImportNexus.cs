@@ -72,7 +72,8 @@ namespace drateTro.FibuImportPages
                 _model.Dateiname = dlg.FileName;
 
                 // Jahr aus der Toolbar holen
-                int.TryParse(ParentModel!.Parent!.ToolbarItems.DateJahr.CurrentDateTimeText, out _model.Jahr);
+                if (!int.TryParse(ParentModel!.Parent!.ToolbarItems.DateJahr.CurrentDateTimeText, out _model.Jahr))
+                    return false;
                 ParentModel!.Parent!.ToolbarItems.DateJahr.SelectedDate = new DateTime(_model.Jahr, 1, 1);
             }
 
