@@ -107,6 +107,7 @@ namespace drateTro.FibuModel
             TableZeilenAusgewaehlt.Clear();
             TableZeilenNichtAusgewaehlt.Clear();
 
+            var aktPrimaryKey = AktAggregation.PrimaryKey;
             // Cleared first so a failed lookup below leaves no stale aggregation selected.
             AktAggregation.Clear();
 
@@ -116,7 +117,7 @@ namespace drateTro.FibuModel
                 FibuAggregation.SelectAll(MySession.AktMandant.MandantLfdNr);
                 foreach (var aggr in FibuAggregation.Table)
                 {
-                    if (aggr.PrimaryKey == AktAggregation.PrimaryKey)
+                    if (aggr.PrimaryKey == aktPrimaryKey)
                     {
                         aggregation = aggr;
                         found = true;
@@ -293,10 +294,10 @@ namespace drateTro.FibuModel
             var zeilen = new List<DataFibuAggregationZeile>();
             foreach (var zeile in TableFibuAggregationZeilen)
             {
-                // The match is on account and category only, so every duplicate row for that pair
-                // is removed on the service. For line-sum rows, Konto is whatever value the row
-                // carries.
-                if (zeile.Konto == aggregationZeile.Konto && zeile.DatevFibuAggregationKategorieLfdNr == aggregationZeile.DatevFibuAggregationKategorieLfdNr)
+                // The match is on account and category, so every duplicate row for that pair is
+                // removed on the service. Line-sum rows (Zeile >= 1) also match on the line number.
+                if (zeile.Konto == aggregationZeile.Konto && zeile.DatevFibuAggregationKategorieLfdNr == aggregationZeile.DatevFibuAggregationKategorieLfdNr
+                    && (aggregationZeile.Zeile < 1 || zeile.Zeile == aggregationZeile.Zeile))
                     zeilen.Add(zeile);
             }
 
