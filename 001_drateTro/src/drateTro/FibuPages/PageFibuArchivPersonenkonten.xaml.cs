@@ -46,7 +46,14 @@ namespace drateTro.FibuPages
             Dispatcher.BeginInvoke(new System.Action(() =>
                 {
                     MyBusyIndicator.IsBusy = false;
-                    _model.RefreshGui();
+                    if (e.Error != null)
+                    {
+                        System.Windows.MessageBox.Show(e.Error.Message);
+                    }
+                    else
+                    {
+                        _model.RefreshGui();
+                    }
                     CheckButtons();
                 }));
         }
