@@ -52,6 +52,7 @@ namespace drateTro.FibuPages {
 			MyTracking.TrackFeature("Fibu.Belegverwaltung.Einlesen");
 
 			GridSeiten.ItemsSource = _model.TableBelegImport;
+			GridSeiten.RowActivated -= GridSeiten_RowActivated;
 			GridSeiten.RowActivated += GridSeiten_RowActivated;
 
 			// toolbar
