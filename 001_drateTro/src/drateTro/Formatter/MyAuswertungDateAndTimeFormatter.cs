@@ -21,9 +21,9 @@ namespace drateTro.Formatter {
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
             if (value is string s) {
-                // Parses with the short date pattern "d" only, so text with a time fails. On
+                // Parses with the pattern Convert produces, or the short date pattern "d". On
                 // failure dt is MinValue, which Convert shows as "-".
-                DateTime.TryParseExact(s, "d", MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt);
+                DateTime.TryParseExact(s, new[] { "dd.MM.yyyy HH:mm", "d" }, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt);
                 return dt;
             }
 
