@@ -56,7 +56,7 @@ namespace drateTro.Formatter
                 {
                     string val = (value as string);
                     if (val.Length < 1)
-                        return 0;
+                        return ZeroFor( targetType );
 
                     // Only the euro and dollar signs are removed before parsing; other currency
                     // symbols cause the parse to fail and yield 0.
@@ -73,12 +73,21 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    // Any parse failure yields an int 0, not a decimal or double.
-                    return 0;
+                    // Any parse failure yields zero of the target type.
+                    return ZeroFor( targetType );
                 }
             }
 
             return 0;
+        }
+
+        private static object ZeroFor( Type targetType )
+        {
+            if (targetType == typeof( double ) || targetType == typeof( double? ))
+                return 0d;
+            if (targetType == typeof( string ))
+                return decimal.Zero.ToString();
+            return decimal.Zero;
         }
     }
 }
