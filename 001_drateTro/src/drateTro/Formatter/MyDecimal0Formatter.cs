@@ -28,7 +28,7 @@ namespace drateTro.Formatter
                 {
                     string val = (value as string);
                     if (val.Length < 1)
-                        return 0;
+                        return targetType == typeof( decimal ) ? (object)decimal.Zero : targetType == typeof( double ) ? (object)0d : 0;
 
                     // Parsing uses the same culture as display, so group separators typed by the
                     // user are accepted.
@@ -40,9 +40,8 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    // Invalid text becomes int 0, so a decimal or double target may reject it at
-                    // binding time.
-                    return 0;
+                    // Invalid text becomes zero of the target type.
+                    return targetType == typeof( decimal ) ? (object)decimal.Zero : targetType == typeof( double ) ? (object)0d : 0;
                 }
             }
 

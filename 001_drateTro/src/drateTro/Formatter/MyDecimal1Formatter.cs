@@ -28,7 +28,7 @@ namespace drateTro.Formatter
                 {
                     string val = (value as string);
                     if (val.Length < 1)
-                        return 0;
+                        return targetType == typeof( decimal ) ? (object)decimal.Zero : targetType == typeof( double ) ? (object)0d : 0;
 
                     // Parsing uses the display culture; input with more decimals keeps full
                     // precision.
@@ -40,8 +40,8 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    // Invalid text becomes int 0 rather than a value of the target type.
-                    return 0;
+                    // Invalid text becomes zero of the target type.
+                    return targetType == typeof( decimal ) ? (object)decimal.Zero : targetType == typeof( double ) ? (object)0d : 0;
                 }
             }
 

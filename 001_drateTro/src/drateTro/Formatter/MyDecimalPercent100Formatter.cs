@@ -55,14 +55,14 @@ namespace drateTro.Formatter
                     // Removes "%" and spaces before parsing.
                     tText = tText.Replace("%", "").Replace(" ", "");
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     // Divides by 100 to undo the scaling in Convert; "12.5" becomes 0.125.
                     return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo) / 100;
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
 

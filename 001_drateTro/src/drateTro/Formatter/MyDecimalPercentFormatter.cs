@@ -56,13 +56,13 @@ namespace drateTro.Formatter
                     // dividing.
                     tText = tText.Replace("%", "").Replace(" ", "");
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
 

@@ -62,7 +62,7 @@ namespace drateTro.Formatter
                     // parsing fail, which returns 0.
                     tText = tText.Replace("h", "").Replace(" ", "");
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     // Every target type other than decimal receives a double.
                     if (targetType == typeof(decimal))
@@ -74,7 +74,7 @@ namespace drateTro.Formatter
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
 
