@@ -91,17 +91,17 @@ namespace drateTro.Formatter
                     {
                         // For int targets, a decimal entry such as "1,5" fails to parse and falls
                         // through to the catch, giving 0.
-                        return tText.Length < 1 ? 0 : System.Convert.ToInt32(tText, MyGlobal.MyCultureInfo);
+                        return tText.Length < 1 ? 0 : int.Parse(tText, NumberStyles.Integer | NumberStyles.AllowThousands, MyGlobal.MyCultureInfo);
                     }
 
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
             else

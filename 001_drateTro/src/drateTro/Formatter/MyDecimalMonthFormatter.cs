@@ -66,19 +66,19 @@ namespace drateTro.Formatter
                     tText = tText.Replace(MyGlobal.GetTranslation("GlobalHeader-Monate"), "").Replace(" ", "");
 
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     // Int targets need whole numbers; "1,5" throws and yields 0.
                     if (targetType == typeof(int))
                     {
-                        return System.Convert.ToInt32(tText, MyGlobal.MyCultureInfo);
+                        return int.Parse(tText, NumberStyles.Integer | NumberStyles.AllowThousands, MyGlobal.MyCultureInfo);
                     }
 
                     return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
             else
