@@ -97,7 +97,12 @@ namespace drateTro.Formatter
                     if (tText.Length < 1)
                         return 0;
 
-                    return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
+                    decimal tdWert = System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
+
+                    if (targetType == typeof(int) || targetType == typeof(int?))
+                        return System.Convert.ToInt32(tdWert);
+
+                    return tdWert;
                 }
                 catch
                 {

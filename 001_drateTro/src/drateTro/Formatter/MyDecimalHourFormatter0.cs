@@ -96,8 +96,12 @@ namespace drateTro.Formatter
                     if (tText.Length < 1)
                         return 0;
 
-                    // Always returns a decimal, whatever the target type.
-                    return System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
+                    decimal tdWert = System.Convert.ToDecimal(tText, MyGlobal.MyCultureInfo);
+
+                    if (targetType == typeof(int) || targetType == typeof(int?))
+                        return System.Convert.ToInt32(tdWert);
+
+                    return tdWert;
                 }
                 catch
                 {
