@@ -70,7 +70,7 @@ namespace drateTro.Formatter
                     // fails to parse and returns 0.
                     tText = tText.Replace("km", "").Replace(" ", "");
                     if (tText.Length < 1)
-                        return 0;
+                        return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
 
                     // Parses into decimal, double or int according to the binding target type; any
                     // other target type ends at the final return 0.
@@ -88,12 +88,12 @@ namespace drateTro.Formatter
                     {
                         // A decimal entry for an int target throws and returns 0 through the
                         // catch.
-                        return System.Convert.ToInt32(tText, MyGlobal.MyCultureInfo);
+                        return int.Parse(tText, NumberStyles.Integer | NumberStyles.AllowThousands, MyGlobal.MyCultureInfo);
                     }
                 }
                 catch
                 {
-                    return 0;
+                    return targetType == typeof(decimal) ? (object)0m : targetType == typeof(double) ? (object)0d : 0;
                 }
             }
 
