@@ -70,7 +70,7 @@ namespace drateTro.Formatter
                     // Only int and decimal targets are parsed; any other target type returns 0.
                     if (targetType == typeof(int))
                     {
-                        return System.Convert.ToInt32(tText, MyGlobal.MyCultureInfo);
+                        return int.Parse(tText, NumberStyles.Integer | NumberStyles.AllowThousands, MyGlobal.MyCultureInfo);
                     }
                     else
                     if (targetType == typeof(decimal))
