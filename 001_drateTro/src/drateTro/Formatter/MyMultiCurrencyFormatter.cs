@@ -41,7 +41,7 @@ namespace drateTro.Formatter
             decimal betrag = 0.00m;
 
             // Sonderzeichen raus
-            var sBetrag = Regex.Replace(value as string, @"[^0-9,.]", "").TrimEnd(new char[] { '.', ',' });
+            var sBetrag = Regex.Replace(value as string, @"[^0-9,.\-]", "").TrimEnd(new char[] { '.', ',' });
 
             // Parses with the current culture, not MyCultureInfo; on failure the amount stays 0.
             decimal.TryParse(sBetrag, out betrag);
