@@ -36,7 +36,7 @@ namespace drateTro.Formatter
                     int.TryParse(parts[0], out int hour) &&
                     int.TryParse(parts[1], out int minute))
                 {
-                    return new TimeSpan(hour, minute, 0);
+                    return new TimeSpan(hour, parts[0].TrimStart().StartsWith("-") ? -minute : minute, 0);
                 }
             }
 
