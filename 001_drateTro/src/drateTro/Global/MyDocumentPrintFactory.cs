@@ -80,14 +80,18 @@ namespace drateTro.Global
 
             sammelmappe.PrintSetFromToPage(1, pagCount);
             sammelmappe.PrintSetAutoRotation(true);
-            if (!sammelmappe.PrintDialog() && sammelmappe.GetStat() != GdPictureStatus.Aborted)
+            var isGedruckt = sammelmappe.PrintDialog();
+            if (!isGedruckt && sammelmappe.GetStat() != GdPictureStatus.Aborted)
             {
                 drateTro.TelerikExtensions.MyRadWindow.AlertAsync("Error: " + sammelmappe.GetStat().ToString(), true);
             }
 
-            foreach (var id in printFlags)
+            if (isGedruckt)
             {
-                SetPrintFlag(aktFolder, id);
+                foreach (var id in printFlags)
+                {
+                    SetPrintFlag(aktFolder, id);
+                }
             }
 
             sammelmappe.CloseDocument();
