@@ -54,6 +54,8 @@ namespace drateTro.Global
             { PortableGlobal.eSprache.deutsch, "de-DE" },
             { PortableGlobal.eSprache.englisch, "en-US" },
             { PortableGlobal.eSprache.englischUS, "en-US" },
+            { PortableGlobal.eSprache.englischIE, "en-IE" },
+            { PortableGlobal.eSprache.englischGB, "en-IE" },
             { PortableGlobal.eSprache.niederlaendisch, "nl-NL" },
             { PortableGlobal.eSprache.franzoesisch, "fr-FR" },
             { PortableGlobal.eSprache.italienisch, "it-IT" },
@@ -203,12 +205,12 @@ namespace drateTro.Global
 
             // dann nach der landesspez CultResource.xx suchen
             string requestedCulture = $"Cultures/CultResource.{cultureName}.xaml";
-            dictionary = dictionaries.FirstOrDefault(d => d.Source.OriginalString == requestedCulture);
+            dictionary = dictionaries.FirstOrDefault(d => d.Source?.OriginalString == requestedCulture);
             if (dictionary == null)
             {
                 // Ansonsten bleibt die engl. xaml Datei
                 requestedCulture = "Cultures/CultResource.xaml";
-                dictionary = dictionaries.FirstOrDefault(d => d.Source.OriginalString == requestedCulture);
+                dictionary = dictionaries.FirstOrDefault(d => d.Source?.OriginalString == requestedCulture);
             }
 
             if (dictionary != null)
