@@ -17,6 +17,7 @@ namespace drateTro.Global
                 var tiffEncoder = new TiffBitmapEncoder();
                 tiffEncoder.Frames.Add(BitmapFrame.Create(imageSource));
                 tiffEncoder.Save(stream);
+                stream.Position = 0;
                 return gdp.CreateGdPictureImageFromStream(stream);
             }
         }
@@ -31,6 +32,7 @@ namespace drateTro.Global
 
                 tiffEncoder.Frames.Add(BitmapFrame.Create(imageSource));
                 tiffEncoder.Save(stream);
+                stream.Position = 0;
                 using (var image = Image.FromStream(stream))
                 {
                     return new Bitmap(image);
