@@ -116,8 +116,7 @@ namespace drateTro.Global
 
             using (GdPictureImaging pictureScanner = new GdPictureImaging())
             {
-                // If WIA is on but opening the source fails, control falls through and tries TWAIN
-                // with the same id.
+                // If WIA is on but opening the source fails, the scanner is reported offline.
                 if (IsUseWia && pictureScanner.WiaOpenSource(AktScanner))
                 {
                     IsScannerOnline = true;
@@ -137,7 +136,7 @@ namespace drateTro.Global
                         return;
                     }
                 }
-                else if (pictureScanner.TwainOpenSource(HwndHandle.Handle, AktScanner))
+                else if (!IsUseWia && pictureScanner.TwainOpenSource(HwndHandle.Handle, AktScanner))
                 {
                     IsScannerOnline = pictureScanner.TwainIsDeviceOnline();
                     IsDuplex = pictureScanner.TwainGetDuplexMode() == 1;
@@ -324,6 +323,7 @@ namespace drateTro.Global
             }
             MySession.BridalorZugriffLoginSettings.ScannerScannerdialog = IsScannerDialog;
             MySession.BridalorZugriffLoginSettings.ScannerUseWia = IsUseWia;
+            ScannerAufloesung = MySession.BridalorZugriffLoginSettings.ScannerAufloesung;
             MySession.SaveZugriffLoginSettings();
 
         }
