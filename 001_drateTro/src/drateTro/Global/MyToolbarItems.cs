@@ -206,6 +206,7 @@ namespace drateTro.Global
             BtnAddUser.IsEnabled = true;
             BtnBarcode.IsEnabled = true;
             BtnCalc.IsEnabled = true;
+            BtnDetails.IsEnabled = true;
             BtnCalendar12.IsEnabled = true;
             BtnClipboardCopy.IsEnabled = true;
             BtnClipboardPaste.IsEnabled = true;
@@ -273,6 +274,7 @@ namespace drateTro.Global
             BtnAddUser.Visibility = System.Windows.Visibility.Collapsed;
             BtnBarcode.Visibility = System.Windows.Visibility.Collapsed;
             BtnCalc.Visibility = System.Windows.Visibility.Collapsed;
+            BtnDetails.Visibility = System.Windows.Visibility.Collapsed;
             BtnCalendar12.Visibility = System.Windows.Visibility.Collapsed;
             BtnClipboardCopy.Visibility = System.Windows.Visibility.Collapsed;
             BtnClipboardPaste.Visibility = System.Windows.Visibility.Collapsed;
