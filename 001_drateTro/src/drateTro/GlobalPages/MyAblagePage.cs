@@ -56,7 +56,14 @@ namespace drateTro.GlobalPages
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 this.ToolbarItems.MyBusyIndicator.IsBusy = false;
-                _ablageModel.EndRefresh();
+                if (e.Error != null)
+                {
+                    MessageBox.Show(e.Error.Message);
+                }
+                else
+                {
+                    _ablageModel.EndRefresh();
+                }
                 this.CheckButtons();
             }));
         }
