@@ -58,7 +58,10 @@ namespace drateTro.GlobalPages
                 // The busy indicator is cleared before EndRefresh so CheckButtons sees the page no
                 // longer busy.
                 this.ToolbarItems.MyBusyIndicator.IsBusy = false;
-                _backgroundModel.EndRefresh();
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh();
                 this.CheckButtons();
             }));
         }
