@@ -56,15 +56,18 @@ namespace drateTro.GlobalPages
 
         /// <summary>
         /// Busy indicator, EndRefresh and CheckButtons are queued on the dispatcher so UI state
-        /// changes on the UI thread. Errors from BeginRefresh arrive in e.Error and are not read
-        /// here.
+        /// changes on the UI thread. Errors from BeginRefresh arrive in e.Error; they are shown to
+        /// the user and EndRefresh is skipped.
         /// </summary>
         void _worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 ToolbarItems.MyBusyIndicator.IsBusy = false;
-                _backgroundModel.EndRefresh();
+                if (e.Error != null)
+                    System.Windows.MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh();
                 CheckButtons();
             }));
         }
