@@ -50,7 +50,10 @@ namespace drateTro.GlobalPages
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 this.ToolbarItems.MyBusyIndicator.IsBusy = false;
-                _extrasModel.EndRefresh();
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else
+                    _extrasModel.EndRefresh();
                 this.CheckButtons();
             }));
         }

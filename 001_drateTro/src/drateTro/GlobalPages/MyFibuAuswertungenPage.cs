@@ -94,7 +94,10 @@ namespace drateTro.GlobalPages
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
                 this.ToolbarItems.MyBusyIndicator.IsBusy = false;
-                _backgroundModel.EndRefresh();
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh();
                 this.CheckButtons();
                 // Monitor.Exit must run on the thread that entered; this holds only because
                 // RefreshData and BtnGear_Click are called on the UI thread and this lambda runs

@@ -114,7 +114,10 @@ namespace drateTro.GlobalPages
                 if (ToolbarItems != null)
                     ToolbarItems.MyBusyIndicator.IsBusy = false;
 
-                _backgroundModel.EndRefresh(_action);
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh(_action);
                 CheckButtons();
             }));
         }

@@ -77,7 +77,10 @@ namespace drateTro.GlobalPages
                 if (_myBusyIndicator != null)
                     _myBusyIndicator.IsBusy = false;
 
-                _backgroundModel.EndRefresh(_action);
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh(_action);
                 CheckButtons();
             }));
         }

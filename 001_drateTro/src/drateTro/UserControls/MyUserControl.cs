@@ -61,7 +61,10 @@ namespace drateTro.UserControls
             // completed event returns.
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                _backgroundModel.EndRefresh(_action);
+                if (e.Error != null)
+                    System.Windows.MessageBox.Show(e.Error.Message);
+                else
+                    _backgroundModel.EndRefresh(_action);
             }));
         }
 
