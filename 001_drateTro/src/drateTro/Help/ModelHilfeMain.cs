@@ -57,7 +57,16 @@ namespace drateTro.Help
             string urlName = GetUrlName(caller, variante);
 
             // externen Browser aufrufen
-            System.Diagnostics.Process.Start(ModelHilfeMain.GetDefaultBrowserPath(), urlName);
+            string browserPath = ModelHilfeMain.GetDefaultBrowserPath();
+            if (string.IsNullOrEmpty(browserPath))
+            {
+                // ohne Browserpfad die URL über die Shell öffnen
+                System.Diagnostics.Process.Start(new ProcessStartInfo(urlName) { UseShellExecute = true });
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(browserPath, urlName);
+            }
         }
 
         /// <summary>
