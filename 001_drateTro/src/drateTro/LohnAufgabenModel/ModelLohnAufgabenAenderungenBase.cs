@@ -165,7 +165,7 @@ namespace drateTro.LohnAufgabenModel
             get => _isReadOnly;
             set => SetPropertyEx(ref _isReadOnly, value,
                 nameof(this.IsReadWrite),
-                null, null,
+                nameof(this.KategorieVisibility), null,
                 nameof(this.IsReadOnly));
         }
 
@@ -177,7 +177,6 @@ namespace drateTro.LohnAufgabenModel
             get => _selectedKategorie;
             set
             {
-                _selectedKategorie = value;
                 SetProperty(ref _selectedKategorie, value);
                 // Clearing the selection writes 0 into the document. Save is re-evaluated because
                 // its availability depends on the selection.
