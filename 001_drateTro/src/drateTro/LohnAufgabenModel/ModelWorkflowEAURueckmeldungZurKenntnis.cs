@@ -136,9 +136,9 @@ namespace drateTro.LohnAufgabenModel
             switch (action)
             {
                 case MyPageBackgroundWorker.eAction.LoadAufgabe:
-                    // The first row, record and form of the result are used; if a list is empty
-                    // the value becomes null and the dereferences below fail.
-                    AktArbeitsunfaehigkeitZeile = _result?.FehlzeitenArbeitsunfaehigZeileClient.FirstOrDefault();
+                    // The first row, record and form of the result are used; an empty row list
+                    // falls back to an empty row, and a missing form is read null-safely below.
+                    AktArbeitsunfaehigkeitZeile = _result?.FehlzeitenArbeitsunfaehigZeileClient.FirstOrDefault() ?? new DataFehlzeitenArbeitsunfaehigZeileClient();
                     AktArbeitsunfaehigkeit = _result.FehlzeitenArbeitsunfaehig.FirstOrDefault();
 
                     AktAufgabe.CopyFrom(_result?.WorkflowAufgabe);
@@ -153,7 +153,7 @@ namespace drateTro.LohnAufgabenModel
                     IsReadOnly = AktArbeitsunfaehigkeitZeile.IsReadOnly;
 
                     // Prüfen auf Abweichung zum geplanten Enddatum, wird auch in der Oberfläche angezeigt
-                    IsEnddatumFehlerhaft = FormularClient.FehlzeitenArbeitsunfaehigEauRueckmeldung?.VoraussichtlichAUBisDisplay.Date != AktArbeitsunfaehigkeitZeile.DatumBisSoll.Date;
+                    IsEnddatumFehlerhaft = FormularClient?.FehlzeitenArbeitsunfaehigEauRueckmeldung?.VoraussichtlichAUBisDisplay.Date != AktArbeitsunfaehigkeitZeile.DatumBisSoll.Date;
 
                     // The history is offered only when the row holds more than one insurer reply.
                     IsVerlaufAnzeigen = AktArbeitsunfaehigkeitZeile.TableEAURueckmeldungen.Count > 1;
