@@ -226,7 +226,10 @@ namespace drateTro.LohnAufgabenModel
                 SelectedDateTimes = GetDatesBetween(AktAntragFehlzeit.BeginnFehlzeit, AktAntragFehlzeit.EndeFehlzeit);
                 // Rows without an absence label are dropped only after the calendar view model has
                 // been built. This affects later rebuilds that use the same object.
-                FehlzeitenKalender.FehlzeitenTagZeile = FehlzeitenKalender.FehlzeitenTagZeile.Where(x => !string.IsNullOrEmpty(x.BezeichnungFehlzeit)).ToList();
+                if (FehlzeitenKalender?.FehlzeitenTagZeile != null)
+                {
+                    FehlzeitenKalender.FehlzeitenTagZeile = FehlzeitenKalender.FehlzeitenTagZeile.Where(x => !string.IsNullOrEmpty(x.BezeichnungFehlzeit)).ToList();
+                }
             }
         }
 
