@@ -153,8 +153,14 @@ namespace drateTro.LohnAufgabenModel
                     TableWohnort = new RadObservableCollection<DataComboboxAuswahl<int>>(MandantMitarbeiterStammClient.ListeStaatsnameWohnort);
                 }
 
+				// The master data is updated in place with CopyFrom, so references held by bound
+				// views stay valid.
+				MandantMitarbeiterStamm.CopyFrom(_result?.MandantMitarbeiterStamm);
+                MandantMitarbeiterStammDatev.CopyFrom(_result?.MandantMitarbeiterStammDatev);
+
                 // Individuelle Felder
                 EinstellungenFelderDokumentvorlagen = _result.BridalorIndividuelleFelderDokumentvorlagen;
+                ListControls.Clear();
                 // Fields are built from the settings and the current master data. Each call runs
                 // through the switch and adds its field only when it is configured.
                 if (EinstellungenFelderDokumentvorlagen != null && MandantMitarbeiterStamm != null)
@@ -182,11 +188,6 @@ namespace drateTro.LohnAufgabenModel
                     CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool09Variable), EinstellungenFelderDokumentvorlagen);
                     CreateIndividuellesFeld(nameof(DataBridalorIndividuelleFelderDokumentvorlagen.DokumentWertBool10Variable), EinstellungenFelderDokumentvorlagen);
                 }
-
-				// The master data is updated in place with CopyFrom, so references held by bound
-				// views stay valid.
-				MandantMitarbeiterStamm.CopyFrom(_result?.MandantMitarbeiterStamm);
-                MandantMitarbeiterStammDatev.CopyFrom(_result?.MandantMitarbeiterStammDatev);
 			}
 			else if (action == MyPageBackgroundWorker.eAction.SaveAufgabe)
 			{
