@@ -259,6 +259,11 @@ namespace drateTro.LohnAufgabenModel
         CanAnswer = true;
         CanCloseAufgabe = true;
       }
+      if (client.ArtFreieAufgabe == eArtFreieAufgabe.TextVonTeamAnMitarbeiterZurKenntnis
+        || client.ArtFreieAufgabe == eArtFreieAufgabe.DokumentVonTeamAnMitarbeiterZurKenntnis)
+      {
+        CanReadZurKenntnis = true;
+      }
     }
 
     public ReactiveCommand<Telerik.Windows.Controls.RadChat, RxVoid> CommandChatLoaded { get; set; }
