@@ -208,8 +208,8 @@ namespace drateTro.LohnAufgabenModel
                 // The billing period comes from the selected combo entry. Month and year come from
                 // ZeitraumDokument, which follows the document date.
                 boDatei.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-                boDatei.Monat = ZeitraumDokument.Month;
-                boDatei.Jahr = ZeitraumDokument.Year;
+                boDatei.Monat = ZeitraumDokument == DateTime.MinValue ? AktDashboardDokument.Monat : ZeitraumDokument.Month;
+                boDatei.Jahr = ZeitraumDokument == DateTime.MinValue ? AktDashboardDokument.Jahr : ZeitraumDokument.Year;
                 // Without a selected employee the number is sent as 0.
                 boDatei.MandantMitarbeiterLfdNr = AktuellerMitarbeiter?.InternetMandantLohnMitarbeiterLfdNr ?? 0;
                 boDatei.FkLohnPersonalakteStichwortPostartLfdNr = SelectedKategorie.FkLohnPersonalakteStichwortPostartLfdNr;
@@ -511,7 +511,7 @@ namespace drateTro.LohnAufgabenModel
         private void ExecuteKindZuweisen(object obj)
         {
             // Falls back to the employee of the task when no employee is selected.
-            var mitarbeiterId = AktuellerMitarbeiter != null ? AktuellerMitarbeiter.InternetMandantLohnMitarbeiterLfdNr : AktAufgabe.FkInternetMandantMitarbeiterLfdNr;
+            var mitarbeiterId = AktuellerMitarbeiter != null && AktuellerMitarbeiter.InternetMandantLohnMitarbeiterLfdNr > 0 ? AktuellerMitarbeiter.InternetMandantLohnMitarbeiterLfdNr : AktAufgabe.FkInternetMandantMitarbeiterLfdNr;
             var dlg = new DlgKindVerwalten(AktAufgabe, mitarbeiterId);
             dlg.ShowDialog();
 

@@ -361,8 +361,8 @@ namespace drateTro.LohnLohnarchivModel
       document.Bemerkung = Bezeichnung;
       document.DatumDokument = DatumDokument;
       document.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-      document.Monat = ZeitraumDokument.Month;
-      document.Jahr = ZeitraumDokument.Year;
+      document.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+      document.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
       document.FkLohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
       document.FkArbeitsmittelStammArbeitsmittelLfdNr = AktArbeitsmittel.ArbeitsmittelStammArbeitsmittelLfdNr;
       // These flags are not edited here, so they are carried over from the loaded document.

@@ -182,10 +182,9 @@ namespace drateTro.LohnLohnarchivModel
             lohnDokument.Bemerkung = Bezeichnung;
             lohnDokument.DatumDokument = DatumDokument;
             lohnDokument.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-            // When ZeitraumDokument is MinValue this sends year 1, month 1 rather than the below-1
-            // values that SelectDocument reads as no period.
-            lohnDokument.Monat = ZeitraumDokument.Month;
-            lohnDokument.Jahr = ZeitraumDokument.Year;
+            // When ZeitraumDokument is MinValue this sends 0, which SelectDocument reads as no period.
+            lohnDokument.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+            lohnDokument.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
             lohnDokument.FkLohnPersonalakteStichwortPostartLfdNr = LohnLohnarchivStichwortPostartLfdNr;
             lohnDokument.MandantMitarbeiterLfdNr = 0;
             lohnDokument.IsAlteVersion = IsAlteVersion;

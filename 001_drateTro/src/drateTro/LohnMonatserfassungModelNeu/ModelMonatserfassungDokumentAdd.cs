@@ -404,8 +404,8 @@ public class ModelMonatserfassungDokumentAdd : BindableBase
         docLohn.DatumDokument = DatumDokument;
         docLohn.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
         // Only the month and year of ZeitraumDokument are sent; the day is dropped.
-        docLohn.Monat = ZeitraumDokument.Month;
-        docLohn.Jahr = ZeitraumDokument.Year;
+        docLohn.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+        docLohn.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
         docLohn.FkLohnPersonalakteStichwortPostartLfdNr = ((SelectedDokumentTyp == null) ? (-1) : SelectedDokumentTyp.FkLohnPersonalakteStichwortPostartLfdNr);
         docLohn.MandantMitarbeiterLfdNr = MandantMitarbeiterLfdNr;
         docLohn.IsAlteVersion = IsAlteVersion;

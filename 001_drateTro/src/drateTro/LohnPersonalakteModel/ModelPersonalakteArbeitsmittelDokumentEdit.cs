@@ -442,9 +442,9 @@ namespace drateTro.LohnPersonalakteModel
 			data.DatumDokument = DatumDokument;
 			data.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
 			// Month and year are taken from ZeitraumDokument; when it is DateTime.MinValue this
-			// sends Monat 1 and Jahr 1, not the values below 1 that loading reads as no period.
-			data.Monat = ZeitraumDokument.Month;
-			data.Jahr = ZeitraumDokument.Year;
+			// sends 0, which loading reads as no period.
+			data.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+			data.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
 			data.FkLohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
 			data.FkArbeitsmittelStammArbeitsmittelLfdNr = AktArbeitsmittel.ArbeitsmittelStammArbeitsmittelLfdNr;
 			data.IsAlteVersion = Document.IsAlteVersion;

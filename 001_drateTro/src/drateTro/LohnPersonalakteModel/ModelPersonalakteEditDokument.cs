@@ -163,9 +163,9 @@ public class ModelPersonalakteEditDokument : privoRo.Global.BindableBase
         dmsDocumentLohnUpdate.Bemerkung = Bezeichnung;
         dmsDocumentLohnUpdate.DatumDokument = DatumDokument;
         dmsDocumentLohnUpdate.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-        // Month and year are split out of ZeitraumDokument. If it is MinValue, both become 1.
-        dmsDocumentLohnUpdate.Monat = ZeitraumDokument.Month;
-        dmsDocumentLohnUpdate.Jahr = ZeitraumDokument.Year;
+        // Month and year are split out of ZeitraumDokument. If it is MinValue, both become 0.
+        dmsDocumentLohnUpdate.Monat = ZeitraumDokument == System.DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+        dmsDocumentLohnUpdate.Jahr = ZeitraumDokument == System.DateTime.MinValue ? 0 : ZeitraumDokument.Year;
         dmsDocumentLohnUpdate.FkLohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
         // The employee number of the opened document is kept. Only for a new document, or one
         // without that number, is the session's current employee used.

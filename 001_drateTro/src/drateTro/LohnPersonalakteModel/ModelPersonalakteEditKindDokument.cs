@@ -128,9 +128,9 @@ public class ModelPersonalakteEditKindDokument : privoRo.Global.BindableBase
         dmsDocumentLohnUpdate.Bemerkung = Bezeichnung;
         dmsDocumentLohnUpdate.DatumDokument = DatumDokument;
         dmsDocumentLohnUpdate.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-        // If ZeitraumDokument is MinValue, Monat and Jahr both become 1.
-        dmsDocumentLohnUpdate.Monat = ZeitraumDokument.Month;
-        dmsDocumentLohnUpdate.Jahr = ZeitraumDokument.Year;
+        // If ZeitraumDokument is MinValue, Monat and Jahr both become 0.
+        dmsDocumentLohnUpdate.Monat = ZeitraumDokument == System.DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+        dmsDocumentLohnUpdate.Jahr = ZeitraumDokument == System.DateTime.MinValue ? 0 : ZeitraumDokument.Year;
         dmsDocumentLohnUpdate.FkLohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
         // The employee number of the opened document is kept. Only when it is missing or not
         // positive is the session's current employee used.

@@ -282,8 +282,8 @@ namespace drateTro.UserControls
             x.Bemerkung = Bezeichnung;
             x.DatumDokument = DatumDokument;
             x.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-            x.Monat = ZeitraumDokument.Month;
-            x.Jahr = ZeitraumDokument.Year;
+            x.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+            x.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
             x.FkLohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
             // The employee of the loaded document takes precedence; otherwise the session's
             // current employee, or 0 if none.
