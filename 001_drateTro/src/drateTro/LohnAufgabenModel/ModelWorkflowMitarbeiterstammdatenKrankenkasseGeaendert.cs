@@ -106,7 +106,7 @@ namespace drateTro.LohnAufgabenModel
                 {
                     switch (feld.Feldname)
                     {
-                        // The three insurer fields show a dropdown built from the client's insurer
+                        // The insurer fields show a dropdown built from the client's insurer
                         // list and edit the integer value; each row gets its own copy of that
                         // list.
                         case GlobalHeaderKrankenkasse:
@@ -121,6 +121,7 @@ namespace drateTro.LohnAufgabenModel
                             });
                             break;
 
+                        case GlobalHeaderAbweichendeKrankenkasse:
                         case "GlobalHeader-KrankenkasseA1":
                             AenderungsZeilen.Add(new ModelAenderungsElement()
                             {
