@@ -167,6 +167,11 @@ public class ModelWorkflowPersonalabteilungPersonalfragebogenErgaenzen : ModelLo
 
                 // The template is looked up by its number from the employee record together with
                 // the current client group. Both are needed to find the right template.
+                if (_result?.MandantMitarbeiterStamm == null)
+                {
+                    _resultNeuanlageTemplate = null;
+                    break;
+                }
                 request = new LohnRequest
                 {
                     LohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate = new DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate
