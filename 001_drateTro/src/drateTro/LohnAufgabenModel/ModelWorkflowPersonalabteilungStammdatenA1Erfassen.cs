@@ -194,6 +194,10 @@ public class ModelWorkflowPersonalabteilungStammdatenA1Erfassen : ModelLohnAufga
     {
         // Fields without a change are removed from the change data before the task is saved.
         RemoveFelderOhneAenderung(MitarbeiterportalMitarbeiterstammdaten);
+        if (MandantMitarbeiterStamm != null)
+        {
+            MandantMitarbeiterStamm.BetriebsnummerKrankenkasseA1Abweichend = BetriebsnummerKrankenkasseA1Abweichend;
+        }
         RefreshData(GlobalPages.MyPageBackgroundWorker.eAction.SaveAufgabe);
     }
 }
