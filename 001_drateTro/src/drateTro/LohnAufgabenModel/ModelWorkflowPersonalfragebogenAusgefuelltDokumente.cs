@@ -77,8 +77,8 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
         dokument.Bemerkung = AktPosteingang.Bemerkung;
         dokument.DatumDokument = AktPosteingang.DatumDokument;
         dokument.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
-        dokument.Monat = ZeitraumDokument.Month;
-        dokument.Jahr = ZeitraumDokument.Year;
+        dokument.Monat = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Month;
+        dokument.Jahr = ZeitraumDokument == DateTime.MinValue ? 0 : ZeitraumDokument.Year;
         dokument.MandantMitarbeiterLfdNr = AktPosteingang.MandantMitarbeiterLfdNr;
         // CanExecuteSaveDokument guarantees a selected category with a positive id before this
         // runs, which the null-forgiving operator relies on.
@@ -143,6 +143,7 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
                 // list becomes empty.
                 AktAufgabe.CopyFrom(_result?.WorkflowAufgabe);
                 var liste = _result?.DashboardDokument ?? new List<DataDashboardDokument>();
+                var vorherigeDokumentId = SelectedDokument?.Dokument?.Id;
                 
                 TableDokumente.Clear();
                 if (_result?.BridalorDokumenttypen != null)
@@ -163,12 +164,12 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
                     });
                 }
 
-                // Keeps the clerk's current selection across reloads; only the first load selects
-                // the first document, which in turn fills the editor and viewer through
-                // SelectDocument.
-                if (SelectedDokument == null)
+                // Keeps the clerk's current selection across reloads by selecting the new row of
+                // the same document; otherwise the first document is selected, which in turn fills
+                // the editor and viewer through SelectDocument.
+                if (SelectedDokument == null || !TableDokumente.Contains(SelectedDokument))
                 {
-                    SelectedDokument = TableDokumente.FirstOrDefault();
+                    SelectedDokument = TableDokumente.FirstOrDefault(a => a.Dokument?.Id == vorherigeDokumentId) ?? TableDokumente.FirstOrDefault();
                 }
 
                 // The command state depends on data just loaded, so WPF must be told to query
@@ -220,7 +221,7 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
 
         // Looks up the stored monthly-capture period among the offered periods; if none matches,
         // DatumVon stays MinValue and a new entry is built.
-        AktZeitraum.Clear();
+        AktZeitraum = new DataComboboxZeitraum();
         foreach (var dataComboboxZeitraum in TableZeitraum)
         {
             if (dataComboboxZeitraum.DatumVon == AktPosteingang.ZeitraumMonatserfassung)
@@ -313,7 +314,6 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
         }
         set
         {
-            _selectedKategorie = value;
             this.SetProperty(ref _selectedKategorie, value);
             CommandSaveDokument?.InvalidateCanExecute();
         }
