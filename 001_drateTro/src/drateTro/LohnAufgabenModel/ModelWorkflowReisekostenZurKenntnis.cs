@@ -23,7 +23,7 @@ public class ModelWorkflowReisekostenZurKenntnis : ModelLohnAufgabenBase
 
     public override void BeginRefresh(MyPageBackgroundWorker.eAction action)
     {
-        base.EndRefresh(action);
+        base.BeginRefresh(action);
         
         if (action == MyPageBackgroundWorker.eAction.LoadAufgabe)
         {
