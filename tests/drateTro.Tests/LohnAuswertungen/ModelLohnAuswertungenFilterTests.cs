@@ -40,5 +40,15 @@ namespace drateTro.Tests.LohnAuswertungen
             Assert.Equal(new DateTime(2020, 1, 1), liste[1].Eintritt);
             Assert.Equal("", aktiv.Single(m => m.Familienname == "Cramer").Abteilung);
         }
+
+        [Fact]
+        public void ActivePeriodKeepsItsEntryAndExitWhenALaterPeriodFollows()
+        {
+            var mitarbeiter = Mitarbeiter("Zorn", "10", (new DateTime(2020, 1, 1), new DateTime(2024, 12, 31)), (new DateTime(2025, 1, 1), DateTime.MinValue));
+
+            ModelLohnAuswertungenFilter.CalcEintrittAustritt(new DataLohnLuGMandant(), new[] { mitarbeiter }, new DateTime(2024, 6, 30), false);
+
+            Assert.Equal((true, new DateTime(2020, 1, 1), new DateTime(2024, 12, 31)), (mitarbeiter.IsAktiv, mitarbeiter.Eintritt, mitarbeiter.Austritt));
+        }
     }
 }

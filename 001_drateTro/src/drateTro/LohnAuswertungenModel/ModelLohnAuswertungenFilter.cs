@@ -118,9 +118,9 @@ namespace drateTro.LohnAuswertungenModel
 
                 foreach (var nextEintrittAustritt in nextMitarbeiter.EintrittAustritt)
                 {
-                    // Remembers the latest entry of any period, even one after stichtag. An active
-                    // period found below takes its place.
-                    if ((nextEintrittAustritt.Eintritt != DateTime.MinValue) && (nextEintrittAustritt.Eintritt > eintrittLetzte))
+                    // Until an active period is found, remembers the latest entry of any period, even
+                    // one after stichtag. An active period found below takes its place.
+                    if (!isAktiv && (nextEintrittAustritt.Eintritt != DateTime.MinValue) && (nextEintrittAustritt.Eintritt > eintrittLetzte))
                     {
                         eintrittLetzte = nextEintrittAustritt.Eintritt;
                         austrittLetzte = nextEintrittAustritt.Austritt;
