@@ -65,6 +65,7 @@ namespace drateTro.LohnAuswertungenModel
             {
                 _tableMitarbeiter.Clear();
                 _tableFilter.Clear();
+                _content = null;
 
                 var lstFilter = new List<string>(); // liste Abteilung oder Gruppe
 
