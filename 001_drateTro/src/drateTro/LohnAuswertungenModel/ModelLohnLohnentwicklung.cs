@@ -661,13 +661,17 @@ namespace drateTro.LohnAuswertungenModel
 					// The Summe title sits directly after the columns of its category, where the
 					// data row writes the formula.
 					ws.Cells[lfdRow, lfdCol++].SetWidthCultureRight(4000, "GlobalHeader-Summe").SetBold(); // für die Summe darunter
+
+					// Spacer after each category block except the last, as in the data and sum rows.
+					if (katIndex != kategorieIndexListe.Last())
+						lfdCol++;
 				}
 
 				if (AktEinstellungen.Lohnentwicklung.IsAnzeigeEffektivkosten)
 					ws.Cells[lfdRow, lfdCol++].SetWidthCultureRight(4000, "GlobalHeader-Effektivkosten").SetBold();
 
 				// A blank spacer column of width 4000 between Effektivkosten and the hourly wage
-				// columns. Unlike the header, the data and sum rows do not skip this column.
+				// columns. The data and sum rows leave the same column empty.
 				ws.Columns[lfdCol++].Width = 4000;
 			
 				if (AktEinstellungen.Lohnentwicklung.IsStundenlohn01Anzeigen)
@@ -756,7 +760,7 @@ namespace drateTro.LohnAuswertungenModel
 
 							// Skips one spacer column after each category block, which keeps the
 							// data in line with the header, where each block is followed by its
-							// Summe column and the next block.
+							// Summe column and a spacer column.
 							lfdCol++;
 						}
 
