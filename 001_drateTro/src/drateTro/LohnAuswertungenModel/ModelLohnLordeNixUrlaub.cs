@@ -93,7 +93,7 @@ namespace drateTro.LohnAuswertungenModel
                 // The table is emptied even when the call failed, so a failed refresh shows no
                 // rows instead of stale ones.
                 TableMitarbeiter.Clear();
-                if (_result != null)
+                if (_result?.LohnAuswertungLordeNixUrlaub != null)
                 {
                     TableMitarbeiter.AddRange(_result.LohnAuswertungLordeNixUrlaub);
                 }
