@@ -74,11 +74,9 @@ namespace drateTro.LohnAuswertungenModel
             request.DatumVon = stichtag.Date;
 
             LohnResult result = WebApi.WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllMitarbeiterStammdaten, request);
-            // On an empty result the method returns early, so LohnLuGMandant keeps whatever it
-            // held before and the field values from the previous export stay in
-            // _individuelleFelder.
+            // On an empty result the method throws, so no data from a previous export is written.
             if (result == null || result.LohnMandant == null)
-                return;
+                throw new InvalidOperationException("SelectAllMitarbeiterStammdaten returned no data.");
 
             LohnLuGMandant.CopyFrom(result.LohnMandant);
             foreach (DataLohnLuGMitarbeiter mitarbeiter in LohnLuGMandant.Mitarbeiter.Values)
@@ -95,8 +93,7 @@ namespace drateTro.LohnAuswertungenModel
             request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
             request.DatumVon = stichtag.Date;
             result = WebApi.WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectLohnPersonalakteIndividuelleFelderAlleMitarbeiter, request);
-            // Null when the call returns nothing, and ErzeugeExcel then writes no file at all,
-            // while Export still shows the success message.
+            // Null when the call returns nothing, and ErzeugeExcel then throws and writes no file.
             _individuelleFelder = result?.LohnPersonalakteIndividuelleFelder;
         }
 
@@ -113,7 +110,7 @@ namespace drateTro.LohnAuswertungenModel
 
             //Sanity-Check
             if (_individuelleFelder == null)
-                return;
+                throw new InvalidOperationException("SelectLohnPersonalakteIndividuelleFelderAlleMitarbeiter returned no data.");
 
             //...suche die GV-Mitarbeiter-Nummer und die GV-Mitarbeiter-LfdNr
             foreach (SessionDataMandantMitarbeiter mitarbeiter in MySession.AktMandant.Mitarbeiter)
