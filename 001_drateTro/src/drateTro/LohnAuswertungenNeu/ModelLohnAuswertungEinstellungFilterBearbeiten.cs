@@ -120,6 +120,7 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 				{
 					//Mitarbeiter müssen zurückgesetzt werden, die hängen am Betrieb
 					ClearMitarbeiterFilter();
+					UpdateMitarbeiterFilter();
 				}
 			}
 			// The old filter's caption and the employee reset above run before the new value is
