@@ -310,7 +310,7 @@ namespace drateTro.LohnAuswertungenNeu
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellerMonat:
                     DatumVon = DateTime.Now.BeginOfMonth();
-                    DatumBis = DateTime.Now.BeginOfMonth();
+                    DatumBis = DateTime.Now.EndOfMonth();
                     break;
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesQuartal:
                     var dateTupleQuarter = DateTime.Now.GetQuarter().GetQuarterDateRange();
@@ -408,7 +408,7 @@ namespace drateTro.LohnAuswertungenNeu
                         // Single-month evaluations send the first day of the picked month. For
                         // example, 17 March 2024 becomes 1 March 2024.
                         ParamDatumVon = new DateTime(dateVon.Year, dateVon.Month, 1);
-                        date = dateVon;
+                        date = ParamDatumVon;
                     }
 
                     if (dateBis > DateTime.MinValue)
@@ -437,7 +437,7 @@ namespace drateTro.LohnAuswertungenNeu
                     if (dateVon > DateTime.MinValue)
                     {
                         ParamDatumVon = new DateTime(dateVon.Year, dateVon.Month, 1);
-                        date = dateVon;
+                        date = ParamDatumVon;
                     }
 
                     if (dateBis > DateTime.MinValue)
