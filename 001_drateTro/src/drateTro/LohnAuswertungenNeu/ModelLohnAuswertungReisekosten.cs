@@ -122,7 +122,7 @@ namespace drateTro.LohnAuswertungenNeu
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellerMonat:
                     // DatumVon / DatumBis aktualisieren
                     DatumVon = DateTime.Now.BeginOfMonth();
-                    DatumBis = DateTime.Now.BeginOfMonth();
+                    DatumBis = DateTime.Now.EndOfMonth();
                     break;
 
                 case MyGlobalEnums.eDatumZeitraumArt.AktuellesQuartal:
@@ -402,9 +402,10 @@ namespace drateTro.LohnAuswertungenNeu
                 case MyGlobalEnums.eAuswertungsintervallListen.EinMonat:
                     DatumVonLabel = MyGlobal.GetTranslation("GlobalHeader-Zeitraum");
                     stringVon = selectedDate.ToString("MMMM yyyy");
-                    // Both param dates are set to the first of the month here. The final switch
-                    // then overwrites only the side being updated, with selectedDate itself, so
-                    // only the other side keeps this first-of-month value.
+                    // Both param dates are set to the first of the "from" picker's month here. The
+                    // final switch then overwrites only the side being updated, with that picker's
+                    // date itself, so only the other side keeps this first-of-month value.
+                    selectedDate = DatumVon;
                     ParamDatumVon = new DateTime(selectedDate.Year, selectedDate.Month, 1);
                     ParamDatumBis = new DateTime(selectedDate.Year, selectedDate.Month, 1);
                     paramDateVon = selectedDate;
