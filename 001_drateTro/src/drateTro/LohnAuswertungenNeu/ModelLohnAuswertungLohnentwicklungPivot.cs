@@ -319,8 +319,9 @@ public class ModelLohnAuswertungLohnentwicklungPivot : ModelLohnAuswertungViewBa
                 DatumVonLabel = MyGlobal.GetTranslation("GlobalHeader-Zeitraum");
                 textTemp = datumTemp.ToString("MMMM yyyy");
                 // This is the only branch that sets both parameters at once, to the first of the
-                // month. The switch at the end then overwrites the side being updated with the
-                // picker date itself.
+                // "from" picker's month. The switch at the end then overwrites the side being
+                // updated with that picker's date itself.
+                datumTemp = (DateTime)DatumVon;
                 ParamDatumVon = new DateTime(datumTemp.Year, datumTemp.Month, 1);
                 ParamDatumBis = new DateTime(datumTemp.Year, datumTemp.Month, 1);
                 datumVonTemp = datumTemp;

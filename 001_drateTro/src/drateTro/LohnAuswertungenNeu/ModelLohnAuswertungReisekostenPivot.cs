@@ -412,9 +412,10 @@ namespace drateTro.LohnAuswertungenNeu
                 case MyGlobalEnums.eAuswertungsintervallListen.EinMonat:
                     this.DatumVonLabel = MyGlobal.GetTranslation("GlobalHeader-Zeitraum");
                     text = vonDate.ToString("MMMM yyyy");
-                    // For a single month both parameters are set directly to the first of that
-                    // month. The final switch then overwrites only one of them, with the same
-                    // value.
+                    // For a single month both parameters are set directly to the first of the
+                    // "from" picker's month. The final switch then overwrites only one of them,
+                    // with the same value.
+                    vonDate = DatumVon;
                     this.ParamDatumVon = new DateTime(vonDate.Year, vonDate.Month, 1);
                     this.ParamDatumBis = new DateTime(vonDate.Year, vonDate.Month, 1);
                     vonParamDate = vonDate;

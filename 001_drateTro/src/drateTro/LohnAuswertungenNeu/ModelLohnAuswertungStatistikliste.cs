@@ -291,9 +291,10 @@ namespace drateTro.LohnAuswertungenNeu
         case MyGlobalEnums.eAuswertungsintervallListen.EinMonat:
           DatumVonLabel = MyGlobal.GetTranslation(GlobalMessages.GlobalHeader_Zeitraum);
           berichtsparameterDatumString = datum.ToString("MMMM yyyy");
-          // For a single month, both bounds are set to the first of that month, whichever picker
-          // triggered the call. The switch at the end then overwrites only the bound that belongs
-          // to the picker.
+          // For a single month, both bounds are set to the first of the "from" picker's month,
+          // whichever picker triggered the call. The switch at the end then overwrites only the
+          // bound that belongs to the picker.
+          datum = DatumVon;
           ParamDatumVon = new DateTime(datum.Year, datum.Month, 1);
           ParamDatumBis = new DateTime(datum.Year, datum.Month, 1);
           datumVon = datum;

@@ -332,8 +332,9 @@ namespace drateTro.LohnAuswertungenNeu
                     DatumVonLabel = MyGlobal.GetTranslation("GlobalHeader-Zeitraum");
 
                     value = date.ToString("MMMM yyyy");
-                    // Both Param dates point to the same month start. The final switch below then
-                    // overwrites one of them with the unsnapped date.
+                    // Both Param dates point to the start of the "from" picker's month. The final
+                    // switch below then overwrites one of them with the unsnapped date.
+                    date = DatumVon;
                     ParamDatumVon = new DateTime(date.Year, date.Month, 1);
                     ParamDatumBis = new DateTime(date.Year, date.Month, 1);
                     dateVon = date;
