@@ -92,12 +92,12 @@ namespace drateTro.LohnAuswertungenPagesNeu
         }
 
         /// <summary>
-        /// Runs on every Loaded event, and each run adds another category group descriptor to the
-        /// grid.
+        /// Runs on every Loaded event and adds the category group descriptor to the grid only when
+        /// it is not already present.
         /// </summary>
         private void radColumns_Loaded(object sender, RoutedEventArgs e)
         {
-            if (sender is RadGridView rg)
+            if (sender is RadGridView rg && !rg.GroupDescriptors.OfType<GroupDescriptor<privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenFeld, string, int>>().Any())
             {
                 GroupDescriptor<privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenFeld, string, int> groupkategorie = new GroupDescriptor<privoRo.Lohn.Auswertungen.Einstellungen.DataLohnAuswertungEinstellungenFeld, string, int>
                 {
