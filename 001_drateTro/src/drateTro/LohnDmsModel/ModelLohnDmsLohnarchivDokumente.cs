@@ -34,6 +34,7 @@ namespace drateTro.LohnDmsModel
             _gdPicturePdf = null;
             _druckEinstellungen = null;
             _printFlags = new List<Guid>();
+            _printDocs = new List<DataDmsDocumentLohn>();
         }
         #endregion
 
@@ -68,6 +69,8 @@ namespace drateTro.LohnDmsModel
                 List<GdPicturePDF> pdfList = new List<GdPicturePDF>();
                 _gdPicturePdf = new GdPicturePDF();
                 _gdPicturePdf.NewPDF();
+                _printFlags.Clear();
+                _printDocs.Clear();
 
                 CombinePdf(MainModel.AktDmsFolder, pdfList);
 
@@ -144,9 +147,14 @@ namespace drateTro.LohnDmsModel
                     return;
                 }
 
-                _gdPicturePdf.SaveToFile(_dateiname);
+                GdPictureStatus saveStatus = _gdPicturePdf.SaveToFile(_dateiname);
                 _gdPicturePdf.CloseDocument();
                 _gdPicturePdf = null;
+                if (saveStatus != GdPictureStatus.OK)
+                {
+                    MyRadWindow.Alert("Error: " + saveStatus.ToString(), true);
+                    return;
+                }
                 MyRadWindow.Alert("GlobalMessage-DatenGespeichert");
             }
 
@@ -158,11 +166,15 @@ namespace drateTro.LohnDmsModel
                 }
 
                 int pages = _gdPicturePdf.GetPageCount();
-                // If the combined document has no pages, the method returns before reaching the
-                // cleanup further down. In that case _gdPicturePdf, _druckEinstellungen and
-                // _printFlags keep their values until the next combine, which replaces the PDF.
+                // If the combined document has no pages, the same cleanup as further down runs
+                // before the method returns.
                 if (pages == 0)
                 {
+                    _gdPicturePdf.CloseDocument();
+                    _gdPicturePdf = null;
+                    _druckEinstellungen = null;
+                    _printFlags.Clear();
+                    _printDocs.Clear();
                     return;
                 }
                 else
@@ -183,18 +195,24 @@ namespace drateTro.LohnDmsModel
                 }
 
                 // Only ids collected during this print job are stamped, and only after the print
-                // dialog has returned. The stamp is applied whether printing succeeded, failed or
-                // was cancelled, because the ids were already collected while the folder was being
-                // combined.
-                foreach (Guid id in _printFlags)
+                // dialog has returned. The stamp is applied only when printing succeeded.
+                if (retValue)
                 {
-                    SetPrintFlag(MainModel.AktDmsFolder, id);
+                    foreach (DataDmsDocumentLohn doc in _printDocs)
+                    {
+                        MyDocumentContentCache.SetPrintFlag(doc);
+                    }
+                    foreach (Guid id in _printFlags)
+                    {
+                        SetPrintFlag(MainModel.AktDmsFolder, id);
+                    }
                 }
 
                 _gdPicturePdf.CloseDocument();
                 _gdPicturePdf = null;
                 _druckEinstellungen = null;
                 _printFlags.Clear();
+                _printDocs.Clear();
             }
         }
 
@@ -224,12 +242,12 @@ namespace drateTro.LohnDmsModel
                         continue;
                     }
 
-                    // The flag is set while the document is being combined, before anything has
-                    // been printed. The cache is marked at once. The displayed rows and the folder
-                    // tree are stamped later, in OnEndRefresh, through _printFlags.
+                    // The document is queued while being combined, before anything has been
+                    // printed. The cache, the displayed rows and the folder tree are stamped
+                    // later, in OnEndRefresh, only after a successful print.
                     if (docExtern.DatumMandantGedruckt == DateTime.MinValue)
                     {
-                        MyDocumentContentCache.SetPrintFlag(docExtern);
+                        _printDocs.Add(docExtern);
                         SetPrintFlag(docExtern);
                     }
                     MemoryStream ms = new MemoryStream(document.Content);
@@ -310,7 +328,7 @@ namespace drateTro.LohnDmsModel
 
                     if (docExtern.DatumMandantGedruckt == DateTime.MinValue)
                     {
-                        MyDocumentContentCache.SetPrintFlag(docExtern);
+                        _printDocs.Add(docExtern);
                         SetPrintFlag(docExtern);
                     }
                     MemoryStream ms = new MemoryStream(document.Content);
@@ -580,6 +598,7 @@ namespace drateTro.LohnDmsModel
         }
 
         private readonly List<Guid> _printFlags;
+        private readonly List<DataDmsDocumentLohn> _printDocs;
         private DlgLohnDmsLohnarchivDruckenEinstellungen _druckEinstellungen;
 
         #endregion
