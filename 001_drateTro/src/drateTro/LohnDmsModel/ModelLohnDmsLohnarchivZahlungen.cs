@@ -308,9 +308,9 @@ namespace drateTro.LohnDmsModel
             if (AktZahlungsdatei == null)
                 return;
 
-            // The new execution date is applied to the original XML. The result then replaces
-            // XmlModifiziert as a whole.
-            var data = AktZahlungsdatei?.XmlOriginal;
+            // The new execution date is applied to the modified XML if there is one, else to the
+            // original. The result then replaces XmlModifiziert as a whole.
+            var data = AktZahlungsdatei?.XmlModifiziert ?? AktZahlungsdatei?.XmlOriginal;
             if (data == null)
                 return;
 
@@ -361,7 +361,7 @@ namespace drateTro.LohnDmsModel
         /// </summary>
         public void OnSetCategoryPurpose()
         {
-            var data = AktZahlungsdatei?.XmlOriginal;
+            var data = AktZahlungsdatei?.XmlModifiziert ?? AktZahlungsdatei?.XmlOriginal;
             if (data == null)
                 return;
 
