@@ -62,6 +62,7 @@ namespace drateTro.LohnDmsModel
                 // Source PDFs are collected first and copied page by page into one new PDF; each
                 // source is closed after its pages are cloned.
                 var guds = new List<GdPicturePDF>();
+                _zuMarkierendeDokumente.Clear();
 
                 _gdPicturePdf = new GdPicturePDF();
                 _gdPicturePdf.NewPDF();
@@ -116,9 +117,14 @@ namespace drateTro.LohnDmsModel
                 if (_gdPicturePdf == null)
                     return;
 
-                _gdPicturePdf.SaveToFile(Dateiname);
+                var saveStatus = _gdPicturePdf.SaveToFile(Dateiname);
                 _gdPicturePdf.CloseDocument();
                 _gdPicturePdf = null;
+
+                if (saveStatus != GdPictureStatus.OK) {
+                    MyRadWindow.Alert("Error: " + saveStatus, true);
+                    return;
+                }
 
                 MyRadWindow.Alert("GlobalMessage-DatenGespeichert", false);
             }
@@ -137,8 +143,15 @@ namespace drateTro.LohnDmsModel
                 _gdPicturePdf.PrintSetAutoRotation(true);
 
                 // Print-Dialog des Betriebssystems öffnen
-                if (_gdPicturePdf.PrintDialog() == false && _gdPicturePdf.GetStat() != GdPictureStatus.Aborted)
+                var gedruckt = _gdPicturePdf.PrintDialog();
+                if (gedruckt == false && _gdPicturePdf.GetStat() != GdPictureStatus.Aborted)
                     MyRadWindow.Alert("Error: " + _gdPicturePdf.GetStat(), true);
+                if (gedruckt)
+                    foreach (var doku in _zuMarkierendeDokumente) {
+                        MyDocumentContentCache.SetPrintFlag(doku);
+                        SetPrintFlag(doku);
+                    }
+                _zuMarkierendeDokumente.Clear();
                 _gdPicturePdf.CloseDocument();
                 _gdPicturePdf = null;
             }
@@ -148,7 +161,7 @@ namespace drateTro.LohnDmsModel
         {
         }
 
-        //Durchlauft einen Ordner rekursiv und setzt in allen gefundenen Dokumenten ein Flag, dass jetzt die einzelnen PDFs in eine große PDF vereinigt und zusammen gedruckt werden
+        //Durchlauft einen Ordner rekursiv, sammelt die einzelnen PDFs für die große PDF und merkt die ungedruckten Dokumente vor, die nach einem erfolgreichen Druck als gedruckt markiert werden
         private void CombinePdf(DataDmsFolder aktFolder, List<GdPicturePDF> pdfList, bool isPrintUnprintedOnly)
         {
             // Fixed order of employee, year, month, report type, version defines the page order of
@@ -168,10 +181,9 @@ namespace drateTro.LohnDmsModel
                 if ((doku4Gui.DatumMandantGedruckt != default) && isPrintUnprintedOnly)
                     continue;
 
-                // Flag so setzen, dass alle im LuG gedruckt werden und in die pdf-Liste aufgenommen
+                // Ungedruckte Dokumente vormerken; das Flag wird erst nach dem Druck gesetzt
                 if (doku4Gui.DatumMandantGedruckt == default) {
-                    MyDocumentContentCache.SetPrintFlag(doku4Gui);
-                    SetPrintFlag(doku4Gui);
+                    _zuMarkierendeDokumente.Add(doku4Gui);
                 }
 
                 // The stream is passed to the loader and never disposed here.
@@ -251,6 +263,8 @@ namespace drateTro.LohnDmsModel
         /// be saved or printed.
         /// </summary>
         private GdPicturePDF _gdPicturePdf;
+
+        private readonly List<DataDmsDocumentLohn> _zuMarkierendeDokumente = new List<DataDmsDocumentLohn>();
 
         private string _dateiname;
 
