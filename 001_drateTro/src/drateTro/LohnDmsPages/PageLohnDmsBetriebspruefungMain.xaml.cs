@@ -83,7 +83,12 @@ namespace drateTro.LohnDmsPages
         private void DateJahr_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             //Jahr
-            int.TryParse(ToolbarItems.DateJahr.CurrentDateTimeText, out _model.Jahr);
+            int jahr;
+            if (!int.TryParse(ToolbarItems.DateJahr.CurrentDateTimeText, out jahr))
+            {
+                return;
+            }
+            _model.Jahr = jahr;
             ToolbarItems.DateJahr.SelectedDate = new DateTime(_model.Jahr, 1, 1);
 
             RefreshData(eAction.RefreshMandant);

@@ -78,9 +78,10 @@ namespace drateTro.LohnDmsPages
 
     void DateJahr_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      Int32.TryParse(this.ToolbarItems.DateJahr.CurrentDateTimeText, out _model.Jahr);
+      if (!Int32.TryParse(this.ToolbarItems.DateJahr.CurrentDateTimeText, out int jahr))
+        return;
+      _model.Jahr = jahr;
       // Snaps the picker to January 1 of the parsed year so the selected date always matches Jahr.
-      // If Jahr is 0 after a failed parse, new DateTime throws because year 0 is out of range.
       this.ToolbarItems.DateJahr.SelectedDate = new DateTime(_model.Jahr, 1, 1);
       this.RefreshData(eAction.RefreshAuswertungen);
       return;

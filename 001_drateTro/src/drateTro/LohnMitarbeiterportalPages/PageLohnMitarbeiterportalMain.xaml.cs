@@ -56,9 +56,10 @@ namespace drateTro.LohnMitarbeiterportalPages
 
         private void DateJahr_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // A year that fails to parse leaves AktJahr at 0, and the next line then throws
-            // because year 0 is not a valid DateTime.
-            Int32.TryParse(ToolbarItems.DateJahr.CurrentDateTimeText, out _model.AktJahr);
+            // A year that fails to parse leaves AktJahr unchanged and nothing is reloaded.
+            if (!Int32.TryParse(ToolbarItems.DateJahr.CurrentDateTimeText, out int jahr))
+                return;
+            _model.AktJahr = jahr;
             // Snaps the selection to 1 January of the chosen year.
             ToolbarItems.DateJahr.SelectedDate = new DateTime(_model.AktJahr, 1, 1);
 
