@@ -17,6 +17,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
         #region Attribute
 
         private LohnResult _result;
+        private bool _geladen;
 
         #endregion
 
@@ -64,6 +65,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
                 // The settings must be copied before the loops, because the split into selected
                 // and not selected reads the stored key lists.
                 AktEinstellungen.CopyFrom(_result?.LohnAuswertungEinstellungenFibuAbstimmung);
+                // Every answer carries the account list; a failed call carries none.
+                _geladen = _result?.LohnLugKontonummer != null;
 
                 if (_result?.LohnLugKontonummer != null)
                 {
@@ -171,7 +174,10 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
         /// </summary>
         public void OnPageExit()
         {
-            Save();
+            if (_geladen == true)
+            {
+                Save();
+            }
         }
 
         public RadObservableCollection<DataLohnLuGFibukonto> TableKontenSelected { get; set; }

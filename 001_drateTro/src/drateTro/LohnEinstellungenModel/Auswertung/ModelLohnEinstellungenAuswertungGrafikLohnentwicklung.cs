@@ -18,6 +18,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
 
         private List<DataLohnAggregation> _tableLohnAggregation;
         private DataLohnAuswertungEinstellungenGrafikLohnentwicklung _aktEinstellungen;
+        private bool _geladen;
 
         #endregion
 
@@ -57,6 +58,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
                     _aktEinstellungen = result.LohnAuswertungEinstellungenGrafikLohnentwicklung;
                 }
 
+                // Every answer carries the aggregation list; a failed call carries none.
+                _geladen = result.LohnAggregation != null;
                 if (result.LohnAggregation != null)
                 {
                     _tableLohnAggregation.AddRange(result.LohnAggregation);
@@ -142,7 +145,10 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
 
         public void OnPageExit()
         {
-            Save();
+            if (_geladen == true)
+            {
+                Save();
+            }
         }
 
         public RadObservableCollection<DataLohnAggregation> TableLohnAggregation { get; set; }

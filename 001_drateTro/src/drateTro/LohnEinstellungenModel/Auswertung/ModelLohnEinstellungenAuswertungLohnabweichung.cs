@@ -20,6 +20,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
 
         private List<DataLohnAggregation> _tableLohnAggregation;
         private DataLohnAuswertungEinstellungenLohnabweichung _aktEinstellungen;
+        private bool _geladen;
 
         #endregion
 
@@ -58,6 +59,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
                     _aktEinstellungen = result.LohnAuswertungEinstellungenLohnabweichung;
                 }
 
+                // Every answer carries the aggregation list; a failed call carries none.
+                _geladen = result.LohnAggregation != null;
                 if (result.LohnAggregation != null)
                 {
                     _tableLohnAggregation.AddRange(result.LohnAggregation);
@@ -138,7 +141,10 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
 
         public void OnPageExit()
         {
-            Save();
+            if (_geladen == true)
+            {
+                Save();
+            }
         }
 
         public RadObservableCollection<DataLohnAggregation> TableLohnAggregation { get; set; }
