@@ -16,6 +16,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
     public class ModelLohnEinstellungenAuswertungMitarbeiterLohnentwicklung : BindableBase
     {
         private LohnResult _result;
+        private bool _loaded;
 
         public PageLohnEinstellungenAuswertungMitarbeiterLohnentwicklung Parent { get; set; }
 
@@ -60,6 +61,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
                 // values from the previous load.
                 this.AktEinstellungen.Clear();
                 this.AktEinstellungen.CopyFrom(this._result?.LohnAuswertungEinstellungenMitarbeiterLohnentwicklung);
+                // Every answer carries the aggregation list; a failed call carries none.
+                this._loaded = this._result?.LohnAggregation != null;
 
                 this.TableLohnAggregation.Clear();
                 this.TableLohnFehlzeiten.Clear();
@@ -152,7 +155,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
         #region Method-Region
         public void OnPageExit()
         {
-            this.Save();
+            if (this._loaded)
+                this.Save();
         }
         #endregion
     }

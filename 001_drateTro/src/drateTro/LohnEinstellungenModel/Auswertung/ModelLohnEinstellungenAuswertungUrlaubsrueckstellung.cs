@@ -14,6 +14,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
     public class ModelLohnEinstellungenAuswertungUrlaubsrueckstellung
     {
         private LohnResult _result;
+        private bool _loaded;
 
         public PageLohnEinstellungenAuswertungUrlaubsrueckstellung Parent { get; set; }
 
@@ -47,6 +48,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
                 // previous values.
                 this.AktEinstellungen.Clear();
                 this.AktEinstellungen.CopyFrom(this._result?.LohnAuswertungEinstellungenUrlaubsrueckstellung);
+                this._loaded = this._result != null;
             }
         }
         #endregion
@@ -67,7 +69,8 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
         #region Method-Region
         public void OnPageExit()
         {
-            this.Save();
+            if (this._loaded)
+                this.Save();
         }
         #endregion
     }
