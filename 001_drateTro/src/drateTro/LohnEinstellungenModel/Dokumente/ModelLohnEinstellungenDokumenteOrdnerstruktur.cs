@@ -462,8 +462,8 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
 
 
         /// <summary>
-        /// Only leaf folders can be removed, and only after the user confirms. The node stays in
-        /// the tree until the next full refresh, because only RefreshDetails is triggered here.
+        /// Only leaf folders can be removed, and only after the user confirms. The current folder
+        /// is reset before the node is taken out of the tree, then RefreshDetails is triggered.
         /// </summary>
         public void RemoveFolder()
         {
@@ -485,6 +485,18 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             request.BridalorArchivFolder = AktFolder;
 
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorArchivFolder, request);
+
+            AktFolder.CopyFrom(new DataLohnBridalorArchivFolder());
+            IsDeleteEnabled = false;
+
+            if (selectedNode.ParentItem != null)
+            {
+                selectedNode.ParentItem.Items.Remove(selectedNode);
+            }
+            else
+            {
+                Parent.TreeOrdner.Items.Remove(selectedNode);
+            }
 
 
             Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshDetails);
@@ -575,10 +587,10 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
                 return;
             }
 
-            // The number is stored in the dictionary entry only. The moved row keeps its previous
-            // FkBridalorArchivFolderDokumenttypZuordnungLfdNr until the next RefreshDetails, so
-            // UnSelectZeile before then sends that old value.
+            // The number is stored in the dictionary entry and copied onto the moved row, so
+            // UnSelectZeile sends the current value.
             zuordnung.BridalorArchivFolderDokumenttypZuordnungLfdNr = result.BridalorArchivFolderDokumenttypZuordnung.FirstOrDefault().BridalorArchivFolderDokumenttypZuordnungLfdNr;
+            data.FkBridalorArchivFolderDokumenttypZuordnungLfdNr = zuordnung.BridalorArchivFolderDokumenttypZuordnungLfdNr;
 
             _dictBridalorArchivFolderDokumenttypZuordnung.Add(data.BridalorDokumenttypLfdNr, zuordnung);
 
