@@ -63,18 +63,17 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
         }
 
         /// <summary>
-        /// Assumes BeginRefresh produced a result; with _result null the first Replace already
-        /// throws, so the later null checks do not protect this path.
+        /// With _result null, all tables are emptied and the settings are reset.
         /// </summary>
         public void EndRefresh(MyPageBackgroundWorker.eAction action)
         {
             if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
-                TableAllgemeineEinstellungen.Replace(_result.FehlzeitenStammAllgemeineEinstellungen);
-                TableAusfallschluesselgruppe.Replace(_result.FehlzeitenStammAusfallschluesselgruppe);
-                TableUrlaubseinstellungen.Replace(_result.FehlzeitenStammUrlaubseinstellungen);
+                TableAllgemeineEinstellungen.Replace(_result?.FehlzeitenStammAllgemeineEinstellungen);
+                TableAusfallschluesselgruppe.Replace(_result?.FehlzeitenStammAusfallschluesselgruppe);
+                TableUrlaubseinstellungen.Replace(_result?.FehlzeitenStammUrlaubseinstellungen);
 
-                TableMandanteneinstellungenZeitraum.Replace(_result.FehlzeitenStammMandanteneinstellungen);
+                TableMandanteneinstellungenZeitraum.Replace(_result?.FehlzeitenStammMandanteneinstellungen);
                 TableFarbePalette.Replace(_result?.BridalorFarbePalette);
 
                 // Both workflow lists are rebuilt from scratch on each refresh so entries are not
