@@ -97,9 +97,9 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             {
                 TableFeldMappings.Replace(_result?.BridalorIntegrationPlandayFeld);
                 TableFelderBridalor.Replace(_result?.LohnAuswertungEinstellungenMitarbeiterlisteMaui?.AuswertungFelder);
-                // Unlike the lines around it, this one has no null-conditional access on _result,
-                // so it needs a result from BeginRefresh.
-                TableFelder = _result.PlandayFelder;
+                // Like the lines around it, this one tolerates a missing result; the field list
+                // is then empty.
+                TableFelder = _result?.PlandayFelder ?? new List<DataPlandayFeld>();
                 TableAusfallschluesselGruppen.Replace(_result?.FehlzeitenStammAusfallschluesselgruppe);
                 TableAusfallschluessel.Replace(_result?.FehlzeitenStammAusfallschluessel);
                 BridalorIntegrationPlandayZusatzInfo = _result?.BridalorIntegrationPlandayZusatzInfo;
