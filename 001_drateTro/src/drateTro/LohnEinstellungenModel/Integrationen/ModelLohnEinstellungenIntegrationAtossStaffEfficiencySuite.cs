@@ -122,6 +122,8 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
       request.BridalorIntegrationAtossStaffEfficiencySuite = integration;
 
       WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationAtossStaffEfficiencySuite, request);
+      if (AktIntegration.BridalorIntegrationAtossStaffEfficiencySuiteLfdNr == integration.BridalorIntegrationAtossStaffEfficiencySuiteLfdNr)
+        AktIntegration.Clear();
 
       // The whole list is reloaded from the server rather than having the entry removed here.
       Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);

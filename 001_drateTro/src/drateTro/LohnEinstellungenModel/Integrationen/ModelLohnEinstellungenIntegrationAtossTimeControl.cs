@@ -107,6 +107,8 @@ public class ModelLohnEinstellungenIntegrationAtossTimeControl : privoRo.Global.
         LohnRequest request = new();
         request.BridalorIntegrationAtossTimeControl = integration;
         WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationAtossTimeControl, request);
+        if (AktIntegration.BridalorIntegrationAtossTimeControlLfdNr == integration.BridalorIntegrationAtossTimeControlLfdNr)
+            AktIntegration.Clear();
         Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
     }
 

@@ -108,6 +108,8 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             var request = new LohnRequest();
             request.BridalorIntegrationDvinci = integration;
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationDvinci, request);
+            if (AktIntegration.BridalorIntegrationDvinciLfdNr == integration.BridalorIntegrationDvinciLfdNr)
+                AktIntegration.Clear();
             // Reloading the list after deletion keeps it in step with the server.
             Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
         }

@@ -178,9 +178,11 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             request.BridalorIntegrationGfos = integration;
 
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationGfos, request);
+            if (AktIntegration.BridalorIntegrationGfosLfdNr == integration.BridalorIntegrationGfosLfdNr)
+                AktIntegration.Clear();
 
-            // After deleting, the whole list is reloaded; the selected details are not cleared
-            // here.
+            // After deleting, the whole list is reloaded; the details are cleared above when the
+            // deleted link was selected.
             Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
         }
 

@@ -160,6 +160,8 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             request.BridalorIntegrationGoogle = integration;
 
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationGoogle, request);
+            if (AktIntegration.BridalorIntegrationGoogleLfdNr == integration.BridalorIntegrationGoogleLfdNr)
+                AktIntegration.Clear();
 
             Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
         }

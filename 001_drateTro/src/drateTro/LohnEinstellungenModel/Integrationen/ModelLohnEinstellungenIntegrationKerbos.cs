@@ -168,6 +168,8 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             var request = new LohnRequest();
             request.BridalorIntegrationKerbos = integration;
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationKerbos, request);
+            if (AktIntegration.BridalorIntegrationKerbosLfdNr == integration.BridalorIntegrationKerbosLfdNr)
+                AktIntegration.Clear();
 
             // The whole list, including the rights, is fetched again, rather than the entry being
             // removed locally.

@@ -158,9 +158,10 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
             var request = new LohnRequest();
             request.BridalorIntegrationOffice365 = integration;
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationOffice365, request);
+            if (AktIntegration.BridalorIntegrationOffice365LfdNr == integration.BridalorIntegrationOffice365LfdNr)
+                AktIntegration.Clear();
 
-            // Reloads the list and rights from the server instead of removing the entry locally;
-            // AktIntegration keeps its values until the next selection.
+            // Reloads the list and rights from the server instead of removing the entry locally.
             Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
         }
 

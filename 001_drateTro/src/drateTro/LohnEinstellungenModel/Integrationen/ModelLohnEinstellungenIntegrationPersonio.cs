@@ -179,6 +179,8 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
 				BridalorIntegrationPersonio = integration,
 			};
 			WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationPersonio, request);
+			if (this.AktIntegration.BridalorIntegrationPersonioLfdNr == integration.BridalorIntegrationPersonioLfdNr)
+				this.AktIntegration.Clear();
 
 			// Reloads the whole list, not just the details, because the deleted integration has to
 			// disappear from TableIntegrationen.

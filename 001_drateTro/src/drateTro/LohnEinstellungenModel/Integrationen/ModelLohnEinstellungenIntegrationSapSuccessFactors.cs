@@ -124,8 +124,10 @@ public class ModelLohnEinstellungenIntegrationSapSuccessFactors : BindableBase
             BridalorIntegrationSapSuccessFactors = integration,
         };
         _ = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationSapSuccessFactors, request);
-        // Reloads the whole list after a delete instead of removing the row locally; that reload
-        // also clears the selection state.
+        if (AktIntegration.BridalorIntegrationSapSuccessFactorsLfdNr == integration.BridalorIntegrationSapSuccessFactorsLfdNr)
+            AktIntegration.CopyFrom(new DataBridalorIntegrationSapSuccessFactors());
+        // Reloads the whole list after a delete instead of removing the row locally; the selection
+        // is cleared above when the deleted record was selected.
         Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);
     }
 
