@@ -103,7 +103,9 @@ namespace drateTro.LohnEinstellungenModel.Integrationen {
 			LohnRequest req = new LohnRequest ();
 			req.BridalorIntegrationTempvision = integration;
 			WebApiLohn.Execute (LohnRequestXamarin.eCommand.RemoveBridalorIntegrationTempvision, req);
-			// Only the list is reloaded here; AktIntegration keeps its values and number.
+			if (integration.BridalorIntegrationTempvisionLfdNr == AktIntegration.BridalorIntegrationTempvisionLfdNr)
+				AktIntegration.CopyFrom (new DataBridalorIntegrationTempvision ());
+			// Only the list is reloaded here; a deleted current entry is cleared from AktIntegration.
 			Parent.ParentPage.RefreshData (MyPageBackgroundWorker.eAction.RefreshChildPage);
 		}
 
