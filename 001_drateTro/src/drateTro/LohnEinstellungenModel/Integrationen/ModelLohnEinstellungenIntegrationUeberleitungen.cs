@@ -171,7 +171,7 @@ public class ModelLohnEinstellungenIntegrationUeberleitungen: BindableBase
 
         // Clears the selection before the list reload so the details view no longer shows the
         // deleted mapping.
-        IntegrationUeberleitungTabelle = null;
+        IntegrationUeberleitungTabelle = new DataBridalorIntegrationUeberleitungTabelle();
 
         TableIntegrationenUeberleitungWerte.Clear();
 
