@@ -49,9 +49,10 @@ namespace drateTro.LohnEinstellungenModel
                 {
                     AktEinstellungen.CopyFrom(global);
                 }
-                // _result is null unless BeginRefresh ran for RefreshChildPage, so this call needs
-                // that refresh first.
-                AktEinstellungenNeu.CopyFrom(_result.ExtrasEinstellungenLohnMandant);
+                // _result is null unless BeginRefresh ran for RefreshChildPage and the request
+                // returned a result; without it, the current values stay as they are.
+                if (_result != null)
+                    AktEinstellungenNeu.CopyFrom(_result.ExtrasEinstellungenLohnMandant);
             }
         }
 
@@ -183,11 +184,14 @@ namespace drateTro.LohnEinstellungenModel
             }
         }
         /// <summary>
-        /// Saves on every exit, even if nothing was changed, and sends the list settings to the
-        /// server no matter what the local save returns.
+        /// Saves on every exit after a load, even if nothing was changed, and sends the list
+        /// settings to the server no matter what the local save returns.
         /// </summary>
         public void OnPageExit()
         {
+            if (_result == null)
+                return;
+
             // The session is updated before the save, so the next refresh of this page reads these
             // values back.
             MySession.AktLohnEinstellungenGlobal = AktEinstellungen;
