@@ -62,11 +62,11 @@ namespace drateTro.LohnEinstellungenModel
                     AktEinstellungen.CopyFrom(save);
                 }
 
-                // save is dereferenced here even when the null check above skipped the copy, so
-                // this loop assumes the session always has global payroll settings.
+                // Without global payroll settings in the session no group matches and AktGruppe
+                // stays cleared.
                 foreach (var item in LohnBetriebspruefungDokumenttypGruppe.Table)
                 {
-                    if (item.PrimaryKey == save.Lohn.FkLohnBetriebspruefungDokumenttypGruppeLfdNr)
+                    if (save != null && item.PrimaryKey == save.Lohn.FkLohnBetriebspruefungDokumenttypGruppeLfdNr)
                     {
                         AktGruppe.CopyFrom(item);
                     }
@@ -240,6 +240,7 @@ namespace drateTro.LohnEinstellungenModel
                         }
                         else
                         {
+                            item.IsBetriebspruefungDauerakte = false;
                             TableZeilenNichtAusgewaehlt.Add(item);
                         }
                     }
