@@ -33,17 +33,21 @@ namespace drateTro.LohnEinstellungenModel
         {
             if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
-                // Copies into the existing instance so bindings stay attached. It assumes
-                // BeginRefresh ran with the same action and returned a result.
-                AktIndividuelleFelderDokumentvorlagen.CopyFrom(_result.BridalorIndividuelleFelderDokumentvorlagen);
+                // Copies into the existing instance so bindings stay attached. If BeginRefresh
+                // returned no result, the current values are kept.
+                if (_result?.BridalorIndividuelleFelderDokumentvorlagen != null)
+                    AktIndividuelleFelderDokumentvorlagen.CopyFrom(_result.BridalorIndividuelleFelderDokumentvorlagen);
             }
         }
 
         /// <summary>
-        /// Leaving the page always sends the whole record as an update, changed or not.
+        /// Leaving the page after a load sends the whole record as an update, changed or not.
         /// </summary>
         public void OnPageExit()
         {
+            if (_result == null)
+                return;
+
             LohnRequest request = new LohnRequest();
             request.BridalorIndividuelleFelderDokumentvorlagen = AktIndividuelleFelderDokumentvorlagen;
 
