@@ -171,12 +171,12 @@ namespace drateTro.LohnEinstellungenModel
                 return;
             if ((data == null) || !MyRadWindow.Confirm("GlobalHeader-KategorieLoeschen"))
                 return;
-            // Rebuilds the field's list from TableAuswahl without every entry whose Wert equals
-            // the removed one. Entries sharing that Wert go too, for example several new entries
-            // that all still have Wert 0.
+            // Rebuilds the field's list from TableAuswahl without the removed entry itself.
+            // Other entries sharing its Wert, for example several new entries that all still
+            // have Wert 0, are kept.
             individuellesFeld.TableAuswahl.Clear();
             foreach (DataCombobox<int> cb in TableAuswahl)
-                if (cb.Wert != data.Wert)
+                if (!ReferenceEquals(cb, data))
                     individuellesFeld.TableAuswahl.Add(cb);
             TableAuswahl.Clear();
             TableAuswahl.AddRange(individuellesFeld.TableAuswahl);
