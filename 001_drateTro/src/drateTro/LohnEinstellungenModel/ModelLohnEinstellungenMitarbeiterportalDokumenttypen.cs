@@ -116,6 +116,7 @@ namespace drateTro.LohnEinstellungenModel
                         }
                         else
                         {
+                            zeile.IsMitarbeiterportalDauerakte = false;
                             TableZeilenNichtAusgewaehlt.Add(zeile);
                         }
                     }
