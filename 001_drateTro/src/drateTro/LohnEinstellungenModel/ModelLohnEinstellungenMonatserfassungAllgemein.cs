@@ -95,9 +95,8 @@ namespace drateTro.LohnEinstellungenModel
             _zuordnung.Add(z);
           }
 
-          // The months value read below comes from AktEinstellungen as it is before EndRefresh
-          // copies in the session settings. On the first refresh this is the value of the freshly
-          // constructed settings object.
+          // The months value read below comes from the session settings when they exist, and
+          // otherwise from AktEinstellungen.
           foreach (var item in LohnMandant.Mitarbeiter.Values)
           {
             // DateTime.MinValue marks an employee without an exit date, and such an employee is
@@ -108,7 +107,7 @@ namespace drateTro.LohnEinstellungenModel
               // the configured months. For example, with 3 months on 15 June the cutoff is 15
               // March, so anyone who left on or before 15 March is skipped. With 0 months,
               // everyone whose exit date has already passed is hidden.
-              if (item.Austritt <= System.DateTime.Now.AddMonths(-AktEinstellungen.Lohn.AusgeschiedeneMitarbeiterAusblendenMonate))
+              if (item.Austritt <= System.DateTime.Now.AddMonths(-(MySession.AktLohnEinstellungenGlobal ?? AktEinstellungen).Lohn.AusgeschiedeneMitarbeiterAusblendenMonate))
               {
                 continue;
               }
@@ -194,12 +193,12 @@ namespace drateTro.LohnEinstellungenModel
 
         foreach (DataDmsLohnStichwortGruppe I in DmsLohnStichwortGruppe.Table)
         {
-          if (I.PrimaryKey == akteinstellung.Lohn.FkPersonalakteStichwortGruppeMandantLfdNr)
+          if (I.PrimaryKey == AktEinstellungen.Lohn.FkPersonalakteStichwortGruppeMandantLfdNr)
           {
             AktGruppeMandant.CopyFrom(I);
           }
 
-          if (I.PrimaryKey == akteinstellung.Lohn.FkPersonalakteStichwortGruppeMitarbeiterLfdNr)
+          if (I.PrimaryKey == AktEinstellungen.Lohn.FkPersonalakteStichwortGruppeMitarbeiterLfdNr)
           {
             AktGruppeMitarbeiter.CopyFrom(I);
           }
