@@ -42,7 +42,7 @@ namespace drateTro.LohnEinstellungenModel
 			switch (action)
 			{
 				case MyPageBackgroundWorker.eAction.RefreshChildPage:
-					CreateColumns(Parent.GridDatenfelder, AktEinstellungen.PersonalakteFelder);
+					CreateColumns(Parent.GridDatenfelder, AktEinstellungen?.PersonalakteFelder);
 					break;
 			}
 
@@ -55,6 +55,9 @@ namespace drateTro.LohnEinstellungenModel
 			// Columns are rebuilt on every refresh so that they match the current role list.
 			grid.Columns.Clear();
 			grid.Columns.Add(MyGridViewDataColumnExtension.CreateCultureStringLeft("Bezeichnung", 300, "GlobalHeader-Bezeichnung"));
+
+			if (ueberschrift?.Rollen == null)
+				return;
 
 			foreach (var spalten in ueberschrift.Rollen)
 			{
@@ -103,6 +106,8 @@ namespace drateTro.LohnEinstellungenModel
 
 				// The rows are copied back into the settings object, so the request carries the
 				// grid's current state rather than the state loaded at construction.
+				if (AktEinstellungen?.PersonalakteFelder?.Zeilen == null)
+					return;
 				AktEinstellungen.PersonalakteFelder.Zeilen.Clear();
 				AktEinstellungen.PersonalakteFelder.Zeilen.AddRange(TableDatenfelder);
 				
