@@ -42,14 +42,14 @@ namespace drateTro.LohnEinstellungenModel
                 return SelectPasswortAendern();
             });
 
-            // Re-evaluated whenever any of the four inputs changes. The old, new and confirmation
-            // fields must all be non-empty. Keiner and Sms also require the new password to equal
-            // the confirmation. Totp requires a code of exactly 6 characters, e.g. "123456". Any
-            // other mode allows execution.
-            IObservable<bool> canExecute =  this.WhenAnyValue(x => x.OldPassword, x => x.NewPassword, x => x.ConfirmedPassword, x => x.Totp,
-                (oldpassword, newPassword, confirmedPassword, totp) =>
+            // Re-evaluated whenever any of the four inputs or the loaded select result changes. The
+            // old, new and confirmation fields must all be non-empty. Keiner, Sms and Totp also
+            // require the new password to equal the confirmation. Totp also requires a code of
+            // exactly 6 characters, e.g. "123456". Any other mode allows execution.
+            IObservable<bool> canExecute =  this.WhenAnyValue(x => x.OldPassword, x => x.NewPassword, x => x.ConfirmedPassword, x => x.Totp, x => x.AktPasswordAendernSelect,
+                (oldpassword, newPassword, confirmedPassword, totp, aktSelect) =>
                 {
-                    if (string.IsNullOrEmpty(oldpassword) || string.IsNullOrEmpty(newPassword) || string.IsNullOrEmpty(confirmedPassword))
+                    if (string.IsNullOrEmpty(oldpassword) || string.IsNullOrEmpty(newPassword) || string.IsNullOrEmpty(confirmedPassword) || aktSelect == null)
                     {
                         return false;
                     }
@@ -65,7 +65,7 @@ namespace drateTro.LohnEinstellungenModel
                             return NewPassword.Equals(ConfirmedPassword);
 
                         case DataPasswortAendernSelect.eZweiterFaktor.Totp:
-                            return !string.IsNullOrEmpty(totp) && totp.Length == 6;
+                            return NewPassword.Equals(ConfirmedPassword) && !string.IsNullOrEmpty(totp) && totp.Length == 6;
                     }
 
                     return true;
