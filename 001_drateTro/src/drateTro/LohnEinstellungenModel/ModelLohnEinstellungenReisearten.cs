@@ -101,6 +101,8 @@ namespace drateTro.LohnEinstellungenModel
             if (reiseart == null)
             {
                 AktReiseart.Clear();
+                CheckButtons();
+                return;
             }
             LohnRequest requ = new LohnRequest();
             requ.ReisekostenStammReiseart = reiseart;
