@@ -157,7 +157,8 @@ namespace drateTro.LohnEinstellungenModel
             }
 
             this.AktKostenart.CopyFrom(kostenart);
-            // No matching key leaves AktUstDefault unchanged, since it is not cleared beforehand.
+            // No matching key leaves AktUstDefault empty, since it is cleared beforehand.
+            this.AktUstDefault.Clear();
             foreach (DataReisekostenStammLandUstSteuerschluessel item in this.TableUmsatzsteuerschluessel)
             {
                 if (item.ReisekostenStammLandUstSteuerschluesselLfdNr == this.AktKostenart.FkReisekostenStammLandUstSteuerschluesselDefaultLfdNr)
