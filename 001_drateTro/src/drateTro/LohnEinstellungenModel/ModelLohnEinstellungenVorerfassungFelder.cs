@@ -77,6 +77,10 @@ namespace drateTro.LohnEinstellungenModel
                 // show duplicates.
                 _zuordnung.Clear();
 
+                var globalEinstellungen = MySession.AktLohnEinstellungenGlobal;
+                if (globalEinstellungen != null)
+                    AktEinstellungen.CopyFrom(globalEinstellungen);
+
                 // Zuordnung für die Datev Daten laden
                 {
                     var req = new LohnRequest();
