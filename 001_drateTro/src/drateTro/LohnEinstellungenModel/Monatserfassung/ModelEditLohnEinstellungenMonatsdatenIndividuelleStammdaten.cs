@@ -78,11 +78,11 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
                 {
                     // The file is written from the stored content, not from the edited workbook,
                     // so unsaved edits are not part of the download.
-                    using (var content = new MemoryStream(lohnMonatserfassungStammMandant.Content))
+                    using (var content = lohnMonatserfassungStammMandant.Content != null ? new MemoryStream(lohnMonatserfassungStammMandant.Content) : null)
                     {
                         // Importing and re-exporting writes the stored bytes back out as a
                         // workbook export instead of copying them raw.
-                        var workbook = new XlsxFormatProvider().Import(content, null);
+                        var workbook = content != null ? new XlsxFormatProvider().Import(content, null) : new Workbook();
                         byte[] bytes = new XlsxFormatProvider().Export(workbook, TimeSpan.FromSeconds(10));
                         File.WriteAllBytes(dlg.FileName, bytes);
                     }
@@ -182,10 +182,15 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
                         using (MemoryStream ms = new MemoryStream(lohnMonatserfassungStammMandant.Content))
                         {
                             Workbook = new XlsxFormatProvider().Import(ms, null);
-                            // The handler is only attached to a workbook loaded from content, so
-                            // edits to the empty fallback workbook never set ContentChanged.
+                            // The handler is attached to the loaded workbook, and below to the
+                            // empty fallback workbook, so edits set ContentChanged.
                             Workbook.WorkbookContentChanged += Workbook_WorkbookContentChanged;
                         }
+                    }
+                    else
+                    {
+                        Workbook.WorkbookContentChanged -= Workbook_WorkbookContentChanged;
+                        Workbook.WorkbookContentChanged += Workbook_WorkbookContentChanged;
                     }
                    
                 }
