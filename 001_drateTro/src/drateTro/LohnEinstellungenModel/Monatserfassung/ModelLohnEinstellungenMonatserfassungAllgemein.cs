@@ -92,12 +92,11 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
                         // are always listed.
                         if (item.Austritt != DateTime.MinValue)
                         {
-                            // The cut-off uses whatever AktEinstellungen holds when this runs.
-                            // EndRefresh only copies the session settings in later, so a fresh
-                            // model sees the constructor default here. Example: with 3 months on
+                            // The cut-off uses the saved session settings if there are any,
+                            // otherwise whatever AktEinstellungen holds. Example: with 3 months on
                             // 15 May, anyone who left on or before 15 Feb is hidden. With 0,
                             // everyone whose exit date has already passed is hidden.
-                            if (item.Austritt <= DateTime.Now.AddMonths(-AktEinstellungen.Lohn.AusgeschiedeneMitarbeiterAusblendenMonate)) continue;
+                            if (item.Austritt <= DateTime.Now.AddMonths(-(MySession.AktLohnEinstellungenGlobal ?? AktEinstellungen).Lohn.AusgeschiedeneMitarbeiterAusblendenMonate)) continue;
                         }
                         z = new DataLohnMonatsdatenVorerfassungAbrufZuordnung();
                         z.Art = DataLohnMonatsdatenVorerfassungZuordnung.eArt.Mitarbeiter;
