@@ -208,19 +208,20 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung {
       LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertMonatserfassungMitarbeiterNeuanlageTemplate, request);
 
       AktTemplate.CopyFrom(result?.LohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate);
+      DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate template = new DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate();
+      template.CopyFrom(result?.LohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate);
 
       // A running number of 0 means the insert gave no stored record, so nothing is added to the
       // list.
       if (AktTemplate.LohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplateLfdNr > 0) {
-        // The list gets the AktTemplate instance itself, so later edits to AktTemplate show up in
-        // this list entry.
-        TableTemplates.Add(AktTemplate);
+        // The list gets a separate copy of the inserted record, not the AktTemplate instance.
+        TableTemplates.Add(template);
       }
 
       AktAusgeuebteTaetigkeit.Clear();
       AktKrankenkasse.Clear();
 
-      return AktTemplate;
+      return template;
     }
 
     public void SelectTaetigkeitsschluessel() {
