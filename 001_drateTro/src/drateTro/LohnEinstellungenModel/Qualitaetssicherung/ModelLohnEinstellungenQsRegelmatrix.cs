@@ -96,9 +96,10 @@ namespace drateTro.LohnEinstellungenModel.Qualitaetssicherung
                 Parent.GridRegelmatrix.Columns.Add(ColMitarbeiternummer);
                 Parent.GridRegelmatrix.Columns.Add(ColMitarbeitername);
 
-                // This runs only after BeginRefresh fetched a result for the same action; a null
-                // result would throw here.
-                TableRegeln.AddRange(_result.QsMandantStammRegelmatrixZeile.Spalten);
+                // This runs only after BeginRefresh fetched a result for the same action; a missing
+                // result leaves only the employee columns.
+                if (_result?.QsMandantStammRegelmatrixZeile?.Spalten != null)
+                    TableRegeln.AddRange(_result.QsMandantStammRegelmatrixZeile.Spalten);
                 foreach (var reg in TableRegeln)
                 {
                     // Maps a 1-based column position to the rule's number, e.g. the third rule
