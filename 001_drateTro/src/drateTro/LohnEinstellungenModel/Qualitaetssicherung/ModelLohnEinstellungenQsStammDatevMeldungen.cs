@@ -140,7 +140,7 @@ namespace drateTro.LohnEinstellungenModel.Qualitaetssicherung
                 FkQsStammDatevMeldungsgruppeLfdNr = AktMeldungsgruppe.QsStammDatevMeldungsgruppeLfdNr,
                 FkQsStammDatevSyncMeldungLfdNr = meldung.QsStammDatevSyncMeldungLfdNr,
                 IsBeideHinweistexteAusgeben = false,
-                FkBridalorMandantGruppeLfdNr = MySession.AktMandant.BridalorMandantGruppeLfdNr,
+                FkBridalorMandantGruppeLfdNr = IsKanzleistandardSelected ? 0 : MySession.AktMandant.BridalorMandantGruppeLfdNr,
                 Hinweistext = ""
             };
 
