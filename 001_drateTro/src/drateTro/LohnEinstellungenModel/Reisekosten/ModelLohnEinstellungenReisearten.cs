@@ -95,10 +95,11 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
             if(reiseart == null)
             {
                 AktReiseart.Clear();
+                CheckButtons();
+                return;
             }
 
-            // A null selection also reaches this request, because the branch above does not
-            // return.
+            // Only a non-null selection reaches this request.
             LohnRequest request = new()
             {
                 ReisekostenStammReiseart = reiseart
