@@ -133,14 +133,15 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
     }
 
     /// <summary>
-    /// A null row clears AktVerbuchung but the method goes on, so the request is still sent and the
-    /// later CopyFrom calls get null.
+    /// A null row clears AktVerbuchung and returns without sending a request.
     /// </summary>
     public void SelectVerbuchung(DataReisekostenStammVerbuchung verbuchung)
     {
       if (verbuchung == null)
       {
         AktVerbuchung.Clear();
+        CheckButtons();
+        return;
       }
 
       LohnRequest req = new LohnRequest();
