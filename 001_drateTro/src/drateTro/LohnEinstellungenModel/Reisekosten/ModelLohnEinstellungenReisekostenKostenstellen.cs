@@ -99,7 +99,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
         /// </summary>
         public void SelectKostenstelle(DataReisekostenStammKost kostenstelle)
         {
-            if (kostenstelle == null) this.AktKostenstelle.Clear();
+            if (kostenstelle == null) { this.AktKostenstelle.Clear(); this.CheckButtons(); return; }
 
             LohnRequest request                     = new LohnRequest();
             request.ReisekostenStammKost            = kostenstelle;
