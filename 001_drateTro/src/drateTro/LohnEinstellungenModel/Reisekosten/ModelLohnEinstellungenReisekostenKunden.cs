@@ -102,7 +102,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
         /// </summary>
         public void SelectDebitor(DataReisekostenStammFibukonto debitor)
         {
-            if (debitor == null) this.AktDebitor.Clear();
+            if (debitor == null) { this.AktDebitor.Clear(); this.CheckButtons(); return; }
 
             LohnRequest request                     = new LohnRequest();
             request.ReisekostenStammDebitor         = debitor;
