@@ -102,7 +102,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
         /// </summary>
         public void SelectKreditor(DataReisekostenStammFibukonto kreditor)
         {
-            if (kreditor == null) this.AktKreditor.Clear();
+            if (kreditor == null) { this.AktKreditor.Clear(); this.CheckButtons(); return; }
 
             LohnRequest request                     = new LohnRequest();
             request.ReisekostenStammKreditor        = kreditor;
