@@ -108,11 +108,12 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
       /// </summary>
       public void SelectProjekt(privoRo.Lohn.Reisekosten.DataReisekostenStammProjekt projekt)
       {
-         // A null projekt clears AktProjekt but does not return, so the lines below still run with
-         // projekt null.
+         // A null projekt clears AktProjekt and returns.
          if (projekt == null)
          {
             AktProjekt.Clear();
+            CheckButtons();
+            return;
          }
 
          privoRo.Lohn.LohnRequest request = new privoRo.Lohn.LohnRequest();
