@@ -228,6 +228,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
             if (data == null || data.ReisekostenStammReisekostenrichtlinieLfdNr < 1)
             {
                 Parent.LblStammdaten.Content = "";
+                this.CheckVisiblity();
                 return;
             }
 
