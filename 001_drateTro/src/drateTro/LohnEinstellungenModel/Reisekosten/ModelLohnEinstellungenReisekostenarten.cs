@@ -140,12 +140,13 @@ public class ModelLohnEinstellungenReisekostenarten : BindableBase
 
 	public void SelectKostenart(DataReisekostenStammKostenart kostenart)
 	{
-		// A null selection clears the buffers but does not return, so the lookup below still runs
-		// with null.
+		// A null selection clears the buffers and returns.
 		if (kostenart == null)
 		{
 			AktKostenart.Clear();
 			AktUstDefault.Clear();
+			CheckButtons();
+			return;
 		}
 		LohnRequest request = new LohnRequest();
 		request.ReisekostenStammKostenart = kostenart;
@@ -158,7 +159,8 @@ public class ModelLohnEinstellungenReisekostenarten : BindableBase
 		}
 		AktKostenart.CopyFrom(kostenart);
 		// Linear search for the key matching the default number; if several match, the last one
-		// wins, and if none match AktUstDefault keeps its previous content.
+		// wins, and if none match AktUstDefault stays cleared.
+		AktUstDefault.Clear();
 		foreach (DataReisekostenStammLandUstSteuerschluessel item in TableUmsatzsteuerschluessel)
 		{
 			if (item.ReisekostenStammLandUstSteuerschluesselLfdNr == AktKostenart.FkReisekostenStammLandUstSteuerschluesselDefaultLfdNr)
