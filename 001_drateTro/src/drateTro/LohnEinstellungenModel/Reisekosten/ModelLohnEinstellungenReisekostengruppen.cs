@@ -99,10 +99,12 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
 
     public void SelectKostengruppe(DataReisekostenStammKostengruppe kostengruppe)
     {
-      // Null only clears AktKostengruppe; the lookup and CopyFrom still run with null.
+      // Null only clears AktKostengruppe; no lookup or copy is done.
       if (kostengruppe == null)
       {
         AktKostengruppe.Clear();
+        CheckButtons();
+        return;
       }
 
       LohnRequest req = new LohnRequest();
