@@ -169,8 +169,8 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 
         public void RefreshTableSchluessel()
         {
-            // Reloads for the current selection. A null selection is passed on to
-            // LoadGfosSchluessel unchanged.
+            // Reloads for the current selection. A null selection makes no reload.
+            if (SelectedItemGfosIntegration == null) return;
             this.CommandLoadGfosSchluessel.Execute(SelectedItemGfosIntegration).Subscribe();
         }
 
