@@ -66,9 +66,9 @@ namespace drateTro.LohnEinstellungenModel.Benutzereinstellungen
 
                 // A null result passes null to Replace, so how an empty load shows depends on
                 // Replace.
-                TableMonatskalenderEinstellungen.Replace(result?.BridalorBenutzereinstellungenMonatskalender);
-                TableFehlzeitenStammAusfallschluessel.Replace(result?.FehlzeitenStammAusfallschluessel);
-                TableLohnMonatsdatenVorerfassungFeld.Replace(result?.LohnMonatsdatenVorefassungFeld);
+                Application.Current.Dispatcher.Invoke(() => TableMonatskalenderEinstellungen.Replace(result?.BridalorBenutzereinstellungenMonatskalender));
+                Application.Current.Dispatcher.Invoke(() => TableFehlzeitenStammAusfallschluessel.Replace(result?.FehlzeitenStammAusfallschluessel));
+                Application.Current.Dispatcher.Invoke(() => TableLohnMonatsdatenVorerfassungFeld.Replace(result?.LohnMonatsdatenVorefassungFeld));
 
                 // The permission key must match the stored right exactly; any other text gives
                 // read-only mode.

@@ -87,10 +87,10 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
                 _zugriffsrechte.Init(result);
 
                 // Daten aktualisieren ...
-                TableKalenderEinstellungen.Replace(result?.ZeiterfassungStammKalender);
+                Application.Current.Dispatcher.Invoke(() => TableKalenderEinstellungen.Replace(result?.ZeiterfassungStammKalender));
                 // Names can only be resolved once the wage types are loaded, so
                 // UpdateAusfallschluesselAnzeigenamen runs afterwards in EndRefresh.
-                TableLohnarten.Replace(result?.LohnLugLohnart);
+                Application.Current.Dispatcher.Invoke(() => TableLohnarten.Replace(result?.LohnLugLohnart));
 
                 // Zugriffsrechte für die Buttons prüfen ...
                 IsReadWrite = _zugriffsrechte.IsAccess("Lohn#Einstellungen#Zeiterfassung#Kalenderzeiterfassung#Schreiben");
