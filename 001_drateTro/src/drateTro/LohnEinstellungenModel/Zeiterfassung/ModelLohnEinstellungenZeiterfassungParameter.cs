@@ -140,6 +140,8 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 
             if (action == MyPageBackgroundWorker.eAction.RefreshDetails)
             {
+                TableZeiterfassungVariablen.Replace(_resultSelect?.ZeiterfassungStammVariable);
+
                 ApplySelectResult();
 
                 CheckButtons();
@@ -180,7 +182,8 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
             // Otherwise OnModellChanged would write the model back to the server and start another
             // RefreshDetails. The flag is reset straight afterwards.
             Parent._suppressModellChanged = true;
-            SelectedModell = TableZeiterfassungModell.FirstOrDefault();
+            SelectedModell = TableZeiterfassungModell.FirstOrDefault(m => m.ZeiterfassungStammModellLfdNr == AktZeitraum.FkZeiterfassungStammModellLfdNr)
+                ?? TableZeiterfassungModell.FirstOrDefault();
             Parent._suppressModellChanged = false;
 
             BuildGruppierungen();
