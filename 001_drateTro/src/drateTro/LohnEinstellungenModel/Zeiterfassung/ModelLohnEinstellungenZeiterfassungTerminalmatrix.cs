@@ -59,7 +59,7 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
                 var req = new LohnRequest();
                 req.IsAusgetreteneMitarbeiterBeruecksichtigen = IsMitAusgeschiedenenMitarbeitern;
                 req.IsCreateExcelFile = true;
-                _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffsrechtFunktionsmatrix, req);
+                _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZeiterfassungTerminalMatrix, req);
             }
         }
 
@@ -159,7 +159,7 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
                 {
                     DlgZeiterfassungKonfigurationAuswaehlen dlg = new DlgZeiterfassungKonfigurationAuswaehlen(TableZeiterfassungStammTerminalKonfiguration, item, Parent.GridTerminals.SelectedItems);
                     dlg.ShowDialog();
-                    replace = dlg.IsRefresh;
+                    replace = replace || dlg.IsRefresh;
                 }
             }
 
