@@ -164,7 +164,10 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
             {
                 ZeiterfassungStammVariable = variable
             };
-            WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateZeiterfassungVariable, req);
+            var res = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateZeiterfassungVariable, req);
+            // A server error counts as a failed update.
+            if (res?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                return false;
 
             // The filter is run again because the edit may have moved the variable to another
             // area.
