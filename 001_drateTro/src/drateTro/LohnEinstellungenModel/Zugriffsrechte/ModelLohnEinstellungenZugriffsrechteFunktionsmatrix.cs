@@ -204,9 +204,9 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 
                     DlgFunktionsmatrixTeamAuswaehlen dlgRechte = new DlgFunktionsmatrixTeamAuswaehlen(this.TableFunktionsmatrixAuswahl, item, this.Parent.GridFunktionen.SelectedItems);
                     dlgRechte.ShowDialog();
-                    // The dialog's answer overwrites the flag set above, so only the last handled
-                    // item decides whether a reload happens.
-                    isRefresh = dlgRechte.IsRefresh;
+                    // The dialog's answer is combined with the flag set above, so any handled
+                    // item can cause a reload.
+                    isRefresh = isRefresh || dlgRechte.IsRefresh;
                 }
             }
 
