@@ -62,11 +62,14 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
         }
 
         /// <summary>
-        /// Leaving the page always sends the current settings to the server, even when nothing was
-        /// changed or the page was read-only.
+        /// Leaving the page sends the current settings to the server, even when nothing was
+        /// changed, unless the page is read-only.
         /// </summary>
         public void OnPageExit()
         {
+            if (!this.IsReadWrite)
+                return;
+
             LohnRequest request = new LohnRequest();
             request.BridalorSecurityMandant = this.AktEinstellungen;
 
