@@ -580,10 +580,18 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
 
         public void UpdateUI()
         {
-            // Without a current row or a grid reference the flags keep their previous values, so
-            // buttons can stay visible after the selection is cleared.
+            // Without a current row all row actions are hidden; without a grid reference the flags
+            // keep their previous values.
             if (this.SelectedZugriffLogin == null)
             {
+                this.IsBarcodeAktivieren = false;
+                this.IsBarcodeLoeschen = false;
+                this.IsHistorieAnzeigen = false;
+                this.IsGeraeteAnzeigen = false;
+                this.IsBenutzerEntsperren = false;
+                this.IsBenutzerSperren = false;
+                this.IsPasswortvergessen = false;
+                this.IsZugriffBarcodeDrucken = false;
                 return;
             }
 
