@@ -163,8 +163,8 @@ namespace drateTro.LohnEinstellungenPages
 			// A number of zero marks a workflow not yet stored, which selects the insert command
 			// instead of update.
 			var cmd = AktWorkflow.WorkflowLfdNr == 0 
-				? LohnRequestXamarin.eCommand.InsertWorkflowGeburtstag 
-				: LohnRequestXamarin.eCommand.UpdateWorkflowGeburtstag;
+				? LohnRequestXamarin.eCommand.InsertWorkflowStamm 
+				: LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
 			WebApiLohn.Execute(cmd, new LohnRequest()
 			{
