@@ -32,6 +32,7 @@ public partial class DlgLohnAggregationEditieren : MyRadWindowBase
             return;
         }
         this.Auswahl=e.Row.Item as DataLohnAggregation;
+        _model.SaveAggregation(this.Auswahl);
         this.Close();
     }
 
