@@ -709,19 +709,20 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
         /// Eintrag löschen
         /// </summary>
         /// <returns></returns>
-        public void RemoveSyncPayAdjustment(DataBridalorSyncDayforcePayAdjustment syncPayAdjustment)
+        public bool RemoveSyncPayAdjustment(DataBridalorSyncDayforcePayAdjustment syncPayAdjustment)
         {
-            // Unsaved or null entries are ignored before the confirmation.
-            if (syncPayAdjustment == null || syncPayAdjustment.BridalorSyncDayforcePayAdjustmentLfdNr < 1) return;
+            // Returns false when nothing was deleted, whether the entry was unsaved or the user
+            // declined.
+            if (syncPayAdjustment == null || syncPayAdjustment.BridalorSyncDayforcePayAdjustmentLfdNr < 1) return false;
 
             // Vor dem Löschen um Bestätigung bitten
-            if (!MyRadWindow.Confirm("GlobalHeader-DatensatzLoeschen")) return;
+            if (!MyRadWindow.Confirm("GlobalHeader-DatensatzLoeschen")) return false;
 
             var p = new LohnRequest();
             p.BridalorSyncDayforcePayAdjustment = syncPayAdjustment;
-            // Only the server record is deleted here; the local list is left for the caller to
-            // update.
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorSyncDayforcePayAdjustment, p);
+            TablePayAdjustmentsDayforce.Remove(syncPayAdjustment);
+            return true;
         }
 
         #endregion

@@ -46,7 +46,10 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
         {
             foreach (DataBridalorSyncDayforcePayAdjustment entry in e.RemovedItems)
             {
-                _model.SaveSyncPayAdjustment(entry);
+                if (this._tableAuswahl.Contains(entry))
+                {
+                    _model.SaveSyncPayAdjustment(entry);
+                }
             }
             foreach (DataBridalorSyncDayforcePayAdjustment entry in e.AddedItems)
             {
@@ -91,9 +94,9 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
             foreach (DataBridalorSyncDayforcePayAdjustment entry in e.AddedItems)
             {
                 // The placeholder row is never passed on for removal.
-                if ((entry != null) && (entry.BridalorSyncDayforcePayAdjustmentLfdNr >= 1))
+                if ((entry != null) && (entry.BridalorSyncDayforcePayAdjustmentLfdNr >= 1) && _model.RemoveSyncPayAdjustment(entry))
                 {
-                    _model.RemoveSyncPayAdjustment(entry);
+                    this._tableAuswahl.Remove(entry);
                 }
             }
         }
