@@ -44,7 +44,8 @@ namespace drateTro.LohnEinstellungenPages.Monatserfassung
 			// Saves are handled before selects. The template being left is saved first, then the
 			// new one is loaded into the model, so edits are not lost when switching rows.
 			foreach (var x in e.RemovedItems)
-				_model.SaveTemplate((DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate)x);
+				if (this.GridTemplates.Items.Contains(x))
+					_model.SaveTemplate((DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate)x);
 
 			foreach (var x in e.AddedItems)
 				_model.SelectTemplate((DataLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplate)x);
