@@ -51,8 +51,10 @@ namespace drateTro.LohnEinstellungenPages
             ParentPage.ToolbarItems.BtnExportExcel.Visibility = Visibility.Visible;
             ParentPage.ToolbarItems.BtnImportExcel.Visibility = Visibility.Visible;
 
-            // Loaded can fire more than once, and each time adds another handler, so a click could
-            // export or import more than once.
+            // Loaded can fire more than once, so any earlier handler is removed before adding it,
+            // and a click exports or imports only once.
+            ParentPage.ToolbarItems.BtnExportExcel.Click -= BtnExportExcel_Click;
+            ParentPage.ToolbarItems.BtnImportExcel.Click -= BtnImportExcel_Click;
             ParentPage.ToolbarItems.BtnExportExcel.Click += BtnExportExcel_Click;
             ParentPage.ToolbarItems.BtnImportExcel.Click += BtnImportExcel_Click;
         }
