@@ -41,8 +41,10 @@ namespace drateTro.LohnEinstellungenPages
             ParentPage.ToolbarItems.Reset();
             ParentPage.ToolbarItems.BtnExportExcel.Visibility = Visibility.Visible;
             ParentPage.ToolbarItems.BtnImportExcel.Visibility = Visibility.Visible;
-            // Loaded can fire more than once, and each time adds another handler, so a single
-            // click could run the export twice; OnPageExit removes only one subscription.
+            // Loaded can fire more than once, so any earlier subscription is removed first and
+            // each button keeps exactly one handler from this page.
+            ParentPage.ToolbarItems.BtnExportExcel.Click -= BtnExportExcel_Click;
+            ParentPage.ToolbarItems.BtnImportExcel.Click -= BtnImportExcel_Click;
             ParentPage.ToolbarItems.BtnExportExcel.Click += BtnExportExcel_Click;
             ParentPage.ToolbarItems.BtnImportExcel.Click += BtnImportExcel_Click;
         }
