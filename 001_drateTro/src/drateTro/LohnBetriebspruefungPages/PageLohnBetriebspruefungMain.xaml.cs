@@ -61,10 +61,12 @@ public partial class PageLohnBetriebspruefungMain : MyBackgroundWorkerPage, IMyP
     private void DateJahr_SelectionChanged(object sender,
         SelectionChangedEventArgs e)
     {
-        // Only the added date counts; with several added items the last one sets the year.
+        // Only the added date counts; with several added items the last one sets the year. A null
+        // date is skipped.
         foreach (DateTime? s in e.AddedItems)
         {
-            _model.Jahr = s.Value.Year;
+            if (s.HasValue)
+                _model.Jahr = s.Value.Year;
         }
         RefreshData(MyBackgroundWorkerPage.eAction.RefreshMandant);
     }

@@ -48,9 +48,10 @@ namespace drateTro.LohnFibu
         {
             foreach (var element in e.AddedItems)
             {
-                // A null date in the picker throws here; each added date replaces the year, and
+                // A null date in the picker is skipped; each added date replaces the year, and
                 // the last one wins.
-                _model.Jahr = ((System.DateTime?)element).Value.Year;
+                if (element is System.DateTime date)
+                    _model.Jahr = date.Year;
             }
 
             RefreshData(MyBackgroundWorkerPage.eAction.RefreshChildPage);

@@ -91,10 +91,11 @@ namespace drateTro.LohnLohnarchivPages
         private void DateJahr_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Each added date sets the year; with several added items the last one wins. A null
-            // date would throw on Value.
+            // date is skipped.
             foreach (DateTime? dat in e.AddedItems)
             {
-                _model.Jahr = dat.Value.Year;
+                if (dat.HasValue)
+                    _model.Jahr = dat.Value.Year;
             }
 
             // Refreshes even when no date was added, reloading the previously set year.

@@ -163,9 +163,10 @@ namespace drateTro.LohnPersonalaktePages
         /// </summary>
         private void DateJahr_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            foreach (DateTime item in e.AddedItems)
+            foreach (DateTime? item in e.AddedItems)
             {
-                _model.Jahr = item.Year;
+                if (item.HasValue)
+                    _model.Jahr = item.Value.Year;
             }
             RefreshData(eAction.RefreshMitarbeiter);
         }
