@@ -413,7 +413,7 @@ namespace drateTro.LohnImport.LohnImportDrareVo
                             header = csvReader.GetRecord<DataLohnMonatsdatenVorerfassungVorlaufHeader>();
                             // The period must be month/year, for example "03/2024" gives 1 March
                             // 2024. Any other form throws and aborts the read partway through.
-                            _zeitraum = DateTime.ParseExact(header.Zeitraum, "MM/yyyy", culture);
+                            _zeitraum = DateTime.ParseExact(header.Zeitraum, "MM'/'yyyy", culture);
                             isFirst = false;
                         }
                         else
