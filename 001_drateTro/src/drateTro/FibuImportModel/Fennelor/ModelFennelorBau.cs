@@ -129,7 +129,8 @@ namespace drateTro.FibuImportModel.Fennelor
                         if (cd.ColFeiertage > 0)
                             d.Feiertage = r.Cells[cd.ColFeiertage].GetDecimal();
                         d.Arbeitszeitkonto = r.Cells[cd.ColArbeitszeitkonto].GetDecimal();
-                        d.Fahrzeit = r.Cells[cd.ColFahrzeit].GetDecimal();
+                        if (cd.ColFahrzeit > 0)
+                            d.Fahrzeit = r.Cells[cd.ColFahrzeit].GetDecimal();
                         d.Urlaub= r.Cells[cd.ColUrlaub].GetDecimal();
                         d.UrlaubUnbezahlt = r.Cells[cd.ColUrlaubUnbezahlt].GetDecimal();
                         d.Krankheit= r.Cells[cd.ColKrankheit].GetDecimal();

@@ -48,7 +48,7 @@ namespace drateTro.LohnImport.LohnImportFennelor
 
             // Columns for one weekday follow one another from column 3 on. With Fahrzeit a weekday
             // takes 10 columns, otherwise 9. So Monday to Friday fill columns 3 to 52 (or 3 to
-            // 47). Without Fahrzeit, ColFahrzeit stays 0 and column 0 is read in its place.
+            // 47). Without Fahrzeit, ColFahrzeit stays 0 and no travel time is read.
             int i = 3;
             for (int n = 0; n < 5; n++)
             {
@@ -378,7 +378,10 @@ namespace drateTro.LohnImport.LohnImportFennelor
 
                         zeile.Arbeitszeitkonto = row.Cells[col.ColArbeitszeitkonto].GetDecimal();
                         zeile.Urlaub = row.Cells[col.ColUrlaub].GetDecimal();
-                        zeile.Fahrzeit = row.Cells[col.ColFahrzeit].GetDecimal();
+                        if (col.ColFahrzeit > 0)
+                        {
+                            zeile.Fahrzeit = row.Cells[col.ColFahrzeit].GetDecimal();
+                        }
                         zeile.UrlaubUnbezahlt = row.Cells[col.ColUrlaubUnbezahlt].GetDecimal();
                         zeile.Krankheit = row.Cells[col.ColKrankheit].GetDecimal();
                         zeile.Verpflegung = row.Cells[col.ColVerpflegung].GetString().ToLower().Trim() == "x" ? _betragVerpflegung : decimal.Zero;
