@@ -285,7 +285,7 @@ namespace drateTro.BridalorControls
 
         /// <summary>
         /// Copies all twenty languages one to one; a language added to the enum must be added here
-        /// and in both copy methods.
+        /// and in the other copy methods.
         /// </summary>
         private static void CopyToBindableBase(BridalorTranslationData source, BindableBaseBezeichnung target)
         {

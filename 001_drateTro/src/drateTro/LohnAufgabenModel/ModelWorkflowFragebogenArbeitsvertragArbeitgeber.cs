@@ -51,7 +51,7 @@ namespace drateTro.LohnAufgabenModel
         public ModelWorkflowFragebogenArbeitsvertragArbeitgeber(DataWorkflowAufgabeClient aufgabe)
             : base(aufgabe)
         {
-            // Custom document fields are appended to this list during each load. Only fields that
+            // Cleared and refilled with the custom document fields on each load. Only fields that
             // have a label and a known unit end up in it.
             ListControls = new RadObservableCollection<DlgBridalorIndividuelleFelderDokumentvorlagen.IndividuellesFeld>();
 

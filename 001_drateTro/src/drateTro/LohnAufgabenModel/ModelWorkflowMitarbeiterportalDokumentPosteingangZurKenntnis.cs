@@ -206,7 +206,7 @@ namespace drateTro.LohnAufgabenModel
                 boDatei.Bemerkung = AktDashboardDokument.Bemerkung;
                 boDatei.DatumDokument = AktDashboardDokument.DatumDokument;
                 // The billing period comes from the selected combo entry. Month and year come from
-                // ZeitraumDokument, which follows the document date.
+                // ZeitraumDokument, which follows the document date; while it is unset they stay as stored.
                 boDatei.ZeitraumMonatserfassung = AktZeitraum.DatumVon;
                 boDatei.Monat = ZeitraumDokument == DateTime.MinValue ? AktDashboardDokument.Monat : ZeitraumDokument.Month;
                 boDatei.Jahr = ZeitraumDokument == DateTime.MinValue ? AktDashboardDokument.Jahr : ZeitraumDokument.Year;
@@ -510,7 +510,7 @@ namespace drateTro.LohnAufgabenModel
 
         private void ExecuteKindZuweisen(object obj)
         {
-            // Falls back to the employee of the task when no employee is selected.
+            // Falls back to the employee of the task when no employee with a number is selected.
             var mitarbeiterId = AktuellerMitarbeiter != null && AktuellerMitarbeiter.InternetMandantLohnMitarbeiterLfdNr > 0 ? AktuellerMitarbeiter.InternetMandantLohnMitarbeiterLfdNr : AktAufgabe.FkInternetMandantMitarbeiterLfdNr;
             var dlg = new DlgKindVerwalten(AktAufgabe, mitarbeiterId);
             dlg.ShowDialog();

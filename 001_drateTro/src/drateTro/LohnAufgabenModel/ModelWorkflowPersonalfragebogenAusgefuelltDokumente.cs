@@ -167,10 +167,7 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
                 // Keeps the clerk's current selection across reloads by selecting the new row of
                 // the same document; otherwise the first document is selected, which in turn fills
                 // the editor and viewer through SelectDocument.
-                if (SelectedDokument == null || !TableDokumente.Contains(SelectedDokument))
-                {
-                    SelectedDokument = TableDokumente.FirstOrDefault(a => a.Dokument?.Id == vorherigeDokumentId) ?? TableDokumente.FirstOrDefault();
-                }
+                SelectedDokument = TableDokumente.FirstOrDefault(a => a.Dokument?.Id == vorherigeDokumentId) ?? TableDokumente.FirstOrDefault();
 
                 // The command state depends on data just loaded, so WPF must be told to query
                 // CanExecute again.

@@ -296,7 +296,7 @@ namespace drateTro.LohnAuswertungenModel
         // Export von Datei vom Internet
         public void Export(string dateiname)
         {
-            // Does nothing if no refresh has loaded a file yet, or if the server sent none.
+            // Does nothing unless the last refresh loaded a file from the server.
             if (_content == null)
             {
                 return;

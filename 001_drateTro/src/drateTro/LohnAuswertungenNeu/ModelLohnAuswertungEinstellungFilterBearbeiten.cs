@@ -115,7 +115,7 @@ public class ModelLohnAuswertungEinstellungFilterBearbeiten : ModelLohnAuswertun
 				_selectedFilter.UpdateCaption();
 				
 				// Leaving the business filter means its selection may have changed, and employee
-				// choices depend on the selected businesses, so they are dropped.
+				// choices depend on the selected businesses, so they are dropped and the rows narrowed again.
 				if (_selectedFilter.PropName == nameof(LohnEinstellungenMitarbeiterlisteMaui.FilterBetriebe))
 				{
 					//Mitarbeiter müssen zurückgesetzt werden, die hängen am Betrieb

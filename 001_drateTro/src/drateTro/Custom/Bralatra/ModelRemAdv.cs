@@ -55,8 +55,8 @@ namespace drateTro.Custom.Bralatra
             // RemAdv with no errors.
             foreach (var segment in text.Split(_segmentEndezeichen))
             {
-                // Skips the empty piece after the final terminator and any line breaks between
-                // segments.
+                // Skips the empty or blank piece after the final terminator; line breaks after a
+                // terminator are trimmed from the start of the next segment below.
                 if (String.IsNullOrWhiteSpace(segment))
                 {
                     continue;
@@ -240,8 +240,7 @@ namespace drateTro.Custom.Bralatra
             _dezimalTrennzeichen = trennzeichen[2];
             _freigabezeichen = trennzeichen[3];
             _segmentEndezeichen = trennzeichen[5];
-            // Also drops anything between the UNA header and UNB, such as a line break, only via
-            // the empty-segment check in Process.
+            // A line break between the UNA header and UNB stays in the text; Process trims it off.
             return text.Substring(9);
         }
 

@@ -54,8 +54,8 @@ namespace drateTro.Custom.Bralatra
             // errors.
             foreach (var segment in text.Split(_segmentEndezeichen))
             {
-                // Skips the empty piece after the final terminator and line breaks between
-                // segments.
+                // Skips the empty or blank piece after the final terminator; line breaks after a
+                // terminator are trimmed from the start of the next segment below.
                 if (String.IsNullOrWhiteSpace(segment))
                 {
                     continue;

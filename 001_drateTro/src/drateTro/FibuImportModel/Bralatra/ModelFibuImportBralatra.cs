@@ -201,8 +201,8 @@ namespace drateTro.FibuImportModel.Bralatra
       }
 
 
-      // Batch text and result period use the latest invoice date among booked lines; with no
-      // booked line it stays at DateTime.MinValue.
+      // Batch text and result period use the latest invoice date among lines with a known cost
+      // text; with no such line it stays at DateTime.MinValue.
       var text = string.Format("{0:MMMM yyyy} Bralatra Ausgangsrechnungen", datum);
 
       MyBuchungsvorlauf.Write(TableBuchungssaetze, MySession.AktMandant.DatevReweStamm, text);

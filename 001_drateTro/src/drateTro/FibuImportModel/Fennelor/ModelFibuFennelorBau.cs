@@ -4,6 +4,7 @@ using drateTro.Custom.Fennelor;
 using drateTro.Datev;
 using drateTro.Session;
 using privoRo.Excel;
+using privoRo.Global;
 using GemBox.Spreadsheet;
 using Telerik.Windows.Data;
 
@@ -105,7 +106,7 @@ namespace drateTro.FibuImportModel.Fennelor
 
             // Last day of the month of datum; for example 14 March gives 31 March.
             // If no row was costed, datum stays MinValue.
-            var enddatum = new DateTime(datum.Year, datum.Month, DateTime.DaysInMonth(datum.Year, datum.Month));
+            var enddatum = datum.EndOfMonth();
 
             foreach (var zeile in neueKostenVerteilung)
             {

@@ -170,7 +170,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
         #region MVVM
 
         /// <summary>
-        /// Leaving the page is the only point where these selections are written back.
+        /// The selections are written back only here, on leaving the page after a successful load.
         /// </summary>
         public void OnPageExit()
         {

@@ -9,7 +9,7 @@ namespace drateTro.LohnEinstellungenModel.Auswertung
 {
     /// <summary>
     /// Model behind the holiday-pay provision settings page: loads the settings on child-page
-    /// refresh and writes them back when the page is left.
+    /// refresh and, after a load, writes them back when the page is left.
     /// </summary>
     public class ModelLohnEinstellungenAuswertungUrlaubsrueckstellung
     {

@@ -109,8 +109,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
         {
             if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
-                // Unlike the general settings page, the detail record is not cleared here, so it
-                // can still hold an entry that was removed from the list.
+                // Unlike the general settings page, the detail record is not cleared here.
                 TableIntegrationen.Replace(_result?.BridalorIntegrationKerbos);
                 CheckButtons();
             }

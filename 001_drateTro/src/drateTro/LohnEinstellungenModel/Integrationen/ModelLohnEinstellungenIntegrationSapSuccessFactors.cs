@@ -125,7 +125,7 @@ public class ModelLohnEinstellungenIntegrationSapSuccessFactors : BindableBase
         };
         _ = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorIntegrationSapSuccessFactors, request);
         if (AktIntegration.BridalorIntegrationSapSuccessFactorsLfdNr == integration.BridalorIntegrationSapSuccessFactorsLfdNr)
-            AktIntegration.CopyFrom(new DataBridalorIntegrationSapSuccessFactors());
+            AktIntegration.Clear();
         // Reloads the whole list after a delete instead of removing the row locally; the selection
         // is cleared above when the deleted record was selected.
         Parent.ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshChildPage);

@@ -104,7 +104,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen {
 			req.BridalorIntegrationTempvision = integration;
 			WebApiLohn.Execute (LohnRequestXamarin.eCommand.RemoveBridalorIntegrationTempvision, req);
 			if (integration.BridalorIntegrationTempvisionLfdNr == AktIntegration.BridalorIntegrationTempvisionLfdNr)
-				AktIntegration.CopyFrom (new DataBridalorIntegrationTempvision ());
+				AktIntegration.Clear ();
 			// Only the list is reloaded here; a deleted current entry is cleared from AktIntegration.
 			Parent.ParentPage.RefreshData (MyPageBackgroundWorker.eAction.RefreshChildPage);
 		}

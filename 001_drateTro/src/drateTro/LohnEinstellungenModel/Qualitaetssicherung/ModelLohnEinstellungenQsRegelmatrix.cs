@@ -96,8 +96,7 @@ namespace drateTro.LohnEinstellungenModel.Qualitaetssicherung
                 Parent.GridRegelmatrix.Columns.Add(ColMitarbeiternummer);
                 Parent.GridRegelmatrix.Columns.Add(ColMitarbeitername);
 
-                // This runs only after BeginRefresh fetched a result for the same action; a missing
-                // result leaves only the employee columns.
+                // Without a result from BeginRefresh only the employee columns remain.
                 if (_result?.QsMandantStammRegelmatrixZeile?.Spalten != null)
                     TableRegeln.AddRange(_result.QsMandantStammRegelmatrixZeile.Spalten);
                 foreach (var reg in TableRegeln)

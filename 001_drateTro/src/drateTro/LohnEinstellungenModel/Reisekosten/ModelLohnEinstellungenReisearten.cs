@@ -99,7 +99,6 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
                 return;
             }
 
-            // Only a non-null selection reaches this request.
             LohnRequest request = new()
             {
                 ReisekostenStammReiseart = reiseart

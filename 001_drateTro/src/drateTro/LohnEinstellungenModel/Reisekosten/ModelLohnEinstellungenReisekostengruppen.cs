@@ -99,7 +99,7 @@ namespace drateTro.LohnEinstellungenModel.Reisekosten
 
     public void SelectKostengruppe(DataReisekostenStammKostengruppe kostengruppe)
     {
-      // Null only clears AktKostengruppe; no lookup or copy is done.
+      // Null clears AktKostengruppe; no lookup or copy is done.
       if (kostengruppe == null)
       {
         AktKostengruppe.Clear();
