@@ -439,6 +439,7 @@ namespace drateTro.LohnImport.LohnImportFennelor
             {
                 buchung.Lohnart = lohnart;
                 buchung.Wert = wert;
+                buchung.AbweichenderFaktor = abweichenderFaktor;
             }
             else
             {

@@ -587,6 +587,7 @@ namespace drateTro.LohnImport.LohnImportFennelor
             {
                 data.Lohnart = lohnart;
                 data.Wert = wert;
+                data.AbweichenderFaktor = abweichenderFaktor;
             }
             else if (ausfallschluessel == "NZ")
             {
