@@ -32,9 +32,10 @@ namespace drateTro.LohnImport.LohnImportJalneVia
          {
             LohnResult result = SelectAllLohnImportEinstellungen();
             // No settings record on the server: the edit copy is reset, and ModelEinstellungen
-            // stays null so OnPageExit writes nothing.
-            if (result.LohnImportEinstellungen.Count < 1)
+            // is set to null so OnPageExit writes nothing.
+            if ((result.LohnImportEinstellungen?.Count ?? 0) < 1)
             {
+               ModelEinstellungen = null;
                AktEinstellungen.Clear();
                return;
             }
