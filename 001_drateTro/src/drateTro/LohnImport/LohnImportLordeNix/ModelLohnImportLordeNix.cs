@@ -374,10 +374,8 @@ namespace drateTro.LohnImport.LohnImportLordeNix
         /// </summary>
         private void ErzeugeSeite(GdPicturePDF oGdPicturePDF, int seite, int stichwortZeitkarteLfdNr)
         {
-            GdPicturePDF p;
-
             // erzeuge temp. PDF mit einer Seite
-            p = new GdPicturePDF();
+            using GdPicturePDF p = new GdPicturePDF();
             p.NewPDF(PdfConformance.PDF1_7);
             p.ClonePage(oGdPicturePDF, seite);
             p.PackFonts();
@@ -592,6 +590,7 @@ namespace drateTro.LohnImport.LohnImportLordeNix
                 return;
             }
 
+            _buchungen.Clear();
             foreach (var item in result.ZeiterfassungZeileMonat)
             {
                 DataLohnMonatsdatenVorerfassungVorlaufBuchung buchung;
