@@ -166,12 +166,16 @@ namespace drateTro.LohnLohnarchivModel
                     LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertComplianceStammDokument, request);
 
                     // Zero stands for "no number returned", whether the result, its list or its
-                    // first item is missing. In that case AktDokument keeps its previous number
-                    // and the activation request is still sent with it.
+                    // first item is missing. In that case no activation is sent and the insert
+                    // result is returned to the caller.
                     int dokumentLfdNr = result?.ComplianceStammDokument?.FirstOrDefault()?.ComplianceStammDokumentLfdNr ?? 0;
                     if (dokumentLfdNr > 0)
                     {
                         AktDokument.ComplianceStammDokumentLfdNr = dokumentLfdNr;
+                    }
+                    else
+                    {
+                        return result;
                     }
 
                     // Activation is a second server call made after the insert, so it can only
@@ -183,7 +187,7 @@ namespace drateTro.LohnLohnarchivModel
                         MandantLfdNr = MySession.AktMandant.MandantLfdNr
                     };
 
-                    // The caller sees only the activation result, never the insert result.
+                    // After a successful insert, the caller sees only the activation result.
                     return WebApiLohn.Execute(LohnRequestXamarin.eCommand.ActivateComplianceStammDokument, activateRequest);
                 });
         }
