@@ -187,6 +187,9 @@ namespace drateTro.LohnLohnarchivModel
     {
       if (action == eAction.RefreshDetails)
       {
+        // IsReadOnly is derived anew from the loaded document below and the access right in
+        // CheckButtons; a document that is not stored yet is not read-only by itself.
+        IsReadOnly = false;
         //Mitarbeiter
         TableMitarbeiter.Replace(_result?.MitarbeiterlisteEnterprise);
         // If several entries match, the last one wins. If none matches, AktMitarbeiter keeps its
@@ -393,9 +396,9 @@ namespace drateTro.LohnLohnarchivModel
     }
     public void CheckButtons()
     {
-      // This runs last in EndRefresh, so the value set here replaces the one derived from the
-      // document above. From here on only the Arbeitsmittel write right decides IsReadOnly.
-      IsReadOnly = !Zugriffsrechte.IsAccess("Lohn#Lohnarchiv#Arbeitsmittel#Schreiben");
+      // The value derived from the document in EndRefresh is kept; without the Arbeitsmittel write
+      // right the document is read-only as well.
+      IsReadOnly = IsReadOnly || !Zugriffsrechte.IsAccess("Lohn#Lohnarchiv#Arbeitsmittel#Schreiben");
       if (ParentPage?.MyViewer == null)
         return;
 

@@ -259,6 +259,9 @@ namespace drateTro.LohnPersonalakteModel
 				// and recheck the buttons.
 				if (IsInitialLoad)
 				{
+					// IsReadOnly is derived anew from the loaded document below and the access right in
+					// CheckButtons; a document that is not stored yet is not read-only by itself.
+					IsReadOnly = false;
 					if (_result?.ListeZeitraum != null)
 					{
 						TableZeitraum?.Clear();
@@ -308,9 +311,8 @@ namespace drateTro.LohnPersonalakteModel
 							ZeitraumDokument = new DateTime(Document.Jahr, Document.Monat, 1);
 
 						// The document is read-only unless the server grants write access and it
-						// has a category (key of at least 1); CheckButtons later recomputes
-						// IsReadOnly from the access rights alone, so this value lasts only until
-						// that call.
+						// has a category (key of at least 1); CheckButtons keeps this value and
+						// the access right can only make the document read-only in addition.
 						IsReadOnly = dataDmsDocumentLohn.Zugriff != MyGlobalEnums.eZugriff.Write || dataDmsDocumentLohn.FkLohnPersonalakteStichwortPostartLfdNr < 1;
 
 						// A read-only document without a category shows the server's display texts
@@ -476,9 +478,9 @@ namespace drateTro.LohnPersonalakteModel
 
 		public void CheckButtons()
 		{
-			// Write access follows only the access right, overriding the value set from the
-			// document when it was loaded.
-			IsReadOnly = !Zugriffsrechte.IsAccess("Lohn#Personalakte#Arbeitsmittel#Schreiben");
+			// The value set from the document when it was loaded is kept; without the access
+			// right the document is read-only as well.
+			IsReadOnly = IsReadOnly || !Zugriffsrechte.IsAccess("Lohn#Personalakte#Arbeitsmittel#Schreiben");
 
 			if (ParentPage?.MyViewer == null)
 				return;
