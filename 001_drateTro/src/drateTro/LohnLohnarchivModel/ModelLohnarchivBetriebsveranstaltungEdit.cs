@@ -558,6 +558,7 @@ namespace drateTro.LohnLohnarchivModel
             {
                 // Insert: neuer Datensatz wird dem Server angebunden und ggfs. die ID zurückgegeben
                 var wrapOut = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertLohnarchivBetriebsveranstaltungStammPersonExtern, wrapIn);
+                if (wrapOut?.BridalorPersonExtern == null) return;
                 // The new record takes over the server's answer, including its id, and is then
                 // added to both lists. Both lists share this one instance.
                 aktPersonExtern.CopyFrom(wrapOut?.BridalorPersonExtern);
