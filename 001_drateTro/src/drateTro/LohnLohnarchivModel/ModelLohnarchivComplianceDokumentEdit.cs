@@ -352,13 +352,12 @@ namespace drateTro.LohnLohnarchivModel
 
             TableSonderfunktionen = DataComplianceStammDokument.TableSonderfunktionen;
             
-            // The constructor argument is reused here, not AktDokument, so toggling the filter or
-            // bumping UiTriggerChangeDate reloads the document the model was opened with.
+            // Toggling the filter or bumping UiTriggerChangeDate reloads the current AktDokument.
             // WhenAnyValue also emits the initial values once, which triggers the first load at
             // construction.
             this.WhenAnyValue(_ => _.IsAusgeschiedeneMitarbeiterAnzeigen, _ => _.UiTriggerChangeDate).Subscribe(_ =>
             {
-                CommandSelectComplianceStammDokumente.Execute(complianceStammDokument).Subscribe();
+                CommandSelectComplianceStammDokumente.Execute(AktDokument).Subscribe();
             });
         }
 
