@@ -72,8 +72,9 @@ namespace drateTro.LohnLohnarchivModel
             if (action == MyBackgroundWorkerPage.eAction.DatenVergleichen)
             {
                 var request = new LohnRequest();
-                // The comparison request carries no key and no file; the server compares against
-                // what it already stored.
+                // The comparison request carries the key of the current data source but no file;
+                // the server compares against what it already stored for that source.
+                request.QueryParamKey1 = AktDatenquelle.BridalorDatenabgleichDatenquelleLfdNr;
                 _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.DatenabgleichMitarbeiterstammdatenVergleichen, request);
             }
             if (action == MyBackgroundWorkerPage.eAction.Import)
@@ -163,6 +164,8 @@ namespace drateTro.LohnLohnarchivModel
 
             if (action == MyBackgroundWorkerPage.eAction.Import)
             {
+                if ((_result is null) || (_result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler))
+                    MyRadWindow.Alert("GlobalMessage-FehlerDatenSpeichern");
                 // The import changes stored master data, so the page is reloaded through
                 // RefreshChildPage, which also clears the chosen fields and the read file.
                 ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.RefreshChildPage);
