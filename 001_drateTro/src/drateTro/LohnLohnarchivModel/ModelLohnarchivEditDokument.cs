@@ -112,6 +112,7 @@ namespace drateTro.LohnLohnarchivModel
             // (below 1).
             IsReadOnly = dmsDocumentLohn.Zugriff != privoRo.Global.MyGlobalEnums.eZugriff.Write || dmsDocumentLohn.FkLohnPersonalakteStichwortPostartLfdNr < 1;
             _isFestgeschrieben = dmsDocumentLohn.IsFestgeschrieben;
+            OnPropertyChanged(nameof(IsReadWriteFestgeschrieben));
 
             // Documents with no category show the server's display texts instead, and the save
             // button is relabelled as a back button because nothing can be saved.
@@ -278,7 +279,7 @@ namespace drateTro.LohnLohnarchivModel
         /// All derived read and write flags are raised on change. IsReadWriteFestgeschrieben also
         /// depends on _isFestgeschrieben, whose setter raises nothing.
         /// </summary>
-        public Boolean IsReadOnly { get { return _isReadOnly; } set { SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben)); } }
+        public Boolean IsReadOnly { get { return _isReadOnly; } set { if (SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben), nameof(KategorieVisibility))) { OnPropertyChanged(nameof(WriteVisibility)); OnPropertyChanged(nameof(ReadOnlyVisibility)); } } }
         public Boolean IsReadOnlyFixed { get { return _isReadOnly; } }
         public Boolean IsReadWrite { get { return !_isReadOnly; } }
         public Boolean IsReadWriteFixed { get { return !_isReadOnly; } }

@@ -98,6 +98,7 @@ public class ModelPersonalakteEditDokument : privoRo.Global.BindableBase
         // document without a category can therefore never be edited here.
         IsReadOnly = dmsDocumentLohn.Zugriff != privoRo.Global.MyGlobalEnums.eZugriff.Write || dmsDocumentLohn.FkLohnPersonalakteStichwortPostartLfdNr < 1;
         _isFestgeschrieben = dmsDocumentLohn.IsFestgeschrieben;
+        OnPropertyChanged(nameof(IsReadWriteFestgeschrieben));
         // A read-only document without a category shows the document's own display texts instead
         // of category and remark. The save button is relabelled as a back button, because nothing
         // can be saved.
@@ -377,7 +378,11 @@ public class ModelPersonalakteEditDokument : privoRo.Global.BindableBase
         {
             // A change of IsReadOnly also notifies every property derived from it, so bindings to
             // those properties refresh.
-            SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben));
+            if (SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben), nameof(KategorieVisibility)))
+            {
+                OnPropertyChanged(nameof(WriteVisibility));
+                OnPropertyChanged(nameof(ReadOnlyVisibility));
+            }
         }
     }
     private bool _isReadOnly;
