@@ -60,6 +60,7 @@ namespace drateTro.LohnLohnarchivModel
 		private MyZugriffsrechte _zugriffsrechte;
 		private ModelLohnarchivEntgelttabellenBase _contentViewModel;
 		private DataLohnarchivEntgelttabelle _selectedEntgelttabelle;
+		private RadObservableCollection<Struktur> _tableStrukturen;
 
 		static private MyCurrencyFormatter _currencyFormatter;
 		private static MyCurrencyFormatter CurrencyFormatter => _currencyFormatter ?? (_currencyFormatter = new MyCurrencyFormatter());
@@ -274,7 +275,11 @@ namespace drateTro.LohnLohnarchivModel
 		}
 
 		public RadObservableCollection<DataLohnarchivEntgelttabelle> TableEntgelttabellen { get; set; }
-		public RadObservableCollection<Struktur> TableStrukturen { get; set; }
+		public RadObservableCollection<Struktur> TableStrukturen
+		{
+			get => _tableStrukturen;
+			set { SetProperty(ref _tableStrukturen, value); }
+		}
 		public List<Struktur> DefaultStrukturen { get; set; }
 	}
 }
