@@ -27,6 +27,7 @@ namespace drateTro.LohnLohnarchivModel
     {
         public PageLohnLohnarchivFehlzeiten ParentPage;
         private LohnResult? _result;
+        private LohnResult? _exportResult;
         private DateTime      _vonDatum;
         private DateTime      _bisDatum;
         private MyZugriffsrechte   _zugriffsrechte;
@@ -68,7 +69,7 @@ namespace drateTro.LohnLohnarchivModel
                 request.DatumVon                  = _vonDatum;
                 request.DatumBis                  = _bisDatum;
                 request.LohnBridalorMitarbeitergruppe = AktGruppe;
-                _result                   = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExportLohnarchivFehlzeiten, request);
+                _exportResult             = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ExportLohnarchivFehlzeiten, request);
             }
         }
 
@@ -124,7 +125,7 @@ namespace drateTro.LohnLohnarchivModel
             if (BackgroundAction == MyBackgroundWorkerPage.eAction.Export)
             {
                 // A missing or failed export result ends silently with no dialog.
-                if (_result?.Content == null) return;
+                if (_exportResult?.Content == null) return;
                 try
                 {
                     var dlg = new SaveFileDialog();
@@ -140,7 +141,7 @@ namespace drateTro.LohnLohnarchivModel
                     dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     if (dlg.ShowDialog() == true)
                     {
-                        File.WriteAllBytes(dlg.FileName, _result.Content);
+                        File.WriteAllBytes(dlg.FileName, _exportResult.Content);
                         MyRadWindow.AlertAsync("GlobalMessage-DatenGespeichert", false, null);
                     }
                 }
