@@ -139,9 +139,8 @@ namespace drateTro.LohnLohnarchivModel
 					dlg.FileName = $"Monatswerte.xlsx";
 					dlg.FilterIndex = 0;
 					dlg.CreatePrompt = false;
-					// Without an overwrite prompt an existing file with the same name is replaced
-					// silently.
-					dlg.OverwritePrompt = false;
+					// An existing file with the same name is replaced only after the user confirms.
+					dlg.OverwritePrompt = true;
 					dlg.CheckPathExists = true;
 					dlg.DefaultExt = "xlsx";
 					dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
