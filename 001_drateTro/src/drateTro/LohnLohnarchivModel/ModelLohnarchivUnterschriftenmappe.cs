@@ -410,12 +410,23 @@ namespace drateTro.LohnLohnarchivModel
                 // through the Dispatcher because they touch UI objects.
                 Task.Run(async () =>
                 {
-                    await ExecuteDateiEinlesenAsync(fileBytes);
-                    ParentPage.Dispatcher.Invoke(() =>
+                    try
                     {
-                        this.ParentPage.ToolbarItems.MyBusyIndicator.IsBusy = false;
-                        this.ParentPage.RefreshData(MyBackgroundWorkerPage.eAction.Import);
-                    });
+                        await ExecuteDateiEinlesenAsync(fileBytes);
+                        ParentPage.Dispatcher.Invoke(() =>
+                        {
+                            this.ParentPage.ToolbarItems.MyBusyIndicator.IsBusy = false;
+                            this.ParentPage.RefreshData(MyBackgroundWorkerPage.eAction.Import);
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        ParentPage.Dispatcher.Invoke(() =>
+                        {
+                            this.ParentPage.ToolbarItems.MyBusyIndicator.IsBusy = false;
+                            DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDateiOeffnen"), ex);
+                        });
+                    }
                 });
             }
         }
