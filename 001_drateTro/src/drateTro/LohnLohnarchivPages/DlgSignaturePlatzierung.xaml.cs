@@ -227,6 +227,7 @@ namespace drateTro.LohnLohnarchivPages
 
         private void OnConfirm_Click(object sender, RoutedEventArgs e)
         {
+            if (_signatureRect == null) return;
             var left = Canvas.GetLeft(_signatureRect);
             var top = Canvas.GetTop(_signatureRect);
             SignatureRect = new Rect(left, top, _signatureRect.Width, _signatureRect.Height);
