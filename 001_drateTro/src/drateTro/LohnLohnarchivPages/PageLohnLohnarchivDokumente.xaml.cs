@@ -31,11 +31,12 @@ namespace drateTro.LohnLohnarchivPages
             GridDetails.RowActivated += GridDetails_RowActivated;
 
             this.Loaded += PageLohnLohnarchivDokumente_Loaded;
+            this.Unloaded += PageLohnLohnarchivDokumente_Unloaded;
         }
 
         /// <summary>
-        /// Unlike the other pages this one also shows the delete button; the others never touch it,
-        /// so it stays as this page leaves it.
+        /// Unlike the other pages this one also shows the delete button; it is hidden again when the
+        /// page is unloaded.
         /// </summary>
         private void PageLohnLohnarchivDokumente_Loaded(object sender, RoutedEventArgs e)
         {
@@ -63,6 +64,11 @@ namespace drateTro.LohnLohnarchivPages
             MainPage.ToolbarItems.BtnSavePdf.SetToolTip(this);
             MainPage.ToolbarItems.BtnClipboardCopy.SetToolTip(this);
             MainPage.ToolbarItems.BtnSort.SetToolTip(this);
+        }
+
+        private void PageLohnLohnarchivDokumente_Unloaded(object sender, RoutedEventArgs e)
+        {
+            MainPage.ToolbarItems.BtnDocumentDelete.Visibility = Visibility.Collapsed;
         }
 
         private void GridDetails_SelectionChanged(object? sender, SelectionChangeEventArgs e)
