@@ -58,7 +58,10 @@ namespace drateTro.LohnMitarbeiterportalModel
                 if (result != null && result.DmsFolder != null)
                     _rootFolder = result.DmsFolder;
                 else
+                {
+                    _rootFolder = null;
                     return;
+                }
             }
 
             if (BackgroundAction == MyBackgroundWorkerPage.eAction.RefreshDocument)
