@@ -134,9 +134,13 @@ namespace drateTro.LohnMitarbeiterportalModel
             request.MitarbeiterportalDokumentPosteingang = AktPosteingang;
 
 
-            if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr > 1)
+            if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr > 0)
             {
                 WebApiLohn.Execute(LohnRequest.eCommand.UpdateMitarbeiterportalStammdatenAenderungAdresseDokument, request);
+            }
+            else
+            {
+                WebApiLohn.Execute(LohnRequest.eCommand.InsertMitarbeiterportalStammdatenAenderungAdresseDokument, request);
             }
 
         }

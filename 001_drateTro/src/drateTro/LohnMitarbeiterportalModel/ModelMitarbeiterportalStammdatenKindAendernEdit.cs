@@ -240,7 +240,7 @@ namespace drateTro.LohnMitarbeiterportalModel
         }
 
         /// <summary>
-        /// Sends only the properties, and only when the document number is greater than 1;
+        /// Sends only the properties, and only when the document number is greater than 0;
         /// otherwise nothing is sent here. BelegId is taken from the viewer's document when one is
         /// loaded.
         /// </summary>
@@ -257,7 +257,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             request.MitarbeiterportalDokumentPosteingang = AktPosteingang;
             request.MitarbeiterportalMitarbeiterstammdaten = AktKindStammdaten;
 
-            if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr > 1)
+            if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr > 0)
             {
                 WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMitarbeiterstammdatenKindDokumentProperties, request);
             }
