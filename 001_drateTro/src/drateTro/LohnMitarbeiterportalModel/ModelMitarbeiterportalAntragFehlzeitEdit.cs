@@ -377,7 +377,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                         // The picker is shown only when there is a real choice. A single candidate
                         // is preselected in EndRefresh.
                         IsGenehmigerVisible = AktAntragFehlzeitZusatzinfo.AuswahlGenehmiger1.Count > 1;
-                        IsSpeichernEnabled = AktAntragFehlzeit.FkInternetMandantLohnMitarbeiterGenehmiger1LfdNr > 1;
+                        IsSpeichernEnabled = AktAntragFehlzeit.FkInternetMandantLohnMitarbeiterGenehmiger1LfdNr > 0;
 
                         break;
                     }
