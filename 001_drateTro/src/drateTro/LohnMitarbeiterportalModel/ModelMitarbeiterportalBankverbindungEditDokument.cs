@@ -108,7 +108,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             // Zero or a negative running number counts as new.
             if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr < 1)
             {
-                WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertMitarbeiterportalStammdatenAenderungBankverbindungDokumentContent, reqQuery);
+                WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertMitarbeiterportalStammdatenAenderungBankverbindungDokument, reqQuery);
             }
             else
             {
