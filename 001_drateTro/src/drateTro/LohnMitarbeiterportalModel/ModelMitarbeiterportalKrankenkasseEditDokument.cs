@@ -96,7 +96,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             // any positive number is updated.
             if (AktPosteingang.MitarbeiterportalDokumentPosteingangLfdNr < 1)
             {
-                WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertMitarbeiterportalStammdatenAenderungKrankenkasseDokumentContent, req);
+                WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertMitarbeiterportalStammdatenAenderungKrankenkasseDokument, req);
             }
             else
             {
