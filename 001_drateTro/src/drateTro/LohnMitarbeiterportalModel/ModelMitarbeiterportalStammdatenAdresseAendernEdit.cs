@@ -105,6 +105,7 @@ namespace drateTro.LohnMitarbeiterportalModel
             // Re-evaluated after every action because the document count or upload setting may
             // have changed.
             CommandSave.InvalidateCanExecute();
+            CommandUpload.InvalidateCanExecute();
         }
 
 
