@@ -72,6 +72,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                 case MyPageBackgroundWorker.eAction.RefreshDetails:
                     // CopyFrom fills the existing instances so the bindings stay attached.
                     MitarbeiterportalMitarbeiterstammdaten.CopyFrom(_result?.MitarbeiterportalMitarbeiterstammdaten);
+                    IsElterneigenschaft = MitarbeiterportalMitarbeiterstammdaten.IsElterneigenschaft;
                     MandantMitarbeiterStammClient.CopyFrom(_result?.MandantMitarbeiterStammClient);
                     Dokumente.Replace(_result?.MitarbeiterportalDokumentPosteingang);
 
