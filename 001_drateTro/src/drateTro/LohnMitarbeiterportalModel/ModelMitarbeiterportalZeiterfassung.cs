@@ -128,9 +128,10 @@ namespace drateTro.LohnMitarbeiterportalModel
                         neuesZuordnung.CopyFrom(zuordnung);
                         neuesZuordnung.Aktion = MyGlobalEnums.eAktionZeiterfassung.Beginn;
 
-                        // Beyond eight buttons GetButton returns null, so more than eight
-                        // resulting actions throw here.
+                        // Beyond eight buttons GetButton returns null, so further actions are
+                        // not shown.
                         RadButton button = GetButton(index);
+                        if (button == null) break;
 
                         button.Content = zuordnung.BezeichnungFehlzeitBeginn;
                         button.Visibility = System.Windows.Visibility.Visible;
@@ -147,6 +148,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                         neuesZuordnung.Aktion = MyGlobalEnums.eAktionZeiterfassung.Ende;
 
                         RadButton button = GetButton(index);
+                        if (button == null) break;
 
                         button.Content = zuordnung.BezeichnungFehlzeitEnde;
                         button.Visibility = System.Windows.Visibility.Visible;
