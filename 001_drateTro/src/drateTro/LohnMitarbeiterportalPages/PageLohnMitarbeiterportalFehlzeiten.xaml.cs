@@ -97,6 +97,7 @@ namespace drateTro.LohnMitarbeiterportalPages
 
         public void OnPageExit()
         {
+            this.ToolbarItems.DateJahr.SelectionChanged -= DateJahr_SelectionChanged;
             this._model.OnPageExit();
         }
 
