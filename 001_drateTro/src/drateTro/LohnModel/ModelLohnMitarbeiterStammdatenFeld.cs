@@ -35,7 +35,7 @@ namespace drateTro.LohnModel
     {
       DataExtrasEinstellungenLohnMandant lohnMandantEinstellungen = MySession.AktEinstellungenLohnMandant;
       List<MyGlobalEnums.eFeldStammdaten> source1 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
-      List<MyGlobalEnums.eFeldStammdaten> source2 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
+      List<MyGlobalEnums.eFeldStammdaten> source2 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardSchreibend);
       if (lohnMandantEinstellungen.PersonalakteZugriffEffektiv.ContainsKey(mandantMitarbeiterLfdNr))
       {
         DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv zugriffMitarbeiterStammdaten = lohnMandantEinstellungen.PersonalakteZugriffEffektiv[mandantMitarbeiterLfdNr];
@@ -338,8 +338,8 @@ namespace drateTro.LohnModel
       this.GridMain.Children.Add((UIElement) label);
       if (!this._labels.ContainsKey(feldZugriff))
         this._labels.Add(feldZugriff, label);
-      // In WPF, IsReadOnly only blocks typing into an editable combo box's text. It does not by
-      // itself stop choosing an entry from the drop-down.
+      // In WPF, IsReadOnly only blocks typing into an editable combo box's text; a read-only
+      // combo box here also takes neither clicks nor focus.
       bool isReadOnly = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff);
       Binding binding = new Binding();
       binding.Path = new PropertyPath(feldnameData);
@@ -353,6 +353,11 @@ namespace drateTro.LohnModel
       comboBox.ItemsSource = (IEnumerable) table;
       BindingOperations.SetBinding((DependencyObject) comboBox, Selector.SelectedValueProperty, (BindingBase) binding);
       comboBox.IsReadOnly = isReadOnly;
+      if (isReadOnly)
+      {
+        comboBox.IsHitTestVisible = false;
+        comboBox.Focusable = false;
+      }
       comboBox.IsEditable = isEditable;
       Grid.SetRow((UIElement) comboBox, zeile);
       Grid.SetColumn((UIElement) comboBox, spalte + 1);
@@ -385,6 +390,11 @@ namespace drateTro.LohnModel
       comboBox.Width = breite;
       BindingOperations.SetBinding((DependencyObject) comboBox, Selector.SelectedValueProperty, (BindingBase) binding);
       comboBox.IsReadOnly = isReadOnly;
+      if (isReadOnly)
+      {
+        comboBox.IsHitTestVisible = false;
+        comboBox.Focusable = false;
+      }
       comboBox.IsEditable = isEditable;
       if (!this._felder.ContainsKey(feldZugriff))
         this._felder.Add(feldZugriff, (Control) comboBox);
