@@ -39,8 +39,9 @@ namespace drateTro.LohnModel
             if (result?.LohnPersonalakteIndividuelleFelder != null)
                 _individuelleFelder = result.LohnPersonalakteIndividuelleFelder;
 
-            // Entries are only added, never removed, so repeated calls keep the employees from
-            // earlier clients as well; an existing key keeps its first employee.
+            // The map is rebuilt from the current client on every call; an existing key keeps its
+            // first employee.
+            _dictMitarbeiterLfdNr.Clear();
             foreach (SessionDataMandantMitarbeiter mitarbeiter in MySession.AktMandant.Mitarbeiter)
             {
                 if (_dictMitarbeiterLfdNr.ContainsKey(mitarbeiter.MandantMitarbeiterLfdNr) == false)
