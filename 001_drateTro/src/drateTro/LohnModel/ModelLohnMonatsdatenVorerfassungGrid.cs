@@ -171,17 +171,17 @@ public class ModelLohnMonatsdatenVorerfassungGrid : privoRo.Global.BindableBase
 
     var leereFelderIgnorieren = ParentPage.CbLeereFelderIgnorieren.IsChecked ?? false;
 
-    // The overwrite confirmation is asked when any visible row has an empty field; the user can
-    // cancel before a file is chosen.
-    var isLeereFelder = false;
+    // The overwrite confirmation is asked when any visible row has a field that already holds a
+    // value; the user can cancel before a file is chosen.
+    var isWerteVorhanden = false;
     foreach (var zeile in TableZeilen)
     {
       foreach (var wert in zeile.Spalten)
       {
-        isLeereFelder |= wert.IsEmpty;
+        isWerteVorhanden |= !wert.IsEmpty;
       }
     }
-    if (isLeereFelder && !MyRadWindow.Confirm("GlobalHeader-WerteUeberschreiben", false, (System.Windows.Controls.ContentControl)null))
+    if (isWerteVorhanden && !MyRadWindow.Confirm("GlobalHeader-WerteUeberschreiben", false, (System.Windows.Controls.ContentControl)null))
     {
       return;
     }
