@@ -201,11 +201,17 @@ namespace drateTro.LohnModel
 
             if (action == MyBackgroundWorkerPage.eAction.RefreshChildPage)
             {
-                // The field grid, the employee list and both personnel-number flags are reset
-                // before anything is rebuilt, so a period without data shows an empty page instead
-                // of the previous employee.
+                // The field grid, the employee header texts, the employee list and both
+                // personnel-number flags are reset before anything is rebuilt, so a period without
+                // data shows an empty page instead of the previous employee.
                 Parent.GridFelderMitarbeiter.ColumnDefinitions.Clear();
                 Parent.GridFelderMitarbeiter.RowDefinitions.Clear();
+                Parent.GridFelderMitarbeiter.Children.Clear();
+                Parent.TxtMitarbeiternummer.Content = "";
+                Parent.TxtMitarbeitername.Content = "";
+                Parent.TxtEintritt.Content = "";
+                Parent.TxtAustritt.Content = "";
+                Parent.TxtStatusMitarbeiter.Content = "";
                 TableMitarbeiter.Clear();
                 IsUseBetrieblichePersonalnummer = false;
                 IsUseDatevMitarbeiternummer = false;
