@@ -143,7 +143,7 @@ if (AktVorlauf == null) { return; }
 try
 {
 string myDocuments = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-string kopf = MySession.AktMandant!.Mandantennummer.ToString("00000") + ", " + MySession.AktMandant.BezeichnungBetrieb.Trim() + ", ";
+string kopf = MySession.AktMandant!.Mandantennummer.ToString("00000") + ", " + MySession.AktMandant.BezeichnungBetrieb.Replace('*', ' ').Trim() + ", ";
 string file = myDocuments + "\\" + kopf + AktVorlauf.ArtVorlaufText + " für " + AktVorlauf.Zeitraum.ToString("yyyy-MM") + ".xlsx";
 GemBox.Spreadsheet.ExcelFile theExcelFile = new();
 GemBox.Spreadsheet.ExcelWorksheet worksheet = theExcelFile.AddWorksheet();
