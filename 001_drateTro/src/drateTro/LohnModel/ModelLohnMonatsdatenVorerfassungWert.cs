@@ -216,7 +216,10 @@ namespace drateTro.LohnModel
 
                 case MyGlobalEnums.eEinheit.Auswahl:
                 case MyGlobalEnums.eEinheit.Datum:
-                    // Nothing to do here
+                case MyGlobalEnums.eEinheit.DatumFristenueberwachung:
+                    // Show the formatted value only
+                    binding.Path = new System.Windows.PropertyPath("WertFormatiert");
+                    binding.Mode = BindingMode.OneWay;
                     break;
             }
 
