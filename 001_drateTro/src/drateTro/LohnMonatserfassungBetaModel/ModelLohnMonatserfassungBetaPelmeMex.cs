@@ -122,7 +122,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
             // follows the loaded workbook.
             req.LohnMonatsdatenVorerfassungMainLfdNr = AktMappe.FkLohnMonatsdatenVorerfassungMainLfdNr;
             LohnResult res = WebApiLohn.Execute(LohnRequestXamarin.eCommand.MonatsdatenLiesMonatsdatenGridDialog, req);
-            List<DataComboboxAuswahl<int>> items = new List<DataComboboxAuswahl<int>>(res?.LohnMonatsdatenVorerfassungGridDialog.Vorerfassungen.Select(a => new DataComboboxAuswahl<int>() { Bezeichnung = a.Bezeichnung, Wert = a.LohnMonatsdatenVorerfassungStammLfdNr }));
+            List<DataComboboxAuswahl<int>> items = new List<DataComboboxAuswahl<int>>(res?.LohnMonatsdatenVorerfassungGridDialog?.Vorerfassungen.Select(a => new DataComboboxAuswahl<int>() { Bezeichnung = a.Bezeichnung, Wert = a.LohnMonatsdatenVorerfassungStammLfdNr }) ?? Enumerable.Empty<DataComboboxAuswahl<int>>());
 
             DlgGenericAuswahl<DataComboboxAuswahl<int>> dlg = new DlgGenericAuswahl<DataComboboxAuswahl<int>>("Tabelle auswählen", items, 900, 800);
             dlg.Width = 400;
