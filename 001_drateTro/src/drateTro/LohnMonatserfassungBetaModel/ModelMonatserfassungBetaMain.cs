@@ -117,9 +117,9 @@ namespace drateTro.LohnMonatserfassungBetaModel
                     // period.
                     AktZeitraum = result.LohnMonatsdatenVorerfassungMainShort?.Count > 0 ? result.LohnMonatsdatenVorerfassungMainShort.First() : null;
 
-                    // Functions are appended, never cleared, so each further load adds the
-                    // templates again; with two loads of three templates the list shows six
-                    // entries.
+                    // The function list is rebuilt on each load, so only the templates of the
+                    // current result are listed.
+                    Funktionen.Clear();
                     if (result?.LohnMonatsdatenVorerfassungMappeTemplate.Count > 0)
                     {
                         foreach (var template in result.LohnMonatsdatenVorerfassungMappeTemplate)
