@@ -156,6 +156,7 @@ namespace drateTro.LohnMonatserfassungBetaPages
 				return;
 			}
 			this.TableAbrechnungen.Clear();
+			this.Auswahl = null;
 			LohnRequest request = new LohnRequest();
 			request.LohnMonatsdatenVorerfassungMainLfdNr = selected.LohnMonatsdatenVorerfassungMainLfdNr;
 			LohnResult result = WebApiLohn.Execute<LohnResult>(LohnRequestXamarin.eCommand.MonatsdatenLoescheZeitraum, request);

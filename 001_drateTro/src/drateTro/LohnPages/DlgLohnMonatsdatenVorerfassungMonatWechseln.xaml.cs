@@ -220,6 +220,7 @@ namespace drateTro.LohnPages
 
             // 1. die Tabelle leeren
             TableAbrechnungen.Clear();
+            Auswahl = null;
 
             // 3. die Monatsdaten holen incl. Abrufperioden
             var request = new LohnRequest();
