@@ -34,8 +34,8 @@ namespace drateTro.LohnMonatserfassungMobilePages
 
         #region Constructor
         /// <summary>
-        /// Caller reads IsSpeichern after closing; it is set true after a save request whether
-        /// triggered by button or double-click.
+        /// Caller reads IsSpeichern after closing; it is set true after a save request that the
+        /// server reports without error, whether triggered by button or double-click.
         /// </summary>
         public DlgLohnMitarbeiterStammdatenMobileWiedereintritt()
 		{
@@ -66,7 +66,7 @@ namespace drateTro.LohnMonatserfassungMobilePages
             if (tmpData == null) return;
             this.Auswahl = tmpData;
             Speichern();
-            this.IsSpeichern = true;
+            if (!this.IsSpeichern) return;
             this.Close();
         }
 
@@ -108,13 +108,13 @@ namespace drateTro.LohnMonatserfassungMobilePages
         private void OnSpeichernClick(object sender, RoutedEventArgs e)
         {
             Speichern();
-			this.IsSpeichern = true;
+			if (!this.IsSpeichern) return;
             this.Close();
         }
 
         /// <summary>
-        /// Without a selection both the employee key and number are sent as 0. The server result is
-        /// not checked, so the dialog reports success regardless.
+        /// Without a selection both the employee key and number are sent as 0. IsSpeichern is set
+        /// true only when the server reports no error.
         /// </summary>
         private void Speichern()
         {
@@ -125,7 +125,8 @@ namespace drateTro.LohnMonatserfassungMobilePages
 			LohnRequest request = new LohnRequest();
             request.MandantLfdNr = drateTro.Session.MySession.AktMandant.MandantLfdNr;
             request.MandantMitarbeiterStammDatev = mitarbeiterDatev;
-            WebApiLohn.Execute<LohnResult>(LohnRequestXamarin.eCommand.MonatsdatenUpdateMitarbeiterstammdatenMobileWiedereintritt, request);
+            LohnResult result = WebApiLohn.Execute<LohnResult>(LohnRequestXamarin.eCommand.MonatsdatenUpdateMitarbeiterstammdatenMobileWiedereintritt, request);
+            this.IsSpeichern = result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler;
         }
         #endregion Event Routines
 
