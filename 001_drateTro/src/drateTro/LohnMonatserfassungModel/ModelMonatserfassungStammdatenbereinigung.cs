@@ -45,8 +45,7 @@ public class ModelMonatserfassungStammdatenbereinigung : BindableBase, IMyModelB
     }
 
     /// <summary>
-    /// This field is also used directly in BeginRefresh, so it can still be null there when the
-    /// property getter has not run yet.
+    /// Created on the first read of Zugriffsrechte.
     /// </summary>
     private MyZugriffsrechte _zugriffsrechte = null!;
     public MyZugriffsrechte Zugriffsrechte
@@ -93,7 +92,7 @@ public class ModelMonatserfassungStammdatenbereinigung : BindableBase, IMyModelB
             request.QueryParamDate1 = AktZeitraum;
             // The DATEV flag and the period are sent as generic query parameters.
             _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectLohnMonatserfassungStammdatenRueckgaengig, request);
-            _zugriffsrechte.Init(_result);
+            Zugriffsrechte.Init(_result);
             return;
         }
 
