@@ -72,7 +72,6 @@ namespace drateTro.LohnMonatserfassungModelNeu
 		}
 
 		public DlgLohnMonatserfassungContainerDetail ParentPage { get; set; }
-		private int LohnMonatsdatenVorerfassungContainerLfdNr { get; set; }
 
 		public MyPageBackgroundWorker.eAction BackgroundAction { get; set; }
 
@@ -262,7 +261,7 @@ namespace drateTro.LohnMonatserfassungModelNeu
 				if (item is DataLohnMonatserfassungDatei)
 				{
 
-					var modelMonatserfassungDokumentAdd = new ModelMonatserfassungDokumentAdd(TableStichworte) { Mitarbeitername = VorerfassungContainerClient.Beschriftung, MandantMitarbeiterLfdNr = VorerfassungContainerClient.FkInternetMandantLohnMitarbeiterLfdNr, LohnMonatsdatenVorerfassungContainerLfdNr = LohnMonatsdatenVorerfassungContainerLfdNr, ZeitraumDokument = VorerfassungContainerClient.Zeitraum };
+					var modelMonatserfassungDokumentAdd = new ModelMonatserfassungDokumentAdd(TableStichworte) { Mitarbeitername = VorerfassungContainerClient.Beschriftung, MandantMitarbeiterLfdNr = VorerfassungContainerClient.FkInternetMandantLohnMitarbeiterLfdNr, LohnMonatsdatenVorerfassungContainerLfdNr = VorerfassungContainerClient.LohnMonatsdatenVorerfassungContainerLfdNr, ZeitraumDokument = VorerfassungContainerClient.Zeitraum };
 					modelMonatserfassungDokumentAdd.SelectDocument((item as DataLohnMonatserfassungDatei).Document);
 					var addDokumentWindow = new DlgLohnMonatserfassungNeuDokumentAdd(modelMonatserfassungDokumentAdd);
 
@@ -276,7 +275,7 @@ namespace drateTro.LohnMonatserfassungModelNeu
 			{
 				if (item is DataLohnMonatserfassungHinweis)
 				{
-					var addHinweisWindow = new DlgLohnMonatserfassungNeuBearbeitungshinweisAdd(LohnMonatsdatenVorerfassungContainerLfdNr);
+					var addHinweisWindow = new DlgLohnMonatserfassungNeuBearbeitungshinweisAdd(VorerfassungContainerClient.LohnMonatsdatenVorerfassungContainerLfdNr);
 
 					addHinweisWindow.Select((item as DataLohnMonatserfassungHinweis).Hinweis);
 					addHinweisWindow.ShowDialog();
