@@ -108,8 +108,10 @@ public class ModelMonatserfassungMappenView : ModelMonatserfassungNeuBase
             }
             else
             {
-                // If AktZeitraum is null here, the next request dereferences it.
+                // Without a default period there are no folders to load.
                 AktZeitraum = null;
+                _result = null;
+                return;
             }
             request = new LohnRequest();
             request.MandantLfdNr = MySession.AktMandant.MandantLfdNr;
