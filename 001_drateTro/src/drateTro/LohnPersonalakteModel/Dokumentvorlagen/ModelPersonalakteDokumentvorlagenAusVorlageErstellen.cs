@@ -107,7 +107,12 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
                     {
                         //Das Dokument ist im DOCX-Format.  Erstelle eine neue PdfDocument-Instanz, indem du die PDF-Version aus den DOCX-Inhalten generierst.
                         var dokumentPdf = MyDocumentContentConverter.ConvertToPdf(dokument, MyGlobalEnums.eDateiformat.DocX);
-                        Document = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(dokumentPdf);
+                        var pdfDocument = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(dokumentPdf);
+                        // A build that finishes after the selection changed keeps the newer preview.
+                        if (ReferenceEquals(SelectedDokumentvorlage, document))
+                        {
+                            Document = pdfDocument;
+                        }
                     }
                 }
                 catch

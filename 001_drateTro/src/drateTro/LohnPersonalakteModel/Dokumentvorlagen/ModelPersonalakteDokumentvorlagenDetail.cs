@@ -29,8 +29,8 @@ public class ModelPersonalakteDokumentvorlagenDetail : ModelPersonalakteDokument
     {
         DefaultToolbarOptions.ShowOpenCommand = false;
         // DistinctUntilChanged keeps a repeated selection of the same item from rebuilding the PDF
-        // preview. The handler is async void, so a failure while building the document is not
-        // passed back to any caller.
+        // preview. The built document, or an error while building it, is shown only while that
+        // item is still selected.
         this.WhenAnyValue(x => x.SelectedDokument)
             .DistinctUntilChanged()
             .Subscribe(async void (document) =>
@@ -54,7 +54,25 @@ public class ModelPersonalakteDokumentvorlagenDetail : ModelPersonalakteDokument
                     return;
                 }
                 
-                Document = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(data);
+                IMyPdfDocument? pdfDocument;
+                try
+                {
+                    pdfDocument = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(data);
+                }
+                catch (Exception)
+                {
+                    if (ReferenceEquals(SelectedDokument, document))
+                    {
+                        MyRadWindow.AlertBridalorStyle(MyGlobal.GetTranslation("Global-Fehler"),
+                            MyGlobal.GetTranslation("GlobalMessage-DokumentNichtGelesen"));
+                    }
+                    return;
+                }
+
+                if (ReferenceEquals(SelectedDokument, document))
+                {
+                    Document = pdfDocument;
+                }
             });
 
 

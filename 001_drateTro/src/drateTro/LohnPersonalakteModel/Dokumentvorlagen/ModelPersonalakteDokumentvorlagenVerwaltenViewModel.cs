@@ -383,7 +383,12 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
                     case MyGlobalEnums.eDateiformat.DocX:
                         // The content comes from MyDocumentCache. OnReplaceFile clears the cache
                         // entry so that replaced bytes are fetched again.
-                        Document = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(MyDocumentContentConverter.ConvertToPdf(documentContent, MyGlobalEnums.eDateiformat.DocX));
+                        var pdfDocument = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(MyDocumentContentConverter.ConvertToPdf(documentContent, MyGlobalEnums.eDateiformat.DocX));
+                        // A build that finishes after the selection changed keeps the newer preview.
+                        if (ReferenceEquals(SelectedDokumentvorlage, document))
+                        {
+                            Document = pdfDocument;
+                        }
                         break;
                     case MyGlobalEnums.eDateiformat.Html:
                         using (var ms = new MemoryStream(documentContent))
