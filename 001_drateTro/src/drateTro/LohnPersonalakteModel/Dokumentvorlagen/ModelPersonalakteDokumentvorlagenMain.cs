@@ -50,9 +50,8 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
             //propagate property changed 
             CurrentContentViewModel.PropertyChanged += ModelPersonalakteDokumentvorlagenMain_PropertyChanged;
 
-            // These two handlers are attached only to the first content view model; ones created
-            // later by navigation do not get them.
-            CurrentContentViewModel.PropertyChanging += ModelPersonalakteDokumentvorlagenMain_PropertyChanging;
+            // The handler above is attached only to the first content view model; ones created
+            // later by navigation do not get it.
 
             CommandNavigate = ReactiveCommand.Create((BreadCrumbItem item) =>
             {
@@ -118,8 +117,9 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
         }
 
         /// <summary>
-        /// Fires before the property changes, so CurrentContentViewModel is still the outgoing view
-        /// and is saved as LastUsedViewModel for the opener link.
+        /// Called by the CurrentContentViewModel setter before the value changes, so
+        /// CurrentContentViewModel is still the outgoing view and is saved as LastUsedViewModel for
+        /// the opener link.
         /// </summary>
         private void ModelPersonalakteDokumentvorlagenMain_PropertyChanging(object sender, System.ComponentModel.PropertyChangingEventArgs e)
         {
@@ -170,7 +170,12 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
         public ModelPersonalakteDokumentvorlagenBaseViewModel CurrentContentViewModel
         {
             get => _currentContentViewModel;
-            set => SetProperty(ref _currentContentViewModel, value);
+            set
+            {
+                if (_currentContentViewModel != null && _currentContentViewModel != value)
+                    ModelPersonalakteDokumentvorlagenMain_PropertyChanging(this, new System.ComponentModel.PropertyChangingEventArgs(nameof(CurrentContentViewModel)));
+                SetProperty(ref _currentContentViewModel, value);
+            }
         }
 
         public ReactiveCommand<BreadCrumbItem, RxVoid> CommandNavigate { get; set; }
