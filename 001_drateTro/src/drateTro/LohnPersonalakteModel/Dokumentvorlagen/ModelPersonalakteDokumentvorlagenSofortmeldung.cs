@@ -2,6 +2,7 @@ using privoRo.Lohn;
 using privoRo.Lohn.Solratia;
 using privoRo.Global;
 using drateTro.Global;
+using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
 using System;
 using zendedor.PdfModel;
@@ -47,10 +48,27 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
                                     return;
                                 }
 
-                                // Reads the property again rather than the lambda argument, so
-                                // after a quick reselect the PDF of the newest selection is
-                                // loaded. Document bytes come from the cache.
-                                Document = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(MyDocumentCache.GetDocument(SelectedSofortmeldung.DmsDocument));
+                                // Document bytes come from the cache.
+                                IMyPdfDocument document;
+                                try
+                                {
+                                    document = await MyPdfDocumentFactory.CreateFromPdfBytesAsync(MyDocumentCache.GetDocument(sofortmeldung.DmsDocument));
+                                }
+                                catch (Exception)
+                                {
+                                    if (ReferenceEquals(sofortmeldung, SelectedSofortmeldung))
+                                    {
+                                        MyRadWindow.AlertBridalorStyle(MyGlobal.GetTranslation("Global-Fehler"),
+                                            MyGlobal.GetTranslation("GlobalMessage-DokumentNichtGelesen"));
+                                    }
+                                    return;
+                                }
+
+                                // A load that finishes after the selection changed keeps the newer preview.
+                                if (ReferenceEquals(sofortmeldung, SelectedSofortmeldung))
+                                {
+                                    Document = document;
+                                }
                             });
         }
 
