@@ -138,8 +138,17 @@ namespace drateTro.LohnPersonalakteModel
             // converting large folders blocks the screen until the validation command is started.
             CommandImport.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(lohnResult =>
             {
+                if (lohnResult == null || lohnResult.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    return;
+                }
+
                 DataBridalorOnboardingMandant ma = lohnResult.BridalorOnboardingMandant;
                 List<DataBridalorOnboardingPersonalakteMitarbeiterClient> mitarbeiterList = lohnResult.BridalorOnboardingPersonalakteMitarbeiter;
+                if (ma == null || mitarbeiterList == null)
+                {
+                    return;
+                }
                 List<MyDokumenteUpload> dokumentUploadList = new List<MyDokumenteUpload>();
 
                 foreach (DataBridalorOnboardingPersonalakteMitarbeiterClient mitarbeiter in mitarbeiterList)
