@@ -267,8 +267,8 @@ namespace drateTro.LohnPersonalakteModel
           // fills that candidate in for a new request.
           IsGenehmigerVisible = AktAntragFehlzeitZusatzinfo.AuswahlGenehmiger1.Count > 1;
           // When choosing approver 1 is required, saving stays disabled until an approver number
-          // greater than 1 is set.
-          IsSpeichernEnabled = AktAntragFehlzeit.FkInternetMandantLohnMitarbeiterGenehmiger1LfdNr > 1;
+          // of 1 or more is set.
+          IsSpeichernEnabled = AktAntragFehlzeit.FkInternetMandantLohnMitarbeiterGenehmiger1LfdNr > 0;
           break;
         case DataWorkflowFehlzeiten.eGenehmigerAuswaehlen.OptionalAuswaehlbar:
           IsGenehmigerVisible = AktAntragFehlzeitZusatzinfo.AuswahlGenehmiger1.Count > 0;
