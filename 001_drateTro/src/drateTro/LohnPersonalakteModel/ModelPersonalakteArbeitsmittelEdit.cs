@@ -125,7 +125,7 @@ namespace drateTro.LohnPersonalakteModel
                 {
                     IsStatusArbeitsmittelEnabled = true;
 
-                    if (TableStatusArbeitsmittel.Any(a => a.Wert == AktArbeitsmittel.StatusArbeitsmittel))
+                    if (!TableStatusArbeitsmittel.Any(a => a.Wert == AktArbeitsmittel.StatusArbeitsmittel))
                     {
                         AktArbeitsmittel.StatusArbeitsmittel = DataArbeitsmittelStammArbeitsmittel.eStatusArbeitsmittel.NichtVerfuegbar;
                     }
