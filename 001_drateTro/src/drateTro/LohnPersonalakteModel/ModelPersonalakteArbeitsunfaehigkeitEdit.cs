@@ -878,7 +878,7 @@ public class ModelPersonalakteArbeitsunfaehigkeitEdit : ModelPersonalakteBase, I
 
         LohnRequest req = new LohnRequest();
         req.FehlzeitenArbeitsunfaehigZeileClient = zeile;
-        WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdatePersonalakteArbeitsunfaehigkeitZeileStatus, req);
+        WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdatePersonalakteArbeitsunfaehigkeitZeile, req);
     }
 
     public override void OnPageExit()
@@ -890,7 +890,10 @@ public class ModelPersonalakteArbeitsunfaehigkeitEdit : ModelPersonalakteBase, I
             // On leaving the page the selected row is saved, as an insert or an update depending
             // on its running number.
             InitSpeichern(data);
-            WebApiLohn.Execute(_request1.Command, _request1);
+            if (_request1 != null)
+            {
+                WebApiLohn.Execute(_request1.Command, _request1);
+            }
         }
     }
 
