@@ -98,8 +98,8 @@ namespace drateTro.LohnPersonalakteModel
 
             MenuAUArtAuswahl.Add(new AUArt() { Auswahl = 1, Title = MyGlobal.GetTranslation("GlobalHeader-OhneAUBescheinigung"), IsEnabled = true });
             MenuAUArtAuswahl.Add(new AUArt() { Auswahl = 2, Title = MyGlobal.GetTranslation("GlobalHeader-MitAUBescheinigungPapier"), IsEnabled = true });
-            // The electronic option is enabled only when the extra info allows retrieval at
-            // construction time. The later CopyFrom in EndRefresh does not reevaluate IsEnabled.
+            // The electronic option is enabled only when the extra info allows retrieval. After the
+            // extra info is loaded, EndRefresh replaces this entry when the value differs.
             MenuAUArtAuswahl.Add(new AUArt() { Auswahl = 3, Title = MyGlobal.GetTranslation("GlobalHeader-MitAUBescheinigungEAU"), IsEnabled = AktZusatzinfo.IsElektronischeArbeitsunfaehigkeitsbescheinigungAbrufbar });
 
             // Both dates start as today with no time part.
@@ -209,6 +209,14 @@ namespace drateTro.LohnPersonalakteModel
                 // The extra info is copied into the existing instance rather than replaced, so
                 // bindings that already hold AktZusatzinfo see the new values.
                 AktZusatzinfo.CopyFrom(_result1?.FehlzeitenArbeitsunfaehigZusatzinfo);
+                var eauArt = MenuAUArtAuswahl.FirstOrDefault(a => a.Auswahl == 3);
+                if (eauArt != null && eauArt.IsEnabled != AktZusatzinfo.IsElektronischeArbeitsunfaehigkeitsbescheinigungAbrufbar)
+                {
+                    var eauNeu = new AUArt() { Auswahl = eauArt.Auswahl, Title = eauArt.Title, IsEnabled = AktZusatzinfo.IsElektronischeArbeitsunfaehigkeitsbescheinigungAbrufbar };
+                    MenuAUArtAuswahl[MenuAUArtAuswahl.IndexOf(eauArt)] = eauNeu;
+                    if (SelectedMenuArt == eauArt)
+                        SelectedMenuArt = eauNeu;
+                }
                 #endregion
             }
 
