@@ -198,6 +198,11 @@ namespace drateTro.LohnPersonalakteModel
             CommandSelectPersonalakteFreieAufgabeParams = ReactiveCommand.CreateFromObservable(SelectPersonalakteFreieAufgabeParams);
             CommandSelectPersonalakteFreieAufgabeParams.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(lohnResult =>
             {
+                if (lohnResult.BridalorAufgabenEinstellungen == null || lohnResult.LohnBridalorFunktionsmatrixGruppe == null)
+                {
+                    return;
+                }
+
                 // TableEinstellungen is replaced rather than filled, so the topic handler only
                 // sees settings once this load has returned; a topic chosen earlier keeps a null
                 // setting.
@@ -227,10 +232,14 @@ namespace drateTro.LohnPersonalakteModel
 
             CommandCreateAufgabe.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(OnAufgabeErstellt);
 
+            CommandSelectPersonalakteFreieAufgabeParams.ThrownExceptions.ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(ex =>
+            {
+                drateTro.GlobalPages.DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDatenLaden"), ex);
+            });
             // The load starts before ArtAufgabe and Document are set, but its result is observed
-            // on the main thread, so the subscriber above normally runs after the constructor has
-            // finished and sees both values.
-            CommandSelectPersonalakteFreieAufgabeParams.Execute().Subscribe();
+            // on the main thread, so the result subscriber above normally runs after the constructor
+            // has finished and sees both values.
+            CommandSelectPersonalakteFreieAufgabeParams.Execute().Subscribe(_ => { }, ex => { });
 
             ArtAufgabe = artAufgabe;
             SetDocument(document);
