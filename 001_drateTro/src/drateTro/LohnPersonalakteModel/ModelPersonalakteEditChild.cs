@@ -139,7 +139,7 @@ namespace drateTro.LohnPersonalakteModel
                 LohnResult result = WebApiLohn.Execute(LohnRequest.eCommand.InsertPersonalakteStammdatenSeiteFamilieKind, _request);
                 // The server's row is copied back so AktKind gets its new key; later saves then
                 // take the update branch.
-                if (result.LohnMandantMitarbeiterStammKind.Count > 0)
+                if (result?.LohnMandantMitarbeiterStammKind?.Count > 0)
                 {
                     AktKind.CopyFrom(result.LohnMandantMitarbeiterStammKind.FirstOrDefault());
                 }
