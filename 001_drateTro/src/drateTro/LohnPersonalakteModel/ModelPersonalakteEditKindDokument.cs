@@ -56,9 +56,9 @@ public class ModelPersonalakteEditKindDokument : privoRo.Global.BindableBase
         {
             ZeitraumDokument = new System.DateTime(DmsDocumentLohn.Jahr, DmsDocumentLohn.Monat, 1); // Zeitraum wird als Monat und Jahr angezeigt
         }
-        // The selection is cleared so that the check below can detect that no offered period
-        // matched. If several match, the last one wins.
-        AktZeitraum.Clear();
+        // The selection starts as a new empty period so that the check below can detect that no
+        // offered period matched. If several match, the last one wins.
+        AktZeitraum = new privoRo.Global.DataComboboxZeitraum();
         foreach (privoRo.Global.DataComboboxZeitraum item in TableZeitraum)
         {
             if (item.DatumVon == dmsDocumentLohn.ZeitraumMonatserfassung)
@@ -87,6 +87,7 @@ public class ModelPersonalakteEditKindDokument : privoRo.Global.BindableBase
         // festgeschrieben flag is tracked separately.
         IsReadOnly = dmsDocumentLohn.Zugriff != privoRo.Global.MyGlobalEnums.eZugriff.Write || dmsDocumentLohn.FkLohnPersonalakteStichwortPostartLfdNr < 1;
         _isFestgeschrieben = dmsDocumentLohn.IsFestgeschrieben;
+        OnPropertyChanged(nameof(IsReadWriteFestgeschrieben));
         // A read-only document without a category shows its own display texts, and the save button
         // reads as back.
         if (IsReadOnly && LohnPersonalakteStichwortPostartLfdNr < 1)
@@ -329,7 +330,11 @@ public class ModelPersonalakteEditKindDokument : privoRo.Global.BindableBase
         }
         set
         {
-            SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben));
+            if (SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben), nameof(KategorieVisibility)))
+            {
+                OnPropertyChanged(nameof(WriteVisibility));
+                OnPropertyChanged(nameof(ReadOnlyVisibility));
+            }
         }
     }
     private bool _isReadOnly;
