@@ -346,6 +346,7 @@ namespace drateTro.LohnPersonalakteModel
             set
             {
                 this.SetProperty(ref this._hasKindWriteAccess, value);
+                OnPropertyChanged(nameof(IsKindEigenschaftenEnabled));
             }
         }
         /// <summary>
