@@ -81,9 +81,7 @@ namespace drateTro.LohnPersonalakteModel
                 // its data but fills no lists.
                 ParentPage?.CbStatusMitarbeiter.Table.Replace(DataLohnMandantMitarbeiterStamm.TableStatusMitarbeiter);
                 ParentPage?.CbAbteilung.Table.Replace(AktMitarbeiterClient?.ListeAbteilung);
-                // This list uses AddRange where the others use Replace, so repeated child-page
-                // refreshes add the entries again.
-                ParentPage?.CbGeschlecht1.Table.AddRange(AktMitarbeiterClient?.ListeGeschlecht);
+                ParentPage?.CbGeschlecht1.Table.Replace(AktMitarbeiterClient?.ListeGeschlecht);
                 ParentPage?.CbLand1.Table.Replace(AktMitarbeiterClient?.ListeStaatsnameWohnort);
                 ParentPage?.CbLand2.Table.Replace(AktMitarbeiterClient?.ListeStaatsname2);
                 ParentPage?.CbMitarbeitergruppe.Table.Replace(AktMitarbeiterClient?.ListeMitarbeitergruppe);
