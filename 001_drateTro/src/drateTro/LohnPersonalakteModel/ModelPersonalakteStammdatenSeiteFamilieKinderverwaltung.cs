@@ -144,7 +144,7 @@ namespace drateTro.LohnPersonalakteModel
             _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdatePersonalakteStammdatenSeiteFamilieKind, request);
             // The returned child is copied back only when it has a key above 0; an empty or failed
             // result leaves the local data as it was.
-            if (_result.LohnMandantMitarbeiterStammKind.FirstOrDefault()?.InternetMandantMitarbeiterStammKindLfdNr > 0)
+            if (_result?.LohnMandantMitarbeiterStammKind?.FirstOrDefault()?.InternetMandantMitarbeiterStammKindLfdNr > 0)
             {
                 SelectedStammKind.CopyFrom(_result.LohnMandantMitarbeiterStammKind);
             }
