@@ -318,6 +318,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
         public void LoescheReiseziel(DataReisekostenStammReiseziel reiseziel)
         {
             if (reiseziel == null) return;
+            if (_zugriffsrechte.IsAccess("Lohn#Personalakte#StammdatenReisekosten#Schreiben") == false) { return; }
 
             // Deleting needs the user's confirmation. Declining leaves everything as it is.
             if (MyRadWindow.Confirm("GlobalHeader-ReisezielLoeschen", false, null) == false) { return; }
@@ -383,6 +384,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
         public void LoescheSonderpauschale(DataReisekostenStammSonderpauschale sonderpauschale)
         {
             if (sonderpauschale == null) return;
+            if (_zugriffsrechte.IsAccess("Lohn#Personalakte#StammdatenReisekosten#Schreiben") == false) { return; }
 
             if (MyRadWindow.Confirm("GlobalHeader-SonderpauschaleLoeschen", false, null) == false) { return; }
 
@@ -442,6 +444,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
         public void LoescheEntsendung(DataSolratiaA1ClientEntsendung entsendung)
         {
             if (entsendung == null) return;
+            if (_zugriffsrechte.IsAccess("Lohn#Personalakte#StammdatenReisekosten#Schreiben") == false) { return; }
 
             if (MyRadWindow.Confirm("GlobalHeader-EintragLoeschen", false, null) == false) { return; }
 
@@ -457,7 +460,7 @@ using DlgReisezielAuswaehlen = drateTro.LohnPersonalaktePages.DlgReisezielAuswae
 
         /// <summary>
         /// Without the write right nothing is saved and the method returns silently. The delete
-        /// methods call this method but still go on to remove the entry.
+        /// methods check the same right themselves before removing an entry.
         /// </summary>
         public void SaveAll()
         {
