@@ -63,9 +63,9 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                 AktWorkflowOnboarding = _result?.WorkflowOnboarding;
                 TableWorkflows.Replace(_result?.WorkflowClient);
 
-                // This dereferences AktWorkflowOnboarding directly, so a missing result throws
-                // here; a WorkflowLfdNr above zero marks an instance that is still running.
-                WorkflowRunning = AktWorkflowOnboarding.WorkflowLfdNr > 0;
+                // A missing result counts as no running instance; a WorkflowLfdNr above zero
+                // marks an instance that is still running.
+                WorkflowRunning = AktWorkflowOnboarding?.WorkflowLfdNr > 0;
                 if(WorkflowRunning)
                 {
                     Body = MyGlobal.GetTranslation("GlobalHeader-OnboardingInstanzLaueft");
