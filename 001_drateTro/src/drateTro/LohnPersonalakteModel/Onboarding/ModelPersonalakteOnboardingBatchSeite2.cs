@@ -112,7 +112,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                     if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.ExcelDateiFehlerhaft)
                     {
                         AlertBar?.SetErrorAlert(MyGlobal.GetTranslation("GlobalHeader-ExcelDateiFehlerhaft"));
-                        // Set here, then always overwritten below by the row check.
+                        // Set here and kept by the row check below.
                         HasErrors = true;
                     }
                     else 
@@ -126,9 +126,9 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                     TableOnboardingBatch.Replace(result.BridalorOnboardingBatch);
                     MainOnboardingViewModel.SetResultsFromSeite2(TableOnboardingBatch);
 
-                    // Only red rows count as errors. For example, 10 rows with one red give true,
-                    // and an empty result gives false.
-                    HasErrors = TableOnboardingBatch.Any(a => a.RowBackground == MyGlobalEnums.eColor.Rot);
+                    // Red rows count as errors in addition to a rejected file. For example, 10 rows
+                    // with one red give true, and an empty result from an accepted file gives false.
+                    HasErrors = HasErrors || TableOnboardingBatch.Any(a => a.RowBackground == MyGlobalEnums.eColor.Rot);
                 }
             });
 
