@@ -99,8 +99,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                     var clientSecret = googleIntegration.ClientSecret;
                     var redirectUri = googleIntegration.RedirectUri;
 
-                    // A null token yields an empty LohnResult, which is neither success nor the
-                    // missing-settings error.
+                    // A null token yields a KeinZugriff result, which is shown as an error.
                     var dataAccessToken = ModelGoogleOauth.GetAccessToken(clientId, clientSecret, redirectUri);
                     if (dataAccessToken != null)
                     {
@@ -115,11 +114,14 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                         return WebApiLohn.Execute(LohnRequest.eCommand.FinishPersonalakteOnboardingBatch, lr);
                     }
 
-                    return new LohnResult();
+                    return new LohnResult
+                    {
+                        Fehlermeldung = LohnResult.eFehlermeldung.KeinZugriff,
+                    };
                 }), anyChange);
 
             // Same flow as creating employees, but sends the resend-barcodes command; its result
-            // has no subscriber here, and it does not set IsBusy.
+            // is handled the same way, and it does not set IsBusy.
             CommandBarcodesVersenden =
                 ReactiveCommand.CreateFromObservable(
                     (global::ReactiveUI.Primitives.RxVoid content) => Signal.Start(() =>
@@ -146,7 +148,10 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                             return WebApiLohn.Execute(LohnRequest.eCommand.ResendPersonalakteOnboardingBatch, lr);
                         }
 
-                        return new LohnResult();
+                        return new LohnResult
+                        {
+                            Fehlermeldung = LohnResult.eFehlermeldung.KeinZugriff,
+                        };
                     }), anyChange);
 
             CommandClose = ReactiveCommand.Create<object>(o => { MainOnboardingViewModel.ParentPage?.Close(); });
@@ -164,7 +169,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
 
 
 
-            // Only the Erfolgreich result moves on to the finish page; any other result stays here
+            // Only the KeinFehler result moves on to the finish page; any other result stays here
             // and shows the error code.
             CommandMitarbeiterAnlegen
                 .ObserveOn(RxSchedulers.MainThreadScheduler)
@@ -173,6 +178,24 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                     if (result != null)
                     {
                         if (result != null && result.Fehlermeldung ==  LohnResult.eFehlermeldung.KeinFehler)
+                        {
+                            MainOnboardingViewModel.NextPage(new ModelPersonalakteOnboardingBatchSeiteFinish());
+                        }
+                        else
+                        {
+                            AlertBar.SetErrorAlert(
+                                $"{MyGlobal.GetTranslation("Global-Fehler")}: {result?.Fehlermeldung}");
+                        }
+                    }
+                });
+
+            CommandBarcodesVersenden
+                .ObserveOn(RxSchedulers.MainThreadScheduler)
+                .Subscribe(result =>
+                {
+                    if (result != null)
+                    {
+                        if (result.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
                         {
                             MainOnboardingViewModel.NextPage(new ModelPersonalakteOnboardingBatchSeiteFinish());
                         }
