@@ -166,7 +166,16 @@ namespace drateTro.LohnPersonalaktePages
             // from being sent.
             if (!text.Contains("IsIncludeGlobaleDaten")) return;
 
-            LohnRequest lohnRequest = JsonConvert.DeserializeObject<LohnRequest>(text);
+            LohnRequest lohnRequest;
+            try
+            {
+                lohnRequest = JsonConvert.DeserializeObject<LohnRequest>(text);
+            }
+            catch (JsonException ex)
+            {
+                DlgException.Fehler(Global.MyGlobal.GetTranslation("GlobalMessage-FehlerDatenSpeichern"), ex);
+                return;
+            }
             var result = WebApiLohn.Execute(lohnRequest.Command, lohnRequest);
             // Success is reported only when no error comes back; otherwise nothing is shown.
             if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
