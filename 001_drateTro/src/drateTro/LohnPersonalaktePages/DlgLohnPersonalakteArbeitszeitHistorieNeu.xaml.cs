@@ -226,30 +226,27 @@ namespace drateTro.LohnPersonalaktePages
                     // while its condition still holds.
                     alertBarValidierung.Clear();
 
-                    // Start-month and duplicate checks apply only to new entries (number zero or
-                    // less). An existing entry keeps its stored month even when it lies before
-                    // DateMinRange.
-                    if (AktArbeitszeitZeile.InternetMandantLohnMitarbeiterArbeitszeitLfdNr <= 0)
+                    // The start-month check applies only to new entries (number zero or less). An
+                    // existing entry keeps its stored month even when it lies before DateMinRange.
+                    // DateMinRange is only set in the Loaded handler; a property change before
+                    // the window has loaded is compared against DateTime's default value and
+                    // passes. The duplicate check applies to all entries.
+                    if (AktArbeitszeitZeile.InternetMandantLohnMitarbeiterArbeitszeitLfdNr <= 0 &&
+                        AktArbeitszeitZeile.GueltigAb < DateMinRange)
                     {
-                        // DateMinRange is only set in the Loaded handler; a property change before
-                        // the window has loaded is compared against DateTime's default value and
-                        // passes.
-                        if (AktArbeitszeitZeile.GueltigAb < DateMinRange)
-                        {
-                            alertBarValidierung.SetErrorAlert("Das GueltigVon Datum muss größer oder gleich " +
-                                                              DateMinRange.ToGermanDateString() + " sein.");
-                            IsCanSave = false;
-                        }
-                        else if (TableArbeitszeiten.Any(y =>
-                                     y.GueltigAb == AktArbeitszeitZeile.GueltigAb &&
-                                     y.InternetMandantLohnMitarbeiterArbeitszeitLfdNr !=
-                                     AktArbeitszeitZeile.InternetMandantLohnMitarbeiterArbeitszeitLfdNr))
-                        {
-                            alertBarValidierung.SetErrorAlert(
-                                "Es existiert bereits eine Arbeitszeitänderung mit dem GueltigVon Datum " +
-                                AktArbeitszeitZeile.GueltigAb.ToGermanDateString() + ".");
-                            IsCanSave = false;
-                        }
+                        alertBarValidierung.SetErrorAlert("Das GueltigVon Datum muss größer oder gleich " +
+                                                          DateMinRange.ToGermanDateString() + " sein.");
+                        IsCanSave = false;
+                    }
+                    else if (TableArbeitszeiten.Any(y =>
+                                 y.GueltigAb == AktArbeitszeitZeile.GueltigAb &&
+                                 y.InternetMandantLohnMitarbeiterArbeitszeitLfdNr !=
+                                 AktArbeitszeitZeile.InternetMandantLohnMitarbeiterArbeitszeitLfdNr))
+                    {
+                        alertBarValidierung.SetErrorAlert(
+                            "Es existiert bereits eine Arbeitszeitänderung mit dem GueltigVon Datum " +
+                            AktArbeitszeitZeile.GueltigAb.ToGermanDateString() + ".");
+                        IsCanSave = false;
                     }
 
                     //Wenn sich die Arbeitszeit geändert hat, dann muss unbedingt ein Bearbeitungshinweis vorhanden sein.
@@ -301,8 +298,8 @@ namespace drateTro.LohnPersonalaktePages
 
                 p.Culture = drateTro.Global.MyGlobal.CloneCultureInfo;
                 // The picker receives a cloned culture, so setting its pattern to month and year
-                // does not affect other controls. Because it is a clone, there is no fixed day:
-                // GueltigAb takes whatever day the picker returns.
+                // does not affect other controls. GueltigAb is set to the first of the picked
+                // month.
                 p.Culture.DateTimeFormat.ShortDatePattern = "MMMM yyyy";
             }
         }
@@ -345,7 +342,7 @@ namespace drateTro.LohnPersonalaktePages
             {
                 // Only the first added item is used; clearing the picker adds nothing and leaves
                 // GueltigAb unchanged.
-                AktArbeitszeitZeile.GueltigAb = (DateTime)e.AddedItems[0];
+                AktArbeitszeitZeile.GueltigAb = ((DateTime)e.AddedItems[0]).BeginOfMonth();
             }
         }
     }
