@@ -17,6 +17,7 @@ namespace drateTro.LohnEinstellungenPages
     public partial class DlgFunktionsmatrixTeamMitarbeiterAuswaehlen : MyRadWindowBase
     {
         public DataLohnMitarbeiterlisteEnterprise Auswahl { get; set; }
+        private DataLohnMitarbeiterlisteEnterprise _markierteAuswahl;
         public RadObservableCollection<DataLohnMitarbeiterlisteEnterprise> TableMitarbeiter { get; set; }
         public DlgFunktionsmatrixTeamMitarbeiterAuswaehlen(RadObservableCollection<DataLohnMitarbeiterlisteEnterprise> tableMitarbeiter, DataLohnBridalorFunktionsmatrixTeamClient aktTeam)
         {
@@ -55,25 +56,26 @@ namespace drateTro.LohnEinstellungenPages
 
         private void GridAuswahl_SelectionChanged(object sender, Telerik.Windows.Controls.SelectionChangeEventArgs e)
         {
-            // Auswahl follows the last added row; deselecting does not clear it or disable the
-            // button.
+            // The marked row follows the last added row; deselecting does not clear it or disable
+            // the button.
             foreach (DataLohnMitarbeiterlisteEnterprise aktAdded in e.AddedItems)
             {
-                Auswahl = aktAdded;
+                _markierteAuswahl = aktAdded;
                 BtnAuswaehlen.IsEnabled = true;
             }
         }
 
         private void OnAbbrechenClick(object sender, RoutedEventArgs e)
         {
-            // Reset so the caller receives null even if a row had been selected before cancelling.
+            // The caller receives null even if a row was marked before cancelling.
             Auswahl = null;
             this.Close();
         }
 
         private void OnAuswaehlenClick(object sender, RoutedEventArgs e)
         {
-            // Closes with Auswahl as last set by the selection.
+            // Closes with the row last marked by the selection.
+            this.Auswahl = _markierteAuswahl;
             this.Close();
         }
     }

@@ -11,10 +11,11 @@ namespace drateTro.LohnEinstellungenPages
    public partial class DlgZugriffsrechteBenutzerMitarbeiterZuordnen : MyRadWindowBase
    {
       /// <summary>
-      /// Stays null unless a row was selected or activated; cancelling resets it to null.
+      /// Stays null unless a row was activated or taken with Auswählen; cancelling resets it to null.
       /// </summary>
       public DataLohnMitarbeiterlisteEnterprise        Auswahl        { get; set; }
       public RadObservableCollection<DataLohnMitarbeiterlisteEnterprise> TableMitarbeiter { get; set; }
+      private DataLohnMitarbeiterlisteEnterprise _markierteAuswahl;
 
       /// <summary>
       /// The grid is given the caller's collection as is, so changes to that collection show up in
@@ -49,7 +50,7 @@ namespace drateTro.LohnEinstellungenPages
          // selection is later cleared.
          foreach (DataLohnMitarbeiterlisteEnterprise item in e.AddedItems)
          {
-            Auswahl                = item;
+            _markierteAuswahl      = item;
             BtnAuswaehlen.IsEnabled = true;
          }
       }
@@ -64,6 +65,7 @@ namespace drateTro.LohnEinstellungenPages
 
       private void OnAuswaehlenClick(object                              sender, RoutedEventArgs e)
       {
+         Auswahl = _markierteAuswahl;
          Close();
       }
 

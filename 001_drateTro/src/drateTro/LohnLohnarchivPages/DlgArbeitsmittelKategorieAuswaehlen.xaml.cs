@@ -18,6 +18,8 @@ namespace drateTro.LohnLohnarchivPages
 
         public DataArbeitsmittelStammKategorie Auswahl { get; set; }
 
+        private DataArbeitsmittelStammKategorie _markierteAuswahl;
+
         #endregion
 
         #region ... Konstruktor ...
@@ -50,8 +52,8 @@ namespace drateTro.LohnLohnarchivPages
             foreach (DataArbeitsmittelStammKategorie item in e.AddedItems)
             {
                 // With single selection at most one item is added, so this is the last selected
-                // row; a deselection leaves the earlier Auswahl and the button enabled.
-                Auswahl = item;
+                // row; a deselection leaves the earlier row and the button enabled.
+                _markierteAuswahl = item;
                 BtnAuswaehlen.IsEnabled = true;
             }
 
@@ -66,6 +68,7 @@ namespace drateTro.LohnLohnarchivPages
 
         private void OnAuswaehlenClick(object sender, RoutedEventArgs e)
         {
+            Auswahl = _markierteAuswahl;
             Close();
         }
 

@@ -47,23 +47,26 @@ namespace drateTro.LohnPersonalaktePages
             // never disabled again in this class.
             foreach (DataComboboxAuswahl<int> addedItem in e.AddedItems)
             {
-                Auswahl = addedItem;
+                _markierteAuswahl = addedItem;
                 BtnAuswaehlen.IsEnabled = true;
             }
         }
 
         private void OnAbbrechenClick(object sender, RoutedEventArgs e)
         {
-            // Clears any selection made in the grid, so cancelling always yields null.
+            // Cancelling always yields null.
             Auswahl = null;
             Close();
         }
 
         private void OnAuswaehlenClick(object sender, RoutedEventArgs e)
         {           
-            // Closes keeping whatever the selection handler stored in Auswahl.
+            // Takes over whatever the selection handler stored and closes.
+            Auswahl = _markierteAuswahl;
             Close();
         }
+
+        private DataComboboxAuswahl<int>? _markierteAuswahl;
 
         public DataComboboxAuswahl<int>? Auswahl { get; set; }
     }
