@@ -21,21 +21,20 @@ namespace drateTro.LohnPersonalaktePages
         }
 
         /// <summary>
-        /// A null result or a missing master-data client still runs through, because every list
-        /// access uses the null-conditional operator.
+        /// A null result or a missing master-data client leaves the boxes filled from the result
+        /// empty.
         /// </summary>
         public void Refresh(LohnResult result)
         {
             var mandantMitarbeiterStammResult = result?.MandantMitarbeiterStammClient;
 
            
-            // Passing a null source list to the collection constructor is not guarded here, unlike
-            // the lists below, which fall back to an empty collection.
-            CbGeschlecht1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeGeschlecht);
-            CbLand1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsnameWohnort);
-            CbLand2.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsname2);
-            CbMitarbeitergruppe.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeMitarbeitergruppe);
-            CbNation1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsangehoerigkeit);
+            // A missing source list gives an empty collection.
+            CbGeschlecht1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeGeschlecht ?? new());
+            CbLand1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsnameWohnort ?? new());
+            CbLand2.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsname2 ?? new());
+            CbMitarbeitergruppe.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeMitarbeitergruppe ?? new());
+            CbNation1.ItemsSource = new RadObservableCollection<DataComboboxAuswahl<int>>(mandantMitarbeiterStammResult?.ListeStaatsangehoerigkeit ?? new());
             // Status, exit reason and deviating employment status come from static tables on DataLohnMandantMitarbeiterStamm,
             // not from the result, so they are the same for every employee.
             CbStatusMitarbeiter.Table.Replace(DataLohnMandantMitarbeiterStamm.TableStatusMitarbeiter);

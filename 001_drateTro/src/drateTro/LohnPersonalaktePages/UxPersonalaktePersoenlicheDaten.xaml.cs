@@ -52,9 +52,9 @@ namespace drateTro.LohnPersonalaktePages
             CbArtKrankenversicherung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(DataComboboxEx.ConvertSpecificEnumListToIntList(DataLohnMandantMitarbeiterStamm.TableArtKrankenversicherung));
             CbZahlungsform.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(DataComboboxEx.ConvertSpecificEnumListToIntList(DataLohnMandantMitarbeiterStamm.TableZahlungsform));
 
-            CbSchulabschluss.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeSchulabschluss);
-            CbBerufsausbildung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeAusbildungsabschluss);
-            CbArbeitnehmerueberlassung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeArbeitnehmerueberlassung);
+            CbSchulabschluss.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeSchulabschluss ?? new());
+            CbBerufsausbildung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeAusbildungsabschluss ?? new());
+            CbArbeitnehmerueberlassung.ItemsSource = new Telerik.Windows.Data.RadObservableCollection<privoRo.Global.DataComboboxAuswahl<int>>(lookupData?.ListeArbeitnehmerueberlassung ?? new());
 
             // Maps each work site to an entry with Bezeichnung = Betriebsstaettename and Wert =
             // LfdNr. A blank entry with Wert 0 is placed first, so with no sites the box holds
