@@ -131,7 +131,7 @@ namespace drateTro.LohnReisekostenModel
                 IsPersonalDashboardVisible = _zugriffsrechte.IsAccess("Hauptmenü#Mitarbeiterportal");
                 IsMitarbeiterAendernVisible = isAccessAlles;
 
-                TableMitarbeiterliste.Replace(_resultMain?.MitarbeiterlisteEnterprise);
+                TableMitarbeiterliste.Replace(_result?.MitarbeiterlisteEnterprise);
 
                 // The result is kept so that later filter refreshes reuse it without another main
                 // call.
