@@ -102,9 +102,8 @@ namespace drateTro.LohnReisekostenModel
         TableReisezielgruppen.Replace(result?.ReisekostenStammReisezielgruppe);
         TableSonderpauschalen.Replace(result?.ReisekostenStammSonderpauschale);
         TableUmsatzsteuerschluessel.Replace(result?.LandUstSteuerschluessel);
-        // Currencies are appended, not replaced, so calling this again with isInitAll adds
-        // duplicates.
-        TableWaehrungen.AddRange(result?.ReisekostenStammWaehrung);
+        // Currencies are replaced like the other master data lists.
+        TableWaehrungen.Replace(result?.ReisekostenStammWaehrung);
         // Payment types come from the trip copied in above, so this must run after CopyFrom.
         TableZahlungsarten.Replace(AktReise.Zahlungsarten);
         if (result?.LohnAutosuggest != null)
