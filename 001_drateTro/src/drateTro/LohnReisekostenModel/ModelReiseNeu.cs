@@ -133,9 +133,9 @@ namespace drateTro.LohnReisekostenModel
                 if (!_mainModel.DictReisetage.ContainsKey(a.Start.Date))
                     continue;
 
-                // The meal allowance flag is not copied back, so the day keeps the value set from
-                // the trip default.
+                // The edited flags and the midnight location are copied back to the day.
                 DataReisekostenClientReiseTag t = _mainModel.DictReisetage[a.Start.Date];
+                t.IsVerpflegungsmehraufwand = a.IsVerpflegungsmehraufwand;
                 t.IsKuerzungAbendessen = a.IsKuerzungAbendessen;
                 t.IsKuerzungFruehstueck = a.IsKuerzungFruehstueck;
                 t.IsKuerzungMittagessen = a.IsKuerzungMittagessen;
