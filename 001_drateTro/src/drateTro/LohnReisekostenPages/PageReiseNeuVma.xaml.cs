@@ -95,6 +95,12 @@ namespace drateTro.LohnReisekostenPages
                         TableTage.AddRange(_result.ReisekostenReiseTage);
                 }
 
+                if (e.Error != null)
+                {
+                    MessageBox.Show(e.Error.Message);
+                    return;
+                }
+
                 if (_command  == privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage)
                 {
                     // After saving, the model is refreshed and the dialog closed only when the
