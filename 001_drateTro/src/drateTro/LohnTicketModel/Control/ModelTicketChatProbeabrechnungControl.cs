@@ -508,7 +508,7 @@ namespace drateTro.LohnTicketModel.Control
                 filtered = filtered.Where(x =>
                     x.Employee.Name.ToLower().Contains(searchText) ||
                     (!string.IsNullOrWhiteSpace(x.Employee.Mitarbeiternummer) && x.Employee.Mitarbeiternummer.ToLower().Contains(searchText)) ||
-                    x.Messages.Any(m => m.Text.ToLower().Contains(searchText)));
+                    x.Messages.Any(m => m.Text != null && m.Text.ToLower().Contains(searchText)));
             }
 
             // Sortierung: HR-Chat (ID=0) nach ganz oben, dann alphabetisch
