@@ -292,6 +292,7 @@ public class DokumentUploadViewModel : BindableBase
             // CanUpload needs at least one file and none still uploading; an empty list gives
             // false.
             CanUpload = Files.Count > 0 && Files.All(f => !f.IsUploading);
+            OnPropertyChanged(nameof(HasFiles));
             OnPropertyChanged(nameof(HasMaxFilesReached));
             OnPropertyChanged(nameof(FileCountInfo));
         };
@@ -547,7 +548,7 @@ public class DokumentUploadViewModel : BindableBase
         // Immer nur die erste Datei
         string filePath = files[0];
 
-        if (File.Exists(filePath))
+        if (File.Exists(filePath) && string.Equals(Path.GetExtension(filePath), ".pdf", StringComparison.OrdinalIgnoreCase))
         {
             FileItem new_file = AddFile(filePath);
             // Dokumentvorschau sofort öffnen
@@ -623,8 +624,7 @@ public class DokumentUploadViewModel : BindableBase
 
     private string GetFileColor(string extension)
     {
-        // Only PDFs can be picked through the browse filter, but dropped files of other types get
-        // colours too.
+        // Only PDFs can be picked or dropped, but other types still map to colours here.
         return extension.ToLower() switch
         {
             ".pdf" => "#DC3545",
