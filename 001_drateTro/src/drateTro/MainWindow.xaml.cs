@@ -148,8 +148,8 @@ namespace drateTro
 			try
 			{
 				SchreibeLog("Vor AutoUpdate. Intranet: " + (MyGlobal.IsIntranet ? "ja" : "nein"));
-				// True means an update was downloaded. The window closes so the updater can
-				// replace the running program.
+				// True means an update was downloaded or the application is shutting down. The
+				// window closes so the updater can replace the running program.
 				if (AutoUpdate())
 				{
 					this.Close();
@@ -346,7 +346,7 @@ namespace drateTro
 		private void SessionDataMitarbeiterLookup_Click(object sender, RoutedEventArgs e)
 		{
 			MyPageFactory._instance.OnMitarbeiterAuswaehlenClick(sender, e);
-			this.SessionDataMitarbeiterLookup.Wert = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr;
+			this.SessionDataMitarbeiterLookup.Wert = MySession.AktMitarbeiter == null ? 0 : MySession.AktMitarbeiter.MandantMitarbeiterLfdNr;
 		}
 
 		/// <summary>
@@ -533,7 +533,7 @@ namespace drateTro
 		/// <summary>
 		/// Prüft, ob ein Update vorliegt, und lädt es gegebenenfalls herunter
 		/// </summary>
-		/// <returns>true, wenn ein Update heruntergeladen wurde</returns>
+		/// <returns>true, wenn ein Update heruntergeladen wurde oder die Anwendung beendet wird</returns>
 		private bool AutoUpdate()
 		{
 			// The update check is skipped under a debugger, so development builds are not
@@ -566,7 +566,7 @@ namespace drateTro
 			if (updateAvailable)
 			{
 				// An error text from the last update attempt is shown before trying again. If the
-				// user declines, the application shuts down and false is returned.
+				// user declines, the application shuts down and true is returned.
 				if (!string.IsNullOrWhiteSpace(lastUpdate?.ErrorText))
 				{
 					DlgUpdateError error = new DlgUpdateError(lastUpdate.ErrorText);
@@ -575,7 +575,7 @@ namespace drateTro
 					if (!error.IsOk)
 					{
 						Application.Current.Shutdown();
-						return isUpdate;
+						return true;
 					}
 				}
 			}
