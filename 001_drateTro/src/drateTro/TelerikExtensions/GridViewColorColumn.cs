@@ -35,7 +35,7 @@ namespace drateTro.TelerikExtensions
 
             Rectangle el = new Rectangle { Fill = Brushes.SkyBlue, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, Margin = new Thickness(10, 0, 10, 0) };
             el.SetBinding(this.BindingTarget, binding);
-            el.SetBinding(WidthProperty, binding3);
+            el.SetBinding(FrameworkElement.WidthProperty, binding3);
             el.Height = 18;
             return el;
         }
