@@ -61,7 +61,7 @@ namespace drateTro.TelerikExtensions
 
         private FrameworkElement CreateReadOnlyElement(GridViewCell cell, Object dataItem)
         {
-            DataLohnMonatsdatenVorerfassungGridDialog.DataVorerfassungZeile dataVorerfassungZeile = dataItem as DataLohnMonatsdatenVorerfassungGridDialog.DataVorerfassungZeile;
+            ModelMonatserfassungBewegungsdatenStandardBase.DataVorerfassungZeile dataVorerfassungZeile = dataItem as ModelMonatserfassungBewegungsdatenStandardBase.DataVorerfassungZeile;
             // SingleOrDefault throws if a row holds two values with the same IdFeld. A missing one
             // yields no cell content.
             DataLohnMonatsdatenVorerfassungWert wert = dataVorerfassungZeile.Spalten.SingleOrDefault(a => a.IdFeld == Feld.IdFeld);
@@ -121,8 +121,7 @@ namespace drateTro.TelerikExtensions
         }
         private FrameworkElement CreateTextBoxCellElement(GridViewCell cell, object dataItem)
         {
-            // This row type differs from the one used in CreateReadOnlyElement. If dataItem is not
-            // this type, the next line throws.
+            // If dataItem is not this row type, the next line throws.
             ModelMonatserfassungBewegungsdatenStandardBase.DataVorerfassungZeile dataVorerfassungZeile = dataItem as ModelMonatserfassungBewegungsdatenStandardBase.DataVorerfassungZeile;
             DataLohnMonatsdatenVorerfassungWert wert = dataVorerfassungZeile.Spalten.SingleOrDefault(a => a.IdFeld == Feld.IdFeld);
             if (wert != null)
