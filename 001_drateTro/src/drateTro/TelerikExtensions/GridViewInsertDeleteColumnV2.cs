@@ -64,7 +64,7 @@ namespace drateTro.TelerikExtensions
             RadButton b = c?.GetValue(GridViewColumn.HeaderProperty) as RadButton;
             if (b != null)
             {
-                b.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Hidden;
+                b.IsEnabled = (bool)e.NewValue;
             }
         }
 
@@ -103,8 +103,7 @@ namespace drateTro.TelerikExtensions
 
         void OnClickNew(object sender, RoutedEventArgs e)
         {
-            // Clicks are ignored while IsNewEnabled is false, even though the button can still be
-            // clicked.
+            // Clicks are ignored while IsNewEnabled is false.
             if (!this.IsNewEnabled) {
                 return;
             }
