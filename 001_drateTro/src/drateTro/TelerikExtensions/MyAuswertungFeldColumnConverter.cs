@@ -153,7 +153,7 @@ namespace drateTro.TelerikExtensions
                     return GetFormatString(category.LohnAuswertungAusfuehrenFeld, valueAnzahl, targetType, parameter, culture);
                 
                 if (feldMitarbeiter.DictSumme.Count > 0 && feldMitarbeiter.DictSumme.TryGetValue(category.LohnAuswertungAusfuehrenFeld.PropertyName, out var valueSumme))
-                    return GetFormatString(category.LohnAuswertungAusfuehrenFeld, value, targetType, parameter, culture);
+                    return GetFormatString(category.LohnAuswertungAusfuehrenFeld, valueSumme, targetType, parameter, culture);
 
                 // Fields without row aggregation stay blank on every row except the total row
                 // (Summe). On the total row the bound value is formatted.
