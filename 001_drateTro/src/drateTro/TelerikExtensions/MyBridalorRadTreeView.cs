@@ -160,7 +160,7 @@ namespace drateTro.TelerikExtensions
         {
             if (e.Key == Key.Down || e.Key == Key.Up)
             {
-                if (IsFilterActive())
+                if (IsFilterActive() && _view is null)
                 {
                     e.Handled = true;
                     NavigateFilteredItems(downward: e.Key == Key.Down);
@@ -359,7 +359,7 @@ namespace drateTro.TelerikExtensions
                 return;
 
             _lastSelectedFullPath = EnablePersistencePath
-                ? (SelectedItem as RadTreeViewItem)?.FullPath
+                ? (SelectedItem as RadTreeViewItem ?? ContainerFromItemRecursive(SelectedItem))?.FullPath
                 : null;
         }
 
@@ -470,7 +470,10 @@ namespace drateTro.TelerikExtensions
                 ApplyDiff(Items, desiredRoots);
 
                 foreach (var root in _snapshotRoots!.Where(s => result.VisibleItems.Contains(s.Item)))
+                {
+                    root.Item.IsExpanded = true;
                     ApplyChildDiff(root, result.VisibleItems);
+                }
             }
             finally
             {
