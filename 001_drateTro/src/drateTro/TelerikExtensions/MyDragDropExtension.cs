@@ -37,9 +37,11 @@ namespace drateTro.TelerikExtensions
                     MemoryStream ms = dataObject.GetData("FileGroupDescriptor") as MemoryStream;
                     ms.Seek(0, SeekOrigin.Begin);
                     byte[] content = ms.ToArray();
-                    // The name is decoded from byte 76 onward with the system ANSI code page. All
-                    // nul characters are removed.
-                    return Encoding.Default.GetString(content, 76, content.Length - 76).Trim().Replace("\0", "");
+                    // The name is decoded from byte 76 up to its first nul with Encoding.Default.
+                    int end = Array.IndexOf(content, (byte)0, 76);
+                    if (end < 0)
+                        end = content.Length;
+                    return Encoding.Default.GetString(content, 76, end - 76).Trim();
                 }
             }
             return "";
