@@ -73,9 +73,9 @@ namespace drateTro.TelerikExtensions
 
         private void MyLBDokumenttypLookup_TextChanged(object? sender, AutoSuggestBox.TextChangedEventArgs e)
         {
-            // Only text set from code rebuilds the suggestions here. User typing is not refiltered
+            // Only user typing rebuilds the suggestions here. Text set from code is not refiltered
             // in this handler.
-            if (e.Reason == AutoSuggestBox.TextChangeReason.ProgrammaticChange)
+            if (e.Reason == AutoSuggestBox.TextChangeReason.UserInput)
                 ItemsSource = GetResultsByText(Text);
 
             // Clearing the text also clears the selection. That runs the change callback, which
@@ -116,8 +116,8 @@ namespace drateTro.TelerikExtensions
 
 			if (e.NewValue is DataLohnBridalorDokumenttyp selectedDok)
 			{
-				// Setting Text from code raises TextChanged with ProgrammaticChange, which narrows
-				// ItemsSource to entries matching this label.
+				// Setting Text from code raises TextChanged with ProgrammaticChange, which leaves
+				// ItemsSource as it is.
 				instance.Text = selectedDok.BezeichnungGlobal;
 				return;
 			}
@@ -167,7 +167,7 @@ namespace drateTro.TelerikExtensions
 
 	/// <summary>
 	/// Type-ahead box for absence entries, labelled by BezeichnungFehlzeit. The dependency property
-	/// is registered as "SelectedKind" but exposed through SelectedFehlzeitPersonalakte, and its
+	/// is held in SelectedKindProperty and exposed through SelectedFehlzeitPersonalakte, and its
 	/// list property is named Kinder.
 	/// </summary>
 	public class MyLBFehlzeitenPersonalakteLookup : RadAutoSuggestBox
@@ -176,7 +176,7 @@ namespace drateTro.TelerikExtensions
 		private DelegateCommand? _customQueryButtonCommand;
 
 		public static readonly DependencyProperty SelectedKindProperty =
-		   DependencyProperty.Register("SelectedKind", typeof(DataFehlzeitenPersonalakte), typeof(MyLBFehlzeitenPersonalakteLookup),
+		   DependencyProperty.Register(nameof(SelectedFehlzeitPersonalakte), typeof(DataFehlzeitenPersonalakte), typeof(MyLBFehlzeitenPersonalakteLookup),
 			   new PropertyMetadata(null, OnSelectedKindChanged));
 
 		public static readonly DependencyProperty KinderProperty = DependencyProperty.Register(nameof(Kinder), typeof(IEnumerable<DataFehlzeitenPersonalakte>), typeof(MyLBFehlzeitenPersonalakteLookup), new PropertyMetadata(null, OnItemsSourcePropertyChanged));
@@ -216,7 +216,7 @@ namespace drateTro.TelerikExtensions
 
         private void MyLBFehlzeitenPersonalakteLookup_TextChanged(object? sender, AutoSuggestBox.TextChangedEventArgs e)
         {
-            if (e.Reason == AutoSuggestBox.TextChangeReason.ProgrammaticChange)
+            if (e.Reason == AutoSuggestBox.TextChangeReason.UserInput)
                 ItemsSource = GetResultsByText(Text);
 
             if (string.IsNullOrEmpty(Text))
