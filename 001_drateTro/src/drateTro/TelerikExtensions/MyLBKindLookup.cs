@@ -68,9 +68,8 @@ namespace drateTro.TelerikExtensions
 
         private void MyLBKindLookup_TextChanged(object? sender, AutoSuggestBox.TextChangedEventArgs e)
         {
-            // User typing is left to the control, and only programmatic text changes rebuild the
-            // suggestion list.
-            if (e.Reason == AutoSuggestBox.TextChangeReason.ProgrammaticChange)
+            // User typing and programmatic text changes rebuild the suggestion list.
+            if (e.Reason == AutoSuggestBox.TextChangeReason.UserInput || e.Reason == AutoSuggestBox.TextChangeReason.ProgrammaticChange)
                 ItemsSource = GetResultsByText(Text);
 
             // Empty text means no child is selected.
