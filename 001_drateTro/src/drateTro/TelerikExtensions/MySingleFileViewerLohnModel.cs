@@ -61,6 +61,7 @@ namespace drateTro.TelerikExtensions
             // The selection is stored before the IsLoaded check, so it is kept even while the
             // viewer cannot show it yet.
             DmsDocumentBase = dmsDocumentLohn;
+            AktPicturePdf.CloseDocument();
 
             if (!MyPdfViewer.IsLoaded)
             {
@@ -114,7 +115,6 @@ namespace drateTro.TelerikExtensions
             // A non-PDF document is shown through a converted copy but is not held in
             // AktPicturePdf, and IsPdfLoaded stays false, so nothing here is written back as an
             // edit.
-            AktPicturePdf.CloseDocument();
             Parent.IsPdfLoaded = false;
             Parent?.CheckButtons();
         }
@@ -130,6 +130,10 @@ namespace drateTro.TelerikExtensions
                 return;
             }
             byte[] bytes = MyDocumentCache.GetDocument(DmsDocumentBase);
+            if (bytes == null)
+            {
+                return;
+            }
             string ext = DataAblageFile.ConvertFileExtension(DmsDocumentBase.Dateiformat);
             // The temp file gets the document's own extension so the target application recognises
             // the format. The file is left on disk for whoever pastes it.
@@ -277,10 +281,8 @@ namespace drateTro.TelerikExtensions
             catch (Exception ex)
             {
                 DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
+                throw;
             }
-            // On failure the error is shown and the new content is returned alone. The caller then
-            // saves it as a replacement, not as a merge.
-            return content2;
         }
 
         private (string dateiname, byte[] content) ConvertDocument(string dateiname, byte[] content)
@@ -327,7 +329,10 @@ namespace drateTro.TelerikExtensions
             }
             using (MemoryStream memoryStream = new MemoryStream())
             {
-                AktPicturePdf.SaveToStream(memoryStream, true, true);
+                if (AktPicturePdf.SaveToStream(memoryStream, true, true) != GdPictureStatus.OK)
+                {
+                    return;
+                }
                 memoryStream.Seek(0, SeekOrigin.Begin);
                 // No file name is passed, so SaveFile builds one from the document type table or
                 // leaves the format as unknown.
