@@ -458,8 +458,8 @@ namespace drateTro.UserControls.AbsenseCalendar
         }
 
         /// <summary>
-        /// For absence cells the position is taken from the absence start, not the column, so a
-        /// block clipped at the window start gets a negative offset. The 8 pixels inset the block
+        /// For absence cells the position is taken from the absence start, not the column; a
+        /// block clipped at the window start begins at the first column. The 8 pixels inset the block
         /// inside its cell.
         /// </summary>
         public double LeftPosition
@@ -470,7 +470,7 @@ namespace drateTro.UserControls.AbsenseCalendar
 
                 if (HasAbsence && Absence != null)
                 {
-                    int absenceStartOffsetFromCalendarStart = (Absence.StartDate - CalendarStartDate).Days;
+                    int absenceStartOffsetFromCalendarStart = Math.Max(0, (Absence.StartDate - CalendarStartDate).Days);
                     return (absenceStartOffsetFromCalendarStart) * basePixelPerCell + 8.0;
                 }
 
