@@ -8,8 +8,8 @@ public partial class AlertGlobal : UserControl
 {
 
     /// <summary>
-    /// The XAML binds directly to these properties because the constructor sets DataContext to the
-    /// control itself.
+    /// The XAML binds directly to these properties because the constructor sets the DataContext of the
+    /// control's content to the control itself.
     /// </summary>
     public static readonly DependencyProperty AlertTextProperty =
         DependencyProperty.Register("AlertText", typeof(string), typeof(AlertGlobal), new PropertyMetadata(string.Empty));
@@ -29,9 +29,12 @@ public partial class AlertGlobal : UserControl
     public AlertGlobal( )
     {
         InitializeComponent();
-        // This replaces any inherited DataContext, so bindings set by a host on this control's own
-        // properties resolve against the control, not the host's view model.
-        DataContext = this;
+        // Only the content gets this DataContext, so bindings set by a host on this control's own
+        // properties still resolve against the host's view model.
+        if (Content is FrameworkElement root)
+        {
+            root.DataContext = this;
+        }
     }
 
     /// <summary>
