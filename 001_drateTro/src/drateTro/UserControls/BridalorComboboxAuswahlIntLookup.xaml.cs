@@ -94,8 +94,8 @@ namespace drateTro.UserControls
 
 					// Needs an exact, case-sensitive match on Bezeichnung. If no entry has the
 					// chosen text, Wert keeps its old value.
-					if (ItemsSource.Any(a => a.Bezeichnung.Equals(radSuggestBox.Text)))
-						this.Wert = (int)ItemsSource.FirstOrDefault(a => a.Bezeichnung.Equals(radSuggestBox.Text)).Wert;
+					if (ItemsSource != null && ItemsSource.Any(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)))
+						this.Wert = (int)ItemsSource.FirstOrDefault(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)).Wert;
 					break;
 			}
 		}
