@@ -63,6 +63,9 @@ namespace drateTro.UserControls
 				return;
 			}
 
+			if (control.ItemsSource == null)
+				return;
+
 			control.SelItem = control.ItemsSource?.FirstOrDefault(a => a.Wert.Equals(control.Wert));
 		}
 
