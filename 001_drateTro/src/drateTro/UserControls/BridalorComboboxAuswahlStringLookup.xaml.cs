@@ -87,8 +87,8 @@ namespace drateTro.UserControls
                 // first entry's Wert wins.
                 case TextChangeReason.SuggestionChosen:
                     // Setze Wert wenn Text dem einem Item der Combobox entspricht
-                    if (this.ItemsSource.Any(a => a.Bezeichnung.Equals(this.radSuggestBox.Text)))
-                        this.Wert = this.ItemsSource.FirstOrDefault(a => a.Bezeichnung.Equals(this.radSuggestBox.Text)).Wert;
+                    if (this.ItemsSource != null && this.ItemsSource.Any(a => string.Equals(a.Bezeichnung, this.radSuggestBox.Text)))
+                        this.Wert = this.ItemsSource.FirstOrDefault(a => string.Equals(a.Bezeichnung, this.radSuggestBox.Text)).Wert;
                     break;
             }
         }
