@@ -212,7 +212,7 @@ namespace drateTro.UserControls
 
         #region DependencyProperties
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
-            "ItemsSource", typeof(Telerik.Windows.Data.RadObservableCollection<privoRo.Lohn.DataLohnFehlzeiten>), typeof(BridalorLohnFehlzeitenAuswahl));
+            "ItemsSource", typeof(Telerik.Windows.Data.RadObservableCollection<privoRo.Lohn.DataLohnFehlzeiten>), typeof(BridalorLohnFehlzeitenAuswahl), new PropertyMetadata(null, OnWertChanged));
 
         public static readonly DependencyProperty WertProperty = DependencyProperty.Register(
             "Wert", typeof(int), typeof(BridalorLohnFehlzeitenAuswahl), new PropertyMetadata(-1, OnWertChanged));
