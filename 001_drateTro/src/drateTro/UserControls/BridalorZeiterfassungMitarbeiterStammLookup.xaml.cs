@@ -88,14 +88,14 @@ namespace drateTro.UserControls
                                     StringComparison.CurrentCultureIgnoreCase) > -1);
                     break;
                 }
-                // Here ItemsSource and each number are used without null checks, and the
-                // comparison is exact and case-sensitive.
+                // Here ItemsSource is used without a null check, entries with a null number are
+                // skipped, and the comparison is exact and case-sensitive.
                 case TextChangeReason.SuggestionChosen:
                     if (ItemsSource.Any(mitarbeiter =>
-                            mitarbeiter.PersonalnummerZeiterfassung.Equals(radSuggestBox.Text)))
+                            mitarbeiter.PersonalnummerZeiterfassung?.Equals(radSuggestBox.Text) == true))
                     {
                         Wert = ItemsSource.FirstOrDefault(mitarbeiter =>
-                            mitarbeiter.PersonalnummerZeiterfassung.Equals(radSuggestBox.Text)).PersonalnummerZeiterfassung;
+                            mitarbeiter.PersonalnummerZeiterfassung?.Equals(radSuggestBox.Text) == true).PersonalnummerZeiterfassung;
                     }
 
                     break;
