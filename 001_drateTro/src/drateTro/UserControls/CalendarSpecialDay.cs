@@ -9,7 +9,7 @@ namespace drateTro.UserControls
     /// Day-cell content carrying up to three marker colours and their visibility, each raising
     /// PropertyChanged when set.
     /// </summary>
-    public sealed class CalendarSpecialDay : CalendarButtonContent
+    public sealed class CalendarSpecialDay : CalendarButtonContent, INotifyPropertyChanged
     {
         private bool _farbePunkt1Visble;
         private bool _farbePunkt2Visible;
@@ -60,7 +60,7 @@ namespace drateTro.UserControls
         }
         
         /// <summary>
-        /// This event is declared here, so only bindings listening on this event are told about the
+        /// This event implements INotifyPropertyChanged, so bindings are told about the
         /// six marker properties.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
