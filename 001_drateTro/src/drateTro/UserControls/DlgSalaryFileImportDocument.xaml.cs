@@ -142,6 +142,7 @@ namespace drateTro.UserControls
             this.Dateiname = this.AktDatei.Dateiname;
             this.Bezeichnung = this.AktDatei.Bezeichnung;
             this.DatumDokument = this.AktDatei.DocumentDate;
+            this._dateiformat = this.AktDatei.Dateiformat;
         }
 
         public int StichwortWert
