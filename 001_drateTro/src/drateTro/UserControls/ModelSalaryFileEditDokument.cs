@@ -126,8 +126,15 @@ namespace drateTro.UserControls
             get => _isReadOnly;
             // The derived flags below read _isReadOnly directly, so each one must be raised here
             // or bound controls keep stale values.
-            set => SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite),
-                nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben));
+            set
+            {
+                if (SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite),
+                    nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben), nameof(KategorieVisibility)))
+                {
+                    OnPropertyChanged(nameof(WriteVisibility));
+                    OnPropertyChanged(nameof(ReadOnlyVisibility));
+                }
+            }
         }
 
         public bool IsReadOnlyFixed => _isReadOnly;
@@ -137,8 +144,8 @@ namespace drateTro.UserControls
         public bool IsReadWriteFixed => !_isReadOnly;
 
         /// <summary>
-        /// Only this flag also honours _isFestgeschrieben; since that field has no setter with
-        /// notification, this flag is only refreshed when IsReadOnly changes.
+        /// Only this flag also honours _isFestgeschrieben; it is raised when IsReadOnly changes and
+        /// when SelectDocument sets that field.
         /// </summary>
         public bool IsReadWriteFestgeschrieben => !_isReadOnly && !_isFestgeschrieben;
 
@@ -217,6 +224,7 @@ namespace drateTro.UserControls
             // granted.
             IsReadOnly = dmsDocumentLohn.Zugriff != MyGlobalEnums.eZugriff.Write || dmsDocumentLohn.FkLohnPersonalakteStichwortPostartLfdNr < 1;
             _isFestgeschrieben = dmsDocumentLohn.IsFestgeschrieben;
+            OnPropertyChanged(nameof(IsReadWriteFestgeschrieben));
             // Read-only documents without a keyword show their coloured texts instead of category
             // and remark, and the save button turns into a back button.
             if (IsReadOnly && LohnPersonalakteStichwortPostartLfdNr < 1)
