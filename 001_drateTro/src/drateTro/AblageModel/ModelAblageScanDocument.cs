@@ -94,9 +94,13 @@ namespace drateTro.AblageModel
                 while (Scanner.IsNextPage(giScanner));
 
                 Scanner.CloseScanner(giScanner);
-                // The viewer is closed before the PDF is shown again so it picks up the new pages.
+                // The viewer reloads the PDF to show the new pages, then shows the current page.
                 Parent.MyViewer.CloseDocument();
                 Parent.MyViewer.DisplayFromGdPicturePDF(AktPicturePdf);
+                if (AktSeite > 0)
+                {
+                    Parent.MyViewer.DisplayPage(AktSeite);
+                }
             }
 
             // Saving needs a title and at least one page, so the button state is checked after

@@ -94,10 +94,14 @@ namespace drateTro.UserControls
 
                 Scanner.CloseScanner(gdPictureImaging);
 
-                // The viewer is closed and reopened on the PDF so it shows the newly appended
-                // pages.
+                // The viewer reloads the PDF to show the newly appended pages, then shows the
+                // current page.
                 Parent.MyViewer.CloseDocument();
                 Parent.MyViewer.DisplayFromGdPicturePDF(AktPicturePdf);
+                if (AktSeite > 0)
+                {
+                    Parent.MyViewer.DisplayPage(AktSeite);
+                }
             }
 
             CheckButtons();
