@@ -85,9 +85,9 @@ namespace drateTro.UserControls
                     var collection = ItemsSource;
                     // Choosing a suggestion maps its text back to Wert by exact, case-sensitive
                     // equality; with duplicate texts the first match wins.
-                    if (collection.Any(a => a.Bezeichnung.Equals(radSuggestBox.Text)))
+                    if (collection != null && collection.Any(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)))
                     {
-                        Wert = collection.FirstOrDefault(a => a.Bezeichnung.Equals(radSuggestBox.Text)).Wert;
+                        Wert = collection.FirstOrDefault(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)).Wert;
                     }    
                     break;
                 default:
@@ -182,7 +182,7 @@ namespace drateTro.UserControls
             // The dialog lists every item regardless of the typed filter and searches by
             // Bezeichnung only.
             var wnd = new DlgRealGenericAuswahl<DataComboboxAuswahl<int>>(MyGlobal.GetTranslation("GlobalHeader-DatensatzAuswaehlen"),
-                                                                                ItemsSource.ToList(), col, [nameof(DataComboboxAuswahl<int>.Bezeichnung)], 900,800);
+                                                                                ItemsSource?.ToList() ?? new List<DataComboboxAuswahl<int>>(), col, [nameof(DataComboboxAuswahl<int>.Bezeichnung)], 900,800);
             wnd.ShowDialog();
 
             // A null SelectedItem means the dialog was closed without a choice, and the current
