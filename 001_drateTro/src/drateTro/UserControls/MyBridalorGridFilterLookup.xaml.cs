@@ -147,7 +147,8 @@ namespace drateTro.UserControls
 			{
 				control.CloneOriginalList();
 			    control.MyFilteredItems.Clear();
-			    control.MyFilteredItems.AddRange(control.Items);
+			    if (control.Items != null)
+			        control.MyFilteredItems.AddRange(control.Items);
 				control.UpdateCaption();
 			}
 				
