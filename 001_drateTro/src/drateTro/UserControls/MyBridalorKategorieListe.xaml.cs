@@ -160,7 +160,7 @@ namespace drateTro.UserControls
 
         /// <summary>
         /// Case-insensitive substring match on BezeichnungGlobal; entries with a null name never
-        /// match. Empty text with a null Items shows an empty list.
+        /// match. A null Items shows an empty list.
         /// </summary>
         void UpdateFilteredItems(string f)
         {
@@ -170,7 +170,7 @@ namespace drateTro.UserControls
                 MyFilteredItems?.AddRange(Items ?? new RadObservableCollection<DataLohnBridalorDokumenttyp>());
                 return;
             }
-			MyFilteredItems?.AddRange(Items.Where(a=> a.BezeichnungGlobal != null && a.BezeichnungGlobal.ToLower().Contains(f.ToLower())).ToList());
+			MyFilteredItems?.AddRange((Items ?? new RadObservableCollection<DataLohnBridalorDokumenttyp>()).Where(a=> a.BezeichnungGlobal != null && a.BezeichnungGlobal.ToLower().Contains(f.ToLower())).ToList());
         }
 
         private void radListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
