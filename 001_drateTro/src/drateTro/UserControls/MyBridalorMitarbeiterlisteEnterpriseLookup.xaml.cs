@@ -105,14 +105,12 @@ namespace drateTro.UserControls
         // When Text is set in code, an exact, case-sensitive Kurzname2 match sets Wert from that
         // entry and announces it. Duplicate short names resolve to the first entry.
         case AutoSuggestBox.TextChangeReason.ProgrammaticChange:
-          if (ItemsSource.Any(a => a.Kurzname2.Equals(radSuggestBox.Text)))
+          if (ItemsSource?.Any(a => a.Kurzname2 == radSuggestBox.Text) == true)
           {
-            var item = ItemsSource.FirstOrDefault(a => a.Kurzname2.Equals(radSuggestBox.Text));
+            var item = ItemsSource.FirstOrDefault(a => a.Kurzname2 == radSuggestBox.Text);
             Wert = item.InternetMandantLohnMitarbeiterLfdNr;
-            // This raises MyBridalorSessionDataMandantLookup.ItemChoosenEvent, not
-            // MitarbeiterChoosenEvent, so handlers attached through MitarbeiterChoosen only hear
-            // the QuerySubmitted path.
-            this.RaiseEvent(new MitarbeiterChoosenEventArgs(MyBridalorSessionDataMandantLookup.ItemChoosenEvent, item));
+            // Raises MitarbeiterChoosen, as a picked suggestion does.
+            this.RaiseEvent(new MitarbeiterChoosenEventArgs(MitarbeiterChoosenEvent, item));
           }
           break;
       }
