@@ -91,15 +91,15 @@ namespace drateTro.UserControls
                     // case-sensitively. That makes the text written by OnWertChanged and
                     // OnItemsSourcePropertyChanged raise ItemChoosen too. Among duplicate names
                     // the first one wins.
-                    if (ItemsSource != null && ItemsSource.Any(a => a.BezeichnungBetriebInklMandantNr.Equals(radSuggestBox.Text)))
+                    if (ItemsSource != null && ItemsSource.Any(a => a.BezeichnungBetriebInklMandantNr?.Equals(radSuggestBox.Text) == true))
                     {
-                        var mandant = ItemsSource.FirstOrDefault(a => a.BezeichnungBetriebInklMandantNr.Equals(radSuggestBox.Text));
+                        var mandant = ItemsSource.FirstOrDefault(a => a.BezeichnungBetriebInklMandantNr?.Equals(radSuggestBox.Text) == true);
 
                         if (mandant != null)
                         {
                             // If Wert already holds this number, WPF skips OnWertChanged, so this
                             // does not loop back into setting the text.
-                            Wert = ItemsSource.FirstOrDefault(a => a.BezeichnungBetriebInklMandantNr.Equals(radSuggestBox.Text)).MandantLfdNr;
+                            Wert = ItemsSource.FirstOrDefault(a => a.BezeichnungBetriebInklMandantNr?.Equals(radSuggestBox.Text) == true).MandantLfdNr;
                             RaiseEvent(new ItemChoosenEventArgs(ItemChoosenEvent, mandant));
                         }
                     }
