@@ -314,6 +314,7 @@ namespace drateTro.UserControls
                                     if (tag.IsFehlzeitVormittagBeantragt)
                                     {
                                         // A requested absence is drawn at half opacity.
+                                        brush = brush.Clone();
                                         brush.Opacity = 0.5;
                                     }
                                     System.Windows.Controls.Border borderVormittags = new System.Windows.Controls.Border();
@@ -331,6 +332,7 @@ namespace drateTro.UserControls
                                     System.Windows.Media.Brush brush = (System.Windows.Media.Brush)bc.ConvertFromString(tag.FarbeNachmittags);
                                     if (tag.IsFehlzeitNachmittagBeantragt)
                                     {
+                                        brush = brush.Clone();
                                         brush.Opacity = 0.5;
                                     }
                                     System.Windows.Controls.Border borderNachmittags = new System.Windows.Controls.Border();
