@@ -118,13 +118,12 @@ namespace drateTro.UserControls
             MyFeldStatusControl ctl = o as MyFeldStatusControl;
             if (ctl == null) return;
 
-            // The old value is taken only while no original status has been captured yet. The
-            // constructor's first set moves the value from the default to Unbekannt, so the
-            // original ends up being the first status that the binding supplies.
+            // The new value is taken only while no original status has been captured yet, so the
+            // original is the first status other than Unbekannt that the control holds.
             if (ctl._feldStatusOriginal == MyGlobalEnums.eFeldStatus.Unbekannt
-                && e.OldValue is MyGlobalEnums.eFeldStatus)
+                && e.NewValue is MyGlobalEnums.eFeldStatus)
             {
-                ctl._feldStatusOriginal = (MyGlobalEnums.eFeldStatus)e.OldValue;
+                ctl._feldStatusOriginal = (MyGlobalEnums.eFeldStatus)e.NewValue;
             }
 
             string imageName = "";
