@@ -168,6 +168,7 @@ public class MyPDFHelper
                                 if (list.Count > 0)
                                     lastGuid = list.First();
                             }
+                            imaging.ReleaseGdPictureImage(pageImageId);
                         }
 
                         page = pdfFile.ExtractPage(i);
