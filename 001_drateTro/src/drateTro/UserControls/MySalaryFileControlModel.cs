@@ -215,7 +215,7 @@ namespace drateTro.UserControls
 
 				if (dlgFile.IsSpeichern)
 				{
-					UploadFile( dlgFile.Bezeichnung,
+					UploadFile( openDlg.FileName,
 									  dlgFile.ImageContent,
 									  dlgFile.StichwortWert,
 									  dlgFile.DatumDokument,
@@ -294,7 +294,7 @@ namespace drateTro.UserControls
 
 				if (dlgFile.IsSpeichern)
 				{
-					UploadFile( dlgFile.Bezeichnung,
+					UploadFile( dateiname,
 											 dlgFile.ImageContent,
 											 dlgFile.StichwortWert,
 											 dlgFile.DatumDokument,
