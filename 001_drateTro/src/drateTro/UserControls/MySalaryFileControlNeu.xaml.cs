@@ -123,12 +123,21 @@ namespace drateTro.UserControls
             "IsMonatFestgeschrieben",
             typeof(bool),
             typeof(MySalaryFileControlNeu),
-            new PropertyMetadata());
+            new PropertyMetadata(OnIsMonatFestgeschriebenChanged));
+
+        private static void OnIsMonatFestgeschriebenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (d is MySalaryFileControlNeu control && control._model != null)
+            {
+                control._model.IsMonatFestgeschrieben = (bool)e.NewValue;
+            }
+        }
 
         /// <summary>
-        /// The setter forwards to the model only when the property is set through this wrapper; a
-        /// binding that calls SetValue directly does not reach the model. The same holds for the
-        /// other dependency properties below.
+        /// For this property a change callback also forwards values set by a binding to the model.
+        /// For the other dependency properties below, the setter forwards to the model only when
+        /// the property is set through the wrapper; a binding that calls SetValue directly does
+        /// not reach the model.
         /// </summary>
         public bool IsMonatFestgeschrieben
         {
