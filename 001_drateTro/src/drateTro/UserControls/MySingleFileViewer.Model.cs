@@ -78,6 +78,7 @@ public class MySingleFileViewerModel
         }
 
         GdViewer1.CloseDocument();
+        AktDoc = null;
         if (ms != null && ms.Length > 0)
         {
             ms.Seek(0, SeekOrigin.Begin);
