@@ -92,8 +92,8 @@ public class MySingleFileViewerAUBetaPreviewModel
 			for (int i = 0; i < pageCount; i++)
 			{
 				// Each thumbnail is rendered at 75 by 100 pixels on a light grey background; page
-				// indexes passed here start at 0, while Title and Page start at 1.
-				int gdPictureImageID 		= GdViewer1.GetPageThumbnail(75 , 100, i, System.Windows.Media.Color.FromArgb(255, 180, 180, 180));
+				// numbers passed here start at 1, like Title and Page.
+				int gdPictureImageID 		= GdViewer1.GetPageThumbnail(75 , 100, i + 1, System.Windows.Media.Color.FromArgb(255, 180, 180, 180));
 
 				// A failed thumbnail render skips only that page, so Thumbnails can hold fewer
 				// entries than PageCount, and Page rather than the list position identifies the
@@ -148,6 +148,8 @@ public class MySingleFileViewerAUBetaPreviewModel
 		// Dokument aus der Cache-Datei laden
 		//---------------------------------------------
 		byte[] dokument					= MyDocumentCache.GetDocument(DmsDocumentBase);
+		if (dokument == null)
+			return;
 
 		string extension 				= DataAblageFile.ConvertFileExtension(DmsDocumentBase.Dateiformat);
 		// GetTempFileName creates an empty .tmp file; replacing ".tmp" gives a second path with
@@ -228,8 +230,8 @@ public class MySingleFileViewerAUBetaPreviewModel
 			return content2;
 
 		// The format of the new content comes only from the extension of dateiname, not from the
-		// bytes; a wrong extension makes ConvertToPDF fail and the catch returns content2
-		// unchanged.
+		// bytes; a wrong extension makes ConvertToPDF fail, and the catch shows the error and
+		// rethrows it.
 		MyGlobalEnums.eDateiformat currentFormat		= DataAblageFile.ConvertFileExtension(Path.GetExtension(dateiname));
 
 		// Wenn bereits vorhander Dokument oder hinzuzufügendes Dokument nicht Bildformat oder PDF-Format ist
@@ -319,10 +321,8 @@ public class MySingleFileViewerAUBetaPreviewModel
 		catch (Exception ex)
 		{
 			DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
+			throw;
 		}
-		// Reached on any exception, so the caller silently saves only the new content instead of
-		// the merged one after the error dialog.
-		return content2;
 	}
 
 	private BitmapImage byteArrayToImage(byte[] byteArrayIn)
