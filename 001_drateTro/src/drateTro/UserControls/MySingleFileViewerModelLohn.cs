@@ -81,6 +81,7 @@ public class MySingleFileViewerModelLohn
         var doc = MyDocumentCache.GetDocument(DmsDocumentBase);
         if (doc == null)
         {
+            AktPicturePdf.CloseDocument();
             return;
         }
         if (dmsDocumentLohn.Dateiformat == eDateiformat.Pdf)
@@ -130,6 +131,10 @@ public class MySingleFileViewerModelLohn
         }
 
         var doc = MyDocumentCache.GetDocument(DmsDocumentBase);
+        if (doc == null)
+        {
+            return;
+        }
         var ext = DataAblageFile.ConvertFileExtension(DmsDocumentBase.Dateiformat);
 
         // GetTempFileName creates an empty ".tmp" file; the renamed path is a different file, so
@@ -203,8 +208,8 @@ public class MySingleFileViewerModelLohn
 
     /// <summary>
     /// Appends content2 after the current document and returns a single PDF, renaming dateiname to
-    /// ".pdf". If either side is not PDF, JPEG, PNG or TIFF, or merging fails, content2 is returned
-    /// unchanged; for example, merging with "scan.tif" gives "scan.pdf".
+    /// ".pdf". If either side is not PDF, JPEG, PNG or TIFF, content2 is returned unchanged; a failed
+    /// merge is shown and rethrown. For example, merging with "scan.tif" gives "scan.pdf".
     /// </summary>
     public byte[] CombineDocument(byte[] content2, ref string dateiname)
     {
@@ -282,9 +287,8 @@ public class MySingleFileViewerModelLohn
         catch (Exception ex)
         {
             DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
+            throw;
         }
-
-        return content2;
     }
 
     /// <summary>
