@@ -111,6 +111,11 @@ public class MySingleFileViewerTelerikBetaModel
         }
 
         var content = Global.MyDocumentCache.GetDocument(DmsDocumentBase);
+        if (content == null)
+        {
+            return;
+        }
+
         var ext = DataAblageFile.ConvertFileExtension(DmsDocumentBase.Dateiformat);
         var tmpFile = Path.GetTempFileName();
         // GetTempFileName creates an empty ".tmp" file; the copy with the real extension is a
@@ -171,7 +176,8 @@ public class MySingleFileViewerTelerikBetaModel
     /// <summary>
     /// Returns one PDF made of the current document followed by content2, and renames dateiname to
     /// ".pdf" on success. Returns content2 unchanged, with dateiname untouched, when there is no
-    /// current document, either side is not PDF, JPEG, PNG or TIFF, or merging fails.
+    /// current document or either side is not PDF, JPEG, PNG or TIFF. A failed merge is shown and
+    /// rethrown.
     /// </summary>
     public byte[] CombineDocument(byte[] content2, ref string dateiname)
     {
@@ -246,9 +252,8 @@ public class MySingleFileViewerTelerikBetaModel
         catch (Exception ex)
         {
             GlobalPages.DlgException.Fehler(Global.MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
+            throw;
         }
-
-        return content2;
     }
 
     /// <summary>
