@@ -13,7 +13,7 @@ namespace drateTro.UserControls
     {
         public bool IsDurchMitarbeiterModifiziert { get { return (bool)GetValue(IsDurchMitarbeiterModifiziertProperty); } set { SetValue(IsDurchMitarbeiterModifiziertProperty, value); } }
         public bool IsDurchHRModifiziert { get { return (bool)GetValue(IsDurchHRModifiziertProperty); } set { SetValue(IsDurchHRModifiziertProperty, value); } }
-        public object NeuerWert { get { return (string)GetValue(NeuerWertProperty); } set { SetValue(NeuerWertProperty, value); } }
+        public object NeuerWert { get { return GetValue(NeuerWertProperty); } set { SetValue(NeuerWertProperty, value); } }
 
         private ModelAenderungsElement Model { get { return (ModelAenderungsElement)GetValue(ModelProperty); } set { SetValue(ModelProperty, value); } }
 
@@ -50,8 +50,8 @@ namespace drateTro.UserControls
                 ModelAenderungsElement model = txt.DataContext as ModelAenderungsElement;
                 txt.Model = model;
                 object val = e.NewValue;
-                // Null old and requested values count as empty, so null and "" compare equal when
-                // detecting an employee change.
+                // Null old and requested values count as empty, so null and "" compare equal in
+                // both change checks below.
                 string alterWert = (model.AlterWert == null ? string.Empty : model.AlterWert);
                 string angefragterWert = (model.AngefragterWert == null ? string.Empty : model.AngefragterWert);
                 string neuerWert = model.GetDisplayName(val);
@@ -61,7 +61,7 @@ namespace drateTro.UserControls
                 txt.IsDurchMitarbeiterModifiziert = !alterWert.Equals(angefragterWert);
                 // HR change: the displayed new value differs from the request; a null display name
                 // yields false, not a change.
-                txt.IsDurchHRModifiziert = neuerWert?.Equals(model.AngefragterWert) == false;
+                txt.IsDurchHRModifiziert = neuerWert?.Equals(angefragterWert) == false;
                 // Writing the same value back does not raise this callback again, since the
                 // dependency property value is unchanged.
                 txt.NeuerWert = val;
