@@ -32,8 +32,8 @@ namespace drateTro.UserControls
                     else
                     {
                         // Unparsable text, such as letters or a number beyond Int32 range, is
-                        // stripped to its digits only.
-                        Regex regex = new Regex(@"[^0-9]+");
+                        // stripped to its digits and a leading minus sign.
+                        Regex regex = new Regex(@"(?!^-)[^0-9]+");
                         // Setting Text raises TextChanged again; the second pass sees parsable or
                         // unchanged text, which stops the recursion.
                         this.Text = regex.Replace(this.Text, String.Empty);
