@@ -149,7 +149,7 @@ namespace drateTro.UserControls.Wizard
                 if (_canFinish != value)
                 {
                     // Pushes the new value straight to all three finish buttons, because
-                    // UpdateNavigationButtons only runs when the step index changes.
+                    // UpdateNavigationButtons only runs on a step index change or in SetSteps.
                     _canFinish = value;
                     OnPropertyChanged(nameof(CanFinish));
 
@@ -237,10 +237,13 @@ namespace drateTro.UserControls.Wizard
                 })
             );
 
-            // If the wizard was already on index 0, the setter does nothing and navigation buttons
-            // are not refreshed here. LoadCurrentStep still shows the first step and calls its
+            // The setter acts only when the index changes, so navigation buttons, title and
+            // progress are also refreshed here. LoadCurrentStep shows the first step and calls its
             // enter hook.
             CurrentStepIndex = 0;
+            OnPropertyChanged(nameof(CurrentStepTitle));
+            OnPropertyChanged(nameof(StepProgressText));
+            UpdateNavigation();
             LoadCurrentStep();
             // Rebinds the ItemsControls because Steps was replaced with a new collection instance.
             UpdateStepsItemsControls();
