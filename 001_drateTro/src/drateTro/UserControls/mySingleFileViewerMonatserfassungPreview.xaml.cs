@@ -242,7 +242,7 @@ namespace drateTro.UserControls
             ("IsSaveVisible", typeof(bool), typeof(MySingleFileViewerMonatserfassungPreview));
 
         public static readonly DependencyProperty IsPrintVisbileProperty = DependencyProperty.Register
-            ("IsPrintVisible2", typeof(bool), typeof(MySingleFileViewerMonatserfassungPreview));
+            ("IsPrintVisible", typeof(bool), typeof(MySingleFileViewerMonatserfassungPreview));
 
         public static readonly DependencyProperty IsMailVisbileProperty = DependencyProperty.Register
             ("IsMailVisible", typeof(bool), typeof(MySingleFileViewerMonatserfassungPreview));
@@ -358,9 +358,9 @@ namespace drateTro.UserControls
                 int pages = GdViewer1.PageCount;
                 for (int i = 0; i < pages; ++i)
                 {
-                    // The viewer's page index here starts at 0, while Page on the thumbnail starts
-                    // at 1, so page i is stored as i + 1 and matches CurrentPage and DisplayPage.
-                    var img = GdViewer1.GetPageThumbnail(75, 100, i, System.Windows.Media.Color.FromArgb(255, 180, 180, 180));
+                    // The viewer's page numbers start at 1, like Page on the thumbnail, so page i is
+                    // requested and stored as i + 1 and matches CurrentPage and DisplayPage.
+                    var img = GdViewer1.GetPageThumbnail(75, 100, i + 1, System.Windows.Media.Color.FromArgb(255, 180, 180, 180));
                     // The status is read from the viewer right after the call; a failed page gets
                     // no thumbnail, so Page values can have gaps and the list index may not equal
                     // page number minus one.
@@ -408,6 +408,7 @@ namespace drateTro.UserControls
                 return;
             }
             var content = MyDocumentCache.GetDocument(DmsDocumentBase);
+            if (content == null) return;
 
             // Dateiextension korrigieren
             var ext3 = DataAblageFile.ConvertFileExtension(DmsDocumentBase.Dateiformat);
