@@ -20,17 +20,17 @@ namespace norbeVo.Workflows.Templates
         }
 
         /// <summary>
-        /// Clear does not reset the retry count or interval, so they keep their values instead of
-        /// taking the static defaults.
+        /// Clear resets the retry count and interval to the static defaults.
         /// </summary>
         public void Clear()
         {
             ClearWorkflow();
+            AnzahlDerSendeversucheBeiSendefehler = DefaultAnzahlDerSendeversucheBeiSendefehler;
+            AutomatischeWiederholungIntervalBeiSendefehler = TimeSpan.FromHours(AutomatischeWiederholungIntervalStundenBeiSendefehler);
         }
 
         /// <summary>
-        /// Copies only the base fields, so the retry count and interval are not carried over to the
-        /// target.
+        /// Copies the base fields together with the retry count and interval.
         /// </summary>
         public void CopyFrom(DataWorkflowAbfrageVorerkrankung source)
         {
@@ -41,6 +41,8 @@ namespace norbeVo.Workflows.Templates
             }
 
             base.CopyFrom(source);
+            AnzahlDerSendeversucheBeiSendefehler = source.AnzahlDerSendeversucheBeiSendefehler;
+            AutomatischeWiederholungIntervalBeiSendefehler = source.AutomatischeWiederholungIntervalBeiSendefehler;
         }
 
         #endregion
