@@ -264,11 +264,19 @@ namespace norbeVo.Workflows.Templates
             WorkflowActionGuidAbhaengigkeiten.Clear();
             WorkflowActionGuidAbhaengigkeiten.AddRange(source.WorkflowActionGuidAbhaengigkeiten);
 
-            // AddRange copies references only. Afterwards both steps hold the same
-            // DataWorkflowActionTask objects, so editing a task through one step changes it in the
-            // other too. Removing or adding list entries stays separate.
+            // Each task is copied into a new DataWorkflowActionTask, so editing a task through one
+            // step does not change the other. Removing or adding list entries stays separate.
             WorkflowActionTasks.Clear();
-            WorkflowActionTasks.AddRange(source.WorkflowActionTasks);
+            foreach (DataWorkflowActionTask task in source.WorkflowActionTasks)
+            {
+                DataWorkflowActionTask kopie = null;
+                if (task != null)
+                {
+                    kopie = new DataWorkflowActionTask();
+                    kopie.CopyFrom(task);
+                }
+                WorkflowActionTasks.Add(kopie);
+            }
         }
 
         /// <summary>
