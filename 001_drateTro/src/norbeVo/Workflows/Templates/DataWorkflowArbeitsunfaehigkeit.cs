@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using privoRo.Global;
 using privoRo.WorkflowsShared.Templates;
+using Newtonsoft.Json;
 
 namespace norbeVo.Workflows.Templates
 {
@@ -253,8 +254,8 @@ namespace norbeVo.Workflows.Templates
 		}
 
 		/// <summary>
-		/// Clear always gives this property a new instance. Through CopyFrom, however, it can take
-		/// whatever the source holds, including null.
+		/// Clear always gives this property a new instance. CopyFrom gives it a copy of the source's
+		/// label, or null when the source holds null.
 		/// </summary>
 		public BindableBaseBezeichnung BezeichnungGenehmiger1
 		{
@@ -766,9 +767,9 @@ namespace norbeVo.Workflows.Templates
             AbrufVorerkrankungNachTagen = source.AbrufVorerkrankungNachTagen;
 			ArbeitsunfaehigkeitErforderlichTage = source.ArbeitsunfaehigkeitErforderlichTage;
 			ArbeitsunfaehigkeitUeberfaelligTage = source.ArbeitsunfaehigkeitUeberfaelligTage;
-			// The approver label is assigned from the source object, not rebuilt, unlike Clear,
-			// which creates a new one.
-			BezeichnungGenehmiger1 = source.BezeichnungGenehmiger1;
+			// The approver label is copied as a new instance, so editing it on the copy does not
+			// change the source template.
+			BezeichnungGenehmiger1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungGenehmiger1));
 			// The Italian and Dutch labels are copied here, alongside the settings handled by
 			// base.CopyFrom.
 			BezeichnungItalienisch = source.BezeichnungItalienisch;

@@ -103,8 +103,7 @@ namespace norbeVo.Workflows.Templates
         {
             ClearWorkflow();
 
-            // Each reset gets fresh label objects, so labels that were shared earlier through
-            // CopyFrom stop being shared here.
+            // Each reset gets fresh label objects, so no label is shared with another template.
             BezeichnungStufe1 = new BindableBaseBezeichnung();
             BezeichnungStufe2 = new BindableBaseBezeichnung();
             EskalationInTagen = 0;
@@ -159,11 +158,10 @@ namespace norbeVo.Workflows.Templates
             // The base part is copied first, so the fields of this class are assigned last.
             base.CopyFrom(source);
 
-            // The label objects are assigned by reference, so source and copy then share the same
-            // BezeichnungStufe1 and BezeichnungStufe2 instances. Editing one label changes both
-            // templates.
-            BezeichnungStufe1 = source.BezeichnungStufe1;
-            BezeichnungStufe2 = source.BezeichnungStufe2;
+            // The label objects are copied as new instances, so editing a label on the copy does
+            // not change the source template.
+            BezeichnungStufe1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe1));
+            BezeichnungStufe2 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe2));
             EskalationInTagen = source.EskalationInTagen;
             EskalationWennKeineGenehmigungsreaktion = source.EskalationWennKeineGenehmigungsreaktion;
             // These group numbers are copied unchanged. They are valid only for the client of the
@@ -272,8 +270,7 @@ namespace norbeVo.Workflows.Templates
         /// </summary>
         public BindableBaseBezeichnung BezeichnungStufe1
         {
-            // This is a reference type. After CopyFrom, the same instance may also belong to
-            // another template.
+            // This is a reference type. CopyFrom gives each template its own instance.
             get => _bezeichnungStufe1;
             set => SetProperty(ref _bezeichnungStufe1, value);
         }
@@ -301,8 +298,7 @@ namespace norbeVo.Workflows.Templates
         /// </summary>
         public BindableBaseBezeichnung BezeichnungStufe2
         {
-            // This is a reference type. After CopyFrom, the same instance may also belong to
-            // another template.
+            // This is a reference type. CopyFrom gives each template its own instance.
             get => _bezeichnungStufe2;
             set => SetProperty(ref _bezeichnungStufe2, value);
         }

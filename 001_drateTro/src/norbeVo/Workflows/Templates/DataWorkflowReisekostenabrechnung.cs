@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using privoRo.Global;
 using System;
 using System.Collections.Generic;
@@ -285,10 +286,10 @@ namespace norbeVo.Workflows.Templates
 
             // Shared DataWorkflow state is copied before the travel-specific fields.
             base.CopyFrom(source);
-            // Both stage names are assigned by reference, so after the copy this template and the
-            // source share the same name objects, and editing one changes the other.
-            BezeichnungStufe1 = source.BezeichnungStufe1;
-            BezeichnungStufe2 = source.BezeichnungStufe2;
+            // Both stage names are copied as new instances, so editing a name on the copy does not
+            // change the source template.
+            BezeichnungStufe1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe1));
+            BezeichnungStufe2 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe2));
             FkZustaendigGenehmigung1FunktionMatrixGruppeLfdNr = source.FkZustaendigGenehmigung1FunktionMatrixGruppeLfdNr;
             FkZustaendigGenehmigung2FunktionMatrixGruppeLfdNr = source.FkZustaendigGenehmigung2FunktionMatrixGruppeLfdNr;
             Genehmigung1Erforderlich = source.Genehmigung1Erforderlich;
