@@ -241,16 +241,18 @@ namespace norbeVo.Workflows.Templates
                 nw =>
                 {
                     // The mapped values are read from this source instance, not from nw. Because
-                    // of that, the result does not depend on what CopyFrom left in nw. Only the
-                    // six references assigned in this block go through GetMappedGruppenLfdNr.
-                    // FkBenachrichtigenProbeabrechnung and the three FkFreigabeProbeabrechnung
-                    // references keep the numbers CopyFrom gave them.
+                    // of that, the result does not depend on what CopyFrom left in nw. The
+                    // ten references assigned in this block go through GetMappedGruppenLfdNr.
                     nw.FkBenachrichtigenLeitung1PruefungFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitung1PruefungFunktionMatrixGruppeLfdNr);
                     nw.FkBenachrichtigenLeitung2PruefungFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitung2PruefungFunktionMatrixGruppeLfdNr);
                     nw.FkBenachrichtigenLeitungPersonalabteilung1FunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitungPersonalabteilung1FunktionMatrixGruppeLfdNr);
                     nw.FkBenachrichtigenLeitungPersonalabteilung2FunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitungPersonalabteilung2FunktionMatrixGruppeLfdNr);
                     nw.FkBenachrichtigenLeitungWorkflowUeberzahlungAbstimmenFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitungWorkflowUeberzahlungAbstimmenFunktionMatrixGruppeLfdNr);
                     nw.FkBenachrichtigenLeitungWorkflowUeberzahlungGruendeErgaenzenFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenLeitungWorkflowUeberzahlungGruendeErgaenzenFunktionMatrixGruppeLfdNr);
+                    nw.FkBenachrichtigenProbeabrechnungFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkBenachrichtigenProbeabrechnungFunktionMatrixGruppeLfdNr);
+                    nw.FkFreigabeProbeabrechnung1FunktionsmatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkFreigabeProbeabrechnung1FunktionsmatrixGruppeLfdNr);
+                    nw.FkFreigabeProbeabrechnung2FunktionsmatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkFreigabeProbeabrechnung2FunktionsmatrixGruppeLfdNr);
+                    nw.FkFreigabeProbeabrechnung3FunktionsmatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkFreigabeProbeabrechnung3FunktionsmatrixGruppeLfdNr);
                 }
             );
         }
