@@ -115,8 +115,8 @@ namespace norbeVo.Workflows.Templates
             // A key of 0 makes the copy a new record rather than an overwrite of the source row.
             copy.WorkflowLfdNr = 0;
             copy.LastUpdate = DateTime.MinValue;
-            // MapActions works on the copy's actions. Whether those are separate objects from the
-            // source's depends on the derived CopyFrom.
+            // MapActions gives the copy its own action objects before it changes them, so the
+            // source's actions keep their GUIDs and groups.
             copy.MapActions(mappingTuples, skipMapping);
 
             return copy;
@@ -259,9 +259,9 @@ namespace norbeVo.Workflows.Templates
         #endregion
         
         /// <summary>
-        /// Gives every action a fresh GUID and rewrites the dependency lists to match, then, unless
-        /// skipMapping is set, remaps the five responsible groups. Also clears the identity so the
-        /// result is saved as a new record.
+        /// Replaces every action with its own copy, gives it a fresh GUID and rewrites the
+        /// dependency lists to match, then, unless skipMapping is set, remaps the five responsible
+        /// groups. Also clears the identity so the result is saved as a new record.
         /// </summary>
         protected void MapActions(List<Tuple<int, int>> mappingTuples, bool skipMapping = false)
         {
@@ -274,6 +274,16 @@ namespace norbeVo.Workflows.Templates
                 // still applies.
                 if (workflowWithActions.WorkflowActions?.Count > 0)
                 {
+                    // Each action is replaced by a copy first, so the changes below do not reach
+                    // the actions of the source template.
+                    for (int i = 0; i < workflowWithActions.WorkflowActions.Count; i++)
+                    {
+                        if (workflowWithActions.WorkflowActions[i] == null) continue;
+                        var kopie = new DataWorkflowAction();
+                        kopie.CopyFrom(workflowWithActions.WorkflowActions[i]);
+                        workflowWithActions.WorkflowActions[i] = kopie;
+                    }
+
                     List<Tuple<Guid, Guid>> actionGuidReplacementTuples = new();
                     // All new GUIDs must exist before any dependency is rewritten, because an
                     // action can depend on another action that appears later in the list.

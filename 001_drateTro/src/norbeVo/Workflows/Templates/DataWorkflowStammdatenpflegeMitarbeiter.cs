@@ -93,10 +93,13 @@ namespace norbeVo.Workflows.Templates
             HinweistextKinder.CopyFrom(source.HinweistextKinder);
             HinweistextIndividuelleFelder.CopyFrom(source.HinweistextIndividuelleFelder);
             ListeFelder.Clear();
-            // AddRange copies only the item references. The copy and the source then share the
-            // same DataFeldStammdaten objects, so changing IsSelected or Reihenfolge on one shows
-            // in the other. A null source.ListeFelder makes AddRange throw ArgumentNullException.
-            ListeFelder.AddRange(source.ListeFelder);
+            // Each field is copied into a new DataFeldStammdaten object, so changing IsSelected or
+            // Reihenfolge on the copy does not show in the source. A null source.ListeFelder makes
+            // the loop throw NullReferenceException.
+            foreach (DataFeldStammdaten feld in source.ListeFelder)
+            {
+                ListeFelder.Add(feld == null ? null : new DataFeldStammdaten { Feld = feld.Feld, IsSelected = feld.IsSelected, Bezeichnung = feld.Bezeichnung, Reihenfolge = feld.Reihenfolge });
+            }
         }
 
         public DataWorkflow CopyWorkflow(int targetMandantLfdNr, List<Tuple<int, int>> mappingTuples, bool skipMapping = false)
