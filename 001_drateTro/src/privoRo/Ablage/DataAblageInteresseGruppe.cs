@@ -169,6 +169,7 @@ namespace privoRo.Ablage
             }
             Copy(this, source);
             Copy(_shadowCopy, source);
+            OnPropertyChanged(nameof(IsModified));
         }
         [JsonIgnore]
         public bool IsModified
