@@ -167,13 +167,13 @@ namespace privoRo.Ablage
         }
 
         /// <summary>
-        /// Format as an extension without dots; the setter appends a dot before converting back.
+        /// Format as an extension without dots; the setter prefixes a dot before converting back.
         /// </summary>
         [JsonIgnore]
         public string DateiformatString
         {
             get { return DataAblageFile.ConvertFileExtension(Dateiformat).Replace(".", ""); }
-            set { Dateiformat = DataAblageFile.ConvertFileExtension(value + "."); }
+            set { Dateiformat = DataAblageFile.ConvertFileExtension("." + value); }
         }
         [JsonIgnore]
         public DateTime DatumZeitraumDate
