@@ -335,7 +335,11 @@ namespace privoRo.DatevReweData
             }
             set
             {
-                this.SetProperty(ref this.isUseUeberleitung, value);
+                if (this.SetProperty(ref this.isUseUeberleitung, value))
+                {
+                    this.OnPropertyChanged("NummerDisplay");
+                    this.OnPropertyChanged("NameDisplay");
+                }
             }
         }
 
