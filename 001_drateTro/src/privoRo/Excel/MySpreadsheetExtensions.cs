@@ -89,14 +89,14 @@ namespace privoRo.Excel
         {
             switch (operation)
             {
-                // The constant is turned into text by decimal.ToString with the current culture
+                // The constant is turned into text by decimal.ToString with the invariant culture
                 // and inserted into the formula as is.
-                case eOperation.Add: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "+" + constant; break;
-                case eOperation.Sub: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "-" + constant; break;
-                case eOperation.SubReverse: cell.Formula = "=" + constant + "-" + CellRange.RowColumnToPosition(y1, x1); break;
-                case eOperation.Mul: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "*" + constant; break;
-                case eOperation.Div: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "/" + constant; break;
-                case eOperation.DivReverse: cell.Formula = "=" + constant + "/" + CellRange.RowColumnToPosition(y1, x1); break;
+                case eOperation.Add: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "+" + constant.ToString(CultureInfo.InvariantCulture); break;
+                case eOperation.Sub: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "-" + constant.ToString(CultureInfo.InvariantCulture); break;
+                case eOperation.SubReverse: cell.Formula = "=" + constant.ToString(CultureInfo.InvariantCulture) + "-" + CellRange.RowColumnToPosition(y1, x1); break;
+                case eOperation.Mul: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "*" + constant.ToString(CultureInfo.InvariantCulture); break;
+                case eOperation.Div: cell.Formula = "=" + CellRange.RowColumnToPosition(y1, x1) + "/" + constant.ToString(CultureInfo.InvariantCulture); break;
+                case eOperation.DivReverse: cell.Formula = "=" + constant.ToString(CultureInfo.InvariantCulture) + "/" + CellRange.RowColumnToPosition(y1, x1); break;
             }
 
             cell.Style.NumberFormat = (print0 == false ? "#,##0.00 \"€\";-#,##0.00 \"€\";" : "#,##0.00 \"€\"");
