@@ -135,8 +135,8 @@ namespace privoRo.Fibu
         /// </summary>
         [JsonIgnore] public bool IsModified
         {
-            // A change in one of the option objects also counts, but only while the live object is
-            // not null; setting one to null is not seen here.
+            // A change in one of the option objects also counts, and so does setting one to null
+            // while the shadow copy still holds it.
             get
             {
                 // Without a baseline there is nothing to compare against, so an untracked record
@@ -163,8 +163,11 @@ namespace privoRo.Fibu
                 // The child returns true when the shadow copy has no matching object, so adding an
                 // option object marks the record as modified.
                 if (DatevBelegtransfer != null) { retValue |= DatevBelegtransfer.IsModified(_shadowCopy.DatevBelegtransfer); }
+                else if (_shadowCopy.DatevBelegtransfer != null) { retValue = true; }
                 if (KasseQuorion != null) { retValue |= KasseQuorion.IsModified(_shadowCopy.KasseQuorion); }
+                else if (_shadowCopy.KasseQuorion != null) { retValue = true; }
                 if (Volltextsuche != null) { retValue |= Volltextsuche.IsModified(_shadowCopy.Volltextsuche); }
+                else if (_shadowCopy.Volltextsuche != null) { retValue = true; }
                 retValue |= IsModifiedAuswertungen(_shadowCopy);
 
 
@@ -532,7 +535,7 @@ namespace privoRo.Fibu
             public eAuswertungQuorion Auswertungstyp
             {
                 get => auswertungstyp;
-                set { if (SetProperty(ref auswertungstyp, value)) { OnPropertyChanged("IsModified"); } }
+                set { if (SetProperty(ref auswertungstyp, value)) { OnPropertyChanged("IsModified"); OnPropertyChanged("IsWochentageEnabled"); } }
             }
 
             public bool IsAnzahlKundenAnzeigen
