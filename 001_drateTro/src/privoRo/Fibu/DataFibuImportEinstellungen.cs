@@ -76,15 +76,15 @@ namespace privoRo.Fibu
                     return false;
 
                 // Keys are compared first. Each source block then ORs in its own result. A block
-                // that exists here but not in the snapshot counts as modified.
+                // that exists only here or only in the snapshot counts as modified.
                 bool b = !(this.InternetFibuImportEinstellungLfdNr == _shadowCopy.InternetFibuImportEinstellungLfdNr) ||
                     !(this.FkMandantLfdNr == _shadowCopy.FkMandantLfdNr);
 
-                if (ImportAlridor != null) b |= ImportAlridor.IsModified(_shadowCopy.ImportAlridor);
-                if (ImportTormevan != null) b |= ImportTormevan.IsModified(_shadowCopy.ImportTormevan);
-                if (ImportEllevan != null) b |= ImportEllevan.IsModified(_shadowCopy.ImportEllevan);
-                if (ImportJallevia != null) b |= ImportJallevia.IsModified(_shadowCopy.ImportJallevia);
-                if (ImportTaldania != null) b |= ImportTaldania.IsModified(_shadowCopy.ImportTaldania);
+                if (ImportAlridor != null) b |= ImportAlridor.IsModified(_shadowCopy.ImportAlridor); else b |= _shadowCopy.ImportAlridor != null;
+                if (ImportTormevan != null) b |= ImportTormevan.IsModified(_shadowCopy.ImportTormevan); else b |= _shadowCopy.ImportTormevan != null;
+                if (ImportEllevan != null) b |= ImportEllevan.IsModified(_shadowCopy.ImportEllevan); else b |= _shadowCopy.ImportEllevan != null;
+                if (ImportJallevia != null) b |= ImportJallevia.IsModified(_shadowCopy.ImportJallevia); else b |= _shadowCopy.ImportJallevia != null;
+                if (ImportTaldania != null) b |= ImportTaldania.IsModified(_shadowCopy.ImportTaldania); else b |= _shadowCopy.ImportTaldania != null;
                 b |= IsModifiedImporte(_shadowCopy);
 
                 return b;
