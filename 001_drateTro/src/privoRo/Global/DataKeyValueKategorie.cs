@@ -114,6 +114,7 @@ namespace privoRo.Global
             // the order does not change the final IsModified result.
             Copy(this, source);
             Copy(_shadowCopy, source);
+            OnPropertyChanged("IsModified");
         }
 
         [JsonIgnore]
