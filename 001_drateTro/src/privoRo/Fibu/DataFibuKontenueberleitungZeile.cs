@@ -55,7 +55,7 @@ namespace privoRo.Fibu {
 
       /// <summary>
       /// Copies the source into both this row and the snapshot, so right after loading IsModified
-      /// is false. The snapshot is created lazily on first load.
+      /// is false and bound views are told so. The snapshot is created lazily on first load.
       /// </summary>
       public void CopyFrom(DataFibuKontenueberleitungZeile source) {
          if (_shadowCopy == null) {
@@ -65,6 +65,7 @@ namespace privoRo.Fibu {
          // from this row instead would give the same result.
          this.Copy(this, source);
          this.Copy(this._shadowCopy, source);
+         OnPropertyChanged("IsModified");
       }
 
       /// <summary>

@@ -142,6 +142,7 @@ namespace privoRo.Global
             // source only.
             this.Copy(this, source);
             this.Copy(this._shadowCopy, source);
+            OnPropertyChanged("IsModified");
         }
 
         [JsonIgnore]
