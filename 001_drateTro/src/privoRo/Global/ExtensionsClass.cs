@@ -42,9 +42,8 @@ namespace privoRo.Global
                 }
                 else
                 {
-                    // Keys missing here take the source instance itself, so both containers then
-                    // share that element and a later change through one shows in the other.
-                    this._werte.Add(sourceValue.Key, sourceValue.Value);
+                    // Keys missing here get a new element holding a copy of the source values.
+                    this[sourceValue.Key] = sourceValue.Value;
                 }
             }
         }
@@ -363,9 +362,8 @@ namespace privoRo.Global
             // Plausibilitätsprüfung
             if (jahr < 1800 || jahr > 2999) return DateTime.MinValue;
             if (monat < 1 || monat > 12) return DateTime.MinValue;
-            // Day is only checked against 1..31, so 20230231 passes here and the DateTime
-            // constructor throws.
-            if (tag < 1 || tag > 31) return DateTime.MinValue;
+            // Day is checked against the actual length of the month.
+            if (tag < 1 || tag > DateTime.DaysInMonth(jahr, monat)) return DateTime.MinValue;
 
             return new DateTime(jahr, monat, tag);
         }
