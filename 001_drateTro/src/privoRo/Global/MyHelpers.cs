@@ -83,14 +83,17 @@ namespace privoRo.Global
 
       Regex r = new Regex(RegexGuid);
 
-      // Only the first list entry is searched, despite the list parameter. A null list throws, and
-      // a null first entry makes Matches throw.
+      // Entries are searched in order until one contains a GUID. A null list throws; null
+      // entries are skipped.
       if (s.Count == 0)
         return Guid.Empty;
-      // Only the first match inside that entry is used.
-      MatchCollection mc = r.Matches(s.FirstOrDefault());
-      if (mc.Count > 0)
-        Guid.TryParse(mc[0].Value, out guid);
+      // Only the first match inside the first matching entry is used.
+      foreach (string eintrag in s.Where(e => e != null))
+      {
+        MatchCollection mc = r.Matches(eintrag);
+        if (mc.Count > 0 && Guid.TryParse(mc[0].Value, out guid))
+          return guid;
+      }
 
       return guid;
     }
@@ -99,18 +102,11 @@ namespace privoRo.Global
     //   wenn Null oder Guid.Emptry, dann wird keine Guid Addiert.
     public static List<Guid> ExtractGuidsAll(List<string> s)
     {
-      // The result holds at most one GUID, taken from the first match in the first entry.
+      // The result holds at most one GUID, the one ExtractGuidFirstOrDefault finds.
       List<Guid> guids = new List<Guid>();
-      if (s.Count == 0)
-        return guids;
-
-      Regex r = new Regex(RegexGuid);
-
-      MatchCollection mc = r.Matches(s.FirstOrDefault());
-      Guid guid = Guid.Empty;
-      if (mc.Count > 0)
-        if (Guid.TryParse(mc[0].Value, out guid))
-          guids.Add(guid);
+      Guid guid = ExtractGuidFirstOrDefault(s);
+      if (guid != Guid.Empty)
+        guids.Add(guid);
       return guids;
     }
     /// <summary>
