@@ -69,7 +69,7 @@ namespace privoRo.Global
 
     public override int GetHashCode()
     {
-      return (_value ?? "00:00:00").GetHashCode();
+      return Normalize().GetHashCode();
     }
 
     public override bool Equals(object obj)
