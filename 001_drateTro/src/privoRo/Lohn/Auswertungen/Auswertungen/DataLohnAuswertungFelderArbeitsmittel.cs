@@ -314,7 +314,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         public string AmModell { get { return _amModell; } set { SetProperty(ref _amModell, value); } }
 
-        [DataLohnAuswertungAttributeAuswertung("AmModell", "GlobalHeader-AmHersteller", "Tooltip-AmHersteller", 250, 7500, MyGlobalEnums.eSpalteFormatierung.Text, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
+        [DataLohnAuswertungAttributeAuswertung("AmHersteller", "GlobalHeader-AmHersteller", "Tooltip-AmHersteller", 250, 7500, MyGlobalEnums.eSpalteFormatierung.Text, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
         [DefaultValue("")]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         public string AmHersteller { get { return _amHersteller; } set { SetProperty(ref _amHersteller, value); } }
@@ -516,7 +516,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _amIsPrivatfahrten, value); }
         }
 
-        [DataLohnAuswertungAttributeAuswertung("AmIsPrivatfahrten", "GlobalHeader-AmIsFahrtenErsteTaetigkeitsstaette", "Tooltip-AmIsFahrtenErsteTaetigkeitsstaette", 150, 4000, MyGlobalEnums.eSpalteFormatierung.JaNein, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
+        [DataLohnAuswertungAttributeAuswertung("AmIsFahrtenErsteTaetigkeitsstaette", "GlobalHeader-AmIsFahrtenErsteTaetigkeitsstaette", "Tooltip-AmIsFahrtenErsteTaetigkeitsstaette", 150, 4000, MyGlobalEnums.eSpalteFormatierung.JaNein, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
         public bool AmIsFahrtenErsteTaetigkeitsstaette
         {
             get { return _amIsFahrtenErsteTaetigkeitsstaette; }
@@ -548,7 +548,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _amtDatum, value); }
         }
 
-        [DataLohnAuswertungAttributeAuswertung("AmtDatum", "GlobalHeader-AmtDatumVoraussichtlicheRueckgabe", "Tooltip-AmtDatumVoraussichtlicheRueckgabe", 120, 3000, MyGlobalEnums.eSpalteFormatierung.Datum, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
+        [DataLohnAuswertungAttributeAuswertung("AmtDatumVoraussichtlicheRueckgabe", "GlobalHeader-AmtDatumVoraussichtlicheRueckgabe", "Tooltip-AmtDatumVoraussichtlicheRueckgabe", 120, 3000, MyGlobalEnums.eSpalteFormatierung.Datum, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
         public DateTime AmtDatumVoraussichtlicheRueckgabe
         {
             get { return _amtDatumVoraussichtlicheRueckgabe; }
@@ -593,7 +593,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             set { SetProperty(ref _amtStatusTransaktionBezeichnung, value); }
         }
 
-        [DataLohnAuswertungAttributeAuswertung("AmtArtTransaktionBezeichnung", "GlobalHeader-AmtBemerkung", "Tooltip-AmtBemerkung", 250, 6000, MyGlobalEnums.eSpalteFormatierung.Text, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
+        [DataLohnAuswertungAttributeAuswertung("AmtBemerkung", "GlobalHeader-AmtBemerkung", "Tooltip-AmtBemerkung", 250, 6000, MyGlobalEnums.eSpalteFormatierung.Text, DataLohnAuswertungAttributeAuswertung.eKategorie.ArbeitsmittelStamm, DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine, MyGlobalEnums.eIndividuellesFeld.Unbekannt, DataLohnAuswertungAttributeAuswertung.eParameter.Keine, "", "")]
         [DefaultValue("")]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         public string AmtBemerkung { get { return _amtBemerkung; } set { SetProperty(ref _amtBemerkung, value); } }
