@@ -382,7 +382,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("VmsArbeitnehmerueberlassungBezeichnung", "GlobalHeader-ArbeitnehmerueberlassungBezeichnung",
             "Tooltip-ArbeitnehmerueberlassungBezeichnung", d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
-            d_Format: MyGlobalEnums.eSpalteFormatierung.JaNein, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
+            d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
         public string VmsArbeitnehmerueberlassungBezeichnung
