@@ -115,6 +115,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             MsAusweisArt = source.MsAusweisArt;
             MsAusweisNummer = source.MsAusweisNummer;
 
+            MsAnstellungsartAbweichend = source.MsAnstellungsartAbweichend;
             MsBeschaeftigungsstatusMitarbeiterAbweichend = source.MsBeschaeftigungsstatusMitarbeiterAbweichend;
             MsBetriebsnummerKrankenkasseA1Abweichend = source.MsBetriebsnummerKrankenkasseA1Abweichend;
             MsBetriebsnummerKrankenkasseA1AbweichendBezeichnung = source.MsBetriebsnummerKrankenkasseA1AbweichendBezeichnung;
