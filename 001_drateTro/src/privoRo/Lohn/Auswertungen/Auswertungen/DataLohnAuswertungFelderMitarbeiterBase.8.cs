@@ -825,7 +825,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 		/// <summary>
 		/// 18.01.2022
 		/// </summary>
-		[DataLohnAuswertungAttributeAuswertung("VmsKostenstellenverteilungsbezeichnung",
+		[DataLohnAuswertungAttributeAuswertung("VmsKostenstellenverteilungsdetails",
 										  "GlobalHeader-VmsKostenstellenverteilungsdetails",
 										  "Tooltip-VmsKostenstellenverteilungsdetails",
 										  400,
