@@ -111,7 +111,7 @@ namespace drateTro.LohnMitarbeiterportalModel
         {
             LohnRequest req = new LohnRequest();
             req.MitarbeiterportalDokumentPosteingang = posteingangDokument;
-            _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveMitarbeiterportalStammdatenAenderungBankverbindungDokument, req);
+            _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveMitarbeiterportalStammdatenAenderungElterneigenschaftDokument, req);
 
             ParentPage.RefreshData(MyPageBackgroundWorker.eAction.RefreshDocument);
         }
