@@ -50,5 +50,42 @@ namespace drateTro.Tests.norbeVo
             Assert.Equal(new[] { 11, 99 }, new[] { ungemappt.FkBenachrichtigenLeitung1PruefungFunktionMatrixGruppeLfdNr, ungemappt.FkBenachrichtigenLeitung2PruefungFunktionMatrixGruppeLfdNr });
             Assert.Equal(2, ungemappt.FkMandantLfdNr);
         }
+
+        [Fact]
+        public void TrialPayrollGroupsAreMappedToTheTargetClient()
+        {
+            // The trial-payroll groups are chosen from the same client group list as the other
+            // Monatsfreigabe groups.
+            var quelle = new DataWorkflowMonatsfreigabe
+            {
+                FkBenachrichtigenProbeabrechnungFunktionMatrixGruppeLfdNr = 10,
+                FkFreigabeProbeabrechnung1FunktionsmatrixGruppeLfdNr = 11,
+                FkFreigabeProbeabrechnung2FunktionsmatrixGruppeLfdNr = 99,
+            };
+
+            var kopie = (DataWorkflowMonatsfreigabe)quelle.CopyWorkflow(2, Mapping);
+
+            Assert.Equal(new[] { 20, 21, 0 }, new[]
+            {
+                kopie.FkBenachrichtigenProbeabrechnungFunktionMatrixGruppeLfdNr,
+                kopie.FkFreigabeProbeabrechnung1FunktionsmatrixGruppeLfdNr,
+                kopie.FkFreigabeProbeabrechnung2FunktionsmatrixGruppeLfdNr,
+            });
+        }
+
+        [Fact]
+        public void CopyingAWorkflowLeavesTheActionsOfTheSourceUnchanged()
+        {
+            var aktion = new DataWorkflowAction { WorkflowActionGuid = Guid.NewGuid(), FkZustaendig1FunktionMatrixGruppeLfdNr = 10 };
+            Guid guid = aktion.WorkflowActionGuid;
+            var quelle = new DataWorkflowGeburtstag { WorkflowLfdNr = 5, FkMandantLfdNr = 1 };
+            quelle.WorkflowActions.Add(aktion);
+
+            var kopie = (DataWorkflowGeburtstag)quelle.CopyWorkflow(2, Mapping);
+
+            Assert.Equal(guid, quelle.WorkflowActions[0].WorkflowActionGuid);
+            Assert.Equal(10, quelle.WorkflowActions[0].FkZustaendig1FunktionMatrixGruppeLfdNr);
+            Assert.Equal(20, kopie.WorkflowActions[0].FkZustaendig1FunktionMatrixGruppeLfdNr);
+        }
     }
 }
