@@ -96,6 +96,24 @@ namespace drateTro.DmsModel
         }
 
         /// <summary>
+        /// With a transfer number above zero and a known info id, the server records the transfer
+        /// status; the content it returns is not used.
+        /// </summary>
+        private static void UpdateBelegtransfer(IDmsDocument doc, bool isUpdateBelegtransfer, int datevFibuBelegtransferLfdNr)
+        {
+            if (datevFibuBelegtransferLfdNr > 0 && doc.Id != Guid.Empty)
+            {
+                // Belegtransfer updaten.
+                DmsRequest request = new DmsRequest();
+                request.DmsDocumentInfoId = doc.Id;
+                request.IsUpdateBelegtransfer = isUpdateBelegtransfer;
+                request.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
+
+                WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, request);
+            }
+        }
+
+        /// <summary>
         /// Hole das Dokument von dem Server und lege es ggf. im Cache ab.
         /// </summary>
         /// <param name="isUpdateBelegtransfer">Mit true wird der Belegtransfer-Status aktualisiert.</param>
@@ -109,16 +127,7 @@ namespace drateTro.DmsModel
             // decides the result, even if a later key would point to a different entry.
             if (Instance.CacheDocumentContent.ContainsKey(doc.ContentId))
             {
-                if (datevFibuBelegtransferLfdNr > 0 && doc.Id != Guid.Empty)
-                {
-                    // Belegtransfer updaten.
-                    DmsRequest updateRequest = new DmsRequest();
-                    updateRequest.DmsDocumentInfoId = doc.Id;
-                    updateRequest.IsUpdateBelegtransfer = isUpdateBelegtransfer;
-                    updateRequest.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
-
-                    WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, updateRequest);
-                }
+                UpdateBelegtransfer(doc, isUpdateBelegtransfer, datevFibuBelegtransferLfdNr);
 
                 return Instance.CacheDocumentContent[doc.ContentId].DmsDocumentContent;
             }
@@ -127,16 +136,7 @@ namespace drateTro.DmsModel
             // content is returned.
             if (Instance.CacheDocumentInfo.ContainsKey(doc.Id))
             {
-                if (datevFibuBelegtransferLfdNr > 0)
-                {
-                    // Belegtransfer updaten.
-                    DmsRequest request = new DmsRequest();
-                    request.DmsDocumentInfoId = doc.Id;
-                    request.IsUpdateBelegtransfer = isUpdateBelegtransfer;
-                    request.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
-
-                    WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, request);
-                }
+                UpdateBelegtransfer(doc, isUpdateBelegtransfer, datevFibuBelegtransferLfdNr);
 
                 return Instance.CacheDocumentInfo[doc.Id].DmsDocumentContent;
             }
@@ -159,16 +159,7 @@ namespace drateTro.DmsModel
             // failed fetch returns empty content without trying the next key.
             if (doc.ContentId != Guid.Empty)
             {
-                if (datevFibuBelegtransferLfdNr > 0 && doc.Id != Guid.Empty)
-                {
-                    // Belegtransfer updaten.
-                    DmsRequest updateRequest = new DmsRequest();
-                    updateRequest.DmsDocumentInfoId = doc.Id;
-                    updateRequest.IsUpdateBelegtransfer = isUpdateBelegtransfer;
-                    updateRequest.DatevFibuBelegtransferLfdNr = datevFibuBelegtransferLfdNr;
-
-                    WebApi.WebApiDms.Execute(DmsRequest.eCommand.SelectDmsDocumentContentByInfoId, updateRequest);
-                }
+                UpdateBelegtransfer(doc, isUpdateBelegtransfer, datevFibuBelegtransferLfdNr);
 
                 DmsRequest request = new DmsRequest();
                 request.DmsDocumentContentId = doc.ContentId;

@@ -77,10 +77,6 @@ namespace drateTro.LohnEinstellungenModel
                 // show duplicates.
                 _zuordnung.Clear();
 
-                var globalEinstellungen = MySession.AktLohnEinstellungenGlobal;
-                if (globalEinstellungen != null)
-                    AktEinstellungen.CopyFrom(globalEinstellungen);
-
                 // Zuordnung für die Datev Daten laden
                 {
                     var req = new LohnRequest();
@@ -105,7 +101,7 @@ namespace drateTro.LohnEinstellungenModel
                         foreach (var mitarbeiter in LohnMandant.Mitarbeiter.Values)
                         {
                             // Ist der Mitarbeiter länger ausgeschieden als die Einstellung, dann nicht anzeigen
-                            if (mitarbeiter.Austritt != DateTime.MinValue && mitarbeiter.Austritt <= DateTime.Now.AddMonths(-AktEinstellungen.Lohn.AusgeschiedeneMitarbeiterAusblendenMonate))
+                            if (mitarbeiter.Austritt != DateTime.MinValue && mitarbeiter.Austritt <= DateTime.Now.AddMonths(-(MySession.AktLohnEinstellungenGlobal ?? AktEinstellungen).Lohn.AusgeschiedeneMitarbeiterAusblendenMonate))
                                 continue;
 
                             var zuordnung = new DataLohnMonatsdatenVorerfassungZuordnung();

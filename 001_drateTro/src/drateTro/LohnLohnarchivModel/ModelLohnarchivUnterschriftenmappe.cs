@@ -406,8 +406,8 @@ namespace drateTro.LohnLohnarchivModel
                 var stream = openFileDialog.OpenFile();
                 byte[] fileBytes = StreamToByteArray(stream);
 
-                // Splitting runs off the UI thread. Busy state and the Import refresh are set back
-                // through the Dispatcher because they touch UI objects.
+                // Splitting runs off the UI thread. The busy state is reset, and the Import refresh or
+                // on an error the error dialog is shown, through the Dispatcher.
                 Task.Run(async () =>
                 {
                     try

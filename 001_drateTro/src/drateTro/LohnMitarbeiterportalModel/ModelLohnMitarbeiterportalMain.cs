@@ -55,13 +55,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                 request.IsAlleVkzAnzeigen = IsAlleVkzAnzeigen;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.MitarbeiterportalSelectAllDocuments, request);
 
-                if (result != null && result.DmsFolder != null)
-                    _rootFolder = result.DmsFolder;
-                else
-                {
-                    _rootFolder = null;
-                    return;
-                }
+                _rootFolder = result?.DmsFolder;
             }
 
             if (BackgroundAction == MyBackgroundWorkerPage.eAction.RefreshDocument)

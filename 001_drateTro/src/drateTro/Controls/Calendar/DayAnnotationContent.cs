@@ -107,7 +107,7 @@ namespace drateTro.Controls.Calendar {
             visual = this._visual;
             border = this._border;
             aGroup = this._aGroup;
-            var t0 = DateTime.Now;
+            DateTime t0;
 
             // The cache is reused only when nothing is dirty and at least one part has been built.
             // The _isDirty timestamp is reset to DateTime.MinValue once a build finishes.
@@ -140,8 +140,8 @@ namespace drateTro.Controls.Calendar {
                     return this.CreateOrGetVisual(out visual, out border, out aGroup);
                 }
 
-                // Sections with zero or negative width are dropped. NaN is tested for explicitly,
-                // so NaN-width sections are kept and counted as width 1 below.
+                // Sections with zero or negative width are dropped; NaN-width sections are kept and
+                // counted as width 1 below.
                 var sections = annotation.Sections.Where(i => i.Width > 0 || double.IsNaN(i.Width)).ToArray();
                 var fillDrawing = new DayAnnotationGeometryDrawingGroup();
                 var sectionsCount = sections.Length;

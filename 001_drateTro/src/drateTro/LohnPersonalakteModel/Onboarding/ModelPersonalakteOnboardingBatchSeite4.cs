@@ -171,9 +171,7 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
 
             // Only the KeinFehler result moves on to the finish page; any other result stays here
             // and shows the error code.
-            CommandMitarbeiterAnlegen
-                .ObserveOn(RxSchedulers.MainThreadScheduler)
-                .Subscribe(result =>
+            Action<LohnResult> onErgebnis = result =>
                 {
                     if (result != null)
                     {
@@ -187,25 +185,15 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
                                 $"{MyGlobal.GetTranslation("Global-Fehler")}: {result?.Fehlermeldung}");
                         }
                     }
-                });
+                };
+
+            CommandMitarbeiterAnlegen
+                .ObserveOn(RxSchedulers.MainThreadScheduler)
+                .Subscribe(onErgebnis);
 
             CommandBarcodesVersenden
                 .ObserveOn(RxSchedulers.MainThreadScheduler)
-                .Subscribe(result =>
-                {
-                    if (result != null)
-                    {
-                        if (result.Fehlermeldung == LohnResult.eFehlermeldung.KeinFehler)
-                        {
-                            MainOnboardingViewModel.NextPage(new ModelPersonalakteOnboardingBatchSeiteFinish());
-                        }
-                        else
-                        {
-                            AlertBar.SetErrorAlert(
-                                $"{MyGlobal.GetTranslation("Global-Fehler")}: {result?.Fehlermeldung}");
-                        }
-                    }
-                });
+                .Subscribe(onErgebnis);
 
             // The confirmation text depends on the mode and the batch count, so it is set once the
             // shared model is assigned, e.g. 12 rows fill 12 into the translated template.

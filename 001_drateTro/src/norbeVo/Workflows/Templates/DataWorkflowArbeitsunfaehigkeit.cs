@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using privoRo.Global;
 using privoRo.WorkflowsShared.Templates;
-using Newtonsoft.Json;
 
 namespace norbeVo.Workflows.Templates
 {
@@ -254,8 +253,8 @@ namespace norbeVo.Workflows.Templates
 		}
 
 		/// <summary>
-		/// Clear always gives this property a new instance. CopyFrom gives it a copy of the source's
-		/// label, or null when the source holds null.
+		/// Clear always gives this property a new instance. CopyFrom gives it a new instance holding
+		/// the source's label.
 		/// </summary>
 		public BindableBaseBezeichnung BezeichnungGenehmiger1
 		{
@@ -769,7 +768,8 @@ namespace norbeVo.Workflows.Templates
 			ArbeitsunfaehigkeitUeberfaelligTage = source.ArbeitsunfaehigkeitUeberfaelligTage;
 			// The approver label is copied as a new instance, so editing it on the copy does not
 			// change the source template.
-			BezeichnungGenehmiger1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungGenehmiger1));
+			BezeichnungGenehmiger1 = new BindableBaseBezeichnung();
+			BezeichnungGenehmiger1.CopyFrom(source.BezeichnungGenehmiger1);
 			// The Italian and Dutch labels are copied here, alongside the settings handled by
 			// base.CopyFrom.
 			BezeichnungItalienisch = source.BezeichnungItalienisch;

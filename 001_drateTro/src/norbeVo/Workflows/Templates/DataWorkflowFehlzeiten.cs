@@ -160,8 +160,10 @@ namespace norbeVo.Workflows.Templates
 
             // The label objects are copied as new instances, so editing a label on the copy does
             // not change the source template.
-            BezeichnungStufe1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe1));
-            BezeichnungStufe2 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe2));
+            BezeichnungStufe1 = new BindableBaseBezeichnung();
+            BezeichnungStufe1.CopyFrom(source.BezeichnungStufe1);
+            BezeichnungStufe2 = new BindableBaseBezeichnung();
+            BezeichnungStufe2.CopyFrom(source.BezeichnungStufe2);
             EskalationInTagen = source.EskalationInTagen;
             EskalationWennKeineGenehmigungsreaktion = source.EskalationWennKeineGenehmigungsreaktion;
             // These group numbers are copied unchanged. They are valid only for the client of the

@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using privoRo.Global;
 using System;
 using System.Collections.Generic;
@@ -288,8 +287,10 @@ namespace norbeVo.Workflows.Templates
             base.CopyFrom(source);
             // Both stage names are copied as new instances, so editing a name on the copy does not
             // change the source template.
-            BezeichnungStufe1 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe1));
-            BezeichnungStufe2 = JsonConvert.DeserializeObject<BindableBaseBezeichnung>(JsonConvert.SerializeObject(source.BezeichnungStufe2));
+            BezeichnungStufe1 = new BindableBaseBezeichnung();
+            BezeichnungStufe1.CopyFrom(source.BezeichnungStufe1);
+            BezeichnungStufe2 = new BindableBaseBezeichnung();
+            BezeichnungStufe2.CopyFrom(source.BezeichnungStufe2);
             FkZustaendigGenehmigung1FunktionMatrixGruppeLfdNr = source.FkZustaendigGenehmigung1FunktionMatrixGruppeLfdNr;
             FkZustaendigGenehmigung2FunktionMatrixGruppeLfdNr = source.FkZustaendigGenehmigung2FunktionMatrixGruppeLfdNr;
             Genehmigung1Erforderlich = source.Genehmigung1Erforderlich;
