@@ -48,7 +48,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// Like the other headcount columns, this one uses the Wert2 format and grouping display
         /// settings.
         /// </summary>
-        [DataLohnAuswertungAttributeAuswertung("MsHeadcount06", "GlobalHeader-Headcount6", 250, 5000, MyGlobalEnums.eSpalteFormatierung.Wert2, DataLohnAuswertungAttributeAuswertung.eKategorie.Individuell, EinstellungenAnzeigen = DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
+        [DataLohnAuswertungAttributeAuswertung("MsHeadcount06", "GlobalHeader-Headcount6", 250, 5000, MyGlobalEnums.eSpalteFormatierung.Wert2, DataLohnAuswertungAttributeAuswertung.eKategorie.Individuell, EinstellungenAnzeigen = DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung, IndividuellesFeld = MyGlobalEnums.eIndividuellesFeld.Headcount06)]
         public decimal MsHeadcount06
         {
             get { return _msHeadcount06; }
