@@ -391,6 +391,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
             VmsIsPrivatversichert = source.VmsIsPrivatversichert;
 
             VmsIsVersorgungsbezugsempfaenger = source.VmsIsVersorgungsbezugsempfaenger;
+            VmsArtKrankenversicherung = source.VmsArtKrankenversicherung;
 
             // The disability flag, degree and validity dates are copied together, so the date
             // range still belongs to the same degree.

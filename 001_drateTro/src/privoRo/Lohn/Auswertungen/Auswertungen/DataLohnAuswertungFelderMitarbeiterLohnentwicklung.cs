@@ -1916,9 +1916,11 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
             DatevSollStunden = source.DatevSollStunden;
             DatevSollTage = source.DatevSollTage;
+            CalcBeschaefitungsmonatAnteilig = source.CalcBeschaefitungsmonatAnteilig;
             DatevKrankheitsstunden = source.DatevKrankheitsstunden;
             DatevKrankheitstage = source.DatevKrankheitstage;
             DatevEffektivkosten = source.DatevEffektivkosten;
+            DatevEffektivkostenMitNettoabzug = source.DatevEffektivkostenMitNettoabzug;
             DatevGesamtbrutto = source.DatevGesamtbrutto;
             DatevAuszahlungsbetrag = source.DatevAuszahlungsbetrag;
             DatevKostenstelleZeile = source.DatevKostenstelleZeile;
