@@ -67,12 +67,12 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// <param name="source"></param>
         public override void CopyFrom(DataLohnAuswertungFelderMitarbeiterBase source)
         {
-            // A caller holding only a base-typed reference lands here. In that case only the base
-            // fields are copied and the statistic fields keep their current values, whatever the
-            // runtime type of the source.
-            if (source is DataLohnAuswertungFelderMitarbeiterLohnentwicklung kopie)
+            // A caller holding only a base-typed reference lands here. A statistic row is passed to
+            // the typed overload so its statistic fields are copied too; any other source copies
+            // only the base fields.
+            if (source is DataLohnAuswertungFelderStatistikliste kopie)
             {
-                base.CopyFrom(kopie);
+                CopyFrom(kopie);
                 return;
             }
 
