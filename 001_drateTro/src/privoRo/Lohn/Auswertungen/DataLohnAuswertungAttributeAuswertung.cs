@@ -144,8 +144,7 @@ namespace privoRo.Lohn.Auswertungen
             BezeichnungParameter2Key = "";
         }
         /// <summary>
-        /// TooltipKey stays null here, and EinstellungenAnzeigen is not assigned from the
-        /// parameter, so it stays Keine.
+        /// TooltipKey stays null here, and EinstellungenAnzeigen is taken from the parameter.
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string feldName, string translationKey,
@@ -163,13 +162,14 @@ namespace privoRo.Lohn.Auswertungen
             Formatierung = formatierung;
             Kategorie = kategorie;
             IndividuellesFeld = individuellesFeld;
+            EinstellungenAnzeigen = einstellungenAnzeigen;
 
             Parameter = eParameter.Keine;
             BezeichnungParameter1Key = "";
             BezeichnungParameter2Key = "";
         }
         /// <summary>
-        /// The only overload that sets the tooltip, the displayed options and the parameter labels.
+        /// The only overload that sets the tooltip and the parameter labels.
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string feldName, string translationKey, string tooltipKey,
