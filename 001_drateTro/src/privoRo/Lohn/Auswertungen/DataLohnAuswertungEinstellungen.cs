@@ -163,9 +163,14 @@ namespace privoRo.Lohn.Auswertungen
             AnzahlJahre = source.AnzahlJahre;
             LohnAggregationLfdNr = source.LohnAggregationLfdNr;
             Kategorien.Clear();
-            // Copies references, not DataKategorie objects. Both settings objects then share the
-            // same category instances, and editing one changes the other.
-            Kategorien.AddRange(source.Kategorien);
+            // Copies each DataKategorie, so both settings objects have their own category
+            // instances.
+            foreach (var kategorie in source.Kategorien)
+            {
+                var kopie = new DataKategorie();
+                kopie.CopyFrom(kategorie);
+                Kategorien.Add(kopie);
+            }
         }
         /// <summary>
         /// Only the first element is used. A null or empty list resets to defaults.
@@ -271,8 +276,13 @@ namespace privoRo.Lohn.Auswertungen
             IsAbrechnungsmonatStattZuordnungsmonat = source.IsAbrechnungsmonatStattZuordnungsmonat;
             IsAbteilungAnzeigen = source.IsAbteilungAnzeigen;
             Kategorien.Clear();
-            // Copies references, so both objects share the same DataKategorieAbweichung instances.
-            Kategorien.AddRange(source.Kategorien);
+            // Copies each DataKategorieAbweichung, so both objects have their own instances.
+            foreach (var kategorie in source.Kategorien)
+            {
+                var kopie = new DataKategorieAbweichung();
+                kopie.CopyFrom(kategorie);
+                Kategorien.Add(kopie);
+            }
         }
         /// <summary>
         /// Include always writes the value, even when it is 1, so the stored JSON does not depend
