@@ -140,7 +140,7 @@ namespace privoRo.Lohn.Auswertungen
             public String VmsNationNummerWohnortBezeichnung { get => _vmsNationNummerWohnortBezeichnung; set => SetProperty(ref _vmsNationNummerWohnortBezeichnung, value); }
 
 
-            [DataLohnAuswertungAttributeAuswertung("VmsNationWohnortIso3166Kz3stellig", "GlobalHeader-NationWohnortIso3166Kz3stellig", "Tooltip-NationWohnortIso3166Kz3stellig", 120, 3000, eSpalteFormatierung.Integer, eKategorie.StammdatenMitarbeiter)]
+            [DataLohnAuswertungAttributeAuswertung("VmsNationWohnortIso3166Kz3stellig", "GlobalHeader-NationWohnortIso3166Kz3stellig", "Tooltip-NationWohnortIso3166Kz3stellig", 120, 3000, eSpalteFormatierung.Text, eKategorie.StammdatenMitarbeiter)]
             [JsonProperty(DefaultValueHandling=DefaultValueHandling.Include)]
 #nullable disable
             [DefaultValue("")]
