@@ -58,6 +58,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
                 return;
             }
 
+            base.CopyFrom(source);
             BridalorAuswertungenEinstellungenLfdNr = source.BridalorAuswertungenEinstellungenLfdNr;
             AuswertungTemplate = source.AuswertungTemplate;
             AuswertungUntertyp = source.AuswertungUntertyp;
