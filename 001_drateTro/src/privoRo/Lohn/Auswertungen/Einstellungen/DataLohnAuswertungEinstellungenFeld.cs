@@ -133,9 +133,9 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
         }
 
         /// <summary>
-        /// Copies this class's own properties one by one. A null source counts as "nothing to copy"
-        /// and resets this instance instead of throwing. Every property set in Clear needs a
-        /// matching line here, or a copied column keeps stale values.
+        /// Copies the names and this class's own properties one by one. A null source counts as
+        /// "nothing to copy" and resets this instance instead of throwing. Every property set in
+        /// Clear needs a matching line here, or a copied column keeps stale values.
         /// </summary>
         public void CopyFrom(DataLohnAuswertungEinstellungenFeld source)
         {
@@ -143,6 +143,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
             // constructed one.
             if (source == null) { Clear(); return; }
 
+            base.CopyFrom(source);
             FkDatevLohnAggregationKategorieLfdNr = source.FkDatevLohnAggregationKategorieLfdNr;
             FkDatevLohnFehlzeitenKategorieLfdNr = source.FkDatevLohnFehlzeitenKategorieLfdNr;
             FkBridalorFunktionsmatrixGruppeLfdNr = source.FkBridalorFunktionsmatrixGruppeLfdNr;
@@ -164,6 +165,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
             IsSortierbarBenutzer = source.IsSortierbarBenutzer;
             IsFilterBenutzer = source.IsFilterBenutzer;
             IsSpalteAusblenden= source.IsSpalteAusblenden;
+            IsFeldNichtInAuswahllisteAnzeigen = source.IsFeldNichtInAuswahllisteAnzeigen;
             IsUmrechnungVollzeitaequivalent = source.IsUmrechnungVollzeitaequivalent;
             SpalteFormatierung = source.SpalteFormatierung;
             FeldAggregation = source.FeldAggregation;
