@@ -48,8 +48,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
 
 
         /// <summary>
-        /// The base Bezeichnung is not copied here, unlike the Daten models; only Beschreibung and
-        /// the fields of this class are taken from source.
+        /// The base Bezeichnung, Beschreibung and the fields of this class are taken from source.
         /// </summary>
         public void CopyFrom(DataLohnAuswertungListeClient source)
         {
@@ -59,6 +58,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
                 return;
             }
 
+            base.CopyFrom(source);
             BridalorAuswertungenEinstellungenLfdNr = source.BridalorAuswertungenEinstellungenLfdNr;
             AuswertungTemplate = source.AuswertungTemplate;
             IsCopy = source.IsCopy;
