@@ -45,11 +45,12 @@ namespace privoRo.Lohn
         }
 
         /// <summary>
-        /// Resets only the fields declared here. FkArbeitsmittelStammArbeitsmittelLfdNr is not
-        /// reset and keeps its old value.
+        /// Resets the base fields and the fields declared here.
+        /// FkArbeitsmittelStammArbeitsmittelLfdNr is not reset and keeps its old value.
         /// </summary>
         public override void Clear()
         {
+            base.Clear();
             FkLohnPersonalakteStichwortPostartLfdNr = 0;
             FkLohnMonatsdatenVorerfassungContainerLfdNr = 0;
             TextBlau = "";
