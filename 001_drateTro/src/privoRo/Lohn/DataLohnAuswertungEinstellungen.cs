@@ -900,7 +900,7 @@ namespace privoRo.Lohn
 
             /// <summary>
             /// Altersstufen is sorted by Wert through DataWertFarbe.CompareTo before comparing.
-            /// Each pair is then compared with the default equality of DataWertFarbe.
+            /// Each pair is then compared by Wert and Farbe.
             /// </summary>
             internal bool IsModified(DataEinstellungenGrafikAlter shadowCopy)
             {
@@ -908,22 +908,21 @@ namespace privoRo.Lohn
                     return true;
                 if (
                     FilterWert != shadowCopy.FilterWert ||
-                    !Altersstufen.OrderBy(t => t).SequenceEqual(shadowCopy.Altersstufen.OrderBy(t => t))
+                    !Altersstufen.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe }).SequenceEqual(shadowCopy.Altersstufen.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe }))
                     )
                     return true;
                 return false;
             }
 
             /// <summary>
-            /// AddRange copies the references of the DataWertFarbe items. Afterwards both objects
-            /// hold the same item instances, so editing a step's colour in one also shows in the
-            /// other.
+            /// Each DataWertFarbe item is copied into a new instance, so editing a step's colour in
+            /// one object does not show in the other.
             /// </summary>
             internal void CopyFrom(DataEinstellungenGrafikAlter source)
             {
                 FilterWert = source.FilterWert;
                 Altersstufen.Clear();
-                Altersstufen.AddRange(source.Altersstufen);
+                Altersstufen.AddRange(source.Altersstufen.Select(t => new DataWertFarbe<decimal>(t.Wert, t.Farbe)));
             }
 
             public string FilterWert {
@@ -948,8 +947,8 @@ namespace privoRo.Lohn
             }
 
             /// <summary>
-            /// Zeitstufen is sorted by Wert before comparing, so only their order by value counts.
-            /// A null shadowCopy means changed.
+            /// Zeitstufen is sorted by Wert before comparing, and each pair is compared by Wert and
+            /// Farbe. A null shadowCopy means changed.
             /// </summary>
             internal bool IsModified(DataEinstellungenGrafikBetriebszugehoerigkeit shadowCopy)
             {
@@ -958,7 +957,7 @@ namespace privoRo.Lohn
                 if (
                     IsUseErsteintritt != shadowCopy.IsUseErsteintritt ||
                     FilterWert != shadowCopy.FilterWert ||
-                    !Zeitstufen.OrderBy(t => t).SequenceEqual(shadowCopy.Zeitstufen.OrderBy(t => t))
+                    !Zeitstufen.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe }).SequenceEqual(shadowCopy.Zeitstufen.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe }))
                     )
                     return true;
                 return false;
@@ -966,15 +965,16 @@ namespace privoRo.Lohn
 
             /// <summary>
             /// The list is emptied first and refilled last. No step reads the list in between, so
-            /// this order gives the same result as in the other CopyFrom methods. The items are
-            /// shared by reference with source.
+            /// this order gives the same result as in the other CopyFrom methods. Each item is
+            /// copied into a new instance, so editing a step in one object does not show in the
+            /// other.
             /// </summary>
             internal void CopyFrom(DataEinstellungenGrafikBetriebszugehoerigkeit source)
             {
                 Zeitstufen.Clear();
                 FilterWert = source.FilterWert;
                 IsUseErsteintritt = source.IsUseErsteintritt;
-                Zeitstufen.AddRange(source.Zeitstufen);
+                Zeitstufen.AddRange(source.Zeitstufen.Select(t => new DataWertFarbe<decimal>(t.Wert, t.Farbe)));
             }
 
             public bool IsUseErsteintritt {
