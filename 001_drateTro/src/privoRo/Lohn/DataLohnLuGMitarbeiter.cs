@@ -837,6 +837,7 @@ namespace privoRo.Lohn
             StudienbescheinigungBis = source.StudienbescheinigungBis;
             LeistungsgruppeStatistischeAemter = source.LeistungsgruppeStatistischeAemter;
             Standardentlohnung = source.Standardentlohnung;
+            SaisonkennzeichenArbeitnehmer = source.SaisonkennzeichenArbeitnehmer;
             GruppennummerFibu = source.GruppennummerFibu;
             Personengruppenschluessel = source.Personengruppenschluessel;
             BezeichnungStatusMitarbeiter = source.BezeichnungStatusMitarbeiter;
