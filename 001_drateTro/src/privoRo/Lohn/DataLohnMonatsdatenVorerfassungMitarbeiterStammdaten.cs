@@ -133,6 +133,7 @@ public partial class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : Bind
 		KrankenkassenAenderungAb = DateTime.MinValue;
 		LaenderA1 = "";
 		Mitarbeitergruppennummer = 0;
+		GruppennummerFibu = 0;
 		LeistungsgruppeStatistischeAemter = 0;
 		Mitarbeiternummer = 0;
 		NationNummerStaatsangehoerigkeit = 0;
@@ -1073,6 +1074,7 @@ public partial class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : Bind
 		KrankenkassenAenderungAb = source.KrankenkassenAenderungAb;
 		LaenderA1 = source.LaenderA1;
 		Mitarbeitergruppennummer = source.Mitarbeitergruppennummer;
+		GruppennummerFibu = source.GruppennummerFibu;
 		LeistungsgruppeStatistischeAemter = source.LeistungsgruppeStatistischeAemter;
 		Mitarbeiternummer = source.Mitarbeiternummer;
 		NationNummerStaatsangehoerigkeit = source.NationNummerStaatsangehoerigkeit;
