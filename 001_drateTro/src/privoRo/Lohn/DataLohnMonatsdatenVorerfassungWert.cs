@@ -402,7 +402,7 @@ namespace privoRo.Lohn
                         int hrs = (int)WertDecimal; // Stunden
                         int min = (int)((WertDecimal - hrs) * 60); // Minuten
                         var ts = new TimeSpan(hrs, min, 0); // TimeSpan bilden
-                        string wertFormatiert = ts.ToString(@"hh\:mm", _culture);
+                        string wertFormatiert = (ts < TimeSpan.Zero ? "-" : "") + ((int)ts.Duration().TotalHours).ToString("00", _culture) + ts.Duration().ToString(@"\:mm", _culture);
 
                         // The text is built before the zero check, so the TimeSpan is constructed
                         // even for a value that ends up shown as blank.
@@ -481,11 +481,10 @@ namespace privoRo.Lohn
                     case MyGlobalEnums.eEinheit.Betrag:
                         return WertDecimal == 0.0M;
                     case MyGlobalEnums.eEinheit.Datum:
-                        // A null WertDateTime is not equal to MinValue, so a null date does not
-                        // count as empty here.
-                        return WertDateTime == DateTime.MinValue;
+                        // A null WertDateTime and MinValue both count as empty here.
+                        return WertDateTime == null || WertDateTime == DateTime.MinValue;
                     case MyGlobalEnums.eEinheit.DatumFristenueberwachung:
-                        return WertDateTime == DateTime.MinValue;
+                        return WertDateTime == null || WertDateTime == DateTime.MinValue;
                     case MyGlobalEnums.eEinheit.Hinweistext:
                         return string.IsNullOrWhiteSpace(WertString);
                     case MyGlobalEnums.eEinheit.Inaktiv:
