@@ -186,9 +186,9 @@ namespace privoRo.Lohn
                     return true;
                 if (this.LohnFehlzeitenLfdNr != shadowCopy.LohnFehlzeitenLfdNr) return true;
                 // Both lists are sorted by CompareTo, which orders by Wert, and then compared item
-                // by item with the default equality. DataWertFarbe does not override Equals, so
-                // this compares item references, not Wert and Farbe.
-                if (!this.FehlzeitenKategorieFarbe.OrderBy(t => t).SequenceEqual(shadowCopy.FehlzeitenKategorieFarbe.OrderBy(t => t)))
+                // by item on Wert and Farbe.
+                if (!this.FehlzeitenKategorieFarbe.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe })
+                        .SequenceEqual(shadowCopy.FehlzeitenKategorieFarbe.OrderBy(t => t).Select(t => new { t.Wert, t.Farbe })))
                     return true;
 
                 return false;
@@ -198,9 +198,9 @@ namespace privoRo.Lohn
             {
                 LohnFehlzeitenLfdNr = source.LohnFehlzeitenLfdNr;
                 FehlzeitenKategorieFarbe.Clear();
-                // AddRange copies the item references, so after CopyFrom the target and the source
-                // share the same DataWertFarbe objects.
-                FehlzeitenKategorieFarbe.AddRange(source.FehlzeitenKategorieFarbe);
+                // Each item is copied into a new DataWertFarbe, so the target and the source do not
+                // share item objects.
+                FehlzeitenKategorieFarbe.AddRange(source.FehlzeitenKategorieFarbe.Select(t => new DataWertFarbe<int>(t.Wert, t.Farbe)));
             }
 
             #endregion // IsModified
