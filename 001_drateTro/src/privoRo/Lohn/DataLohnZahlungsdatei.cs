@@ -236,7 +236,11 @@ namespace privoRo.Lohn
         public string Verarbeitungskennzeichen
         {
             get => verarbeitungskennzeichen;
-            set => SetProperty(ref verarbeitungskennzeichen, value);
+            set
+            {
+                if (SetProperty(ref verarbeitungskennzeichen, value))
+                    OnPropertyChanged(nameof(TextGrau));
+            }
         }
 
         public string MandantName
