@@ -95,12 +95,12 @@ namespace privoRo.Lohn.Dokumente
 
             AblageFileElektronischeUnterschriftLfdNr = source.AblageFileElektronischeUnterschriftLfdNr;
 
-            // These four assignments take over the source's objects by reference, so afterwards
-            // both instances share and change the same text objects.
-            Aufgabetext = source.Aufgabetext;
-            Pushnachrichttext = source.Pushnachrichttext;
-            AufgabetextZustaendiger = source.AufgabetextZustaendiger;
-            PushnachrichttextZustaendiger = source.PushnachrichttextZustaendiger;
+            // The four texts are copied into this instance's own text objects, so the source and
+            // this instance do not share them.
+            Aufgabetext.CopyFrom(source.Aufgabetext);
+            Pushnachrichttext.CopyFrom(source.Pushnachrichttext);
+            AufgabetextZustaendiger.CopyFrom(source.AufgabetextZustaendiger);
+            PushnachrichttextZustaendiger.CopyFrom(source.PushnachrichttextZustaendiger);
 
             DatumErstellt = source.DatumErstellt;
             DokumentVersion = source.DokumentVersion;
@@ -112,8 +112,8 @@ namespace privoRo.Lohn.Dokumente
             Hash256 = source.Hash256;
             HashSigned256 = source.HashSigned256;
 
-            // The approval is copied field by field into this instance's own object, unlike the
-            // text objects above, so it stays separate from the source.
+            // The approval is copied field by field into this instance's own object, so it stays
+            // separate from the source.
             Genehmigung.CopyFrom(source.Genehmigung);
         }//CopyFrom()
 
