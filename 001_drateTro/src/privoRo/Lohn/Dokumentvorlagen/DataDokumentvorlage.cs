@@ -23,8 +23,7 @@ namespace privoRo.Lohn.Dokumentvorlagen
         }
 
         /// <summary>
-        /// DokumentvorlageArt is not reset here, so after Clear() it keeps its previous value. Only
-        /// the field default applies on construction.
+        /// DokumentvorlageArt is reset to Unbekannt, the value it has on construction.
         /// </summary>
         public override void Clear()
         {
@@ -32,6 +31,7 @@ namespace privoRo.Lohn.Dokumentvorlagen
 
             FkMandantLfdNr = 0;
             AblageFileLfdNr = 0;
+            DokumentvorlageArt = Global.MyGlobalEnums.eDokumentvorlageArt.Unbekannt;
             Bezeichnung = "";
             IsAlteVersion = false;
         }
