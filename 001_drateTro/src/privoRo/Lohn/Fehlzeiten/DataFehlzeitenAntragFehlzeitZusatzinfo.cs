@@ -126,6 +126,7 @@ namespace privoRo.Lohn.Fehlzeiten
             FehlzeitBeantragt  = 0M;
             FehlzeitVortragJahr   = 0M;
             FehlzeitVortragVorjahr   = 0M;
+            FehlzeitVerfallen = 0M;
             FehlzeitFolgejahr = 0M;
             FkBridalorFunktionsmatrixGruppeGenehmigung1LfdNr = 0;
             FkBridalorFunktionsmatrixGruppeGenehmigung2LfdNr = 0;
@@ -222,6 +223,7 @@ namespace privoRo.Lohn.Fehlzeiten
             FehlzeitBeantragt                                        = source.FehlzeitBeantragt;
             FehlzeitVortragJahr                                      = source.FehlzeitVortragJahr;
             FehlzeitVortragVorjahr                                   = source.FehlzeitVortragVorjahr;
+            FehlzeitVerfallen                                        = source.FehlzeitVerfallen;
             FehlzeitFolgejahr                                        = source.FehlzeitFolgejahr;
             FkBridalorFunktionsmatrixGruppeGenehmigung1LfdNr         = source.FkBridalorFunktionsmatrixGruppeGenehmigung1LfdNr;
             FkBridalorFunktionsmatrixGruppeGenehmigung2LfdNr         = source.FkBridalorFunktionsmatrixGruppeGenehmigung2LfdNr;
