@@ -67,12 +67,12 @@ namespace privoRo.Lohn.Fehlzeiten
 #pragma warning disable CS0612
             this.StationaererAufenthaltAufnahmetag = DateTime.MinValue;
             this.StationaererAufenthaltVoraussichtlicheDauerDerKHBehandlung = DateTime.MinValue;
-            // The old code is reset to 0, not null. The derived code must therefore be reset
-            // afterwards, or the getter could still derive from the 0.
-            this.KennzeichenAktuelleArbeitsunfaehigkeit = 0;
+            // The old code is reset to null, as in a new record, so the getter has nothing
+            // left to derive from.
+            this.KennzeichenAktuelleArbeitsunfaehigkeit = null;
 #pragma warning restore CS0612
-            // After Clear, the getter returns Unbekannt only because Bescheinigungsart was reset
-            // to Unbekannt above. That field keeps code 0 from being mapped to AU.
+            // After Clear, the getter returns Unbekannt because no old code remains to be
+            // mapped.
             this.KennzeichenDerEauRueckmeldung = eKennzeichenDerEauRueckmeldung.Unbekannt;
 
 #pragma warning disable CS0612
