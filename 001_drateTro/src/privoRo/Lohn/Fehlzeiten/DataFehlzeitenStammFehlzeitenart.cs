@@ -474,6 +474,10 @@ namespace privoRo.Lohn.Fehlzeiten
                 BezeichnungKey = "Combobox-UrlaubUnbezahlt"
             },
             new() {
+                Wert = eFehlzeitengruppe.Mutterschutz,
+                BezeichnungKey = "Combobox-Mutterschutz"
+            },
+            new() {
                 Wert = eFehlzeitengruppe.GeburtKind,
                 BezeichnungKey = "Combobox-GeburtKind"
             },
