@@ -25,11 +25,11 @@ public static class KennzeichenDerEauRueckmeldungExtensions
                 return true;
 
             case eKennzeichenDerEauRueckmeldung.NachweisLiegtNichtVor:
-            case eKennzeichenDerEauRueckmeldung.UnzustaendigeKrankenkasseOderUnbekanntePerson:
                 return false;
 
-            // Unbekannt, InPruefung and Weiterleitungsverfahren give null, so callers must handle
-            // the still-open case apart from false.
+            // Unbekannt, InPruefung, Weiterleitungsverfahren and an unknown person give null, so
+            // callers must handle the still-open case apart from false.
+            case eKennzeichenDerEauRueckmeldung.UnzustaendigeKrankenkasseOderUnbekanntePerson:
             case eKennzeichenDerEauRueckmeldung.Unbekannt:
             case eKennzeichenDerEauRueckmeldung.InPruefung:
             case eKennzeichenDerEauRueckmeldung.Weiterleitungsverfahren:
