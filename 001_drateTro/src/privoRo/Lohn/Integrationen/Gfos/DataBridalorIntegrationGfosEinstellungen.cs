@@ -92,10 +92,14 @@ namespace privoRo.Lohn.Integrationen.Gfos
 
             //(Liste)
             this.FehlzeitMatrixZuordnung.Clear();
-            // Only the references to the rule entries are copied, so both objects then share the
-            // same DataFehlzeitMatrixZuordnung instances, and editing an entry through one shows
-            // up in the other.
-            this.FehlzeitMatrixZuordnung.AddRange(source.FehlzeitMatrixZuordnung);
+            // Each rule entry is copied into a new DataFehlzeitMatrixZuordnung instance, so editing
+            // an entry through one object does not show up in the other.
+            this.FehlzeitMatrixZuordnung.AddRange(source.FehlzeitMatrixZuordnung.Select(z =>
+            {
+                var kopie = new DataFehlzeitMatrixZuordnung();
+                kopie.CopyFrom(z);
+                return kopie;
+            }));
         }
 
         /// <summary>
