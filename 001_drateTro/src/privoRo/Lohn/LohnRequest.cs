@@ -44,6 +44,7 @@ namespace privoRo.Lohn
                       BridalorSyncDayforceDocumentType = null;
                       DmsLohnStichwortPostart = null;
                       DokumentvorlageRequestAnschreibenUrlaub = null;
+                      DokumentvorlageRequestAnschreibenMitarbeiter = null;
                       DokumentvorlageRequestArbeitsvertrag = null;
                       DokumentvorlageRequestBefreiungRentenversicherung = null;
                       DokumentvorlageRequestOnboardingEmail = null;
@@ -145,6 +146,7 @@ namespace privoRo.Lohn
                       BridalorFinanzbuchhaltungBuchungsbelegTransformation = null;
                       BridalorGehaltsplanung = null;
                       BridalorGehaltsplanungMitarbeiter = null;
+                      BridalorGehaltsplanungMitarbeiterUebersicht = null;
                       BridalorGehaltsplanungMonatLohnartKorrektur = null;
                       BridalorGehaltsplanungStamm = null;
                       BridalorGehaltsplanungStammVariable = null;
@@ -377,6 +379,7 @@ namespace privoRo.Lohn
                       this.BridalorSyncDayforceDocumentType = source.BridalorSyncDayforceDocumentType;
                       this.DmsLohnStichwortPostart = source.DmsLohnStichwortPostart;
                       this.DokumentvorlageRequestAnschreibenUrlaub = source.DokumentvorlageRequestAnschreibenUrlaub;
+                      this.DokumentvorlageRequestAnschreibenMitarbeiter = source.DokumentvorlageRequestAnschreibenMitarbeiter;
                       this.DokumentvorlageRequestArbeitsvertrag = source.DokumentvorlageRequestArbeitsvertrag;
                       this.DokumentvorlageRequestBefreiungRentenversicherung = source.DokumentvorlageRequestBefreiungRentenversicherung;
                       this.DokumentvorlageRequestOnboardingEmail = source.DokumentvorlageRequestOnboardingEmail;
@@ -477,6 +480,7 @@ namespace privoRo.Lohn
                       this.BridalorFinanzbuchhaltungBuchungsbelegTransformation = source.BridalorFinanzbuchhaltungBuchungsbelegTransformation;
                       this.BridalorGehaltsplanung = source.BridalorGehaltsplanung;
                       this.BridalorGehaltsplanungMitarbeiter = source.BridalorGehaltsplanungMitarbeiter;
+                      this.BridalorGehaltsplanungMitarbeiterUebersicht = source.BridalorGehaltsplanungMitarbeiterUebersicht;
                       this.BridalorGehaltsplanungMonatLohnartKorrektur = source.BridalorGehaltsplanungMonatLohnartKorrektur;
                       this.BridalorGehaltsplanungStamm = source.BridalorGehaltsplanungStamm;
                       this.BridalorGehaltsplanungStammVariable = source.BridalorGehaltsplanungStammVariable;

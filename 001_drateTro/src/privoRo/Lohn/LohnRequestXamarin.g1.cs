@@ -1998,6 +1998,7 @@ namespace privoRo.Lohn
             BridalorFreieAufgabe = null;
             ZeiterfassungAntragBuchung = null;
             GfosMitarbeiterTagesbuchungenRequest = null;
+            SessionDatenschutzerklaerung = null;
             AbfrageVorerkrankung = null;
             BridalorMonatskalenderMitarbeiterTag = null;
             BridalorMonatskalenderMitarbeiterTage = null;
