@@ -206,11 +206,9 @@ namespace privoRo.Lohn.Lohnarchiv
                 GruppeBezeichnung = source.GruppeBezeichnung;
                 StufeBezeichnung = source.StufeBezeichnung;
                 GueltigAb = source.GueltigAb;
-                // Copying through the setter stores the source's raw text via base.DisplayWert;
-                // the source getter, however, may return the fallback, so an empty source text
-                // becomes a fixed string here, e.g. Wert 2500.00 copies as "2500.00" and no longer
-                // follows later changes to Wert.
-                DisplayWert = source.DisplayWert;
+                // The source's raw text is read from its field rather than its getter, so an empty
+                // source text stays empty and the copy keeps following its own value.
+                DisplayWert = source._displayWert;
             }
             public void CopyFrom(List<DataLohnarchivEntgelttabelle.DataWertBase> liste)
             {
