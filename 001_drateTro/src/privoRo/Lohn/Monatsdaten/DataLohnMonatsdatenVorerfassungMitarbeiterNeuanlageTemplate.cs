@@ -164,6 +164,7 @@ namespace privoRo.Lohn.Monatsdaten
         private eArtVorbelegung _vorbelegungPauschalversteuerungMinijob;
         private bool _defaultPauschalversteuerungMinijob = true;
         private bool _isSteuerlicheIdentifikationsnummerPflichtfeld;
+        private bool _isSteuerlicheIdentifikationsnummerAnzeigen;
         private int _defaultHoechsterSchulabschluss;
         private int _defaultHoechsterAusbildungsabschluss;
         private eArtVorbelegung _vorbelegungBetriebsstaette;
@@ -326,6 +327,7 @@ namespace privoRo.Lohn.Monatsdaten
             // attribute.
             DefaultPauschalversteuerungMinijob = true;
             IsSteuerlicheIdentifikationsnummerPflichtfeld = false;
+            IsSteuerlicheIdentifikationsnummerAnzeigen = false;
             VorbelegungHoechsterSchulabschluss = eArtVorbelegung.Keine;
             VorbelegungHoechsterAusbildungsabschluss = eArtVorbelegung.Keine;
             DefaultHoechsterSchulabschluss = 0;
@@ -482,6 +484,7 @@ namespace privoRo.Lohn.Monatsdaten
             VorbelegungPauschalVersteuerungMinijob = source.VorbelegungPauschalVersteuerungMinijob;
             DefaultPauschalversteuerungMinijob = source.DefaultPauschalversteuerungMinijob;
             IsSteuerlicheIdentifikationsnummerPflichtfeld = source.IsSteuerlicheIdentifikationsnummerPflichtfeld;
+            IsSteuerlicheIdentifikationsnummerAnzeigen = source.IsSteuerlicheIdentifikationsnummerAnzeigen;
             VorbelegungHoechsterSchulabschluss = source.VorbelegungHoechsterSchulabschluss;
             VorbelegungHoechsterAusbildungsabschluss = source.VorbelegungHoechsterAusbildungsabschluss;
             DefaultHoechsterSchulabschluss = source.DefaultHoechsterSchulabschluss;
@@ -1409,8 +1412,8 @@ namespace privoRo.Lohn.Monatsdaten
 
         public bool IsSteuerlicheIdentifikationsnummerAnzeigen
         {
-            get { return _isPersonalfragebogenNotfallkontaktAbfragen; }
-            set { SetProperty(ref _isPersonalfragebogenNotfallkontaktAbfragen, value); }
+            get { return _isSteuerlicheIdentifikationsnummerAnzeigen; }
+            set { SetProperty(ref _isSteuerlicheIdentifikationsnummerAnzeigen, value); }
         }
 
         /// <summary>
