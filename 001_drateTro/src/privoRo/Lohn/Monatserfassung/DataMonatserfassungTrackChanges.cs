@@ -66,8 +66,10 @@ namespace privoRo.Lohn.Monatserfassung
       FkInternetMandantMitarbeiterLfdNr = source.FkInternetMandantMitarbeiterLfdNr;
       FkInternetMandantMitarbeiterStammKindLfdNr = source.FkInternetMandantMitarbeiterStammKindLfdNr;
       MitarbeiterName = source.MitarbeiterName;
-      // IsAusgeschieden, IsDatevMitarbeiter, IsNeu and Datentyp are not copied and keep their
-      // current values.
+      IsAusgeschieden = source.IsAusgeschieden;
+      IsDatevMitarbeiter = source.IsDatevMitarbeiter;
+      IsNeu = source.IsNeu;
+      Datentyp = source.Datentyp;
       Feldname = source.Feldname;
       FeldnameBeschriftung = source.FeldnameBeschriftung;
       WertAlt = source.WertAlt;
