@@ -86,6 +86,7 @@ namespace privoRo.Lohn.Onboarding
             Hausnummer = "";
             Postleitzahl = "";
             Ort = "";
+            Wohnort = "";
             Land = "";
             NationNummerWohnort = 0;
             Geschlecht = "";
@@ -128,6 +129,7 @@ namespace privoRo.Lohn.Onboarding
             Hausnummer = source.Hausnummer;
             Postleitzahl = source.Postleitzahl;
             Ort = source.Ort;
+            Wohnort = source.Wohnort;
             Land = source.Land;
             Handynummer = source.Handynummer;
             NationNummerWohnort = source.NationNummerWohnort;
