@@ -162,11 +162,12 @@ namespace privoRo.Lohn.Onboarding
         }
 
         /// <summary>
-        /// Declared with the same signature as the virtual base Clear but not as an override, so it
-        /// resets only the three client fields when called on this type.
+        /// Overrides the virtual base Clear, resetting the inherited folder fields and then the
+        /// three client fields.
         /// </summary>
-        public void Clear()
+        public override void Clear()
         {
+            base.Clear();
             Mitarbeiternummer = 0;
 
             Vorname = "";
