@@ -39,12 +39,14 @@ namespace privoRo.Lohn.Qualitaetssicherung
 
             Abrechnungsart = privoRo.Global.MyGlobalEnums.eAbrechnungsart.Alle;
             PlausibilitaetWarnung = privoRo.Global.MyGlobalEnums.ePlausibilitaetWarnung.Unbekannt;
+            ArtHinweis = DataQsStammRegelBesonderheiten.eArtHinweis.Ignorieren;
 
             Zeitraum = new System.DateTime();
             ErledigtBis = new System.DateTime();
 
             Bearbeitungshinweis = "";
             Kommentar = "";
+            KommentarEinzeilig = "";
             Datenfeld = "";
 
             FehlernummerDatev = "";
@@ -73,12 +75,14 @@ namespace privoRo.Lohn.Qualitaetssicherung
 
             Abrechnungsart = source.Abrechnungsart;
             PlausibilitaetWarnung = source.PlausibilitaetWarnung;
+            ArtHinweis = source.ArtHinweis;
 
             Zeitraum = source.Zeitraum;
             ErledigtBis = source.ErledigtBis;
 
             Bearbeitungshinweis = source.Bearbeitungshinweis;
             Kommentar = source.Kommentar;
+            KommentarEinzeilig = source.KommentarEinzeilig;
             Datenfeld = source.Datenfeld;
 
             FehlernummerDatev = source.FehlernummerDatev;
