@@ -342,6 +342,7 @@ namespace privoRo.Lohn.Reisekosten
             IsDeutscheUmsatzsteuerVisible = source.IsDeutscheUmsatzsteuerVisible;
             IsEigenanteilErfassen = source.IsEigenanteilErfassen;
             IsEingabeAbgeschlossen = source.IsEingabeAbgeschlossen;
+            IsEingabenFehlerhaft = source.IsEingabenFehlerhaft;
             IsFehlerAnzeigen = source.IsFehlerAnzeigen;
             IsFehlerEditieren = source.IsFehlerEditieren;
             IsFestgeschrieben = source.IsFestgeschrieben;
