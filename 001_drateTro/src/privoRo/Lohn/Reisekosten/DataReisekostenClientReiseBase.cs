@@ -1189,12 +1189,11 @@ namespace privoRo.Lohn.Reisekosten
             // gives an empty string.
             get
             {
-                // Expense-receipt trips show only the purpose, with no route. Trim is called
-                // without a null check here, so Reisezweck must not be null when this template is
-                // active.
+                // Expense-receipt trips show only the purpose, with no route; a null purpose
+                // gives an empty text.
                 if (EingabeTemplate == DataReisekostenReiseStamm.eEingabeTemplate.Ausgabenbeleg)
                 {
-                    return Reisezweck.Trim();
+                    return Reisezweck?.Trim() ?? "";
                 }
 
                 bool start = string.IsNullOrWhiteSpace(Startort);
@@ -1217,9 +1216,8 @@ namespace privoRo.Lohn.Reisekosten
                     if (!start && !ziel) { return Startort.Trim() + " - " + Zielort.Trim(); }
                     // Only one place is present and the other is blank, so joining them yields
                     // just that place without a dangling separator. A whitespace-only place trims
-                    // to nothing here; a null place contributes nothing to the concatenation,
-                    // because Trim is never called on it.
-                    return Startort.Trim() + Zielort.Trim(); ;
+                    // to nothing here; a null place contributes nothing to the concatenation.
+                    return Startort?.Trim() + Zielort?.Trim(); ;
                 }
 
                 // From here on the purpose is present and at least one place is missing. The route
@@ -1230,10 +1228,8 @@ namespace privoRo.Lohn.Reisekosten
                 }
 
                 // Exactly one place is present here. For example, purpose "Kunde" with destination
-                // "Hamburg" gives "Kunde : (Hamburg)". Trim on the missing place would throw if it
-                // were null rather than empty, so the string properties are expected to hold ""
-                // instead of null.
-                return Reisezweck.Trim() + " : (" + Startort.Trim() + Zielort.Trim() + ")";
+                // "Hamburg" gives "Kunde : (Hamburg)". A null place adds nothing.
+                return Reisezweck.Trim() + " : (" + Startort?.Trim() + Zielort?.Trim() + ")";
             }
         }
     }

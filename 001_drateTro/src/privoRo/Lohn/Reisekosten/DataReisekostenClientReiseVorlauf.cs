@@ -344,7 +344,7 @@ namespace privoRo.Lohn.Reisekosten
                   return $"{Startort.Trim()} - {Zielort.Trim()}";
                // At most one place is filled here, so joining them with no separator yields just
                // that place, for example "Berlin".
-               return $"{Startort.Trim()}{Zielort.Trim()}";
+               return $"{Startort?.Trim()}{Zielort?.Trim()}";
             }
 
             // A purpose with both places puts the route in parentheses: "Messe : (Köln - Berlin)".
@@ -356,7 +356,7 @@ namespace privoRo.Lohn.Reisekosten
 
             // A purpose with only one place gives for example "Messe : (Berlin)". With the purpose
             // alone it gives "Messe : ()".
-            return $"{Reisezweck.Trim()} : ({Startort.Trim()}{Zielort.Trim()})";
+            return $"{Reisezweck.Trim()} : ({Startort?.Trim()}{Zielort?.Trim()})";
          }
       }
 
