@@ -123,11 +123,11 @@ namespace privoRo.Lohn.Reisekosten
                 Reisenummer = source.Reisenummer;
                 BetragAuszahlen = source.BetragAuszahlen;
 
-                // For the Ausgabenbeleg template only the purpose is shown; Reisezweck is trimmed
-                // without a blank check here, so a null purpose throws.
+                // For the Ausgabenbeleg template only the purpose is shown; a blank purpose gives
+                // an empty text.
                 if (EingabeTemplate == DataReisekostenReiseStamm.eEingabeTemplate.Ausgabenbeleg)
                 {
-                    TextBlau = source.Reisezweck.Trim();
+                    TextBlau = isZweck ? "" : source.Reisezweck.Trim();
                 }
                 else if (!isStart && !isZiel && !isZweck)
                 {
