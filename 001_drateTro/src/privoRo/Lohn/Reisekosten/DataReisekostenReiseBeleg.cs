@@ -632,7 +632,7 @@ namespace privoRo.Lohn.Reisekosten
         public string NameKostenarten
         {
             get { return _nameKostenarten; }
-            set { SetProperty(ref _nameKostenarten, value); }
+            set { SetPropertyEx(ref _nameKostenarten, value, "TextSchwarz"); }
         }
 
         public string BezeichnungButtonGeprueft
