@@ -114,6 +114,7 @@ namespace privoRo.Lohn.Reisekosten
                 FkReisekostenStammReisekostenrichtlinieLfdNr = source.FkReisekostenStammReisekostenrichtlinieLfdNr;
                 FkLohnMonatsdatenVorerfassungLohnVorlaufLfdNr = source.FkLohnMonatsdatenVorerfassungLohnVorlaufLfdNr;
                 FkDatevFibuVorlaufLfdNr = source.FkDatevFibuVorlaufLfdNr;
+                FkWorkflowLfdNr = source.FkWorkflowLfdNr;
                 DatumVon = source.DatumVon;
                 DatumBis = source.DatumBis;
                 IsDatumspruefungAktiv = source.IsDatumspruefungAktiv;
