@@ -81,9 +81,11 @@ namespace privoRo.Lohn.Solratia
 
         public void Clear()
         {
-            // SolratiaFormularIdLfdNr, FkAblageFileLfdNr and DmsDocument are not reset here, so a
-            // cleared object, including one cleared by a null source or an empty list in CopyFrom,
-            // keeps their previous values.
+            // Every field is reset, so an object cleared by a null source or an empty list in
+            // CopyFrom keeps none of its previous values.
+            SolratiaFormularIdLfdNr = 0;
+            FkAblageFileLfdNr = 0;
+            DmsDocument = null;
             FkMandantLfdNr = 0;
             FkInternetMandantMitarbeiterLfdNr = 0;
             BezeichnungStatus = "";
@@ -94,7 +96,7 @@ namespace privoRo.Lohn.Solratia
         }
         /// <summary>
         /// DmsDocument is copied by reference, so both objects share one document instance.
-        /// FkAblageFileLfdNr is not copied and keeps the target's own value.
+        /// FkAblageFileLfdNr is copied together with the document.
         /// </summary>
         public void CopyFrom(DataSolratiaSofortmeldungClient? source)
         {
@@ -104,6 +106,7 @@ namespace privoRo.Lohn.Solratia
                 return;
             }
             SolratiaFormularIdLfdNr = source.SolratiaFormularIdLfdNr;
+            FkAblageFileLfdNr = source.FkAblageFileLfdNr;
             FkMandantLfdNr = source.FkMandantLfdNr;
             FkInternetMandantMitarbeiterLfdNr = source.FkInternetMandantMitarbeiterLfdNr;
             BezeichnungStatus = source.BezeichnungStatus;
