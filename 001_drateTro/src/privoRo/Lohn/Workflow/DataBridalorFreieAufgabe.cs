@@ -159,7 +159,7 @@ namespace privoRo.Lohn.Workflow
                     new DataCombobox<eArtFreieAufgabe>()
                     {
                         Wert = eArtFreieAufgabe.AufgabeVonMitarbeiterAnTeam,
-                        BezeichnungKey = "Combobox-Unbekannt",
+                        BezeichnungKey = "Combobox-AufgabeVonMitarbeiterAnTeam",
                     },
                     new DataCombobox<eArtFreieAufgabe>() { Wert = eArtFreieAufgabe.TextVonTeamAnMitarbeiterZurKenntnis, BezeichnungKey = "Combobox-TextVonTeamAnMitarbeiterZurKenntnis"},
                     new DataCombobox<eArtFreieAufgabe>() { Wert = eArtFreieAufgabe.DokumentVonTeamAnMitarbeiterZurKenntnis, BezeichnungKey = "Combobox-DokumentVonTeamAnMitarbeiterZurKenntnis"},
