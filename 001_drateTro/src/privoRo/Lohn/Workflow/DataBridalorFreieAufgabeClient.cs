@@ -63,6 +63,14 @@ namespace privoRo.Lohn.Workflow
             }
 
             base.CopyFrom(source);
+
+            Frage1Durch = source.Frage1Durch;
+            Frage2Durch = source.Frage2Durch;
+            Frage3Durch = source.Frage3Durch;
+
+            Antwort1Durch = source.Antwort1Durch;
+            Antwort2Durch = source.Antwort2Durch;
+            Antwort3Durch = source.Antwort3Durch;
         }
 
         /// <summary>
