@@ -238,7 +238,7 @@ namespace privoRo.Lohn.Workflow
             else
             {
                 // Überprüfen, ob der Mitarbeiter der letzten Konversation des Teils gleich dem aktuellen Mitarbeiter ist
-                if (aufgabe.FkInternetMandantLohnMitarbeiterLfdNr == fkAutorMitarbeiterLfdNr)
+                if (lastConversation.FkAuthorInternetMandantLohnMitarbeiterLfdNr == fkAutorMitarbeiterLfdNr)
                 {
                     // Kann dieser Mitarbeiter antworten?
                     return false;
