@@ -362,11 +362,11 @@ namespace privoRo.Lohn.Zeiterfassung
             this.Sollzeit = source.Sollzeit;
             this.ArtSchicht = source.ArtSchicht;
             this.IsOrtstokenErforderlichKommen = source.IsOrtstokenErforderlichKommen;
-            this.IsOrtstokenErforderlichGehen = false;
-            this.IsOrtstokenErforderlichBeginnPause = false;
-            this.IsOrtstokenErforderlichEndePause = false;
-            this.IsOrtstokenErforderlichBeginnDienstgang = false;
-            this.IsOrtstokenErforderlichEndeDienstgang = false;
+            this.IsOrtstokenErforderlichGehen = source.IsOrtstokenErforderlichGehen;
+            this.IsOrtstokenErforderlichBeginnPause = source.IsOrtstokenErforderlichBeginnPause;
+            this.IsOrtstokenErforderlichEndePause = source.IsOrtstokenErforderlichEndePause;
+            this.IsOrtstokenErforderlichBeginnDienstgang = source.IsOrtstokenErforderlichBeginnDienstgang;
+            this.IsOrtstokenErforderlichEndeDienstgang = source.IsOrtstokenErforderlichEndeDienstgang;
             this.IsGpsFencing = source.IsGpsFencing;
             this.IsAntragUeberstundenauszahlungMoeglich = source.IsAntragUeberstundenauszahlungMoeglich;
             this.IsAntragZeitkorrekturMoeglich = source.IsAntragZeitkorrekturMoeglich;
