@@ -101,6 +101,7 @@ namespace privoRo.Lohn
             ObjectIdMitarbeitergruppen = source.ObjectIdMitarbeitergruppen;
             ObjectIdBetriebsstaetten = source.ObjectIdBetriebsstaetten;
             ObjectIdAzModelle = source.ObjectIdAzModelle;
+            ObjectIdOwneridVerbhauptmitgliedschaft1HaHau = source.ObjectIdOwneridVerbhauptmitgliedschaft1HaHau;
             ObjectIdKostenstellenMdtKost = source.ObjectIdKostenstellenMdtKost;
             ObjectIdMdtFibuKost = source.ObjectIdMdtFibuKost;
             MandantZmsdNr = source.MandantZmsdNr;
