@@ -195,7 +195,8 @@ namespace privoRo.SqlServer
             }
             string xmlString = xDoc.ToString();
             MemoryStream s = new MemoryStream();
-            s.Write(Encoding.Default.GetBytes(xmlString), 0, xmlString.Length);
+            byte[] xmlBytes = Encoding.UTF8.GetBytes(xmlString);
+            s.Write(xmlBytes, 0, xmlBytes.Length);
             s.Seek(0, System.IO.SeekOrigin.Begin);
             tParam p = new tParam();
             p.feld = feld;
@@ -216,6 +217,7 @@ namespace privoRo.SqlServer
                 // byte array and bound as binary.
                 byte[] buffer = new byte[wert.Length];
 
+                wert.Seek(0, SeekOrigin.Begin);
                 wert.Read(buffer, 0, (Int32)wert.Length);
                 wert.Flush();
 
