@@ -229,6 +229,7 @@ namespace privoRo.WorkflowsShared
             WorkflowFunktionsmatrixGruppeIndex = source.WorkflowFunktionsmatrixGruppeIndex;
             FkWorkflowInstanceLfdNr = source.FkWorkflowInstanceLfdNr;
             FkWorkflowStepLfdNr = source.FkWorkflowStepLfdNr;
+            StepNotificationId = source.StepNotificationId;
             FkZugriffReadMandantLfdNr = source.FkZugriffReadMandantLfdNr;
             FkZugriffReadLanterelMandantGruppeLfdNr = source.FkZugriffReadLanterelMandantGruppeLfdNr;
             FkZugriffReadInternetLohnMitarbeiterLfdNr = source.FkZugriffReadInternetLohnMitarbeiterLfdNr;
