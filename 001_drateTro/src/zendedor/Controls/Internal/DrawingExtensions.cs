@@ -133,7 +133,7 @@ namespace zendedor.Controls.Internal
 			if (hAlignment.HasValue) {
 				switch (hAlignment.Value) {
 					case HorizontalAlignment.Left:
-						r.X = center.X - r.Width / 2;
+						r.X = center.X;
 						break;
 					case HorizontalAlignment.Right:
 						r.X = center.X + r.Width / 2;
@@ -147,7 +147,7 @@ namespace zendedor.Controls.Internal
 			if (vAlignment.HasValue) {
 				switch (vAlignment.Value) {
 					case VerticalAlignment.Top:
-						r.Y = center.Y - r.Height / 2;
+						r.Y = center.Y;
 						break;
 					case VerticalAlignment.Bottom:
 						r.Y = center.Y + r.Height / 2;
