@@ -2228,12 +2228,18 @@ namespace zendedor.Controls
                 // ScanFinished completes the buffer or the token is cancelled.
                 await Task.Run(async () =>
                 {
-                    foreach (var data in scanBuffer.GetConsumingEnumerable())
+                    try
                     {
-                        if (cancellation.IsCancellationRequested)
-                            break;
-                        // Add image to scan document
-                        await e.ScanDocument.AddPageAsync(data, ePaperSize.A4);
+                        foreach (var data in scanBuffer.GetConsumingEnumerable(cancellation))
+                        {
+                            if (cancellation.IsCancellationRequested)
+                                break;
+                            // Add image to scan document
+                            await e.ScanDocument.AddPageAsync(data, ePaperSize.A4);
+                        }
+                    }
+                    catch (OperationCanceledException)
+                    {
                     }
                 }, cancellation);
                 // An empty scan, a cancelled token or a stored encoding error each mark the result
