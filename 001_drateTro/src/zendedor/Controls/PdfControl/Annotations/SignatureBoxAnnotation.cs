@@ -75,6 +75,7 @@ namespace zendedor.Controls.PdfControl.Annotations
 					break;
 				case nameof(SignatureBox.PageIndex):
 					PageIndex = SignatureBox.PageIndex;
+					this.CoerceValue(VisibilityProperty);
 					this.InvalidateArrange();
 					this.InvalidateVisual();
 					break;
