@@ -381,6 +381,10 @@ namespace zendedor.Controls.PdfControl
 				// Let items control catch up with the current dispach frame
 				await Dispatcher.BeginInvoke(new Func<Task>(async () =>
 				{
+					if (_pageToScroll == page && GetPageView(page) != null)
+					{
+						_pageToScroll = null;
+					}
 					await ApplyPageScroll2(page);
 				}));
 			}
