@@ -93,7 +93,6 @@ namespace zendedor.PdfModel.Core
                         // once.
                         await Net8Utils.DisposeAsync(stream);
                     }
-                    ownStream = true;
                 }
                 UnderlyingPdfDocument = await CreateUnderlyingDocumentAsync(msStream);
                 _stream = msStream;
@@ -105,22 +104,18 @@ namespace zendedor.PdfModel.Core
             }
             finally
             {
-                // When the source was copied, the finally block either releases it (open
-                // succeeded) or rewinds it to its old position (open failed) so the caller can try
-                // again.
+                // When the source was copied, the finally block releases it if the caller handed it
+                // over (open succeeded) or rewinds it to its old position (open failed) so the caller
+                // can try again.
                 if (!ReferenceEquals(inStream, _stream))
                 {
                     if (UnderlyingPdfDocument != null)
                     {
-                        // Whenever a copy was made ownStream is true here, so inStream (the
-                        // original stream) is disposed even if the caller asked to keep it.
+                        // ownStream is the caller's choice, so inStream (the original stream) is
+                        // disposed only if the caller handed it over.
                         if (ownStream)
                         {
                             await Net8Utils.DisposeAsync(inStream);
-                        }
-                        else
-                        {
-                            await Net8Utils.DisposeAsync(stream);
                         }
                     }
                     else if (stream.CanSeek)
@@ -159,7 +154,6 @@ namespace zendedor.PdfModel.Core
                     {
                         stream.Dispose();
                     }
-                    ownStream = true;
                 }
                 UnderlyingPdfDocument = CreateUnderlyingDocument(msStream);
                 _stream = msStream;
@@ -176,10 +170,6 @@ namespace zendedor.PdfModel.Core
                         if (ownStream)
                         {
                             inStream.Dispose();
-                        }
-                        else
-                        {
-                            stream.Dispose();
                         }
                     }
                     else if (stream.CanSeek)
