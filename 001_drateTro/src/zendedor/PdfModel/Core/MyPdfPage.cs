@@ -225,14 +225,24 @@ namespace zendedor.PdfModel.Core
             _pageIndexChanged = false;
             _cancelLoadImageSource?.Cancel();
             _cancelLoadImageSource = new CancellationTokenSource();
-            var token = _cancelLoadImageSource.Token;
+            var cts = _cancelLoadImageSource;
+            var token = cts.Token;
             return Task.Run(() => 
             {
                 if (token.IsCancellationRequested)
                 {
                     return;
                 }
-                var img = LoadPageImage(token);
+                System.Windows.Media.ImageSource img;
+                try
+                {
+                    img = LoadPageImage(token);
+                }
+                catch
+                {
+                    cts.Cancel();
+                    throw;
+                }
                 if (token.IsCancellationRequested)
                 {
                     return;
