@@ -121,8 +121,8 @@ namespace zendedor.PdfModel.MyO2SPdf
 
         public Dispatcher Dispatcher { get; internal set; }
         /// <summary>
-        /// async void is needed for the worker callback signature; exceptions thrown again here are
-        /// not seen by the caller of AddPageAsync.
+        /// async void is needed for the worker callback signature; errors not handled by OnError are
+        /// traced here and are not seen by the caller of AddPageAsync.
         /// </summary>
         private async void OnAddPageCallback(PageData pageData)
         {
@@ -191,10 +191,10 @@ namespace zendedor.PdfModel.MyO2SPdf
             }
             catch (Exception x)
             {
-                // OnError returning true marks the error as handled; otherwise it is thrown again.
+                // OnError returning true marks the error as handled; otherwise it is traced.
                 if (OnError?.Invoke(x) != true)
                 {
-                    throw;
+                    System.Diagnostics.Trace.TraceError(x.ToString());
                 }
             }
         }
