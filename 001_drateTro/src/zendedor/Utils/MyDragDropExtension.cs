@@ -164,12 +164,28 @@ namespace zendedor.Utils
 		#region private static async Task<(string, byte[])[]> GetFileNamesAndContents(DragEventArgs e, bool readContent, bool checkValid = true)
 		private static async Task<(string, byte[])[]> GetFileNamesAndContents(DragEventArgs e, bool readContent, bool checkValid = true)
 		{
+			// The drop data is only valid on the calling thread while the drop is handled,
+			// so the needed formats are copied before switching threads.
+			var source = e.Data as DataObject;
+			var dataCopy = source == null ? null : new DataObject();
+			if (source != null)
+			{
+				foreach (var format in new[] { System.Windows.DataFormats.FileDrop, "FileGroupDescriptor", "FileContents" })
+				{
+					if (!source.GetDataPresent(format))
+						continue;
+					// Contents are only fetched when they are read; a placeholder keeps the format present.
+					var value = format != "FileContents" || readContent ? source.GetData(format, true) : new byte[0];
+					if (value != null)
+						dataCopy.SetData(format, value);
+				}
+			}
 			// Runs on a worker thread, so file reads do not block the UI.
 			return await Task.Run(() =>
 			{
 				bool ReadContent = readContent;
 				var result = new List<(string, byte[])>();
-				var dataObject = e.Data as DataObject;
+				var dataObject = dataCopy;
 				if (dataObject != null)
 				{
 					// Files from Explorer arrive as paths; virtual files, such as mail
