@@ -146,7 +146,7 @@ namespace privoRo.Fibu
 			// Going through GetInt().ToString() means the setter sees digit strings such as "0",
 			// "1" or "2". Any other number leaves Buchungstyp unchanged.
 			BuchungstypAsInt = row.Cells[18].GetInt().ToString();               // 17	Buchungstyp
-			RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
+			RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString(true)) ? "" : row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
 
 			Waehrungskennzeichen = row.Cells[21].GetString(true);				// 20	Waehrungskennzeichen
 		}
@@ -176,7 +176,7 @@ namespace privoRo.Fibu
 			Bezeichnung = row.Cells[16].GetString(true);						// 15	Bezeichnung
 			Diktatkuerzel = row.Cells[17].GetString(true);						// 16	Diktatkürzel
 			BuchungstypAsInt = row.Cells[18].GetInt().ToString();               // 17	Buchungstyp
-			RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
+			RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString(true)) ? "" : row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
 
 			Waehrungskennzeichen = row.Cells[21].GetString(true);				// 20	Waehrungskennzeichen
 		}
@@ -207,7 +207,7 @@ namespace privoRo.Fibu
 			Bezeichnung = row.Cells[16].GetString(true);						// 15	Bezeichnung
 			Diktatkuerzel = row.Cells[17].GetString(true);						// 16	Diktatkürzel
 			BuchungstypAsInt = row.Cells[18].GetInt().ToString();               // 17	Buchungstyp
-			RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
+			RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString(true)) ? "" : row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
 
 			Festschreibung = row.Cells[20].GetInt();                      // 19	Festschreibung
 			Waehrungskennzeichen = row.Cells[21].GetString(true);				// 20	Waehrungskennzeichen
@@ -246,7 +246,7 @@ namespace privoRo.Fibu
 			Bezeichnung = row.Cells[16].GetString(true);						// 15	Bezeichnung
 			Diktatkuerzel = row.Cells[17].GetString(true);						// 16	Diktatkürzel
 			BuchungstypAsInt = row.Cells[18].GetInt().ToString();               // 17	Buchungstyp
-			RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
+			RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString(true)) ? "" : row.Cells[19].GetInt().ToString();     // 18	Rechnungslegungszweck
 
 			Festschreibung = row.Cells[20].GetInt();                      // 19	Festschreibung
 			Waehrungskennzeichen = row.Cells[21].GetString(true);				// 20	Waehrungskennzeichen
@@ -590,12 +590,14 @@ namespace privoRo.Fibu
 				}
 				return "";
 			}
-			// There is no case for "", so the setter never assigns Keiner. "0" maps to Alle, and
-			// unknown codes leave the value unchanged.
+			// "" maps to Keiner, "0" maps to Alle, and unknown codes leave the value unchanged.
 			set
 			{
 				switch (value)
 				{
+					case "":
+						Rechnungslegungszweck = eRechnungslegungszweck.Keiner;
+						break;
 					case "0":
 						Rechnungslegungszweck = eRechnungslegungszweck.Alle;
 						break;

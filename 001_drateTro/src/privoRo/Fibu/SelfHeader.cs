@@ -261,8 +261,8 @@ namespace privoRo.Fibu
 
         public eRechnungslegungszweck Rechnungslegungszweck { get; set; }
         /// <summary>
-        /// Alle is written as "0", and Keiner as an empty field. On reading, "0" becomes Alle, so a
-        /// value read back never becomes Keiner. Unknown codes leave the property unchanged.
+        /// Alle is written as "0", and Keiner as an empty field. On reading, an empty field becomes
+        /// Keiner and "0" becomes Alle. Unknown codes leave the property unchanged.
         /// </summary>
         [JsonIgnore]
         string RechnungslegungszweckAsInt
@@ -286,6 +286,7 @@ namespace privoRo.Fibu
             {
                 switch (value)
                 {
+                    case "": Rechnungslegungszweck = eRechnungslegungszweck.Keiner; break;
                     case "0": Rechnungslegungszweck = eRechnungslegungszweck.Alle; break;
                     case "50": Rechnungslegungszweck = eRechnungslegungszweck.Handelsrecht; break;
                     case "30": Rechnungslegungszweck = eRechnungslegungszweck.Steuerrrecht; break;
@@ -391,7 +392,7 @@ namespace privoRo.Fibu
             // The numeric cell is converted to a string so it can go through the string-keyed
             // setter. For example, 1 becomes "1", which maps to Finanzbuchhaltung.
             BuchungstypAsInt = row.Cells[18].GetInt().ToString();
-            RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();
+            RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString()) ? "" : row.Cells[19].GetInt().ToString();
             Waehrungskennzeichen = row.Cells[21].GetString();
         }
         /// <summary>
@@ -416,7 +417,7 @@ namespace privoRo.Fibu
             Bezeichnung = row.Cells[16].GetString();
             Diktatkuerzel = row.Cells[17].GetString();
             BuchungstypAsInt = row.Cells[18].GetInt().ToString();
-            RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();
+            RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString()) ? "" : row.Cells[19].GetInt().ToString();
 
             Waehrungskennzeichen = row.Cells[21].GetString();
         }
@@ -444,7 +445,7 @@ namespace privoRo.Fibu
             Bezeichnung = row.Cells[16].GetString();
             Diktatkuerzel = row.Cells[17].GetString();
             BuchungstypAsInt = row.Cells[18].GetInt().ToString();
-            RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();
+            RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString()) ? "" : row.Cells[19].GetInt().ToString();
             Festschreibung = row.Cells[20].GetInt();
             Waehrungskennzeichen = row.Cells[21].GetString();
             Derivatskennzeichen = row.Cells[23].GetString();
@@ -475,7 +476,7 @@ namespace privoRo.Fibu
             Bezeichnung = row.Cells[16].GetString();
             Diktatkuerzel = row.Cells[17].GetString();
             BuchungstypAsInt = row.Cells[18].GetInt().ToString();
-            RechnungslegungszweckAsInt = row.Cells[19].GetInt().ToString();
+            RechnungslegungszweckAsInt = string.IsNullOrWhiteSpace(row.Cells[19].GetString()) ? "" : row.Cells[19].GetInt().ToString();
             Festschreibung = row.Cells[20].GetInt();
             Waehrungskennzeichen = row.Cells[21].GetString();
             Derivatskennzeichen = row.Cells[23].GetString();
