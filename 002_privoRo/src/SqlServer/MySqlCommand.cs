@@ -198,7 +198,8 @@ namespace privoRo.SqlServer
             }
             string s = e.ToString();
             MemoryStream myTestStream = new MemoryStream();
-            myTestStream.Write(System.Text.Encoding.Default.GetBytes(s), 0, s.Length);
+            byte[] bytes = System.Text.Encoding.Default.GetBytes(s);
+            myTestStream.Write(bytes, 0, bytes.Length);
             myTestStream.Seek(0, SeekOrigin.Begin);
             tParam para = new tParam();
             para.feld = feld;
@@ -208,7 +209,7 @@ namespace privoRo.SqlServer
         }
 
         /// <summary>
-        /// A null stream is bound as DBNull. Otherwise the stream is read from its current position
+        /// A null stream is bound as DBNull. Otherwise the whole stream is read from the start
         /// and then rewound to 0, which leaves the caller's stream ready for reuse.
         /// </summary>
         public void SetMemoryStream(string feld, MemoryStream wert)
@@ -220,6 +221,7 @@ namespace privoRo.SqlServer
             else
             {
                 byte[] buffer = new byte[wert.Length];
+                wert.Seek(0, SeekOrigin.Begin);
                 wert.Read(buffer, 0, (int)(wert.Length));
                 wert.Flush();
                 wert.Seek(0, SeekOrigin.Begin);
