@@ -303,9 +303,10 @@ namespace privoRo.SqlServer
                 p.wert = DBNull.Value;
             else
             {
-                // Reads from the stream's current position; bytes are copied, then the stream is
+                // Reads from the start of the stream; bytes are copied, then the stream is
                 // rewound to 0 for the caller.
                 Byte[] datax = new byte[wert.Length];
+                wert.Seek(0, SeekOrigin.Begin);
                 wert.Read(datax, 0, (int)wert.Length);
                 wert.Flush();
                 wert.Seek(0, SeekOrigin.Begin);

@@ -278,8 +278,7 @@ namespace privoRo.SqlServer
 		}
 
 		/// <summary>
-		/// Reads from the current position, so the caller must rewind first; afterwards the stream
-		/// is left at position zero.
+		/// Reads the whole stream from the start; afterwards the stream is left at position zero.
 		/// </summary>
 		public void SetMemoryStream(string feld, MemoryStream wert)
 		{
@@ -293,6 +292,7 @@ namespace privoRo.SqlServer
 			else
 			{
 				byte[] data = new byte[wert.Length];
+				wert.Seek(0, SeekOrigin.Begin);
 				wert.Read(data, 0, (int)wert.Length);
 				wert.Flush();
 				wert.Seek(0, SeekOrigin.Begin);
