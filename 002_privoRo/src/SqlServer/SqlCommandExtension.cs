@@ -5,12 +5,13 @@ namespace privoRo.SqlServer
     public static class SqlCommandExtension
     {
         /// <summary>
-        /// A null result (no row) gives 0; otherwise the value must be a byte array.
+        /// A null result (no row) or a database NULL gives 0; otherwise the value must be a byte
+        /// array.
         /// </summary>
         public static Int64 ExcecuteScalarTimestamp(this System.Data.SqlClient.SqlCommand cmd)
         {
             object res = cmd.ExecuteScalar();
-            if (res == null)
+            if (res == null || res is DBNull)
                 return 0;
             return DataRowExtension.ToTimeStampInt64((byte[])res);
         }
@@ -33,6 +34,8 @@ namespace privoRo.SqlServer
             object res = cmd.ExecuteScalar();
             if (res == null)
                 return false;
+            if (res is bool)
+                return (bool)res;
             if (!(res is Int32))
                 return false;
             int i = (int)res;

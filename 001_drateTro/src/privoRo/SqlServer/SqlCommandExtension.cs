@@ -4,15 +4,15 @@ using System.Data.SqlClient;
 namespace privoRo.SqlServer
 {
 	/// <summary>
-	/// A NULL result from the database arrives as DBNull, not null, and is not caught by the null
-	/// checks.
+	/// A NULL result from the database arrives as DBNull, not null, and gives 0 or false like a
+	/// missing row.
 	/// </summary>
 	public static class SqlCommandExtension
 	{
 		public static Int64 ExcecuteScalarTimestamp(this SqlCommand cmd)
 		{
 			object val = cmd.ExecuteScalar();
-			if (val == null)
+			if (val == null || val is DBNull)
 				return 0;
 
 			return DataRowExtension.ToTimeStampInt64((byte[])val);
@@ -36,6 +36,9 @@ namespace privoRo.SqlServer
 			object val = cmd.ExecuteScalar();
 			if (val == null)
 				return false;
+
+			if (val is bool)
+				return (bool)val;
 
 			if (!(val is int))
 				return false;
