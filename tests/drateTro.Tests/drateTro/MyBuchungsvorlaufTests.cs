@@ -1,7 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Text;
 using drateTro.Datev;
 using privoRo.DatevReweData;
+using privoRo.Fibu;
 using Xunit;
 
 namespace drateTro.Tests.drateTro
@@ -74,6 +77,22 @@ namespace drateTro.Tests.drateTro
 
             Assert.Equal(new[] { "4", "190" }, zeilen[2][42..44]);
             Assert.Equal(new[] { "", "" }, zeilen[3][42..44]);
+        }
+
+        [Fact]
+        public void HeaderWithoutPurposeIsReadBackWithoutPurpose()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            string datei = Path.Combine(Path.GetTempPath(), "EXTF_Rechnungslegungszweck.csv");
+            File.WriteAllText(datei, new SelfHeader { Rechnungslegungszweck = SelfHeader.eRechnungslegungszweck.Keiner }.AsString(), Encoding.GetEncoding(1252));
+            try
+            {
+                Assert.Equal(SelfHeader.eRechnungslegungszweck.Keiner, MyBuchungsvorlauf.Read(datei).Header.Rechnungslegungszweck);
+            }
+            finally
+            {
+                File.Delete(datei);
+            }
         }
     }
 }

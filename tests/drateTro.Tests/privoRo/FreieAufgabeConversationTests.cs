@@ -39,6 +39,16 @@ namespace drateTro.Tests.privoRo
         }
 
         [Fact]
+        public void TeamAsksTheEmployeeAndTheEmployeeAnswers()
+        {
+            var aufgabe = Aufgabe(eArtFreieAufgabe.AufgabeVonTeamAnMitarbeiterOhneAbfrageDokument);
+            aufgabe.StartOrAddConversation("Bitte Bescheinigung einreichen", 7);
+
+            Assert.False(aufgabe.CanResponse(7));
+            Assert.True(aufgabe.CanResponse(12));
+        }
+
+        [Fact]
         public void CompletedTaskTakesNoFurtherEntries()
         {
             var aufgabe = Aufgabe(eArtFreieAufgabe.AufgabeVonTeamAnMitarbeiterOhneAbfrageDokument);
