@@ -280,8 +280,7 @@ namespace drateTro.TelerikExtensions
             }
             catch (Exception ex)
             {
-                DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
-                throw;
+                throw new InvalidDataException(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
             }
         }
 

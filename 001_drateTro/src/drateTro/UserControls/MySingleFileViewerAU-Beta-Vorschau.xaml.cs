@@ -230,8 +230,8 @@ public class MySingleFileViewerAUBetaPreviewModel
 			return content2;
 
 		// The format of the new content comes only from the extension of dateiname, not from the
-		// bytes; a wrong extension makes ConvertToPDF fail, and the catch shows the error and
-		// rethrows it.
+		// bytes; a wrong extension makes ConvertToPDF fail, and the catch throws it on with the
+		// format error text.
 		MyGlobalEnums.eDateiformat currentFormat		= DataAblageFile.ConvertFileExtension(Path.GetExtension(dateiname));
 
 		// Wenn bereits vorhander Dokument oder hinzuzufügendes Dokument nicht Bildformat oder PDF-Format ist
@@ -320,8 +320,7 @@ public class MySingleFileViewerAUBetaPreviewModel
 		}
 		catch (Exception ex)
 		{
-			DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
-			throw;
+			throw new InvalidDataException(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
 		}
 	}
 

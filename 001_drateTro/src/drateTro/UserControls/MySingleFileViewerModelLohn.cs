@@ -209,7 +209,8 @@ public class MySingleFileViewerModelLohn
     /// <summary>
     /// Appends content2 after the current document and returns a single PDF, renaming dateiname to
     /// ".pdf". If either side is not PDF, JPEG, PNG or TIFF, content2 is returned unchanged; a failed
-    /// merge is shown and rethrown. For example, merging with "scan.tif" gives "scan.pdf".
+    /// merge throws, with the format error text as its message. For example, merging with
+    /// "scan.tif" gives "scan.pdf".
     /// </summary>
     public byte[] CombineDocument(byte[] content2, ref string dateiname)
     {
@@ -286,8 +287,7 @@ public class MySingleFileViewerModelLohn
         }
         catch (Exception ex)
         {
-            DlgException.Fehler(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
-            throw;
+            throw new InvalidDataException(MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
         }
     }
 

@@ -176,8 +176,8 @@ public class MySingleFileViewerTelerikBetaModel
     /// <summary>
     /// Returns one PDF made of the current document followed by content2, and renames dateiname to
     /// ".pdf" on success. Returns content2 unchanged, with dateiname untouched, when there is no
-    /// current document or either side is not PDF, JPEG, PNG or TIFF. A failed merge is shown and
-    /// rethrown.
+    /// current document or either side is not PDF, JPEG, PNG or TIFF. A failed merge throws, with
+    /// the format error text as its message.
     /// </summary>
     public byte[] CombineDocument(byte[] content2, ref string dateiname)
     {
@@ -251,8 +251,7 @@ public class MySingleFileViewerTelerikBetaModel
         }
         catch (Exception ex)
         {
-            GlobalPages.DlgException.Fehler(Global.MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
-            throw;
+            throw new InvalidDataException(Global.MyGlobal.GetTranslation("GlobalHeader-FehlerDateiformat"), ex);
         }
     }
 
