@@ -277,7 +277,7 @@ namespace drateTro.LohnLohnarchivModel
         public Boolean IsNichtFuerMonatserfassung { get { return _isNichtFuerMonatserfassung; } set { SetProperty(ref _isNichtFuerMonatserfassung, value); } }
         /// <summary>
         /// All derived read and write flags are raised on change. IsReadWriteFestgeschrieben also
-        /// depends on _isFestgeschrieben, whose setter raises nothing.
+        /// depends on _isFestgeschrieben; SelectDocument raises it after setting that field.
         /// </summary>
         public Boolean IsReadOnly { get { return _isReadOnly; } set { if (SetPropertyEx(ref _isReadOnly, value, nameof(IsReadWrite), nameof(IsReadWriteFixed), nameof(IsReadOnlyFixed), nameof(IsReadWriteFestgeschrieben), nameof(KategorieVisibility))) { OnPropertyChanged(nameof(WriteVisibility)); OnPropertyChanged(nameof(ReadOnlyVisibility)); } } }
         public Boolean IsReadOnlyFixed { get { return _isReadOnly; } }

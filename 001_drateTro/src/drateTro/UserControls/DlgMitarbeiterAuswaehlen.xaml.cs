@@ -53,9 +53,9 @@ namespace drateTro.UserControls
             };
 
 			// Both inputs drive one filter; the 65 ms throttle collapses fast typing into a single
-			// rebuild. Throttle emits on a timer thread, so the handler dispatches to the UI thread
-			// before touching the bound collection.
-			this.WhenAnyValue( x => x.IsAusgeschiedeneMitarbeiterAnzeigen, x => x.SearchTerm).Throttle(TimeSpan.FromMilliseconds(65)).Subscribe(( result ) => Dispatcher.Invoke(() =>
+			// rebuild. Throttle emits on a timer thread, so the results are observed on the UI
+			// thread before the handler touches the bound collection.
+			this.WhenAnyValue( x => x.IsAusgeschiedeneMitarbeiterAnzeigen, x => x.SearchTerm).Throttle(TimeSpan.FromMilliseconds(65)).ObserveOn(RxSchedulers.MainThreadScheduler).Subscribe(( result ) =>
 		    {
                 TableMitarbeiter.Clear();
 
@@ -80,7 +80,7 @@ namespace drateTro.UserControls
 
                 // Results are always shown sorted by Kurzname.
                 TableMitarbeiter.AddRange(temp.OrderBy( x => x.Kurzname));
-		    }));
+		    });
         }
         #endregion Constructor
 
