@@ -59,8 +59,8 @@ namespace drateTro.FibuAuswertungenPages
         #region Event-Handler
 
         /// <summary>
-        /// Toolbar click handlers are added on every Loaded; OnPageExit removes all of them, so a
-        /// page loaded again gets each one once.
+        /// Toolbar click handlers are added on every Loaded and removed again in OnPageExit, so they
+        /// do not pile up when the page is loaded again.
         /// </summary>
         private void PageFibuKasseQuorion_Loaded(object sender, RoutedEventArgs e)
         {

@@ -662,7 +662,8 @@ namespace drateTro.LohnAuswertungenModel
 					// data row writes the formula.
 					ws.Cells[lfdRow, lfdCol++].SetWidthCultureRight(4000, "GlobalHeader-Summe").SetBold(); // für die Summe darunter
 
-					// Spacer after each category block except the last, as in the data and sum rows.
+					// Spacer after each category block except the last; the column after the last
+					// block holds the Effektivkosten title or stays blank.
 					if (katIndex != kategorieIndexListe.Last())
 						lfdCol++;
 				}
@@ -758,9 +759,9 @@ namespace drateTro.LohnAuswertungenModel
 							if (zeilenSummeStart <= zeilenSummeEnde)		// Summenspalte
 								ws.Cells[lfdRow, lfdCol++].SetCurrencySum(lfdRow, zeilenSummeStart, lfdRow, zeilenSummeEnde, false);
 
-							// Skips one spacer column after each category block, which keeps the
-							// data in line with the header, where each block is followed by its
-							// Summe column and a spacer column.
+							// Skips one column after each category block. Between blocks it is the
+							// header's spacer column; after the last block it is the Effektivkosten
+							// column (the value steps back into it below) or stays blank.
 							lfdCol++;
 						}
 

@@ -64,9 +64,8 @@ namespace drateTro.LohnAuswertungenNeu
         a.Wert == MyGlobalEnums.eDatumZeitraumArt.LetzterMonat);
 
       // The PropertyChanged handler is attached only after this, so selecting the preset above did
-      // not set any dates. These lines set the last month directly.
-      this.DatumVon = DateTime.Now.Date.AddMonths(-1).BeginOfMonth();
-      this.DatumBis = DateTime.Now.Date.AddMonths(-1).EndOfMonth();
+      // not set any dates; they are set here for the same preset.
+      this.UpdateDatumZeitraum(MyGlobalEnums.eDatumZeitraumArt.LetzterMonat);
 
       // Property für Datum Zeitraum prüfen
       this.PropertyChanged += ModelLohnAuswertungMitarbeiterlisteMaui_PropertyChanged;
