@@ -89,7 +89,7 @@ namespace norbeVo.Workflows.Templates
         /// </summary>
         public DataWorkflow CopyWorkflow(int targetMandantLfdNr, List<Tuple<int, int>> mappingTuples, bool skipMapping = false)
         {
-            DataWorkflowSofortmeldung neu = CreateCopyForMandant(this, targetMandantLfdNr, w => w.CopyFrom(this), mappingTuples, skipMapping,
+            return CreateCopyForMandant(this, targetMandantLfdNr, w => w.CopyFrom(this), mappingTuples, skipMapping,
 
                 nw =>
                 {
@@ -98,7 +98,6 @@ namespace norbeVo.Workflows.Templates
                     // of the copy step.
                     nw.FkZustaendigRueckmeldungFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkZustaendigRueckmeldungFunktionMatrixGruppeLfdNr);
                 });
-            return neu;
         }
         #endregion
 

@@ -106,13 +106,12 @@ namespace norbeVo.Workflows.Templates
         {
             // After CopyFrom, only the responsible group number is remapped to the target Mandant.
             // The Hinweistexte and ListeFelder are carried over unchanged.
-            DataWorkflowStammdatenpflegeMitarbeiter neu = CreateCopyForMandant(this, targetMandantLfdNr, w => w.CopyFrom(this), mappingTuples, skipMapping,
+            return CreateCopyForMandant(this, targetMandantLfdNr, w => w.CopyFrom(this), mappingTuples, skipMapping,
 
                 nw =>
                 {
                     nw.FkZustaendigFunktionMatrixGruppeLfdNr = GetMappedGruppenLfdNr(mappingTuples, FkZustaendigFunktionMatrixGruppeLfdNr);
                 });
-            return neu;
         }
         #endregion
 
