@@ -251,10 +251,10 @@ namespace privoRo.Lohn.Auswertungen.Organigramm
         /// valid range.
         /// </summary>
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
-        [DefaultValue((int)30)]
+        [DefaultValue(30)]
         public int AbstandHorizontal { get => _abstandHorizontal; set => SetProperty(ref _abstandHorizontal, value); }
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
-        [DefaultValue((int)50)]
+        [DefaultValue(50)]
         public int AbstandVertikal { get => _abstandVertikal; set => SetProperty(ref _abstandVertikal, value); }
         /// <summary>
         /// A decimal DefaultValue has to be given as type plus string, because attribute arguments
