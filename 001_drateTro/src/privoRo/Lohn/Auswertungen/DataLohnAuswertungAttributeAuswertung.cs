@@ -198,41 +198,41 @@ namespace privoRo.Lohn.Auswertungen
 
         /// <summary>
         /// The same settings as the overload above under the names the contact columns use:
-        /// d_DataGridColumnWidth is the width in pixels and d_IsOrdinal the Excel column width.
+        /// d_DataGridColumnWidth is the width in pixels and d_ExcelColumnWidth the Excel column width.
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string feldName, string translationKey, string tooltipKey,
-            int d_DataGridColumnWidth, int d_IsOrdinal,
+            int d_DataGridColumnWidth, int d_ExcelColumnWidth,
             eSpalteFormatierung d_Format, eKategorie d_Kategorie)
-            : this(feldName, translationKey, tooltipKey, d_DataGridColumnWidth, d_IsOrdinal, d_Format, d_Kategorie, eEinstellungenAnzeigen.Keine)
+            : this(feldName, translationKey, tooltipKey, d_DataGridColumnWidth, d_ExcelColumnWidth, d_Format, d_Kategorie, eEinstellungenAnzeigen.Keine)
         {
         }
 
         /// <summary>
         /// The same settings by the names the health insurance columns use: eBeschriftungid is the
-        /// caption key, PropertyName the field, iBreiteInPixel the width in pixels and iSortierung
+        /// caption key, PropertyName the field, iBreiteInPixel the width in pixels and iBreiteExcel
         /// the Excel column width.
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string eBeschriftungid, string PropertyName, eKategorie eKategorie,
-            int iBreiteInPixel, int iSortierung,
+            int iBreiteInPixel, int iBreiteExcel,
             eSpalteFormatierung eSpaltenFormatierung, eEinstellungenAnzeigen eEinstellungenAnzeigen,
             string eTooltip = null)
-            : this(PropertyName, eBeschriftungid, eTooltip, iBreiteInPixel, iSortierung, eSpaltenFormatierung, eKategorie, eEinstellungenAnzeigen)
+            : this(PropertyName, eBeschriftungid, eTooltip, iBreiteInPixel, iBreiteExcel, eSpaltenFormatierung, eKategorie, eEinstellungenAnzeigen)
         {
         }
 
         /// <summary>
         /// The same settings by the names the monthly value rows use: Breite is the width in pixels,
-        /// Standardsort the Excel column width. SqlAlias and SqlSumme are kept as given.
+        /// BreiteExcel the Excel column width. SqlAlias and SqlSumme are kept as given.
         /// </summary>
         public DataLohnAuswertungAttributeAuswertung(
             string Id_Feldname, string Id_Header, string Tooltip,
-            int Breite, int Standardsort,
+            int Breite, int BreiteExcel,
             eSpalteFormatierung SpaltenFormatierung, eKategorie Kategorie,
             eEinstellungenAnzeigen EinstellungenAnzeigen, eIndividuellesFeld IndividuellesFeld,
             string SqlAlias, string SqlSumme, eParameter Parameter)
-            : this(Id_Feldname, Id_Header, Tooltip, Breite, Standardsort, SpaltenFormatierung, Kategorie, EinstellungenAnzeigen, IndividuellesFeld, Parameter)
+            : this(Id_Feldname, Id_Header, Tooltip, Breite, BreiteExcel, SpaltenFormatierung, Kategorie, EinstellungenAnzeigen, IndividuellesFeld, Parameter)
         {
             this.SqlAlias = SqlAlias;
             this.SqlSumme = SqlSumme;

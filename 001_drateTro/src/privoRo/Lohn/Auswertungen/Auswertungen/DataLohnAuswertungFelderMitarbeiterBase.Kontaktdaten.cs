@@ -89,11 +89,11 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         /// <summary>
         /// Contact columns use the named-argument form with header and tooltip resource keys.
-        /// d_IsOrdinal sets the column's position value, and several fields here share the same
+        /// d_ExcelColumnWidth sets the Excel column width, and several fields here share the same
         /// value.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsDurchwahlBetrieb", "GlobalHeader-DurchwahlBetrieb", "Tooltip-DurchwahlBetrieb",
-            d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -104,7 +104,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsEmailAdresse", "GlobalHeader-EmailAdresse", "Tooltip-EmailAdresse",
-            d_DataGridColumnWidth: 275, d_IsOrdinal: 7000,
+            d_DataGridColumnWidth: 275, d_ExcelColumnWidth: 7000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -117,11 +117,11 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         /// <summary>
-        /// The private address copies the work address's width of 275 and its ordinal of 7000. The
-        /// two columns therefore share one position value.
+        /// The private address copies the work address's width of 275 and its Excel width of 7000. The
+        /// two columns therefore share one Excel width.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsEmailAdressePrivat", "GlobalHeader-EmailAdressePrivat", "Tooltip-EmailAdressePrivat",
-            d_DataGridColumnWidth: 275, d_IsOrdinal: 7000,
+            d_DataGridColumnWidth: 275, d_ExcelColumnWidth: 7000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -132,11 +132,11 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         /// <summary>
-        /// The mobile, private mobile and private phone columns all share ordinal 5000 and width
+        /// The mobile, private mobile and private phone columns all share Excel width 5000 and width
         /// 200.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsHandynummer", "GlobalHeader-Handynummer", "Tooltip-Handynummer",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 5000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 5000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -147,7 +147,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsHandynummerPrivat", "GlobalHeader-HandynummerPrivat", "Tooltip-HandynummerPrivat",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 5000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 5000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -159,10 +159,10 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         /// <summary>
         /// Both emergency-contact blocks each carry Name, Erreichbarkeit1, Erreichbarkeit2 and
-        /// Bemerkung as separate text columns. Most of them share ordinal 6000 and width 200.
+        /// Bemerkung as separate text columns. Most of them share Excel width 6000 and width 200.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt1Bemerkung", "GlobalHeader-Notfallkontakt1Bemerkung",
-            "Tooltip-Notfallkontakt1Bemerkung", d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            "Tooltip-Notfallkontakt1Bemerkung", d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -174,11 +174,11 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         /// <summary>
         /// Erreichbarkeit1 and Erreichbarkeit2 are two independent free-text slots. Nothing here
-        /// links or orders them beyond the shared ordinal.
+        /// links or orders them.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt1Erreichbarkeit1", "GlobalHeader-Notfallkontakt1Erreichbarkeit1",
             "Tooltip-Notfallkontakt1Erreichbarkeit1",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -190,7 +190,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt1Erreichbarkeit2", "GlobalHeader-Notfallkontakt1Erreichbarkeit2",
             "Tooltip-Notfallkontakt1Erreichbarkeit2",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -202,7 +202,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt1Name", "GlobalHeader-Notfallkontakt1Name",
             "Tooltip-Notfallkontakt1Name",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -213,7 +213,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt2Bemerkung", "GlobalHeader-Notfallkontakt2Bemerkung",
-            "Tooltip-Notfallkontakt2Bemerkung", d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            "Tooltip-Notfallkontakt2Bemerkung", d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -225,7 +225,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt2Erreichbarkeit1", "GlobalHeader-Notfallkontakt2Erreichbarkeit1",
             "Tooltip-Notfallkontakt2Erreichbarkeit1",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -237,7 +237,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt2Erreichbarkeit2", "GlobalHeader-Notfallkontakt2Erreichbarkeit2",
             "Tooltip-Notfallkontakt2Erreichbarkeit2",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -249,7 +249,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
 
         [DataLohnAuswertungAttributeAuswertung("MsNotfallkontakt2Name", "GlobalHeader-Notfallkontakt2Name",
             "Tooltip-Notfallkontakt2Name",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 60000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 60000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -260,7 +260,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsTelefonPrivat", "GlobalHeader-TelefonPrivat", "Tooltip-TelefonPrivat",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 5000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 5000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -271,7 +271,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsWhatsappNummer", "GlobalHeader-WhatsappNummer", "Tooltip-WhatsappNummer",
-            d_DataGridColumnWidth: 80, d_IsOrdinal: 2000,
+            d_DataGridColumnWidth: 80, d_ExcelColumnWidth: 2000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -282,7 +282,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         }
 
         [DataLohnAuswertungAttributeAuswertung("MsGfosPersonalnummerKopiervorlage", "GlobalHeader-GfosPersonalnummerKopiervorlage", "Tooltip-GfosPersonalnummerKopiervorlage",
-            d_DataGridColumnWidth: 80, d_IsOrdinal: 2000,
+            d_DataGridColumnWidth: 80, d_ExcelColumnWidth: 2000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Kontaktdaten)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -300,7 +300,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [DataLohnAuswertungAttributeAuswertung("MsBetriebsnummerKrankenkasseA1Abweichend",
             "GlobalHeader-BetriebsnummerKrankenkasseA1Abweichend",
             "Tooltip-BetriebsnummerKrankenkasseA1Abweichend",
-            d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Integer, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         public int MsBetriebsnummerKrankenkasseA1Abweichend
         {
@@ -315,7 +315,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [DataLohnAuswertungAttributeAuswertung("MsBetriebsnummerKrankenkasseA1AbweichendBezeichnung",
             "GlobalHeader-BetriebsnummerKrankenkasseA1AbweichendBezeichnung",
             "Tooltip-BetriebsnummerKrankenkasseA1AbweichendBezeichnung",
-            d_DataGridColumnWidth: 250, d_IsOrdinal: 6000,
+            d_DataGridColumnWidth: 250, d_ExcelColumnWidth: 6000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -332,7 +332,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("MsIsKeinKrankengeldInDenErstenVierWochen", "GlobalHeader-IsKeinKrankengeldInDenErstenVierWochen",
             "Tooltip-IsKeinKrankengeldInDenErstenVierWochen",
-            d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.JaNein, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         public bool MsIsKeinKrankengeldInDenErstenVierWochen
         {
@@ -347,7 +347,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [DataLohnAuswertungAttributeAuswertung("MsIsKeineAbrechnungsdatenAusZeiterfassungUebernehmen",
             "GlobalHeader-IsKeineAbrechnungsdatenAusZeiterfassungUebernehmen",
             "Tooltip-IsKeineAbrechnungsdatenAusZeiterfassungUebernehmen",
-            d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.JaNein, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         public bool MsIsKeineAbrechnungsdatenAusZeiterfassungUebernehmen
         {
@@ -358,7 +358,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [DataLohnAuswertungAttributeAuswertung("MsIsKeineSynchronisationFehlzeitenMitZeiterfassung",
             "GlobalHeader-IsKeineSynchronisationFehlzeitenMitZeiterfassung",
             "Tooltip-IsKeineSynchronisationFehlzeitenMitZeiterfassung",
-            d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.JaNein, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         public bool MsIsKeineSynchronisationFehlzeitenMitZeiterfassung
         {
@@ -381,7 +381,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// the int, so callers must keep both in step when either changes.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("VmsArbeitnehmerueberlassungBezeichnung", "GlobalHeader-ArbeitnehmerueberlassungBezeichnung",
-            "Tooltip-ArbeitnehmerueberlassungBezeichnung", d_DataGridColumnWidth: 120, d_IsOrdinal: 3000,
+            "Tooltip-ArbeitnehmerueberlassungBezeichnung", d_DataGridColumnWidth: 120, d_ExcelColumnWidth: 3000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
@@ -408,7 +408,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung("VmsArtKinderAbweichendVerwendenBezeichnung", "GlobalHeader-VmsArtKinderAbweichendVerwendenBezeichnung",
             "Tooltip-VmsArtKinderAbweichendVerwendenBezeichnung",
-            d_DataGridColumnWidth: 200, d_IsOrdinal: 5000,
+            d_DataGridColumnWidth: 200, d_ExcelColumnWidth: 5000,
             d_Format: MyGlobalEnums.eSpalteFormatierung.Text, d_Kategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Familie)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]

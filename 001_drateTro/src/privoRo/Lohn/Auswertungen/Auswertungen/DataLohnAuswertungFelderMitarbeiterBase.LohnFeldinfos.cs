@@ -12,7 +12,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #region "Feldinfos - id 101 - VmsKrankenkasseBezeichnung"
         /// <summary>
         /// Each DataLohnAuswertungAttributeAuswertung on a property gives the report column for
-        /// that field: caption key, category, tooltip key, width in pixels, sort value, cell format
+        /// that field: caption key, category, tooltip key, width in pixels, Excel column width, cell format
         /// and which display settings are offered. PropertyName is always written with nameof, so
         /// renaming a property also updates the attribute and the two cannot drift apart. Every
         /// string property in this class pairs JsonProperty with DefaultValueHandling.Include and
@@ -23,7 +23,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-KrankenkasseBezeichnung",
                    iBreiteInPixel: 250,
-                   iSortierung: 6000,
+                   iBreiteExcel: 6000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -47,7 +47,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-KrankenkasseGeschäftsstelle",
                    iBreiteInPixel: 100,
-                   iSortierung: 2500,
+                   iBreiteExcel: 2500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         
@@ -69,7 +69,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-KrankenkasseHauptversicherungBetriebsnummer",
                    iBreiteInPixel: 100,
-                   iSortierung: 2500,
+                   iBreiteExcel: 2500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
 
@@ -88,7 +88,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    PropertyName: nameof(VmsKrankenkasseHauptversicherungBezeichnung),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    iBreiteInPixel: 250,
-                   iSortierung: 6000,
+                   iBreiteExcel: 6000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -110,7 +110,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-Personengruppenschluessel",
                    iBreiteInPixel: 100,
-                   iSortierung: 2500,
+                   iBreiteExcel: 2500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
 
@@ -122,14 +122,14 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 103 - VmsPersonengruppenschluesselBezeichnung"
         /// <summary>
-        /// At 275 pixels and sort value 9000, this is among the widest and highest-sorted columns
+        /// At 275 pixels and Excel width 9000, this is among the widest columns
         /// in the class.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-Personengruppenschlüssel",
                    PropertyName: nameof(VmsPersonengruppenschluesselBezeichnung),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    iBreiteInPixel: 275,
-                   iSortierung: 9000,
+                   iBreiteExcel: 9000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -150,7 +150,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-SchulabschlussAbkuerzung",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
 
@@ -162,15 +162,14 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 119 - VmsSchulabschlussBezeichnung"
         /// <summary>
-        /// This property shares width 120 and sort value 3000 with the numeric VmsSchulabschluss.
-        /// The shown values alone do not decide which of the two comes first.
+        /// This property shares width 120 and Excel width 3000 with the numeric VmsSchulabschluss.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-HoechsterSchulabschluss",
                    PropertyName: nameof(VmsSchulabschlussBezeichnung),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-HoechsterSchulabschluss",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -191,7 +190,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-Sozialversicherungsnummer",
                    iBreiteInPixel: 200,
-                   iSortierung: 6000,
+                   iBreiteExcel: 6000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -210,7 +209,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    PropertyName: nameof(VmsTaetigkeitsschluesselNummerBezeichnung),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    iBreiteInPixel: 250,
-                   iSortierung: 6000,
+                   iBreiteExcel: 6000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -231,7 +230,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-VersorgungswerkMitgliedsnummer",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -244,15 +243,14 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 107 - VmsVersorgungswerkNummer"
         /// <summary>
-        /// Sort value 2500 is shared by several integer columns in this class. Giving this one a
-        /// distinct value is the only way to fix its position from this attribute alone.
+        /// Excel width 2500 is shared by several integer columns in this class.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-VersorgungswerkNummer",
                    PropertyName: nameof(VmsVersorgungswerkNummer),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-VersorgungswerkNummer",
                    iBreiteInPixel: 100,
-                   iSortierung: 2500,
+                   iBreiteExcel: 2500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
 
@@ -272,7 +270,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-Vertragsform",
                    iBreiteInPixel: 100,
-                   iSortierung: 2500,
+                   iBreiteExcel: 2500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Integer,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
 
@@ -284,14 +282,14 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 113 - VmsVertragsformBezeichnung"
         /// <summary>
-        /// This attribute uses the same width and sort value as the other text columns at 3000.
+        /// This attribute uses the same width and Excel width as the other text columns at 3000.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-VertragsformBezeichnung",
                    PropertyName: nameof(VmsVertragsformBezeichnung),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-VertragsformBezeichnung",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -314,7 +312,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-VmsPkvBasisabsicherung",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Betrag,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.DatevStunden)]
         
@@ -336,7 +334,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.Sozialversicherung,
                    eTooltip: "Tooltip-VmsPkvGesamtbeitrag",
                    iBreiteInPixel: 120,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Betrag,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.DatevStunden)]
 
@@ -357,7 +355,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-NameVorname",
                    iBreiteInPixel: 250,
-                   iSortierung: 7500,
+                   iBreiteExcel: 7500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -377,7 +375,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-PlzOrt",
                    iBreiteInPixel: 250,
-                   iSortierung: 7500,
+                   iBreiteExcel: 7500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -397,7 +395,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-StrasseHausnummer",
                    iBreiteInPixel: 250,
-                   iSortierung: 7500,
+                   iBreiteExcel: 7500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -410,14 +408,14 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 3 - MsMitarbeiterKuerzel"
         /// <summary>
-        /// At width 80 and sort value 2000 this column sits with the other short columns.
+        /// At width 80 and Excel width 2000 this column sits with the other short columns.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-MitarbeiterKuerzel",
                    PropertyName: nameof(MsMitarbeiterKuerzel),
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-MitarbeiterKuerzel",
                    iBreiteInPixel: 80,
-                   iSortierung: 2000,
+                   iBreiteExcel: 2000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -431,7 +429,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 72 - MsSprache"
         /// <summary>
-        /// This enum carries no column attribute, so it has no caption, width or sort data of its
+        /// This enum carries no column attribute, so it has no caption or width data of its
         /// own. The report column for language is MsSpracheBezeichnung, which the caller must fill
         /// to match.
         /// </summary>
@@ -451,7 +449,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-SpracheBezeichnung",
                    iBreiteInPixel: 80,
-                   iSortierung: 2000,
+                   iBreiteExcel: 2000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Auswahl,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -483,7 +481,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-StatusDerAushilfeBezeichnung",
                    iBreiteInPixel: 300,
-                   iSortierung: 6000,
+                   iBreiteExcel: 6000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -516,7 +514,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-StatusMitarbeiterBezeichnung",
                    iBreiteInPixel: 130,
-                   iSortierung: 3250,
+                   iBreiteExcel: 3250,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -531,7 +529,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 1 - VmsAkademischerGrad"
         /// <summary>
-        /// The academic degree column is 80 pixels wide and shares sort value 2000 with the other
+        /// The academic degree column is 80 pixels wide and shares Excel width 2000 with the other
         /// short columns.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-AkademischerGrad",
@@ -539,7 +537,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-AkademischerGrad",
                    iBreiteInPixel: 80,
-                   iSortierung: 2000,
+                   iBreiteExcel: 2000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -552,7 +550,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         #endregion
         #region "Feldinfos - id 6 - VmsAnschriftenzusatz"
         /// <summary>
-        /// The address supplement column is sorted at 7000, just before the combined address
+        /// The address supplement column has Excel width 7000, just below the combined address
         /// columns at 7500.
         /// </summary>
         [DataLohnAuswertungAttributeAuswertung(eBeschriftungid: "GlobalHeader-Anschriftenzusatz",
@@ -560,7 +558,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-Anschriftenzusatz",
                    iBreiteInPixel: 275,
-                   iSortierung: 7000,
+                   iBreiteExcel: 7000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -581,7 +579,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-BetrieblichePersonalnummer",
                    iBreiteInPixel: 80,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -602,7 +600,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-Familienname",
                    iBreiteInPixel: 250,
-                   iSortierung: 5000,
+                   iBreiteExcel: 5000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
@@ -624,7 +622,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-Geburtsdatum",
                    iBreiteInPixel: 125,
-                   iSortierung: 3500,
+                   iBreiteExcel: 3500,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Datum,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.GruppierungEinheit)]
         
@@ -647,7 +645,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
                    eKategorie: DataLohnAuswertungAttributeAuswertung.eKategorie.StammdatenMitarbeiter,
                    eTooltip: "Tooltip-VmsGeburtslandIso3166Kz3stellig",
                    iBreiteInPixel: 150,
-                   iSortierung: 3000,
+                   iBreiteExcel: 3000,
                    eSpaltenFormatierung: MyGlobalEnums.eSpalteFormatierung.Text,
                    eEinstellungenAnzeigen: DataLohnAuswertungAttributeAuswertung.eEinstellungenAnzeigen.Gruppierung)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
