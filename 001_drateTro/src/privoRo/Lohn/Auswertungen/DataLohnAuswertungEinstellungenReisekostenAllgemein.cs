@@ -170,7 +170,7 @@ namespace privoRo.Lohn.Auswertungen
             get
             {
 
-                var result = new List<DataCombobox<eReisebestandteil>>() {
+                return new List<DataCombobox<eReisebestandteil>>() {
                     new DataCombobox<eReisebestandteil>(){Wert=eReisebestandteil.Vma,BezeichnungDeutsch=@"Verpflegungsmehraufwand", BezeichnungEnglisch=@"meal allowance"},
                     new DataCombobox<eReisebestandteil>(){Wert=eReisebestandteil.Hotel,BezeichnungDeutsch=@"Hotel", BezeichnungEnglisch=@"Hotel"},
                     new DataCombobox<eReisebestandteil>(){Wert=eReisebestandteil.Restaurant,BezeichnungDeutsch=@"Restaurant", BezeichnungEnglisch=@"Restaurant"},
@@ -187,8 +187,6 @@ namespace privoRo.Lohn.Auswertungen
                     new DataCombobox<eReisebestandteil>(){Wert=eReisebestandteil.FirmenwagenErsteTaetigkeitsstaette,BezeichnungDeutsch=@"Firmenwagen Fahrt erste Tätigkeitsstaette", BezeichnungEnglisch=@"Company car travel first place of activity"},
                     new DataCombobox<eReisebestandteil>(){Wert=eReisebestandteil.Oepnv,BezeichnungDeutsch=@"ÖPNV", BezeichnungEnglisch=@"Local public transport"},
                  };
-
-                return result;
             }
   
         }
