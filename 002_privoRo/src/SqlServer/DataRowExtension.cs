@@ -123,8 +123,7 @@ namespace privoRo.SqlServer
             if (row[feldname] is decimal)
             {
                 decimal d = (decimal)row[feldname];
-                double db = (double)d;
-                return db;
+                return (double)d;
             }
             return (double)row[feldname];
         }
