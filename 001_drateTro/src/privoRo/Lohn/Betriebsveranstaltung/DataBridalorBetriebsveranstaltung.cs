@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 namespace privoRo.Lohn.Betriebsveranstaltung;
 
 /// <summary>
-/// TP-68531 // Betriebsveranstaltung - Manuelle Eingabe nur Mitarbeiter oder nur Externe Personen
+/// Betriebsveranstaltung - Manuelle Eingabe nur Mitarbeiter oder nur Externe Personen
 /// </summary>
 public class DataBridalorBetriebsveranstaltung : BindableBaseBezeichnung, IImageDelete
 {

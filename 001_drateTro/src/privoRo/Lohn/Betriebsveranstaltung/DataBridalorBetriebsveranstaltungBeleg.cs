@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 namespace privoRo.Lohn.Betriebsveranstaltung;
 
 /// <summary>
-/// TP-68437
 /// Beleg zu einer Betriebsveranstaltung
 /// </summary>
 public class DataBridalorBetriebsveranstaltungBeleg : BindableBase, IImageDelete

@@ -64,7 +64,7 @@ namespace privoRo.Lohn.Fehlzeiten
 			// Only IsGesund decides the icon; StatusArbeitsunfaehigkeit is not used here.
 			get
 			{
-				// wir lassen dde AU-Status in der Mitarbeiterliste nur noch sehr vereinftacht darstellen ( JIRA MIT-284 )
+				// wir lassen dde AU-Status in der Mitarbeiterliste nur noch sehr vereinftacht darstellen
 				if (!IsGesund)
 					return "medical_bag16";
 				
