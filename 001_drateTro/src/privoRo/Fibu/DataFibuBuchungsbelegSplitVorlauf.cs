@@ -23,7 +23,7 @@ namespace privoRo.Fibu
 
         #region Definition
 
-        private int datevFibuVorlaufLfdNr;
+        private int fibuBuchungsbelegSplitVorlaufLfdNr;
         private DateTime datumVon;
         private DateTime datumBis;
         private int fkMandantLfdNr;
@@ -87,13 +87,10 @@ namespace privoRo.Fibu
 
         #region Eigenschaften
 
-        /// <summary>
-        /// The property name differs from its backing field; both hold the batch's own key.
-        /// </summary>
         public int FibuBuchungsbelegSplitVorlaufLfdNr
         {
-            get => datevFibuVorlaufLfdNr;
-            set => SetProperty(ref datevFibuVorlaufLfdNr, value);
+            get => fibuBuchungsbelegSplitVorlaufLfdNr;
+            set => SetProperty(ref fibuBuchungsbelegSplitVorlaufLfdNr, value);
         }
         public DateTime DatumVon
         {

@@ -24,11 +24,11 @@ namespace privoRo.Lohn
 
         #region PrimaryKey
 
-        private int bridalorDokumenttypGruppeZuordnungLfdNr;
+        private int bridalorDokumenttypSonderfunktionLfdNr;
         public int BridalorDokumenttypSonderfunktionLfdNr
         {
-            get { return bridalorDokumenttypGruppeZuordnungLfdNr; }
-            set { SetProperty(ref bridalorDokumenttypGruppeZuordnungLfdNr, value); }
+            get { return bridalorDokumenttypSonderfunktionLfdNr; }
+            set { SetProperty(ref bridalorDokumenttypSonderfunktionLfdNr, value); }
         }
 
         #endregion PrimaryKey

@@ -560,7 +560,7 @@ namespace privoRo.Lohn
         int _fkInternetMandantLohnMitarbeiterLfdNr;
         int _fkLohnMonatsdatenVorerfassungMitarbeiterNeuanlageTemplateLfdNr;
         int _fkOnboardingEmailAblageFileLfdNr;
-        int _fkOnboardingWiedervorlageEmailAblageFileLfdNr;
+        int _fkOnboardingWiedereintrittEmailAblageFileLfdNr;
         bool _isWiedereintrittBeiGleicherEmail;
         string _handynummerPrivat = "";
         string _emailAdressePrivat = "";
@@ -804,8 +804,8 @@ namespace privoRo.Lohn
 
         public int FkOnboardingWiedereintrittEmailAblageFileLfdNr
         {
-            get { return _fkOnboardingWiedervorlageEmailAblageFileLfdNr; }
-            set { SetProperty(ref _fkOnboardingWiedervorlageEmailAblageFileLfdNr, value); }
+            get { return _fkOnboardingWiedereintrittEmailAblageFileLfdNr; }
+            set { SetProperty(ref _fkOnboardingWiedereintrittEmailAblageFileLfdNr, value); }
         }
 
         public bool IsWiedereintrittBeiGleicherEmail

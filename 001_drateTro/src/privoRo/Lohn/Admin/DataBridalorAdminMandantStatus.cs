@@ -41,7 +41,7 @@ namespace privoRo.Lohn.Admin
         }
 
         private int _fkInternetMandantMitarbeiterLfdNr;
-        private int _bridalorAdminMandantStammLfdNr;
+        private int _bridalorAdminMandantStatusLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
         private bool _isOffeneFragenVorhanden;
         private eBereich _bereich;
@@ -114,8 +114,8 @@ namespace privoRo.Lohn.Admin
 
         public int BridalorAdminMandantStatusfdNr
         {
-            get => _bridalorAdminMandantStammLfdNr;
-            set => SetProperty(ref _bridalorAdminMandantStammLfdNr, value);
+            get => _bridalorAdminMandantStatusLfdNr;
+            set => SetProperty(ref _bridalorAdminMandantStatusLfdNr, value);
         }
 
         public int FkBridalorMandantGruppeLfdNr

@@ -8,7 +8,7 @@ namespace privoRo.Lohn.Integrationen
 {
     public class DataBridalorIntegrationUeberleitungWert : BindableBase
     {
-        private int _bridalorIntegrationGrundeinstellungenLfdNr;
+        private int _bridalorIntegrationUeberleitungWertLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
         private int _fkBridalorIntegrationUeberleitungTabelleLfdNr;
         private string _sourceWertString;
@@ -66,14 +66,10 @@ namespace privoRo.Lohn.Integrationen
             CopyFrom(liste[0]);
         }
 
-        /// <summary>
-        /// The backing field is named after Grundeinstellungen, but the property name is the one
-        /// that gets serialized.
-        /// </summary>
         public int BridalorIntegrationUeberleitungWertLfdNr
         {
-            get => _bridalorIntegrationGrundeinstellungenLfdNr;
-            set => SetProperty(ref _bridalorIntegrationGrundeinstellungenLfdNr, value);
+            get => _bridalorIntegrationUeberleitungWertLfdNr;
+            set => SetProperty(ref _bridalorIntegrationUeberleitungWertLfdNr, value);
         }
 
         public int FkBridalorMandantGruppeLfdNr

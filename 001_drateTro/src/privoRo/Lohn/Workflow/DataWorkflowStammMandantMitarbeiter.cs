@@ -24,7 +24,7 @@ namespace privoRo.Lohn.Workflow
         /// </summary>
         int _fkInternetMandantLohnMitarbeiterLfdNr = 0;
         int _fkMandantLfdNr = 0;
-        int _fkWorkflowStammMandantMitarbeiterLfdNr = 0;
+        int _workflowStammMandantMitarbeiterLfdNr = 0;
         int _fkWorkflowA1BescheinigungLfdNr = -1;
         int _fkWorkflowBefristungArbeitserlaubnisLfdNr = -1;
         int _fkWorkflowBefristungArbeitsverhaeltnisLfdNr = -1;
@@ -175,15 +175,14 @@ namespace privoRo.Lohn.Workflow
 
 
         /// <summary>
-        /// This getter and setter use the _fk-prefixed field, although the property has no Fk
-        /// prefix. Unlike the workflow links, this value and the two keys below have no
+        /// Unlike the workflow links, this value and the two keys below have no
         /// DefaultValue attribute. They default to 0 and are always written to JSON, even when they
         /// are 0.
         /// </summary>
         public int WorkflowStammMandantMitarbeiterLfdNr
         {
-            get { return _fkWorkflowStammMandantMitarbeiterLfdNr; }
-            set { SetProperty(ref _fkWorkflowStammMandantMitarbeiterLfdNr, value); }
+            get { return _workflowStammMandantMitarbeiterLfdNr; }
+            set { SetProperty(ref _workflowStammMandantMitarbeiterLfdNr, value); }
         }
 
         public int FkMandantLfdNr

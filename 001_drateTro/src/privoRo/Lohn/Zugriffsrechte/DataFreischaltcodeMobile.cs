@@ -6,11 +6,7 @@ namespace privoRo.Lohn.Zugriffsrechte
 {
     public class DataFreischaltcodeMobile : BindableBase
     {
-        /// <summary>
-        /// The field name does not match the property FkZugriffLoginLfdNr that wraps it. Renaming
-        /// either one changes nothing outside this class.
-        /// </summary>
-        private int _bridalorLoginGruppeMappeTemplateLfdNr;
+        private int _fkZugriffLoginLfdNr;
         private int _fkZugriffLoginPushDeviceLfdNr;
         private DateTime _lastLogin;
         private string _versionOs = "";
@@ -77,8 +73,8 @@ namespace privoRo.Lohn.Zugriffsrechte
 
         public int FkZugriffLoginLfdNr
         {
-            get { return _bridalorLoginGruppeMappeTemplateLfdNr; }
-            set { SetProperty(ref _bridalorLoginGruppeMappeTemplateLfdNr, value); }
+            get { return _fkZugriffLoginLfdNr; }
+            set { SetProperty(ref _fkZugriffLoginLfdNr, value); }
         }
 
         public int FkZugriffLoginPushDeviceLfdNr

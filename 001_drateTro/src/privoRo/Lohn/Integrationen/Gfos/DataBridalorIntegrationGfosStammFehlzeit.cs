@@ -15,7 +15,7 @@ namespace privoRo.Lohn.Integrationen.Gfos
     {
         #region --- Felder ---
 
-        private int _bridalorIntegrationGfosEinstellungenLfdNr;
+        private int _bridalorIntegrationGfosStammFehlzeitLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
         private int _fkBridalorIntegrationGfosLfdNr;
         private int _fkFehlzeitenStammFehlzeitenartLfdNr;
@@ -106,17 +106,13 @@ namespace privoRo.Lohn.Integrationen.Gfos
 
         #region --- Eigenschaften ---
 
-        /// <summary>
-        /// This property reads and writes the field _bridalorIntegrationGfosEinstellungenLfdNr.
-        /// Renaming that field has to keep the two in step.
-        /// </summary>
         public int BridalorIntegrationGfosStammFehlzeitLfdNr
         {
             get
-            { return _bridalorIntegrationGfosEinstellungenLfdNr; }
+            { return _bridalorIntegrationGfosStammFehlzeitLfdNr; }
             set
             {
-                SetProperty(ref _bridalorIntegrationGfosEinstellungenLfdNr, value);
+                SetProperty(ref _bridalorIntegrationGfosStammFehlzeitLfdNr, value);
             }
         }
         

@@ -14,14 +14,14 @@ namespace privoRo.Lohn.Integrationen.Personio
     public class DataBridalorIntegrationPersonioAbsence : BindableBase
     {
    
-        private int _bridalorIntegrationPersonioFeldLfdNr;
+        private int _bridalorIntegrationPersonioAbsenceLfdNr;
         private int _fkBridalorIntegrationPersonioLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
         private int _fkFehlzeitenStammAusfallschluesselLfdNr;
         private int _fkFehlzeitenStammAusfallschluesselGruppeLfdNr;
         private string _personioKey;
-        private string _beschreibungFeldPersonio;
-        private string _beschreibungFeldBridalor;
+        private string _beschreibungAbwesenheitPersonio;
+        private string _beschreibungAbwesenheitBridalor;
         private string _personioCategory;
         private string _personioUnit;
         private string _bezeichnungAusfallschluesselgruppe;
@@ -96,14 +96,10 @@ namespace privoRo.Lohn.Integrationen.Personio
             CopyFrom(liste[0]);
         }
 
-        /// <summary>
-        /// The backing field is called _bridalorIntegrationPersonioFeldLfdNr, but it belongs to
-        /// this absence record. Renaming the property needs no change to the field.
-        /// </summary>
         public int BridalorIntegrationPersonioAbsenceLfdNr
         {
-            get { return _bridalorIntegrationPersonioFeldLfdNr; }
-            set { SetProperty(ref _bridalorIntegrationPersonioFeldLfdNr, value); }
+            get { return _bridalorIntegrationPersonioAbsenceLfdNr; }
+            set { SetProperty(ref _bridalorIntegrationPersonioAbsenceLfdNr, value); }
         }
 
         public int FkBridalorIntegrationPersonioLfdNr
@@ -187,10 +183,10 @@ namespace privoRo.Lohn.Integrationen.Personio
         [DefaultValue("")]
         public string BeschreibungAbwesenheitPersonio
         {
-            get { return _beschreibungFeldPersonio; }
+            get { return _beschreibungAbwesenheitPersonio; }
             set
             {
-                SetProperty(ref _beschreibungFeldPersonio, value);
+                SetProperty(ref _beschreibungAbwesenheitPersonio, value);
             }
         }
 
@@ -198,10 +194,10 @@ namespace privoRo.Lohn.Integrationen.Personio
         [DefaultValue("")]
         public string BeschreibungAbwesenheitBridalor
         {
-            get { return _beschreibungFeldBridalor; }
+            get { return _beschreibungAbwesenheitBridalor; }
             set
             {
-                SetProperty(ref _beschreibungFeldBridalor, value);
+                SetProperty(ref _beschreibungAbwesenheitBridalor, value);
             }
         }
     }

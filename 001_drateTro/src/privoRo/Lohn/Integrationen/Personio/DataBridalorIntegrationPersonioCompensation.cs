@@ -14,7 +14,7 @@ namespace privoRo.Lohn.Integrationen.Personio
     public class DataBridalorIntegrationPersonioCompensation : BindableBase
     {
    
-        private int _bridalorIntegrationPersonioFeldLfdNr;
+        private int _bridalorIntegrationPersonioCompensationLfdNr;
         private int _fkBridalorIntegrationPersonioLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
         private string _bridalorFeldName;
@@ -78,14 +78,10 @@ namespace privoRo.Lohn.Integrationen.Personio
             CopyFrom(liste[0]);
         }
 
-        /// <summary>
-        /// The backing field carries the Feld name although it holds this compensation record's
-        /// number.
-        /// </summary>
         public int BridalorIntegrationPersonioCompensationLfdNr
         {
-            get { return _bridalorIntegrationPersonioFeldLfdNr; }
-            set { SetProperty(ref _bridalorIntegrationPersonioFeldLfdNr, value); }
+            get { return _bridalorIntegrationPersonioCompensationLfdNr; }
+            set { SetProperty(ref _bridalorIntegrationPersonioCompensationLfdNr, value); }
         }
 
         public int FkBridalorIntegrationPersonioLfdNr

@@ -36,7 +36,7 @@ namespace privoRo.Lohn.Integrationen.Planday
 		private int _bridalorSyncPlandayShiftTypeEauVorhandenKLfdNr;
 		private int _bridalorSyncPlandayShiftTypeEauAbgelehntK6LfdNr;
 		private int _bridalorSyncPlandayShiftTypeEauAngefordertK6LfdNr;
-		private int _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNrLfdNr;
+		private int _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNr;
 		private int _bridalorSyncPlandayShiftTypeOhneBescheinigungK6LfdNr;
 		private Boolean _isLoeschenEauAbgelehnt;
 		private Boolean _isLoeschenEauVorhanden;
@@ -289,14 +289,10 @@ namespace privoRo.Lohn.Integrationen.Planday
 			set { SetProperty(ref _bridalorSyncPlandayShiftTypeArbeitsunfaehigkeitsbescheinigungK6LfdNr, value); }
 		}
 
-		/// <summary>
-		/// The backing field has the doubled suffix LfdNrLfdNr. Renaming the field must keep this
-		/// getter and setter pointing at the same one.
-		/// </summary>
 		public int BridalorSyncPlandayShiftTypeEauAngefordertKLfdNr
 		{
-			get { return _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNrLfdNr; }
-			set { SetProperty(ref _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNrLfdNr, value); }
+			get { return _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNr; }
+			set { SetProperty(ref _bridalorSyncPlandayShiftTypeEauAngefordertKLfdNr, value); }
 		}
 
 		public int BridalorSyncPlandayShiftTypeEauAngefordertK6LfdNr
