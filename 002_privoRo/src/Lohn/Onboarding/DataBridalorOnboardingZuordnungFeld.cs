@@ -45,13 +45,13 @@ namespace privoRo.Lohn.Onboarding
 
         private int bridalorOnboardingZuordnungFeldLfdNr;
         private int fkBridalorOnboardingMandantLfdNr;
-        private eFeldDatev kategorie;
+        private eFeldDatev feldDatev;
         private string bezeichnung;
         private string spalteExcelFeld;
         private string spalteExcelMitarbeiternummer;
         private bool isImport;
         private bool isImportOnEmpty;
-        private eDatentyp wertTyp;
+        private eDatentyp datentyp;
         private string dateiname;
 
         public DataBridalorOnboardingZuordnungFeld()
@@ -100,20 +100,14 @@ namespace privoRo.Lohn.Onboarding
 
         public int BridalorOnboardingZuordnungFeldLfdNr { get => bridalorOnboardingZuordnungFeldLfdNr; set => SetProperty(ref bridalorOnboardingZuordnungFeldLfdNr, value); }
         public int FkBridalorOnboardingMandantLfdNr { get => fkBridalorOnboardingMandantLfdNr; set => SetProperty(ref fkBridalorOnboardingMandantLfdNr, value); }
-        /// <summary>
-        /// Backed by the field kategorie.
-        /// </summary>
-        public eFeldDatev FeldDatev { get => kategorie; set => SetProperty(ref kategorie, value); }
+        public eFeldDatev FeldDatev { get => feldDatev; set => SetProperty(ref feldDatev, value); }
         public string Bezeichnung { get => bezeichnung; set => SetProperty(ref bezeichnung, value); }
         public string SpalteExcelFeld { get => spalteExcelFeld; set => SetProperty(ref spalteExcelFeld, value); }
         public string SpalteExcelMitarbeiternummer { get => spalteExcelMitarbeiternummer; set => SetProperty(ref spalteExcelMitarbeiternummer, value); }
         public bool IsImport { get => isImport; set => SetProperty(ref isImport, value); }
         public bool IsImportOnEmpty { get => isImportOnEmpty; set => SetProperty(ref isImportOnEmpty, value); }
 
-        /// <summary>
-        /// Backed by the field wertTyp.
-        /// </summary>
-        public eDatentyp Datentyp { get => wertTyp; set => SetProperty(ref wertTyp, value); }
+        public eDatentyp Datentyp { get => datentyp; set => SetProperty(ref datentyp, value); }
         public string Dateiname { get => dateiname; set => SetProperty(ref dateiname, value); }
         
         public static List<DataCombobox<eDatentyp>> TableDatentyp
