@@ -101,17 +101,17 @@ namespace privoRo.Excel
 
                 // The split alternates plain and tagged text; for example "a<rot>b</rot>c" gives
                 // a, b and c, and b at the odd index turns red.
-                string[] fagments = line.Split(new[] { "<rot>", "</rot>" }, StringSplitOptions.None);
+                string[] fragments = line.Split(new[] { "<rot>", "</rot>" }, StringSplitOptions.None);
 
-                for (int r = 0; r < fagments.Length; r++)
+                for (int r = 0; r < fragments.Length; r++)
                 {
                     if (r % 2 == 0)
                     {
-                        p.Inlines.Add(new Run(doc, fagments[r]) { CharacterFormat = new CharacterFormat() { FontColor = new Color(23, 54, 93) } });
+                        p.Inlines.Add(new Run(doc, fragments[r]) { CharacterFormat = new CharacterFormat() { FontColor = new Color(23, 54, 93) } });
                     }
                     else
                     {
-                        p.Inlines.Add(new Run(doc, fagments[r]) { CharacterFormat = new CharacterFormat() { FontColor = Color.Red } });
+                        p.Inlines.Add(new Run(doc, fragments[r]) { CharacterFormat = new CharacterFormat() { FontColor = Color.Red } });
                     }
                 }
             }

@@ -25,15 +25,15 @@ namespace privoRo.Lohn
 
         #region ForeignKeys
 
-        private int fkLohnBetriebspruefunglDokumenttypGruppeLfdNr;
+        private int fkLohnBetriebspruefungDokumenttypGruppeLfdNr;
         /// <summary>
         /// This points to the owning group, and ForeignKey maps to it, so lists keyed by ForeignKey
         /// are grouped by audit document type group.
         /// </summary>
         public int FkLohnBetriebspruefungDokumenttypGruppeLfdNr
         {
-            get { return fkLohnBetriebspruefunglDokumenttypGruppeLfdNr; }
-            set { SetProperty(ref fkLohnBetriebspruefunglDokumenttypGruppeLfdNr, value); }
+            get { return fkLohnBetriebspruefungDokumenttypGruppeLfdNr; }
+            set { SetProperty(ref fkLohnBetriebspruefungDokumenttypGruppeLfdNr, value); }
         }
 
         private int fkLohnBetriebspruefungDokumenttypLfdNr;

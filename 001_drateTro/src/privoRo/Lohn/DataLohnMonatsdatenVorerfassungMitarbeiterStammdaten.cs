@@ -266,7 +266,7 @@ public partial class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : Bind
 	private string _sozialversicherungsnummer;
 	private int _standardentlohnungNummer;
 	private string _stammkostenstellennummer;
-	private string _stammkostentraegerummer;
+	private string _stammkostentraegernummer;
 	private int _steuerklasse;
 	private decimal _steuerklasseFaktor;
 	private string _strassePostfach;
@@ -832,8 +832,8 @@ public partial class DataLohnMonatsdatenVorerfassungMitarbeiterStammdaten : Bind
 
 	[Label(IsSpecial = true, Deutsch = "Stammkostentraeger")]
 	public string Stammkostentraegernummer {
-		get => _stammkostentraegerummer;
-		set => SetProperty(ref _stammkostentraegerummer, value);
+		get => _stammkostentraegernummer;
+		set => SetProperty(ref _stammkostentraegernummer, value);
 	}
 
 	[Label(Deutsch = "Steuerklasse")]

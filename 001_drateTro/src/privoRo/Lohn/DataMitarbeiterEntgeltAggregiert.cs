@@ -130,7 +130,7 @@ namespace privoRo.Lohn {
             private string _abteilung;
             private string _berufsbezeichnung;
             private int _mitarbeitergruppennnummer;
-            private int _grupppennnummerFibu;
+            private int _gruppennummerFibu;
             private string _mitarbeitergruppe;
             private string _kostenstelle;
             private decimal _vollzeitaequivalent;
@@ -182,7 +182,7 @@ namespace privoRo.Lohn {
             public string Abteilung { get => _abteilung; set => SetProperty(ref _abteilung, value); }
             public string Berufsbezeichnung { get => _berufsbezeichnung; set => SetProperty(ref _berufsbezeichnung, value); }
             public int Mitarbeitergruppennnummer { get => _mitarbeitergruppennnummer; set => SetProperty(ref _mitarbeitergruppennnummer, value); }
-            public int GruppennummerFibu { get => _grupppennnummerFibu; set => SetProperty(ref _grupppennnummerFibu, value); }
+            public int GruppennummerFibu { get => _gruppennummerFibu; set => SetProperty(ref _gruppennummerFibu, value); }
             public string Mitarbeitergruppe { get => _mitarbeitergruppe; set => SetProperty(ref _mitarbeitergruppe, value); }
             public string Kostenstelle { get => _kostenstelle; set => SetProperty(ref _kostenstelle, value); }
 

@@ -21,7 +21,7 @@ namespace privoRo.Lohn.Datenabgleich
         // Bind - Properties
         int bridalorDatenabgleichUeberleitungWertLfdNr;
         int fkBridalorDatenabgleichUeberleitungTabelleLfdNr;
-        int fkBridalorMandanteGruppeLfdNr;
+        int fkBridalorMandantGruppeLfdNr;
         int fkBridalorDatenabgleichDatenquelleLfdNr;
         String sourceString;
         String targetString;
@@ -104,8 +104,8 @@ namespace privoRo.Lohn.Datenabgleich
         /// </summary>
         public int FkBridalorMandantGruppeLfdNr
         {
-            get { return this.fkBridalorMandanteGruppeLfdNr; }
-            set { this.SetProperty(ref this.fkBridalorMandanteGruppeLfdNr, value); }
+            get { return this.fkBridalorMandantGruppeLfdNr; }
+            set { this.SetProperty(ref this.fkBridalorMandantGruppeLfdNr, value); }
         }
 
         public int FkBridalorDatenabgleichDatenquelleLfdNr

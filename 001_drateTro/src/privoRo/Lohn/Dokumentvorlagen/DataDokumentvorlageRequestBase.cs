@@ -12,7 +12,7 @@ namespace privoRo.Lohn.Dokumentvorlagen
         private int _fkInternetMandantLohnMitarbeiterLfdNr;
         private int _fkAblageFileLfdNr;
         private int _fkMandantLfdNr;
-        private eWeiterverarbeiterung _weiterverarbeiterung;
+        private eWeiterverarbeiterung _weiterverarbeitung;
 
         public DataDokumentvorlageRequestBase()
         {
@@ -81,8 +81,8 @@ namespace privoRo.Lohn.Dokumentvorlagen
 
         public eWeiterverarbeiterung Weiterverarbeitung
         {
-            get => _weiterverarbeiterung;
-            set => SetProperty(ref _weiterverarbeiterung, value);
+            get => _weiterverarbeitung;
+            set => SetProperty(ref _weiterverarbeitung, value);
         }
 
         /// <summary>

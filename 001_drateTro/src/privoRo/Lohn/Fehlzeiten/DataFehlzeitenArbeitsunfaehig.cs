@@ -27,7 +27,7 @@ namespace privoRo.Lohn.Fehlzeiten
 		private DateTime _datumVon;
 		private DateTime _datumVoraussichtlichBis;
 		private decimal _stundenAbweichend;
-		private decimal _anzahlKrankheitage;
+		private decimal _anzahlKrankheitstage;
 		private privoRo.Global.MyGlobalEnums.eFeldStatus _feldStatus;
 		private int _fehlzeitenArbeitsunfaehigLfdNr;
 		private int _fkAblageFileLfdNr;
@@ -239,8 +239,8 @@ namespace privoRo.Lohn.Fehlzeiten
 
 		public decimal AnzahlKrankheitstage
 		{
-			get => _anzahlKrankheitage;
-			set => SetProperty(ref _anzahlKrankheitage, value);
+			get => _anzahlKrankheitstage;
+			set => SetProperty(ref _anzahlKrankheitstage, value);
 		}
 
 		public privoRo.Global.MyGlobalEnums.eFeldStatus FeldStatus

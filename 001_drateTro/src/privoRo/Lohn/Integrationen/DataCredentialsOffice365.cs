@@ -14,7 +14,7 @@ namespace privoRo.Lohn.Integrationen
         private string _user = "";
         private string _clientId = "";
         private string _clientSecret = "";
-        private string _tentant = "";
+        private string _tenant = "";
         private eGrantType _grantType;
 
         #region ConstructorAndMethods
@@ -125,8 +125,8 @@ namespace privoRo.Lohn.Integrationen
         [DefaultValue("")]
         public string Tenant
         {
-            get => _tentant;
-            set => SetProperty(ref _tentant, value);
+            get => _tenant;
+            set => SetProperty(ref _tenant, value);
         }
         #endregion
 

@@ -88,7 +88,7 @@ namespace privoRo.Lohn.Reisekosten
         private DateTime _datumVon;
         private decimal _betragAuszahlen;
         private DataReisekostenReiseStamm.eEingabeTemplate _eingabeTemplate;
-        private eErfassungart _erfassungasart;
+        private eErfassungart _erfassungsart;
         private int _fkInternetMandantMitarbeiterLfdNr;
         private int _fkReisekostenStammKostLfdNr;
         private int _fkReisekostenStammKundeLfdNr;
@@ -1127,8 +1127,8 @@ namespace privoRo.Lohn.Reisekosten
         /// </summary>
         public eErfassungart Erfassungsart
         {
-            get { return _erfassungasart; }
-            set { SetProperty(ref _erfassungasart, value, "Erfassungsart"); }
+            get { return _erfassungsart; }
+            set { SetProperty(ref _erfassungsart, value, "Erfassungsart"); }
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace privoRo.Lohn.Tickets
 
         #region Daten des Datasets
 
-        private DataBridalorTicketChatMessage.eArtEintrag _artEintag;
+        private DataBridalorTicketChatMessage.eArtEintrag _artEintrag;
         private int _fkBridalorTicketLfdNr;
         private int _bridalorTicketFormLfdNr;
         private int _fkBridalorMandantGruppeLfdNr;
@@ -102,8 +102,8 @@ namespace privoRo.Lohn.Tickets
         [DefaultValue(eArtEintrag.Text)]
         public eArtEintrag ArtEintrag
         {
-            get { return _artEintag; }
-            set { SetProperty(ref _artEintag, value, "ArtEintrag"); }
+            get { return _artEintrag; }
+            set { SetProperty(ref _artEintrag, value, "ArtEintrag"); }
         }
         #endregion
     }

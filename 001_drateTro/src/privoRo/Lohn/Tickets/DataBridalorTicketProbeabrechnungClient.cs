@@ -23,7 +23,7 @@ namespace privoRo.Lohn.Tickets
         private DateTime _zeitraum;
 
         private DataBridalorTicket.eStatusTicket _statusTicket;
-        private MyGlobalEnums.eAbrechnungsart _abrechnungart;
+        private MyGlobalEnums.eAbrechnungsart _abrechnungsart;
         private int _fkInternetMandantLohnMitarbeiterMessageLfdNr;
 
         private string _message = "";
@@ -211,8 +211,8 @@ namespace privoRo.Lohn.Tickets
 
         public MyGlobalEnums.eAbrechnungsart Abrechnungsart
         {
-            get { return _abrechnungart; }
-            set { SetProperty(ref _abrechnungart, value); }
+            get { return _abrechnungsart; }
+            set { SetProperty(ref _abrechnungsart, value); }
         }
 
         public DataBridalorTicketChatMessage.eArtEintrag ArtEintrag

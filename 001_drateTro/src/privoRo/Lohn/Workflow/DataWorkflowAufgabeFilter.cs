@@ -12,7 +12,7 @@ namespace privoRo.Lohn.Workflow
 
         #region "Lokale Variablen"
 
-        private int _fkLbridalorWorkflowAufgabeFilterPreset;
+        private int _fkBridalorWorkflowAufgabeFilterPreset;
         private DataWorkflowAufgabeFilterPreset.eSortierung _sortierung;
         private List<DataWorkflowAufgabeFilterPreset.eAufgabenstatus> _aufgabenStatus;
 
@@ -89,8 +89,8 @@ namespace privoRo.Lohn.Workflow
 
         public int FkBridalorWorkflowAufgabeFilterPreset
         {
-            get { return _fkLbridalorWorkflowAufgabeFilterPreset; }
-            set { SetProperty(ref _fkLbridalorWorkflowAufgabeFilterPreset, value); }
+            get { return _fkBridalorWorkflowAufgabeFilterPreset; }
+            set { SetProperty(ref _fkBridalorWorkflowAufgabeFilterPreset, value); }
         }
 
         public DataWorkflowAufgabeFilterPreset.eSortierung Sortierung

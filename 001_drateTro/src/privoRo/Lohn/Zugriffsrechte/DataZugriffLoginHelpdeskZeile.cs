@@ -45,7 +45,7 @@ namespace privoRo.Lohn.Zugriffsrechte
         private string _barcodeAktivierungText = "";
         private string _hardwareModel = "";
         private int _fehlerZaehler;
-        private bool _isBarocdeVorhanden;
+        private bool _isBarcodeVorhanden;
         private bool _isSmsVorhanden;
         private bool _isBenutzerGesperrt;
         private bool _isPasswortVorhanden;
@@ -386,10 +386,8 @@ namespace privoRo.Lohn.Zugriffsrechte
 
         public bool IsBarcodeVorhanden
         {
-            get => _isBarocdeVorhanden;
-            // The backing field is spelled _isBarocdeVorhanden; this property is the only access
-            // path for it.
-            set { SetPropertyEx(ref _isBarocdeVorhanden, value, nameof(ImageBarcode)); }
+            get => _isBarcodeVorhanden;
+            set { SetPropertyEx(ref _isBarcodeVorhanden, value, nameof(ImageBarcode)); }
         }
 
         public bool IsAusgeschieden

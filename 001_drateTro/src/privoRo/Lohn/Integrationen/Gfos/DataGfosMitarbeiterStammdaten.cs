@@ -158,15 +158,11 @@ namespace privoRo.Lohn.Integrationen.Gfos
             set => SetProperty(ref _personalnummer, value);
         }
 
-        /// <summary>
-        /// The field is spelled _gueltiAb, without the "g". Search for that spelling when tracing
-        /// it.
-        /// </summary>
-        DateTime _gueltiAb;
+        DateTime _gueltigAb;
         public DateTime GueltigAb
         {
-            get => _gueltiAb;
-            set => SetProperty(ref _gueltiAb, value);
+            get => _gueltigAb;
+            set => SetProperty(ref _gueltigAb, value);
         }
 
         string _ausweisnummer = "";
