@@ -98,10 +98,6 @@ namespace privoRo.Lohn.Datenabgleich
             set { this.SetProperty(ref this.fkBridalorDatenabgleichUeberleitungTabelleLfdNr, value); }
         }
 
-        /// <summary>
-        /// The property name reads Mandant while the backing field reads Mandante; both refer to
-        /// the same value.
-        /// </summary>
         public int FkBridalorMandantGruppeLfdNr
         {
             get { return this.fkBridalorMandantGruppeLfdNr; }

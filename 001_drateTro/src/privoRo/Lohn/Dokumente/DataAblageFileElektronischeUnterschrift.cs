@@ -24,7 +24,7 @@ namespace privoRo.Lohn.Dokumente
         private int _fkInternetMandantMitarbeiterLfdNr;
         private int _fkMandantLfdNr;
         private string _dokumentVersion;
-        private int _ablageFileElektronischeUnterschrift;
+        private int _ablageFileElektronischeUnterschriftLfdNr;
 
         private BindableBaseBezeichnung _aufgabetext;
         private BindableBaseBezeichnung _pushnachrichttext;
@@ -140,12 +140,11 @@ namespace privoRo.Lohn.Dokumente
         { 
             get
             {
-                // The backing field has no LfdNr suffix, but it holds the same running number.
-                return this._ablageFileElektronischeUnterschrift;
+                return this._ablageFileElektronischeUnterschriftLfdNr;
             }
             set 
             {
-                this.SetProperty(ref _ablageFileElektronischeUnterschrift, value);
+                this.SetProperty(ref _ablageFileElektronischeUnterschriftLfdNr, value);
             } 
         }
 

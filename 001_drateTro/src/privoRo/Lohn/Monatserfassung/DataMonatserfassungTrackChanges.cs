@@ -113,9 +113,8 @@ namespace privoRo.Lohn.Monatserfassung
     }
     public int FkInternetMandantMitarbeiterStammKindLfdNr
     {
-      // The backing field has a longer name than the property but holds exactly this value.
-      get { return _fkInternetMandantMitarbeiterStammKindLfdNrMitarbeiterLfdNr; }
-      set { SetProperty(ref _fkInternetMandantMitarbeiterStammKindLfdNrMitarbeiterLfdNr, value); }
+      get { return _fkInternetMandantMitarbeiterStammKindLfdNr; }
+      set { SetProperty(ref _fkInternetMandantMitarbeiterStammKindLfdNr, value); }
     }
     public int NestedDepth
     {
@@ -201,7 +200,7 @@ namespace privoRo.Lohn.Monatserfassung
     private string _feldname = "";
     private int _fkMandantLfdNr;
     private int _fkInternetMandantMitarbeiterLfdNr;
-    private int _fkInternetMandantMitarbeiterStammKindLfdNrMitarbeiterLfdNr;
+    private int _fkInternetMandantMitarbeiterStammKindLfdNr;
     private string _wertAlt = "";
     private string _wertAngefordert = "";
     private string _wertNeu = "";

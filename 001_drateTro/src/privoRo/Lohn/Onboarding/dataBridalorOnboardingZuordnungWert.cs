@@ -56,12 +56,10 @@ namespace privoRo.Lohn.Onboarding
 
         public int BridalorOnboardingZuordnungWertLfdNr
         {
-            // The backing field is named after Lohnart, not Wert. Only the property name reaches
-            // JSON and bindings.
-            get { return _bridalorOnboardingZuordnungLohnartLfdNr; }
-            set { SetProperty<int>(ref _bridalorOnboardingZuordnungLohnartLfdNr, value); }
+            get { return _bridalorOnboardingZuordnungWertLfdNr; }
+            set { SetProperty<int>(ref _bridalorOnboardingZuordnungWertLfdNr, value); }
         }
-        private int _bridalorOnboardingZuordnungLohnartLfdNr;
+        private int _bridalorOnboardingZuordnungWertLfdNr;
 
 
         public int FkBridalorOnboardingZuordnungFeldLfdNr

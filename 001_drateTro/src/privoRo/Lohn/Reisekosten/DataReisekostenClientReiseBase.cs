@@ -1122,8 +1122,8 @@ namespace privoRo.Lohn.Reisekosten
         }
 
         /// <summary>
-        /// The property name differs from its backing field, but change notification uses the
-        /// property name "Erfassungsart", which is what bindings listen for.
+        /// Change notification uses the property name "Erfassungsart", which is what bindings listen
+        /// for.
         /// </summary>
         public eErfassungart Erfassungsart
         {

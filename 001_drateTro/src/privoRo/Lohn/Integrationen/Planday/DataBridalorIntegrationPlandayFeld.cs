@@ -14,7 +14,7 @@ namespace privoRo.Lohn.Integrationen.Planday
 		private int _fkBridalorIntegrationPlandayLfdNr;
 		private int _fkBridalorMandantGruppeLfdNr;
 		private string _bridalorFeldName;
-		private string _bschreibungFeldPlanday;
+		private string _beschreibungFeldPlanday;
 		private string _plandayFeldName;
 		private string _beschreibungFeldBridalor;
 
@@ -92,10 +92,8 @@ namespace privoRo.Lohn.Integrationen.Planday
 		[DefaultValue("")]
 		public string BeschreibungFeldPlanday
 		{
-			// The backing field is spelled differently from the property. Both names are used as
-			// they stand.
-			get { return _bschreibungFeldPlanday; }
-			set { this.SetProperty(ref _bschreibungFeldPlanday, value); }
+			get { return _beschreibungFeldPlanday; }
+			set { this.SetProperty(ref _beschreibungFeldPlanday, value); }
 		}
 
 		[JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
