@@ -233,8 +233,8 @@ namespace drateTro.FibuAuswertungenModel
                 // current bookings. ShowDialog blocks until the user closes it.
                 TableDokumente.Clear();
                 TableDokumente.AddRange(_tableDokumente);
-                var frech = new DlgFibuAggregationDetails(this);
-                frech.ShowDialog();
+                var dlg = new DlgFibuAggregationDetails(this);
+                dlg.ShowDialog();
             }
         }
 

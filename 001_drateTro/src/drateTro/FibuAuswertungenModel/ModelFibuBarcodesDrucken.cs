@@ -103,15 +103,15 @@ namespace drateTro.FibuAuswertungenModel
             {
                 TableBarcodes.Clear();
 
-                FibuRequest fibuResuest = new FibuRequest();
+                FibuRequest fibuRequest = new FibuRequest();
                 // The preview requests barcodes with IsTest set. OnPrint sends IsTest false for
                 // the real sheets.
-                fibuResuest.IsTest = true;
+                fibuRequest.IsTest = true;
                 // The request gets a copy of the rows, so later edits in the grid do not change
                 // the request that was sent.
-                fibuResuest.FibuKostenstellen = new List<DataFibuKostenstelle>(TableKostenstellen);
+                fibuRequest.FibuKostenstellen = new List<DataFibuKostenstelle>(TableKostenstellen);
 
-                FibuResult fibuResult = WebApiFibu.Execute(FibuRequest.eCommand.CreateBarcodes, fibuResuest);
+                FibuResult fibuResult = WebApiFibu.Execute(FibuRequest.eCommand.CreateBarcodes, fibuRequest);
                 if (fibuResult != null && fibuResult.Barcodes != null)
                 {
                     TableBarcodes.AddRange(fibuResult.Barcodes);
@@ -146,11 +146,11 @@ namespace drateTro.FibuAuswertungenModel
         #region "Admin-Functions"
         public void OnPrint()
         {
-            FibuRequest fibuResuest = new FibuRequest();
-            fibuResuest.IsTest = false;
-            fibuResuest.FibuKostenstellen = new List<DataFibuKostenstelle>(TableKostenstellen);
+            FibuRequest fibuRequest = new FibuRequest();
+            fibuRequest.IsTest = false;
+            fibuRequest.FibuKostenstellen = new List<DataFibuKostenstelle>(TableKostenstellen);
 
-            FibuResult fibuResult = WebApiFibu.Execute(FibuRequest.eCommand.CreateBarcodes, fibuResuest);
+            FibuResult fibuResult = WebApiFibu.Execute(FibuRequest.eCommand.CreateBarcodes, fibuRequest);
             // When the barcode request fails, nothing is printed and the preview table stays as it
             // was.
             if (fibuResult == null || fibuResult.Barcodes == null)

@@ -122,8 +122,8 @@ namespace drateTro.UserControls
             var source = control.ItemsSource;
             // Plain == comparison, so a Wert differing only in case finds no entry and is shown
             // unchanged.
-            var kantor = source?.FirstOrDefault(mitarbeiter => mitarbeiter.PersonalnummerZeiterfassung == control.Wert);
-            control.radSuggestBox.Text = kantor == null ? control.Wert : kantor.PersonalnummerZeiterfassung;
+            var treffer = source?.FirstOrDefault(mitarbeiter => mitarbeiter.PersonalnummerZeiterfassung == control.Wert);
+            control.radSuggestBox.Text = treffer == null ? control.Wert : treffer.PersonalnummerZeiterfassung;
         }
 
         /// <summary>

@@ -115,8 +115,8 @@ namespace drateTro.UserControls
 
             // The text is re-derived because Wert may have been set before the items arrived; with
             // no match the box is cleared.
-            var sss = control.ItemsSource?.FirstOrDefault(a => a.Wert == control.Wert);
-            control.radSuggestBox.Text = (sss == null) ? "" : sss.Bezeichnung;
+            var treffer = control.ItemsSource?.FirstOrDefault(a => a.Wert == control.Wert);
+            control.radSuggestBox.Text = (treffer == null) ? "" : treffer.Bezeichnung;
         }
 
         private void OnItemsSourceChanged(RadObservableCollection<DataComboboxAuswahl<int>> oldValue, RadObservableCollection<DataComboboxAuswahl<int>> newValue)
@@ -139,13 +139,13 @@ namespace drateTro.UserControls
             var sender = (MyBridalorComboboxAuswahlIntLookup)d;
             // SingleOrDefault throws if two items share the same Wert, so Wert must be unique
             // within ItemsSource.
-            var ccc = sender.ItemsSource?.SingleOrDefault(a=>a.Wert == (int)e.NewValue);
-            if(ccc != null)
+            var treffer = sender.ItemsSource?.SingleOrDefault(a=>a.Wert == (int)e.NewValue);
+            if(treffer != null)
             {
                 // The value is unchanged here, so this assignment does not raise OnWertChanged
                 // again.
-                sender.Wert = ccc.Wert;
-                control.radSuggestBox.Text = ccc.Bezeichnung;
+                sender.Wert = treffer.Wert;
+                control.radSuggestBox.Text = treffer.Bezeichnung;
             }
             else
             {

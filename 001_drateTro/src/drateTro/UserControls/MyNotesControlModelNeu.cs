@@ -457,16 +457,16 @@ namespace drateTro.UserControls
                     return;
                 }
 
-                DlgLohnMonatserfassungZeitraumAendern wzard = new DlgLohnMonatserfassungZeitraumAendern(tmpLohnAntwort.LohnMonatsdatenVorerfassungMainShort);
-                wzard.ShowDialog();
+                DlgLohnMonatserfassungZeitraumAendern dlgZeitraum = new DlgLohnMonatserfassungZeitraumAendern(tmpLohnAntwort.LohnMonatsdatenVorerfassungMainShort);
+                dlgZeitraum.ShowDialog();
                 // DateTime.MinValue means the dialog closed without a month chosen, so the note
                 // keeps its month and nothing is sent.
-                if (wzard.AktZeitraum == DateTime.MinValue)
+                if (dlgZeitraum.AktZeitraum == DateTime.MinValue)
                 {
                     return;
                 }
 
-                hinweis.Zuordnungsmonat = wzard.AktZeitraum;
+                hinweis.Zuordnungsmonat = dlgZeitraum.AktZeitraum;
                 tmpLohnAnfrage = new LohnRequest();
                 tmpLohnAnfrage.LohnMonatsdatenVorerfassungBearbeitungshinweis = hinweis;
                 WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenBearbeitungshinweisZeitraumAendern, tmpLohnAnfrage);

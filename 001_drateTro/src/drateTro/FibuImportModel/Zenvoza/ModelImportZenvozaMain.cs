@@ -606,10 +606,10 @@ namespace drateTro.FibuImportModel.Zenvoza
                     else if (funktionen.Contains(DataFibuKontenueberleitungZeile.eKontenfunktion.KontoMitKannsteuer) && 
                              buchungen.Count == 2)
                     {
-                        foreach (var zeilje in buchungen)
+                        foreach (var zeile in buchungen)
                         {
-                            var bunZeile = CreateBuchung(zeilje);
-                            if (zeilje.KontenfunktionSachkonto ==
+                            var bunZeile = CreateBuchung(zeile);
+                            if (zeile.KontenfunktionSachkonto ==
                                 DataFibuKontenueberleitungZeile.eKontenfunktion.Devisenkurs)
                                 bunZeile.Buchungsschluessel = 50;
                             _buchungssaetze.Add(bunZeile);
@@ -619,9 +619,9 @@ namespace drateTro.FibuImportModel.Zenvoza
                     else if (funktionen.Contains(DataFibuKontenueberleitungZeile.eKontenfunktion.SteuerfreieInnergemeinschaftlichelLieferung) && 
                              buchungen.Count == 2)
                     {
-                        foreach (var zeilje in buchungen)
+                        foreach (var zeile in buchungen)
                         {
-                            var bunZeile = CreateBuchung(zeilje);
+                            var bunZeile = CreateBuchung(zeile);
                             _buchungssaetze.Add(bunZeile);
                         }
                         return;
@@ -630,9 +630,9 @@ namespace drateTro.FibuImportModel.Zenvoza
                              funktionen.Contains(DataFibuKontenueberleitungZeile.eKontenfunktion.KontoMitKannsteuer) && 
                              buchungen.Count == 3)
                     {
-                        foreach (var zeilje in buchungen)
+                        foreach (var zeile in buchungen)
                         {
-                            var bunZeile = CreateBuchung(zeilje);
+                            var bunZeile = CreateBuchung(zeile);
                             _buchungssaetze.Add(bunZeile);
                         }
                         return;
@@ -643,9 +643,9 @@ namespace drateTro.FibuImportModel.Zenvoza
                     if (funktionen.Contains(DataFibuKontenueberleitungZeile.eKontenfunktion.Abschlusskonto) && 
                         buchungen.Count == 3)
                     {
-                        foreach (var zeilje in buchungen)
+                        foreach (var zeile in buchungen)
                         {
-                            var bunZeile = CreateBuchung(zeilje);
+                            var bunZeile = CreateBuchung(zeile);
                             _buchungssaetze.Add(bunZeile);
                         }
                         return;
@@ -813,7 +813,7 @@ namespace drateTro.FibuImportModel.Zenvoza
         /// </summary>
         private void ErzeugeContacts()
         {
-            foreach (var zeje in _contact)
+            foreach (var kontakt in _contact)
             {
                 // <KONTO_NR>1234567</KONTO_NR>
                 // <FIRMA_KURZ>Dr. Max Muster</FIRMA_KURZ>
@@ -827,15 +827,15 @@ namespace drateTro.FibuImportModel.Zenvoza
                 // <UMSATZSTEUER_ID>DE123456789</UMSATZSTEUER_ID>
 
                 var per = new XmlPersonenkonto();
-                per.Konto = zeje.Personenkontonummer;
-                per.Kurzname = zeje.Suchbegriff;
-                per.Name = zeje.Firmenname;
-                per.Adresse.Strasse = zeje.StrasseHausnummer;
-                per.Adresse.Postleitzahl = zeje.Postleitzahl;
-                per.Adresse.Ort = zeje.Stadt;
+                per.Konto = kontakt.Personenkontonummer;
+                per.Kurzname = kontakt.Suchbegriff;
+                per.Name = kontakt.Firmenname;
+                per.Adresse.Strasse = kontakt.StrasseHausnummer;
+                per.Adresse.Postleitzahl = kontakt.Postleitzahl;
+                per.Adresse.Ort = kontakt.Stadt;
                 // Country names are matched exactly, including case and spaces. Names not listed
                 // leave Land unset.
-                switch (zeje.Land)
+                switch (kontakt.Land)
                 {
                     case "Andorra":
                         per.Adresse.Land = "AD";
@@ -940,7 +940,7 @@ namespace drateTro.FibuImportModel.Zenvoza
                         per.Adresse.Land = "US";
                         break;
                 }
-                per.Umsatzsteueridentifikationsnummer = zeje.UmsatzsteuerIdNr;
+                per.Umsatzsteueridentifikationsnummer = kontakt.UmsatzsteuerIdNr;
 
                 _personenkonten.Add(per);
             }
