@@ -95,7 +95,7 @@ namespace drateTro.UserControls
 					// Needs an exact, case-sensitive match on Bezeichnung. If no entry has the
 					// chosen text, Wert keeps its old value.
 					if (ItemsSource != null && ItemsSource.Any(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)))
-						this.Wert = (int)ItemsSource.FirstOrDefault(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)).Wert;
+						this.Wert = ItemsSource.FirstOrDefault(a => string.Equals(a.Bezeichnung, radSuggestBox.Text)).Wert;
 					break;
 			}
 		}
@@ -184,8 +184,8 @@ namespace drateTro.UserControls
 					};
 
 			DlgRealGenericAuswahl<DataComboboxAuswahl<int>> fmDlg = new DlgRealGenericAuswahl<DataComboboxAuswahl<int>>(
-					(string)DialogTitle,
-					(List<DataComboboxAuswahl<int>>)ItemsSource.ToList(),
+					DialogTitle,
+					ItemsSource.ToList(),
 					new GridViewDataColumn[] { columnWert, columnBezeichnung },
 					new string[] { "Bezeichnung" },
 					900,
