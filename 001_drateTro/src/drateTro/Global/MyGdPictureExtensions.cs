@@ -13,8 +13,7 @@ namespace drateTro.Global
         public static GdPictureStatus ConvertToPDF(this GdPictureDocumentConverter data, Stream InputStream, eDateiformat dateiformat, Stream OutputStream)
         {
             DocumentFormat docFormat = MapDateiformat(dateiformat);
-            var result = data.ConvertToPDF(InputStream, docFormat, OutputStream, PdfConformance.PdfA2b);
-            return result;
+            return data.ConvertToPDF(InputStream, docFormat, OutputStream, PdfConformance.PdfA2b);
         }
 
         private static DocumentFormat MapDateiformat(eDateiformat dateiformat)

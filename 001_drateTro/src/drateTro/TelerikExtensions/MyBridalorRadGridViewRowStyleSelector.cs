@@ -78,8 +78,7 @@ namespace drateTro.TelerikExtensions
 
         private static SolidColorBrush CreateBrushFromHex(string hex)
         {
-            var brush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(hex));
-            return brush;
+            return new SolidColorBrush((Color)ColorConverter.ConvertFromString(hex));
         }
 
         public override Style SelectStyle(object item, DependencyObject container)

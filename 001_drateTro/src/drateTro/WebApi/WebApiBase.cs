@@ -455,8 +455,7 @@ namespace drateTro.WebApi
             try
             {
                 var resultEnc = JsonConvert.DeserializeObject<string>(result);
-                var resultDec = MyEncryptionHelper.DecryptStufe1<T>(resultEnc, Stufe1Key);
-                return resultDec;
+                return MyEncryptionHelper.DecryptStufe1<T>(resultEnc, Stufe1Key);
             }
             catch (Exception)
             {
@@ -518,8 +517,7 @@ namespace drateTro.WebApi
                 {
                     return new privoRo.Lohn.LohnResult();
                 }
-                var resultDec = PayloadCryptography.DecryptPayload<privoRo.Lohn.LohnResult>(resultEnvelope, resKey, encryptionId);
-                return resultDec;
+                return PayloadCryptography.DecryptPayload<privoRo.Lohn.LohnResult>(resultEnvelope, resKey, encryptionId);
             }
             catch (Exception)
             {
@@ -799,8 +797,7 @@ namespace drateTro.WebApi
             requestData.VersionOs = Environment.OSVersion.VersionString + (Environment.Is64BitOperatingSystem ? " (x64)" : "");
             requestData.VersionConnection = MySession.GetWebApiBaseAdresse;
 
-            var result = RequestPostEncryptedStufe1<SessionResult>("Session/LogSessionDataEncrypted", requestData);
-            return result;
+            return RequestPostEncryptedStufe1<SessionResult>("Session/LogSessionDataEncrypted", requestData);
         }
 
         public static SessionResult ResetTotpPassword1(string user, string password)
@@ -809,8 +806,7 @@ namespace drateTro.WebApi
             requestData.User = user;
             requestData.Password = password;
 
-            var result = RequestPostEncryptedStufe1<SessionResult>("Session/ResetTotpPassword1Encrypted", requestData);
-            return result;
+            return RequestPostEncryptedStufe1<SessionResult>("Session/ResetTotpPassword1Encrypted", requestData);
         }
 
         public static SessionResult ResetTotpPassword2(Guid sessionId, string user, string password, string zweiterFaktor)
@@ -821,8 +817,7 @@ namespace drateTro.WebApi
             requestData.Password = password;
             requestData.ZweiterFaktor = zweiterFaktor;
 
-            var result = RequestPostEncryptedStufe1<SessionResult>("Session/ResetTotpPassword2Encrypted", requestData);
-            return result;
+            return RequestPostEncryptedStufe1<SessionResult>("Session/ResetTotpPassword2Encrypted", requestData);
         }
 
         private static string GetFileVersion()

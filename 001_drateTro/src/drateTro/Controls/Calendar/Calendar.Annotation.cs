@@ -426,14 +426,12 @@ namespace drateTro.Controls.Calendar
 
         protected override Size MeasureOverride(Size constraint)
         {
-            var m = base.MeasureOverride(constraint);
-            return m;
+            return base.MeasureOverride(constraint);
         }
 
         protected override Size ArrangeOverride(Size arrangeBounds)
         {
-            var s = base.ArrangeOverride(arrangeBounds);
-            return s;
+            return base.ArrangeOverride(arrangeBounds);
         }
     }
 

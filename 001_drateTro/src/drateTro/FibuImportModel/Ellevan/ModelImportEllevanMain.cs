@@ -138,8 +138,7 @@ namespace drateTro.FibuImportModel.Ellevan
             var buchungstext = string.Format("Personenkonten {0:yyyy}", Periode);
             MyPersonenkontenVorlauf.Write(TablePersonenkonten, MySession.AktMandant.DatevReweStamm, Periode, buchungstext);
 
-            var result = string.Format("{0} Personenkonten für das Wirtschaftsjahr {1} erzeugt.", TablePersonenkonten.Count, Periode.Year);
-            return result;
+            return string.Format("{0} Personenkonten für das Wirtschaftsjahr {1} erzeugt.", TablePersonenkonten.Count, Periode.Year);
         }
 
         /// <summary>

@@ -13,8 +13,7 @@ namespace drateTro.UserControls.AbsenseCalendar.Helpers
             DateTime effectiveStart = startDate < viewStartDate ? viewStartDate : startDate;
             DateTime effectiveEnd = endDate > viewEndDate ? viewEndDate : endDate;
 
-            int span = (effectiveEnd - effectiveStart).Days + 1;
-            return span;
+            return (effectiveEnd - effectiveStart).Days + 1;
         }
 
         /// <summary>
