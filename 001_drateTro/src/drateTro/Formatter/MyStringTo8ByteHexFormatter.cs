@@ -31,9 +31,7 @@ namespace drateTro.Formatter
                 }
                                 
                 // HEX-Werte in 8-Gruppen (2 Zeichen) mit Leerzeichen aufteilen
-                var formattedHex = Regex.Replace(hexValue, "(?i)([a-z\\d]{2})", "$1 ").TrimEnd();
-
-                return formattedHex;
+                return Regex.Replace(hexValue, "(?i)([a-z\\d]{2})", "$1 ").TrimEnd();
             }
 
             return "";

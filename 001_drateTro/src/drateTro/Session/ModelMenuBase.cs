@@ -79,13 +79,12 @@ namespace drateTro.Session
 
         protected DataMenuItem CreateGroupItem(string id)
         {
-            DataMenuItem groupItem = new DataMenuItem
+            return new DataMenuItem
             {
                 HeaderReference = id,
                 MenuItemVisibility = Visibility.Visible,
                 Level = 1
             };
-            return groupItem;
         }
 
         /// <summary>

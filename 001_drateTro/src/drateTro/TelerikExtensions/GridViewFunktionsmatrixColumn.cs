@@ -81,7 +81,7 @@ namespace drateTro.TelerikExtensions
 
 
             //Container
-            DockPanel MyDockPanel = new DockPanel
+            return new DockPanel
             {
                 Children =
                 {
@@ -89,8 +89,6 @@ namespace drateTro.TelerikExtensions
                     MyLabel
                 }
             };
-
-            return MyDockPanel;
         }
 
 

@@ -80,9 +80,7 @@ namespace drateTro.TelerikExtensions
 
             // The button must come before the label. DockPanel fills the remaining space with the
             // last child, so the label takes what the right-docked button leaves.
-            DockPanel dp = new DockPanel { Children = { MyButton, MyLabel } };
-
-            return dp;
+            return new DockPanel { Children = { MyButton, MyLabel } };
         }
 
 

@@ -49,9 +49,7 @@ namespace drateTro.UserControls
         {
             // Prefers the content element itself, then the presenter's first element child, then
             // the presenter.
-            FrameworkElement fe = (Content as FrameworkElement) ?? _contentPresenter?.ChildrenOfType<FrameworkElement>().FirstOrDefault() ?? _contentPresenter;
-
-            return fe;
+            return (Content as FrameworkElement) ?? _contentPresenter?.ChildrenOfType<FrameworkElement>().FirstOrDefault() ?? _contentPresenter;
         }
 
         protected override void OnContentChanged(object oldContent, object newContent)

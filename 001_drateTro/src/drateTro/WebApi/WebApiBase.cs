@@ -673,9 +673,7 @@ namespace drateTro.WebApi
             if (param == null)
                 param = new privoRo.Extras.ExtrasRequest();
             param.Command = privoRo.Extras.ExtrasRequest.eCommand.RegisterZugriffLogin;
-            var result = RequestPost<privoRo.Extras.ExtrasResult>("Extras/Execute", param);
-
-            return result;
+            return RequestPost<privoRo.Extras.ExtrasResult>("Extras/Execute", param);
         }
 
     }

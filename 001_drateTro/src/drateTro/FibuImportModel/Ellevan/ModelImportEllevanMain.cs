@@ -117,10 +117,9 @@ namespace drateTro.FibuImportModel.Ellevan
             foreach (var f in _fehler)
                 fehler += f + "\r\n";
 
-            var ergebnistext = "" +
+            return "" +
                 fehler +
                 string.Format("{0} Buchungssätze für Zeitraum {1:00}/{2} erzeugt", TableBuchungssaetze.Count, Periode.Month, Periode.Year);
-            return ergebnistext;
 
         }
 
