@@ -548,10 +548,10 @@ namespace drateTro.FibuAuswertungenModel
         /// </summary>
         public void OnListLabel()
         {
-            DataListLabelReport luse;
-            // luse receives the stored report record, so that the design changed in ms can be
-            // written back afterwards.
-            MemoryStream ms = MyListLabelExtensions.ReadForDesign(DataListLabelReport.eAuswertung.FibuAllelor, 0, out luse);
+            DataListLabelReport dataListLabelReport;
+            // dataListLabelReport receives the stored report record, so that the design changed in
+            // ms can be written back afterwards.
+            MemoryStream ms = MyListLabelExtensions.ReadForDesign(DataListLabelReport.eAuswertung.FibuAllelor, 0, out dataListLabelReport);
 
             List<DataFibuAuswertungAllelorZeile> zeilen = ListLabelGetZeilen();
 
@@ -566,7 +566,7 @@ namespace drateTro.FibuAuswertungenModel
             // UpdateDatabase.
             ll.Design(LlProject.List, ms);
 
-            MyListLabelExtensions.UpdateDatabase(luse, ms);
+            MyListLabelExtensions.UpdateDatabase(dataListLabelReport, ms);
 
             // On an exception in Design or UpdateDatabase, Dispose is not reached.
             ll.Dispose();
