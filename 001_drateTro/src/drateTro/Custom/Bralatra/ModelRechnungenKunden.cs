@@ -308,7 +308,7 @@ namespace drateTro.Custom.Bralatra
 
 
                         decimal fusthuur = row.GetAsDecimal("fusthuur");
-                        decimal mmFuht = row.GetAsDecimal("mmfust");
+                        decimal mmFust = row.GetAsDecimal("mmfust");
                         decimal emFust = row.GetAsDecimal("emfust");
 
                         if( Math.Abs( fusthuur) > Decimal.Zero)
@@ -322,13 +322,13 @@ namespace drateTro.Custom.Bralatra
                             });
                         }
 
-                        if (Math.Abs(mmFuht) > Decimal.Zero)
+                        if (Math.Abs(mmFust) > Decimal.Zero)
                         {
                             rgnkd.Positionen.Add(new XmlRechnungKunde.XmlRechnungKundePosition
                             {
                                 ArtNr = "mmFust",
                                 IsGemeinkosten = true,
-                                NettoUmsatz = mmFuht,
+                                NettoUmsatz = mmFust,
                                 BtwCod = 2,
                             });
                         }
