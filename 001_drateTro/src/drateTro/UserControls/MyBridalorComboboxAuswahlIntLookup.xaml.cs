@@ -217,10 +217,10 @@ namespace drateTro.UserControls
         /// This sets Wert and the text together; an unknown value gives null text, which empties
         /// the box.
         /// </summary>
-        internal void UpdateWert(int datevCacheBuchungslisteLfdNr)
+        internal void UpdateWert(int wert)
         {
-            Wert = datevCacheBuchungslisteLfdNr;
-            radSuggestBox.Text = ItemsSource?.FirstOrDefault(x=>x.Wert == datevCacheBuchungslisteLfdNr)?.Bezeichnung;
+            Wert = wert;
+            radSuggestBox.Text = ItemsSource?.FirstOrDefault(x=>x.Wert == wert)?.Bezeichnung;
         }
 
         private Telerik.Windows.Controls.DelegateCommand _queryButtonCommand;
