@@ -382,7 +382,7 @@ namespace drateTro.FibuAuswertungenModel {
 					int calendarWoche = cal.GetWeekOfYear(item.Datum, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
 					// DayOfWeek gives Sunday as 0. It is moved to 7 so columns 1 to 7 run from
 					// Monday to Sunday.
-					int calendarDayIndex = ((Int32) item.Datum.DayOfWeek == 0 ? 7 : (Int32) item.Datum.DayOfWeek);
+					int calendarDayIndex = (item.Datum.DayOfWeek == DayOfWeek.Sunday ? 7 : (Int32) item.Datum.DayOfWeek);
 
 					// A new row starts whenever the week number changes. This relies on the rows
 					// being in date order, because a week that shows up again later would get a
