@@ -10,7 +10,7 @@ namespace drateTro.Global
     public class MySettings
     {
         [JsonIgnore()]
-        const string _cipherText = "SETTINGS_KEY_PLACEHOLDER";
+        const string _password = "SETTINGS_KEY_PLACEHOLDER";
         [JsonIgnore()]
         const string _dateiname = "\\bridalor.config";
 
@@ -33,7 +33,7 @@ namespace drateTro.Global
             try
             {
                 string s = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + _dateiname);
-                s = MyEncryption.DecryptString(s, _cipherText);
+                s = MyEncryption.DecryptString(s, _password);
                 // Fields not present in the JSON keep the constructor's empty-string defaults.
                 return Newtonsoft.Json.JsonConvert.DeserializeObject<MySettings>(s);
             }
@@ -52,7 +52,7 @@ namespace drateTro.Global
             {
                 string dateiname = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + _dateiname;
                 string s = Newtonsoft.Json.JsonConvert.SerializeObject(data);
-                s = MyEncryption.EncryptString(s, _cipherText);
+                s = MyEncryption.EncryptString(s, _password);
                 File.WriteAllText(dateiname, s);
             }
             catch
