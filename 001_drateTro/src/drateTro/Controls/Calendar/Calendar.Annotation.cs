@@ -547,9 +547,6 @@ namespace drateTro.Controls.Calendar
 
                 if (strokeBrush != null || fillBrush != null)
                 {
-                    var rwidth = width;
-                    var rheight = height;
-
                     var mgeom = ageom.Geometry;
 
                     if (mgeom == null)
@@ -574,8 +571,8 @@ namespace drateTro.Controls.Calendar
 
                                 // XW is a fraction of the cell width and X an offset in pixels.
                                 // Example: XW 0.5, X 10 in a 40 wide cell spans 10 to 30.
-                                var width1 = (ageom.XW * rwidth);
-                                var height1 = rheight;
+                                var width1 = (ageom.XW * width);
+                                var height1 = height;
 
                                 var dradj = 0;
                                 double zxradj = ageom.X;
@@ -590,8 +587,8 @@ namespace drateTro.Controls.Calendar
                     {
                         TranslateTransform translateTransform = null;
 
-                        var w = rwidth;
-                        var h = rheight;
+                        var w = width;
+                        var h = height;
 
                         switch (ageom.Stretch)
                         {
