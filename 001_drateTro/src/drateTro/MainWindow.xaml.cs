@@ -679,12 +679,10 @@ namespace drateTro
 		{
 			this.AlleMitarbeiter.Clear();
 
-			object contentAsObject = content;
-
 			string menuItemName = null;
-			if (contentAsObject is IMyPageMitarbeiter)
+			if (content is IMyPageMitarbeiter)
 			{
-				MyPageAttribute attr = Attribute.GetCustomAttribute(contentAsObject.GetType(), typeof(MyPageAttribute)) as MyPageAttribute;
+				MyPageAttribute attr = Attribute.GetCustomAttribute(content.GetType(), typeof(MyPageAttribute)) as MyPageAttribute;
 				menuItemName = attr == null ? null : attr.BezeichnungZugriffsrecht;
 			}
 			if (this.Zugriffsrechte.IsAccess("Lohn#Enterprise#Mitarbeiterliste"))
