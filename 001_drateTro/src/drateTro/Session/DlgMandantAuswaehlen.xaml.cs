@@ -27,7 +27,7 @@ public partial class DlgMandantAuswaehlen : MyRadWindowBase
          MySession.ListeMandanten;
 
       // Fills the shown list up front so every company is visible before anything is typed.
-      TableFilter.AddRange((IEnumerable<SessionDataMandant>)MySession.ListeMandanten);
+      TableFilter.AddRange(MySession.ListeMandanten);
 
       WindowBaseShadowEx.SetIsShadow(this, true);
       Loaded += DlgMandantAuswaehlen_Loaded;
