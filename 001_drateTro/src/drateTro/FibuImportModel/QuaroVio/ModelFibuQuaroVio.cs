@@ -58,7 +58,7 @@ namespace drateTro.FibuImportModel.QuaroVio
       {
         // With the warnings filter on, only records with a nonzero RowBackground are listed, and
         // nothing is written regardless of test mode.
-        var buchungen = _buchungssaetze.Where(buchung => buchung.RowBackground != 0);
+        var buchungen = _buchungssaetze.Where(buchung => buchung.RowBackground != privoRo.Global.MyGlobalEnums.eColor.Transparent);
 
         TableBuchungssaetze.AddRange(buchungen);
       }
