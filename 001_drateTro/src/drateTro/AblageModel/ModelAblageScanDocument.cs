@@ -66,7 +66,7 @@ namespace drateTro.AblageModel
 
                 // Without image optimisation pages go in uncompressed; with it they are stored as
                 // JPEG.
-                PdfAdvancedImageCompression imageCompression = Scanner.ScannerBildoptimierung == 0 ? PdfAdvancedImageCompression.None : PdfAdvancedImageCompression.Jpeg;
+                PdfAdvancedImageCompression imageCompression = Scanner.ScannerBildoptimierung == privoRo.Lohn.DataLohnBridalorZugriffLoginSettings.eScannerBildoptimierung.DurchScanner ? PdfAdvancedImageCompression.None : PdfAdvancedImageCompression.Jpeg;
                 do
                 {
                     gdPictureImage = Scanner.AcquireImage(giScanner);

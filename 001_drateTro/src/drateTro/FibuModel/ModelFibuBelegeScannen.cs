@@ -68,7 +68,7 @@ namespace drateTro.FibuModel {
                 int numImage;
                 // ScannerBildoptimierung 0 embeds the image uncompressed; any other value lets the
                 // PDF use automatic JPEG2000 encoding.
-                PdfAdvancedImageCompression compressMethod = Scanner.ScannerBildoptimierung == 0 ? PdfAdvancedImageCompression.Nothing : PdfAdvancedImageCompression.AutomaticJPEG2000Encoding;
+                PdfAdvancedImageCompression compressMethod = Scanner.ScannerBildoptimierung == privoRo.Lohn.DataLohnBridalorZugriffLoginSettings.eScannerBildoptimierung.DurchScanner ? PdfAdvancedImageCompression.Nothing : PdfAdvancedImageCompression.AutomaticJPEG2000Encoding;
                 do {
                     numImage = Scanner.AcquireImage(myGdPictureImaging);
                     // A return of 0 means no image was acquired for this pass; the loop still asks

@@ -66,8 +66,8 @@ namespace drateTro.UserControls
                 Scanner.InitScanner(gdPictureImaging);
 
                 // A ScannerBildoptimierung of 0 keeps the default compression; any other value
-                // picks the compression with value 2.
-                PdfAdvancedImageCompression compression = Scanner.ScannerBildoptimierung == 0 ? default(PdfAdvancedImageCompression) : (PdfAdvancedImageCompression)2;
+                // picks AutomaticJPEG2000Encoding.
+                PdfAdvancedImageCompression compression = Scanner.ScannerBildoptimierung == privoRo.Lohn.DataLohnBridalorZugriffLoginSettings.eScannerBildoptimierung.DurchScanner ? default(PdfAdvancedImageCompression) : PdfAdvancedImageCompression.AutomaticJPEG2000Encoding;
                 do
                 {
                     // AcquireImage returns an image handle, and 0 means no image was acquired.

@@ -335,7 +335,7 @@ public class MySingleFileViewerModelLohn
         pdf.NewPDF();
         Scanner.InitScanner(imaging);
         // Setting 0 stores pages uncompressed; any other value stores them with JPEG compression.
-        var format = Scanner.ScannerBildoptimierung == 0 ? PdfAdvancedImageCompression.PdfAdvancedImageCompressionNone : PdfAdvancedImageCompression.PdfAdvancedImageCompressionJPEG;
+        var format = Scanner.ScannerBildoptimierung == DataLohnBridalorZugriffLoginSettings.eScannerBildoptimierung.DurchScanner ? PdfAdvancedImageCompression.PdfAdvancedImageCompressionNone : PdfAdvancedImageCompression.PdfAdvancedImageCompressionJPEG;
         do
         {
             int image = Scanner.AcquireImage(imaging);
