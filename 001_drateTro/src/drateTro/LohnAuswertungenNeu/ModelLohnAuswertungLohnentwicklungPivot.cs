@@ -185,10 +185,10 @@ public class ModelLohnAuswertungLohnentwicklungPivot : ModelLohnAuswertungViewBa
         // A ParamDatum value of DateTime.MinValue means UpdateBerichtsparameter has set no period
         // for that side, so the raw picker date is sent instead. This happens with the Unbekannt
         // interval, where the parameters stay at MinValue.
-        request.LohnAuswertungAusfuehrenRequest.DatumVon = ParamDatumVon == DateTime.MinValue ? (DateTime)DatumVon : (DateTime)ParamDatumVon;
+        request.LohnAuswertungAusfuehrenRequest.DatumVon = ParamDatumVon == DateTime.MinValue ? DatumVon : ParamDatumVon;
         // Same fallback for the end of the period; DatumBis is used whenever ParamDatumBis is
         // still DateTime.MinValue.
-        request.LohnAuswertungAusfuehrenRequest.DatumBis = ParamDatumBis == DateTime.MinValue ? (DateTime)DatumBis : (DateTime)ParamDatumBis;
+        request.LohnAuswertungAusfuehrenRequest.DatumBis = ParamDatumBis == DateTime.MinValue ? DatumBis : ParamDatumBis;
         PrepareFilter(request.LohnAuswertungAusfuehrenRequest);
         return request;
     }
@@ -297,10 +297,10 @@ public class ModelLohnAuswertungLohnentwicklungPivot : ModelLohnAuswertungViewBa
         switch (datumProperty == nameof(DatumVon))
         {
             case true:
-                datumTemp = (DateTime)DatumVon;
+                datumTemp = DatumVon;
                 break;
             case false when datumProperty == nameof(DatumBis):
-                datumTemp = (DateTime)DatumBis;
+                datumTemp = DatumBis;
                 break;
         }
 
@@ -321,7 +321,7 @@ public class ModelLohnAuswertungLohnentwicklungPivot : ModelLohnAuswertungViewBa
                 // This is the only branch that sets both parameters at once, to the first of the
                 // "from" picker's month. The switch at the end then overwrites the side being
                 // updated with that picker's date itself.
-                datumTemp = (DateTime)DatumVon;
+                datumTemp = DatumVon;
                 ParamDatumVon = new DateTime(datumTemp.Year, datumTemp.Month, 1);
                 ParamDatumBis = new DateTime(datumTemp.Year, datumTemp.Month, 1);
                 datumVonTemp = datumTemp;
