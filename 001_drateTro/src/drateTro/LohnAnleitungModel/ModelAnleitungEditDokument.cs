@@ -52,7 +52,7 @@ namespace drateTro.LohnAnleitungModel {
         {
 //Parameter des FileViewers setzen
 
-			DataMySingleFileViewerLohn dataFileViewer =new DataMySingleFileViewerLohn() {
+			return new DataMySingleFileViewerLohn() {
 				FkMandantMitarbeiterLfdNr = 0,
 				AktPosteingang = null,
 				TableDokumenttyp = TableDokumenttyp,
@@ -64,7 +64,6 @@ namespace drateTro.LohnAnleitungModel {
 				CmdUpdate = LohnRequestXamarin.eCommand.UpdateAnleitungenDateiContent,
 				BtnSpeichern= ParentPage.BtnSpeichern,
 			};
-			return dataFileViewer;
         }
 
 		/// <summary>

@@ -378,8 +378,7 @@ namespace drateTro.LohnLohnarchivModel
             // insert.
             if (AktArbeitsmittel.ArbeitsmittelStammArbeitsmittelLfdNr > 0)
             {
-                var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateArbeitsmittelStammArbeitsmittel, req);
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateArbeitsmittelStammArbeitsmittel, req);
             }
             else
             {

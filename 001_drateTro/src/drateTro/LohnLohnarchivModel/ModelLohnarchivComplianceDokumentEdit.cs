@@ -220,8 +220,7 @@ namespace drateTro.LohnLohnarchivModel
                         request.LohnPersonalakteDatei.Dateiformat = MyGlobalEnums.eDateiformat.Pdf;
                     }
 
-                    var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertComplianceStammDokumentContent, request);
-                    return result;
+                    return WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertComplianceStammDokumentContent, request);
                 }
                 return new LohnResult();
             });
@@ -566,13 +565,11 @@ namespace drateTro.LohnLohnarchivModel
 				// otherwise it is inserted.
 				if (AktDokument.ComplianceStammDokumentLfdNr > 0)
 				{
-					var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateComplianceStammDokument, request);
-					return result;
+					return WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateComplianceStammDokument, request);
 				}
 				else
 				{
-					var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertComplianceStammDokument, request);
-					return result;
+					return WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertComplianceStammDokument, request);
 				}
 			});
 		}
@@ -584,8 +581,7 @@ namespace drateTro.LohnLohnarchivModel
                 var request = new LohnRequest();
                 request.ComplianceStammDokument = AktDokument;
                 request.InternetMandantMitarbeiterLfdNr = internetMandantLohnMitarbeiterLfdNr;
-				var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.AddMitarbeiterManuellComplianceStammDokumentZuordnung, request);
-				return result;
+				return WebApiLohn.Execute(LohnRequestXamarin.eCommand.AddMitarbeiterManuellComplianceStammDokumentZuordnung, request);
 			});
 		}
 		/// <summary>
@@ -598,8 +594,7 @@ namespace drateTro.LohnLohnarchivModel
 				var request = new LohnRequest();
 				request.ComplianceStammDokument = complianceStammDokument;
 				request.QueryParamBool1 = true;
-				var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectComplianceStammDokumente, request);
-				return result;
+				return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectComplianceStammDokumente, request);
 			});
 		}
 

@@ -142,8 +142,7 @@ namespace drateTro.LohnLohnarchivModel
 				return Signal.Start(() =>
 				{
 					LohnRequest request = new LohnRequest();
-					var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllLohnarchivEntgelttabelle, request);
-					return result;
+					return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllLohnarchivEntgelttabelle, request);
 				});
 			});
 

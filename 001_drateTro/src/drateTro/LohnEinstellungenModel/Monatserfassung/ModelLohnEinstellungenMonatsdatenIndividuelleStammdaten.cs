@@ -189,16 +189,14 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
                 LohnRequest req = new LohnRequest();
                 req.LohnMonatserfassungStammMandant = item;
 
-                LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveLohnMonatserfassungIndividuelleStammdaten, req);
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveLohnMonatserfassungIndividuelleStammdaten, req);
             });
         }
         private IObservable<LohnResult> InsertLohnMonatserfassungIndividuelleStammdaten(LohnRequest request)
         {
             return Signal.Start(() =>
             {
-                LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertLohnMonatserfassungIndividuelleStammdaten, request);
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertLohnMonatserfassungIndividuelleStammdaten, request);
             });
         }
         /// <summary>
@@ -209,8 +207,7 @@ namespace drateTro.LohnEinstellungenModel.Monatserfassung
             return Signal.Start(() =>
             {
                 LohnRequest req = new LohnRequest();
-                LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllLohnMonatserfassungIndividuelleStammdaten, req);
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllLohnMonatserfassungIndividuelleStammdaten, req);
             });
         }
         #region Implementierung als PageBackgroundworker

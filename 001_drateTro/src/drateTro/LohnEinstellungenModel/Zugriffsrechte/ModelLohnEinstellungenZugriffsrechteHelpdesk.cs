@@ -397,8 +397,7 @@ namespace drateTro.LohnEinstellungenModel.Zugriffsrechte
                 {
                     IsAusgetreteneMitarbeiterBeruecksichtigen = this.IsAusgetreteneMitarbeiterBeruecksichtigen,
                 };
-                LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffLoginHelpdeskZeile, listRequest);
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllZugriffLoginHelpdeskZeile, listRequest);
             });
 
         }
