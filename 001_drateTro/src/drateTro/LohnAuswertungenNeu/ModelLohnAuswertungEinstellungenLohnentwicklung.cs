@@ -64,8 +64,7 @@ namespace drateTro.LohnAuswertungenNeu
             // Cleared first so that a failed call leaves no result from an earlier action for
             // EndRefresh to read.
             _result = null;
-            var action2 = action;
-            switch (action2)
+            switch (action)
             {
                 case eAction.RefreshChildPage:
                 {
@@ -92,8 +91,7 @@ namespace drateTro.LohnAuswertungenNeu
 
         public override void EndRefresh(eAction action)
         {
-            var action2 = action;
-            switch (action2)
+            switch (action)
             {
                 case eAction.RefreshChildPage:
                 {
