@@ -566,7 +566,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
         DateTime? firstDate = null;
         if (aufgabeAbfrage?.AuZeitraeume is not null)
         {
-            string aengtTip = MyGlobal.GetTranslation("GlobalHeader-VorerkrankungenUeberpruefen");
+            string vorerkrankungenTip = MyGlobal.GetTranslation("GlobalHeader-VorerkrankungenUeberpruefen");
 
             int auIndex = 0;
 
@@ -592,13 +592,13 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
                     lastDayInAu = ann;
 
                     // AU-Hintergrund
-                    var unspecifiedgroup = $"AU#{auIndex}";
+                    var auGroupKey = $"AU#{auIndex}";
 
-                    HighlightAnnotation(ann, groupKey: unspecifiedgroup);
+                    HighlightAnnotation(ann, groupKey: auGroupKey);
 
                     if (string.IsNullOrEmpty(ann.ToolTip))
                     {
-                        ann.ToolTip = aengtTip;
+                        ann.ToolTip = vorerkrankungenTip;
                     }
                 }
 

@@ -219,11 +219,11 @@ namespace drateTro.LohnAuswertungenModel
             if (Einstellungen.Krankheitstage == null)
                return;
 
-            foreach (DataLohnFehlzeiten sFehlzeiteim in TableLohnFehlzeiten)
+            foreach (DataLohnFehlzeiten fehlzeit in TableLohnFehlzeiten)
             {
-               if (sFehlzeiteim.DatevLohnFehlzeitenLfdNr == Einstellungen.Krankheitstage.LohnFehlzeitenLfdNr)
+               if (fehlzeit.DatevLohnFehlzeitenLfdNr == Einstellungen.Krankheitstage.LohnFehlzeitenLfdNr)
                {
-                  AktLohnFehlzeiten.CopyFrom(sFehlzeiteim);
+                  AktLohnFehlzeiten.CopyFrom(fehlzeit);
                }
             }
          }
@@ -235,11 +235,11 @@ namespace drateTro.LohnAuswertungenModel
             if (Einstellungen.Lohnentwicklung == null)
                return;
 
-            foreach (DataLohnFehlzeitenKategorie sFehlzeiteim in TableLohnFehlzeitenKategorie)
+            foreach (DataLohnFehlzeitenKategorie fehlzeitenKategorie in TableLohnFehlzeitenKategorie)
             {
-               if (sFehlzeiteim.DatevLohnFehlzeitenKategorieLfdNr == Einstellungen.Lohnentwicklung.LohnFehlzeitenKategorieLfdNr)
+               if (fehlzeitenKategorie.DatevLohnFehlzeitenKategorieLfdNr == Einstellungen.Lohnentwicklung.LohnFehlzeitenKategorieLfdNr)
                {
-                  AktLohnFehlzeitenKategorie.CopyFrom(sFehlzeiteim);
+                  AktLohnFehlzeitenKategorie.CopyFrom(fehlzeitenKategorie);
                }
             }
          }

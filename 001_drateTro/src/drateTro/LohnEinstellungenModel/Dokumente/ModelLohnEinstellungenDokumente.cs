@@ -1,13 +1,13 @@
 namespace drateTro.LohnEinstellungenModel.Dokumente
 {
-    #region NUAMEPSAEEDIT
+    #region Using Directives
 
     using drateTro.GlobalPages;
     using drateTro.LohnEinstellungenPages;
     using privoRo.Global;
     using Telerik.Windows.Data;
 
-    #endregion NUAMEPSAEEDIT
+    #endregion Using Directives
 
     /// <summary>
     /// View model for the documents settings page; its refresh and exit hooks do nothing, but give

@@ -1,6 +1,6 @@
 namespace drateTro.LohnEinstellungenModel.Fehlzeiten
 {
-    #region NUAMEPSAEEDIT
+    #region Using Directives
 
     using drateTro.Global;
     using drateTro.GlobalPages;
@@ -16,7 +16,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
     using System.Linq;
     using Telerik.Windows.Data;
 
-    #endregion NUAMEPSAEEDIT
+    #endregion Using Directives
 
     /// <summary>
     /// View model for the leave settings page: the list of setting records, the selected record and

@@ -1,6 +1,6 @@
 namespace drateTro.LohnEinstellungenModel.Fehlzeiten
 {
-    #region NUAMEPSAEEDIT
+    #region Using Directives
 
     using drateTro.Global;
     using drateTro.GlobalPages;
@@ -12,7 +12,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
     using System.Linq;
     using Telerik.Windows.Data;
 
-    #endregion NUAMEPSAEEDIT
+    #endregion Using Directives
 
     /// <summary>
     /// View model for managing absence types: splits the server list into types in use and types

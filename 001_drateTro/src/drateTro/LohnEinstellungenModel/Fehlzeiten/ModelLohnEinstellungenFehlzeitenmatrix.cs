@@ -58,7 +58,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
                 int no = 1;
                 // Maps the 1-based column position to the absence key number, e.g. {1: 17, 2: 23}
                 // for keys 17 and 23 in that order.
-                Dictionary<int, int> dictOffsetluekEigenevent = new Dictionary<int, int>();
+                Dictionary<int, int> dictSpaltenAusfallschluessel = new Dictionary<int, int>();
 
                 // Columns are rebuilt on every refresh because their number follows the keys
                 // returned by the service.
@@ -75,7 +75,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
 
                 foreach (DataFehlzeitenStammAusfallschluesselShort item in TableRegeln)
                 {
-                    dictOffsetluekEigenevent.Add(no++, item.FehlzeitenStammAusfallschluesselLfdNr);
+                    dictSpaltenAusfallschluessel.Add(no++, item.FehlzeitenStammAusfallschluesselLfdNr);
                 }
 
                 // Restarts numbering so the column names ("Gueltigkeit01", "Gueltigkeit02", ...)
@@ -87,7 +87,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
                     // Each rule column shares the same dictionary; OffsetSpalte is set to 1 on
                     // every one of them.
                     col.OffsetSpalte = 1;
-                    col.DictSpalten = dictOffsetluekEigenevent;
+                    col.DictSpalten = dictSpaltenAusfallschluessel;
                     Parent.GridRegelmatrix.Columns.Add(col);
                     no++;
                 }
