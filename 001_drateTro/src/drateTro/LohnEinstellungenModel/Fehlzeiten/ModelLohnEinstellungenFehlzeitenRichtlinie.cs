@@ -108,8 +108,7 @@ namespace drateTro.LohnEinstellungenModel.Fehlzeiten
                 request2.FehlzeitenStammRichtlinieMain = AktRichtlinieMain;
                 // The list of periods is kept in a separate result because _result holds the
                 // policy itself.
-                var rwest2 = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllFehlzeitenStammRichtlinie, request2);
-                _resultZeitraeume = rwest2;
+                _resultZeitraeume = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllFehlzeitenStammRichtlinie, request2);
             }
 
         }
