@@ -218,24 +218,24 @@ namespace drateTro.LohnEinstellungenModel
                 // Without a saved group (key 0 or less) both lists stay empty.
                 if (AktGruppe.PrimaryKey > 0)
                 {
-                    var zuordnungLoockup = new Dictionary<int, bool>();
+                    var zuordnungLookup = new Dictionary<int, bool>();
 
                     LohnBetriebspruefungDokumenttypGruppeZuordnung.SelectAll(AktGruppe.PrimaryKey);
                     foreach (var item in LohnBetriebspruefungDokumenttypGruppeZuordnung.Table)
                     {
                         // Only the first assignment per document type counts; later duplicates are
                         // skipped and do not throw on Add.
-                        if(!zuordnungLoockup.ContainsKey(item.FkLohnBetriebspruefungDokumenttypLfdNr)) zuordnungLoockup.Add(item.FkLohnBetriebspruefungDokumenttypLfdNr, item.IsDauerakte);  
+                        if(!zuordnungLookup.ContainsKey(item.FkLohnBetriebspruefungDokumenttypLfdNr)) zuordnungLookup.Add(item.FkLohnBetriebspruefungDokumenttypLfdNr, item.IsDauerakte);  
                     }
 
                     foreach (var item in _tableLohnBetriebspruefungDokumenttyp)
                     {
-                        if (zuordnungLoockup.ContainsKey(item.LohnBetriebspruefungDokumenttypLfdNr))
+                        if (zuordnungLookup.ContainsKey(item.LohnBetriebspruefungDokumenttypLfdNr))
                         {
                             // The flag is written onto the shared document type object, so it
                             // stays on that object until the next refresh or until it is
                             // unselected.
-                            item.IsBetriebspruefungDauerakte = zuordnungLoockup[item.LohnBetriebspruefungDokumenttypLfdNr];
+                            item.IsBetriebspruefungDauerakte = zuordnungLookup[item.LohnBetriebspruefungDokumenttypLfdNr];
                             TableZeilenAusgewaehlt.Add(item);
                         }
                         else

@@ -109,7 +109,7 @@ namespace drateTro.LohnEinstellungenModel
                 // Table
                 foreach (DataDmsLohnStichwortPostart tableRow in ModelLohnStichwortPostart.Table)
                 {
-                    string funcBezeichung = DataCombobox<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
+                    string funcBezeichnung = DataCombobox<MyGlobalEnums.eSpecialFunction>.GetBezeichnungGlobal(
                         tableCombobox,
                         tableRow.SpecialFunction,
                         MyGlobal.Sprache);
@@ -119,7 +119,7 @@ namespace drateTro.LohnEinstellungenModel
                     worksheet.Cells[row, 2].SetStringCenter(tableRow.IsZugriffSteuerberater ? "x" : "");
                     worksheet.Cells[row, 3].SetStringLeft(tableRow.PostartBezeichnung);
                     worksheet.Cells[row, 4].SetStringLeft(tableRow.PostartOrdner);
-                    worksheet.Cells[row, 5].SetStringLeft(funcBezeichung);
+                    worksheet.Cells[row, 5].SetStringLeft(funcBezeichnung);
                     row++;
                 }
                 xlsx.Save(dlg.FileName, SaveOptions.XlsxDefault);

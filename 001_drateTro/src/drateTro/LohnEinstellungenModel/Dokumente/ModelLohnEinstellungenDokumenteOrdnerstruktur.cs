@@ -37,7 +37,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
 
         private List<DataExtrasLohnAuswertungenStamm> _tableAuswertungen { get; set; }
 
-        private Dictionary<string, int> _tableZugriffExeucte;
+        private Dictionary<string, int> _tableZugriffExecute;
 
         private Dictionary<int, DataLohnBridalorArchivFolderDokumenttypZuordnung> _dictBridalorArchivFolderDokumenttypZuordnung;
 
@@ -105,7 +105,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             _tableBridalorDokumenttyp = new List<DataLohnBridalorDokumenttyp>();
             _tableBridalorArchivFolder = new List<DataLohnBridalorArchivFolder>();
             _dictBridalorArchivFolderDokumenttypZuordnung = new Dictionary<int, DataLohnBridalorArchivFolderDokumenttypZuordnung>();
-            _tableZugriffExeucte = new Dictionary<string, int>();
+            _tableZugriffExecute = new Dictionary<string, int>();
             _tableAuswertungen = new List<DataExtrasLohnAuswertungenStamm>();
 
             TableZeilenAusgewaehlt = new RadObservableCollection<DataLohnBridalorDokumenttypEx>();
@@ -137,7 +137,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
             {
                 _tableBridalorDokumenttyp.Clear();
                 _tableBridalorArchivFolder.Clear();
-                _tableZugriffExeucte.Clear();
+                _tableZugriffExecute.Clear();
                 _tableAuswertungen.Clear();
 
                 _dictBridalorArchivFolderDokumenttypZuordnung.Clear();
@@ -172,7 +172,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
                     {
                         // Add throws on a duplicate key, so the service must return each access
                         // right name only once.
-                        _tableZugriffExeucte.Add(item.Key, item.Value);
+                        _tableZugriffExecute.Add(item.Key, item.Value);
                     }
                 }
             }
@@ -540,7 +540,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
 
             // The dialog lists the access rights loaded with the folder tree; it stores only the
             // German name in the folder, and the change is saved later through Update.
-            DlgSelectZugriffExecute dlg = new DlgSelectZugriffExecute(_tableZugriffExeucte);
+            DlgSelectZugriffExecute dlg = new DlgSelectZugriffExecute(_tableZugriffExecute);
             dlg.ShowDialog();
 
             if (dlg.AktZugriffExecute != null)

@@ -59,7 +59,7 @@ namespace drateTro.LohnImport.LohnImportFennelor
 
                 daten.ColVerpflegung = i++;
                 daten.ColSchlechtwetter = i++;
-                daten.ColFeiertrage = i++;
+                daten.ColFeiertage = i++;
                 daten.ColArbeitszeitkonto = i++;
                 daten.ColUrlaub = i++;
                 if (isMitFahrzeit)
@@ -371,9 +371,9 @@ namespace drateTro.LohnImport.LohnImportFennelor
                     if (col.IsShort == false)
                     {
                         zeile.Schlechtwetter = row.Cells[col.ColSchlechtwetter].GetDecimal();
-                        if (col.ColFeiertrage > 0)
+                        if (col.ColFeiertage > 0)
                         {
-                            zeile.Feiertage = row.Cells[col.ColFeiertrage].GetDecimal();
+                            zeile.Feiertage = row.Cells[col.ColFeiertage].GetDecimal();
                         }
 
                         zeile.Arbeitszeitkonto = row.Cells[col.ColArbeitszeitkonto].GetDecimal();
@@ -546,7 +546,7 @@ namespace drateTro.LohnImport.LohnImportFennelor
             public int ColKostenstelle = 0;
             public int ColStunden= 0;
             public int ColSchlechtwetter = 0;
-            public int ColFeiertrage= 0;
+            public int ColFeiertage= 0;
             public int ColVerpflegung = 0;
             public int ColUrlaub = 0;
             public int ColFahrzeit = 0;
