@@ -510,7 +510,7 @@ namespace drateTro.LohnLohnarchivPages
             // A stored factor of exactly 1 counts as "no zoom stored", so a first display is
             // fitted to the window instead of being shown at 100 %. Values outside 0.5 to 5 are
             // not counted as stored either.
-            return zoom >= new decimal(0.5d) && zoom <= new decimal(5) && zoom != ZoomVorgabe;
+            return zoom >= new decimal(ZoomMinimum) && zoom <= new decimal(ZoomMaximum) && zoom != ZoomVorgabe;
         }
 
         // <summary>
