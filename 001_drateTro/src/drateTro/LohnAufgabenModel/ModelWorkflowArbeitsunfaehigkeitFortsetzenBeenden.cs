@@ -305,7 +305,7 @@ namespace drateTro.LohnAufgabenModel
 
         /// <summary>
         /// An upload is needed only for the paper or child certificate flags; the electronic flags
-        /// are handled by LoadEuaViewModel instead.
+        /// are handled by LoadEAUViewModel instead.
         /// </summary>
         private void OnCheckboxChanged()
         {
@@ -318,7 +318,7 @@ namespace drateTro.LohnAufgabenModel
                 NeedsUpload=false;
             }
 
-            LoadEuaViewModel();
+            LoadEAUViewModel();
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace drateTro.LohnAufgabenModel
         /// entries in it are discarded; with no electronic flag set the existing model is left as
         /// it was.
         /// </summary>
-        public void LoadEuaViewModel()
+        public void LoadEAUViewModel()
         {
             if (IsEAU || IsEAUKH || IsEAUArbeitsunfall)
             {
