@@ -88,7 +88,7 @@ namespace drateTro.LohnAuswertungenNeu
                     MyPageFactory.GoTo(typeof(LohnAuswertungenPagesNeu.PageLohnAuswertungEinstellungMain), null, null);
                     break;
                 case MyPageBackgroundWorker.eAction.Execute: // Ausführung
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
             }
 

@@ -121,7 +121,7 @@ namespace drateTro.LohnAuswertungenNeu
                     MyPageFactory.GoTo(typeof(PageLohnAuswertungEinstellungMain));
                     break;
                 case MyPageBackgroundWorker.eAction.Execute:
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
             }
         }

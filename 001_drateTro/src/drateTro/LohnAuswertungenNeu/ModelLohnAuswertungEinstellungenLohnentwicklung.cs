@@ -132,7 +132,7 @@ namespace drateTro.LohnAuswertungenNeu
                 }
                 case eAction.Execute:
                 {
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
                 }
             }

@@ -169,7 +169,7 @@ namespace drateTro.LohnAuswertungenNeu
                     }
                 case MyPageBackgroundWorker.eAction.Execute:
                     {
-                        AuswertungAusfuheren();
+                        AuswertungAusfuehren();
                         break;
                     }
             }

@@ -98,7 +98,7 @@ namespace drateTro.LohnAuswertungenNeu
                     break;
 
                 case MyPageBackgroundWorker.eAction.Execute:
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
             }
         }

@@ -111,7 +111,7 @@ namespace drateTro.LohnAuswertungenNeu
                     break;
 
                 case MyPageBackgroundWorker.eAction.Execute:
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
             }
         }

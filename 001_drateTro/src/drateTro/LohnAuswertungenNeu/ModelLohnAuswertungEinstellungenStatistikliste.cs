@@ -63,7 +63,7 @@ namespace drateTro.LohnAuswertungenNeu
                     MyPageFactory.GoTo(typeof(PageLohnAuswertungEinstellungMain), null, null);
                     break;
                 case MyPageBackgroundWorker.eAction.Execute:
-                    AuswertungAusfuheren();
+                    AuswertungAusfuehren();
                     break;
             }
         }

@@ -908,7 +908,7 @@ namespace drateTro.LohnAuswertungenNeu
     /// Runs the report by template, subtype and settings number only, so any unsaved changes on
     /// this screen are not included.
     /// </summary>
-    public void AuswertungAusfuheren()
+    public void AuswertungAusfuehren()
     {
       var eb = EinstellungenBase;
 
