@@ -307,9 +307,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
 
         var calendar = new GregorianCalendar(GregorianCalendarTypes.Localized);
 
-        int weekOfYear = calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-
-        return weekOfYear;
+        return calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
     }
 
     private static DayAnnotation GetOrAddAnnotation(Dictionary<DateTime, DayAnnotation> map, DateTime date)

@@ -260,9 +260,7 @@ namespace drateTro.LohnEinstellungenModel.Onboarding
                 LohnRequest request = new LohnRequest();
                 request.BridalorOnboardingMandant = AktMandantEinstellungen;
 
-                var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertOnboardingPersonalakte, request);
-
-                return result;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertOnboardingPersonalakte, request);
             });
 
         }

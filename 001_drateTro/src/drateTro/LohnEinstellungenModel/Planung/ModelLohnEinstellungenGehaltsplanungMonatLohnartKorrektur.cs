@@ -80,12 +80,10 @@ namespace drateTro.LohnEinstellungenModel.Planung
         {
 			// A new correction is tied only to the client that is active in the session. Its
 			// running number is assigned by the server on insert.
-			DataBridalorGehaltsplanungMonatLohnartKorrektur korrektur = new DataBridalorGehaltsplanungMonatLohnartKorrektur()
+			return new DataBridalorGehaltsplanungMonatLohnartKorrektur()
 			{ 
 				FkMandantLfdNr = drateTro.Session.MySession.AktMandant.MandantLfdNr
 			};
-
-			return korrektur;
         }
 
 		public bool InsertKorrektur(DataBridalorGehaltsplanungMonatLohnartKorrektur korrektur)
