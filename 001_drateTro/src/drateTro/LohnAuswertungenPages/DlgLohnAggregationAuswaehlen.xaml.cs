@@ -25,7 +25,7 @@ namespace drateTro.LohnAuswertungenPages
             // value is kept, while Cancel clears it.
             this.Auswahl = currentItem;            
             
-            this.Owner = (Window)Application.Current.MainWindow;
+            this.Owner = Application.Current.MainWindow;
             this.GridAuswahl.ItemsSource = liste;
             this.GridAuswahl.RowActivated += GridAuswahl_RowActivated;
             
