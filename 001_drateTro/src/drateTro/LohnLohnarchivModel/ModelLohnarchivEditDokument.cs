@@ -215,7 +215,7 @@ namespace drateTro.LohnLohnarchivModel
         /// </summary>
         public void DeleteOnAbbrechen()
         {
-            // Rücksetzung wegen Bug WIN-2190
+            // Ein Dokument, das schon bearbeitet wird, wird beim Abbrechen nicht gelöscht.
             if (_isDokumentWirdEditiert)
             {
                 return;
