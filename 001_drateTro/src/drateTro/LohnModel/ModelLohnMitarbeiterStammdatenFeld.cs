@@ -34,13 +34,13 @@ namespace drateTro.LohnModel
     public ModelLohnMitarbeiterStammdatenFeld(int mandantMitarbeiterLfdNr)
     {
       DataExtrasEinstellungenLohnMandant lohnMandantEinstellungen = MySession.AktEinstellungenLohnMandant;
-      List<MyGlobalEnums.eFeldStammdaten> source1 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
-      List<MyGlobalEnums.eFeldStammdaten> source2 = new List<MyGlobalEnums.eFeldStammdaten>((IEnumerable<MyGlobalEnums.eFeldStammdaten>) lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardSchreibend);
+      List<MyGlobalEnums.eFeldStammdaten> source1 = new List<MyGlobalEnums.eFeldStammdaten>(lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardLesend);
+      List<MyGlobalEnums.eFeldStammdaten> source2 = new List<MyGlobalEnums.eFeldStammdaten>(lohnMandantEinstellungen.PersonalaktiveZugriffEffektivAlleMitarbeiter.ZugriffFelderStandardSchreibend);
       if (lohnMandantEinstellungen.PersonalakteZugriffEffektiv.ContainsKey(mandantMitarbeiterLfdNr))
       {
         DataExtrasEinstellungenZugriffMitarbeiterMonatserfassungEffektiv zugriffMitarbeiterStammdaten = lohnMandantEinstellungen.PersonalakteZugriffEffektiv[mandantMitarbeiterLfdNr];
-        source1.AddRange((IEnumerable<MyGlobalEnums.eFeldStammdaten>) zugriffMitarbeiterStammdaten.ZugriffFelderStandardLesend);
-        source2.AddRange((IEnumerable<MyGlobalEnums.eFeldStammdaten>) zugriffMitarbeiterStammdaten.ZugriffFelderStandardSchreibend);
+        source1.AddRange(zugriffMitarbeiterStammdaten.ZugriffFelderStandardLesend);
+        source2.AddRange(zugriffMitarbeiterStammdaten.ZugriffFelderStandardSchreibend);
       }
       // Distinct removes fields granted both for all employees and per employee, so each field is
       // counted once.
@@ -78,24 +78,24 @@ namespace drateTro.LohnModel
     {
       // A field is shown if it is in either list. Being writable alone is enough to show it.
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
-        return (StackPanel) null;
+        return null;
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
       // GridMain must be assigned before any AddFeld call. Otherwise FindResource and Children.Add
       // fail on null.
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       // The first label registered for a field wins. Later labels for the same field are added to
       // the grid but are not reached by SetVisibility.
       if (!this._labels.ContainsKey(feldZugriff))
         this._labels.Add(feldZugriff, label);
       StackPanel stackPanel = new StackPanel();
       stackPanel.Orientation = Orientation.Horizontal;
-      Grid.SetRow((UIElement) stackPanel, zeile);
-      Grid.SetColumn((UIElement) stackPanel, spalte + 1);
-      this.GridMain.Children.Add((UIElement) stackPanel);
+      Grid.SetRow(stackPanel, zeile);
+      Grid.SetColumn(stackPanel, spalte + 1);
+      this.GridMain.Children.Add(stackPanel);
       return stackPanel;
     }
 
@@ -108,14 +108,14 @@ namespace drateTro.LohnModel
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
         return;
       Label label = new Label();
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle1") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
+      label.Style = this.GridMain.FindResource("MyLabelStyle1") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
       // A width of zero or less keeps the width from the style.
       if (width > 0.0)
         label.Width = width;
       if (this._alignRight.Contains(feldZugriff))
         label.HorizontalContentAlignment = HorizontalAlignment.Right;
-      stackPanel.Children.Add((UIElement) label);
+      stackPanel.Children.Add(label);
       if (!this._labels.ContainsKey(feldZugriff))
         this._labels.Add(feldZugriff, label);
     }
@@ -133,12 +133,12 @@ namespace drateTro.LohnModel
       if (this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff))
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData, feldZugriff, breite);
-        stackPanel.Children.Add((UIElement) textBoxReadOnly);
+        stackPanel.Children.Add(textBoxReadOnly);
       }
       else
       {
         TextBox textBox = this.CreateTextBox(feldnameData, feldZugriff, breite);
-        stackPanel.Children.Add((UIElement) textBox);
+        stackPanel.Children.Add(textBox);
       }
     }
 
@@ -152,26 +152,26 @@ namespace drateTro.LohnModel
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
         return;
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       if (!this._labels.ContainsKey(feldZugriff))
         this._labels.Add(feldZugriff, label);
       if (this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff))
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData, feldZugriff);
-        Grid.SetRow((UIElement) textBoxReadOnly, zeile);
-        Grid.SetColumn((UIElement) textBoxReadOnly, spalte + 1);
-        this.GridMain.Children.Add((UIElement) textBoxReadOnly);
+        Grid.SetRow(textBoxReadOnly, zeile);
+        Grid.SetColumn(textBoxReadOnly, spalte + 1);
+        this.GridMain.Children.Add(textBoxReadOnly);
       }
       else
       {
         TextBox textBox = this.CreateTextBox(feldnameData, feldZugriff);
-        Grid.SetRow((UIElement) textBox, zeile);
-        Grid.SetColumn((UIElement) textBox, spalte + 1);
-        this.GridMain.Children.Add((UIElement) textBox);
+        Grid.SetRow(textBox, zeile);
+        Grid.SetColumn(textBox, spalte + 1);
+        this.GridMain.Children.Add(textBox);
       }
     }
 
@@ -197,40 +197,40 @@ namespace drateTro.LohnModel
       bool flag3 = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff1);
       bool flag4 = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff2);
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       // The shared caption is registered only under the first field. SetVisibility on the second
       // field hides its input but leaves the caption visible.
       if (!this._labels.ContainsKey(feldZugriff1))
         this._labels.Add(feldZugriff1, label);
       StackPanel stackPanel = new StackPanel();
       stackPanel.Orientation = Orientation.Horizontal;
-      Grid.SetRow((UIElement) stackPanel, zeile);
-      Grid.SetColumn((UIElement) stackPanel, spalte + 1);
-      this.GridMain.Children.Add((UIElement) stackPanel);
+      Grid.SetRow(stackPanel, zeile);
+      Grid.SetColumn(stackPanel, spalte + 1);
+      this.GridMain.Children.Add(stackPanel);
       // When a field is not visible, neither of its two branches runs, so nothing is added for it.
       if (flag1 & flag3)
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData1, feldZugriff1, breite1);
-        stackPanel.Children.Add((UIElement) textBoxReadOnly);
+        stackPanel.Children.Add(textBoxReadOnly);
       }
       if (flag1 && !flag3)
       {
         TextBox textBox = this.CreateTextBox(feldnameData1, feldZugriff1, breite1);
-        stackPanel.Children.Add((UIElement) textBox);
+        stackPanel.Children.Add(textBox);
       }
       if (flag2 & flag4)
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData2, feldZugriff2, breite2);
-        stackPanel.Children.Add((UIElement) textBoxReadOnly);
+        stackPanel.Children.Add(textBoxReadOnly);
       }
       if (!flag2 || flag4)
         return;
       TextBox textBox1 = this.CreateTextBox(feldnameData2, feldZugriff2, breite2);
-      stackPanel.Children.Add((UIElement) textBox1);
+      stackPanel.Children.Add(textBox1);
     }
 
     /// <summary>
@@ -250,30 +250,30 @@ namespace drateTro.LohnModel
         switch (this._converter[feldZugriff])
         {
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Decimal1:
-            binding.Converter = (IValueConverter) new MyDecimal1Formatter();
+            binding.Converter = new MyDecimal1Formatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Distance:
-            binding.Converter = (IValueConverter) new MyDecimalKmFormatter();
+            binding.Converter = new MyDecimalKmFormatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Time:
-            binding.Converter = (IValueConverter) new MyDecimalTimeFormatter();
+            binding.Converter = new MyDecimalTimeFormatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Days:
-            binding.Converter = (IValueConverter) new MyDecimalDaysFormatter();
+            binding.Converter = new MyDecimalDaysFormatter();
             break;
         }
       }
       TextBox destinationObject = new TextBox();
-      destinationObject.Style = this.GridMain.FindResource((object) "MyTextBoxStyle1") as Style;
+      destinationObject.Style = this.GridMain.FindResource("MyTextBoxStyle1") as Style;
       if (breite > 0.0)
         destinationObject.Width = breite;
       if (this._alignRight.Contains(feldZugriff))
         destinationObject.HorizontalContentAlignment = HorizontalAlignment.Right;
-      BindingOperations.SetBinding((DependencyObject) destinationObject, TextBox.TextProperty, (BindingBase) binding);
+      BindingOperations.SetBinding(destinationObject, TextBox.TextProperty, binding);
       // The first control created for a field stays the one returned by GetFeld and hidden by
       // SetVisibility.
       if (!this._felder.ContainsKey(feldZugriff))
-        this._felder.Add(feldZugriff, (Control) destinationObject);
+        this._felder.Add(feldZugriff, destinationObject);
       return destinationObject;
     }
 
@@ -294,28 +294,28 @@ namespace drateTro.LohnModel
         switch (this._converter[feldZugriff])
         {
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Decimal1:
-            binding.Converter = (IValueConverter) new MyDecimal1Formatter();
+            binding.Converter = new MyDecimal1Formatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Distance:
-            binding.Converter = (IValueConverter) new MyDecimalKmFormatter();
+            binding.Converter = new MyDecimalKmFormatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Time:
-            binding.Converter = (IValueConverter) new MyDecimalTimeFormatter();
+            binding.Converter = new MyDecimalTimeFormatter();
             break;
           case ModelLohnMitarbeiterStammdatenFeld.eConverter.Days:
-            binding.Converter = (IValueConverter) new MyDecimalDaysFormatter();
+            binding.Converter = new MyDecimalDaysFormatter();
             break;
         }
       }
       Label destinationObject = new Label();
-      destinationObject.Style = this.GridMain.FindResource((object) "MyLabelStyle1Data") as Style;
+      destinationObject.Style = this.GridMain.FindResource("MyLabelStyle1Data") as Style;
       if (breite > 0.0)
         destinationObject.Width = breite;
       if (this._alignRight.Contains(feldZugriff))
         destinationObject.HorizontalContentAlignment = HorizontalAlignment.Right;
-      BindingOperations.SetBinding((DependencyObject) destinationObject, ContentControl.ContentProperty, (BindingBase) binding);
+      BindingOperations.SetBinding(destinationObject, ContentControl.ContentProperty, binding);
       if (!this._felder.ContainsKey(feldZugriff))
-        this._felder.Add(feldZugriff, (Control) destinationObject);
+        this._felder.Add(feldZugriff, destinationObject);
       return destinationObject;
     }
 
@@ -331,11 +331,11 @@ namespace drateTro.LohnModel
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
         return;
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       if (!this._labels.ContainsKey(feldZugriff))
         this._labels.Add(feldZugriff, label);
       // In WPF, IsReadOnly only blocks typing into an editable combo box's text; a read-only
@@ -345,13 +345,13 @@ namespace drateTro.LohnModel
       binding.Path = new PropertyPath(feldnameData);
       binding.Mode = BindingMode.TwoWay;
       ComboBox comboBox = new ComboBox();
-      comboBox.Style = this.GridMain.FindResource((object) "MyWndComboBoxStyle1") as Style;
+      comboBox.Style = this.GridMain.FindResource("MyWndComboBoxStyle1") as Style;
       // Items must expose BezeichnungGlobal for display and Wert as the value written to the bound
       // property.
       comboBox.DisplayMemberPath = "BezeichnungGlobal";
       comboBox.SelectedValuePath = "Wert";
-      comboBox.ItemsSource = (IEnumerable) table;
-      BindingOperations.SetBinding((DependencyObject) comboBox, Selector.SelectedValueProperty, (BindingBase) binding);
+      comboBox.ItemsSource = table;
+      BindingOperations.SetBinding(comboBox, Selector.SelectedValueProperty, binding);
       comboBox.IsReadOnly = isReadOnly;
       if (isReadOnly)
       {
@@ -359,11 +359,11 @@ namespace drateTro.LohnModel
         comboBox.Focusable = false;
       }
       comboBox.IsEditable = isEditable;
-      Grid.SetRow((UIElement) comboBox, zeile);
-      Grid.SetColumn((UIElement) comboBox, spalte + 1);
-      this.GridMain.Children.Add((UIElement) comboBox);
+      Grid.SetRow(comboBox, zeile);
+      Grid.SetColumn(comboBox, spalte + 1);
+      this.GridMain.Children.Add(comboBox);
       if (!this._felder.ContainsKey(feldZugriff))
-        this._felder.Add(feldZugriff, (Control) comboBox);
+        this._felder.Add(feldZugriff, comboBox);
     }
 
     public void AddFeldCombobox<T>(
@@ -381,14 +381,14 @@ namespace drateTro.LohnModel
       binding.Path = new PropertyPath(feldnameData);
       binding.Mode = BindingMode.TwoWay;
       ComboBox comboBox = new ComboBox();
-      comboBox.Style = this.GridMain.FindResource((object) "MyWndComboBoxStyle1") as Style;
+      comboBox.Style = this.GridMain.FindResource("MyWndComboBoxStyle1") as Style;
       comboBox.DisplayMemberPath = "BezeichnungGlobal";
       comboBox.SelectedValuePath = "Wert";
-      comboBox.ItemsSource = (IEnumerable) table;
+      comboBox.ItemsSource = table;
       // The width is always applied, unlike the text fields, which keep the style width unless
       // breite is positive.
       comboBox.Width = breite;
-      BindingOperations.SetBinding((DependencyObject) comboBox, Selector.SelectedValueProperty, (BindingBase) binding);
+      BindingOperations.SetBinding(comboBox, Selector.SelectedValueProperty, binding);
       comboBox.IsReadOnly = isReadOnly;
       if (isReadOnly)
       {
@@ -397,8 +397,8 @@ namespace drateTro.LohnModel
       }
       comboBox.IsEditable = isEditable;
       if (!this._felder.ContainsKey(feldZugriff))
-        this._felder.Add(feldZugriff, (Control) comboBox);
-      stackPanel.Children.Add((UIElement) comboBox);
+        this._felder.Add(feldZugriff, comboBox);
+      stackPanel.Children.Add(comboBox);
     }
 
     /// <summary>
@@ -415,34 +415,34 @@ namespace drateTro.LohnModel
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
         return;
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       Binding binding = new Binding();
       binding.Path = new PropertyPath(feldnameData);
       // Dates are formatted both when shown and, in the editable case, when the typed text is
       // parsed back.
-      binding.Converter = (IValueConverter) new MyDateFormatter();
+      binding.Converter = new MyDateFormatter();
       if (this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff))
       {
         Label destinationObject = new Label();
-        destinationObject.Style = this.GridMain.FindResource((object) "MyLabelStyle1Data") as Style;
-        BindingOperations.SetBinding((DependencyObject) destinationObject, ContentControl.ContentProperty, (BindingBase) binding);
-        Grid.SetRow((UIElement) destinationObject, zeile);
-        Grid.SetColumn((UIElement) destinationObject, spalte + 1);
-        this.GridMain.Children.Add((UIElement) destinationObject);
+        destinationObject.Style = this.GridMain.FindResource("MyLabelStyle1Data") as Style;
+        BindingOperations.SetBinding(destinationObject, ContentControl.ContentProperty, binding);
+        Grid.SetRow(destinationObject, zeile);
+        Grid.SetColumn(destinationObject, spalte + 1);
+        this.GridMain.Children.Add(destinationObject);
       }
       else
       {
         binding.Mode = BindingMode.TwoWay;
         TextBox destinationObject = new TextBox();
-        destinationObject.Style = this.GridMain.FindResource((object) "MyTextBoxStyle1") as Style;
-        BindingOperations.SetBinding((DependencyObject) destinationObject, TextBox.TextProperty, (BindingBase) binding);
-        Grid.SetRow((UIElement) destinationObject, zeile);
-        Grid.SetColumn((UIElement) destinationObject, spalte + 1);
-        this.GridMain.Children.Add((UIElement) destinationObject);
+        destinationObject.Style = this.GridMain.FindResource("MyTextBoxStyle1") as Style;
+        BindingOperations.SetBinding(destinationObject, TextBox.TextProperty, binding);
+        Grid.SetRow(destinationObject, zeile);
+        Grid.SetColumn(destinationObject, spalte + 1);
+        this.GridMain.Children.Add(destinationObject);
       }
     }
 
@@ -461,53 +461,53 @@ namespace drateTro.LohnModel
       if (!this._felderRead.Contains(feldZugriff) && !this._felderWrite.Contains(feldZugriff))
         return;
       Label label = new Label();
-      Grid.SetRow((UIElement) label, zeile);
-      Grid.SetColumn((UIElement) label, spalte);
-      label.Style = this.GridMain.FindResource((object) "MyLabelStyle0") as Style;
-      label.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-      this.GridMain.Children.Add((UIElement) label);
+      Grid.SetRow(label, zeile);
+      Grid.SetColumn(label, spalte);
+      label.Style = this.GridMain.FindResource("MyLabelStyle0") as Style;
+      label.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+      this.GridMain.Children.Add(label);
       StackPanel stackPanel = new StackPanel();
       stackPanel.Orientation = Orientation.Horizontal;
-      Grid.SetRow((UIElement) stackPanel, zeile);
-      Grid.SetColumn((UIElement) stackPanel, spalte + 1);
-      this.GridMain.Children.Add((UIElement) stackPanel);
+      Grid.SetRow(stackPanel, zeile);
+      Grid.SetColumn(stackPanel, spalte + 1);
+      this.GridMain.Children.Add(stackPanel);
       Binding binding1 = new Binding();
       binding1.Path = new PropertyPath(feldnameData1);
-      binding1.Converter = (IValueConverter) new MyDateFormatter();
+      binding1.Converter = new MyDateFormatter();
       Binding binding2 = new Binding();
       binding2.Path = new PropertyPath(feldnameData2);
-      binding2.Converter = (IValueConverter) new MyDateFormatter();
+      binding2.Converter = new MyDateFormatter();
       if (this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff))
       {
         Label destinationObject1 = new Label();
-        destinationObject1.Style = this.GridMain.FindResource((object) "MyLabelStyle1Data") as Style;
+        destinationObject1.Style = this.GridMain.FindResource("MyLabelStyle1Data") as Style;
         destinationObject1.Width = 105.0;
-        BindingOperations.SetBinding((DependencyObject) destinationObject1, ContentControl.ContentProperty, (BindingBase) binding1);
-        stackPanel.Children.Add((UIElement) destinationObject1);
+        BindingOperations.SetBinding(destinationObject1, ContentControl.ContentProperty, binding1);
+        stackPanel.Children.Add(destinationObject1);
         Label destinationObject2 = new Label();
-        destinationObject2.Style = this.GridMain.FindResource((object) "MyLabelStyle1Data") as Style;
+        destinationObject2.Style = this.GridMain.FindResource("MyLabelStyle1Data") as Style;
         destinationObject2.Width = 105.0;
-        BindingOperations.SetBinding((DependencyObject) destinationObject2, ContentControl.ContentProperty, (BindingBase) binding2);
-        stackPanel.Children.Add((UIElement) destinationObject2);
+        BindingOperations.SetBinding(destinationObject2, ContentControl.ContentProperty, binding2);
+        stackPanel.Children.Add(destinationObject2);
       }
       else
       {
         binding1.Mode = BindingMode.TwoWay;
         TextBox destinationObject3 = new TextBox();
-        destinationObject3.Style = this.GridMain.FindResource((object) "MyTextBoxStyle1") as Style;
+        destinationObject3.Style = this.GridMain.FindResource("MyTextBoxStyle1") as Style;
         destinationObject3.Width = 105.0;
-        BindingOperations.SetBinding((DependencyObject) destinationObject3, TextBox.TextProperty, (BindingBase) binding1);
-        stackPanel.Children.Add((UIElement) destinationObject3);
+        BindingOperations.SetBinding(destinationObject3, TextBox.TextProperty, binding1);
+        stackPanel.Children.Add(destinationObject3);
         binding2.Mode = BindingMode.TwoWay;
         TextBox destinationObject4 = new TextBox();
-        destinationObject4.Style = this.GridMain.FindResource((object) "MyTextBoxStyle1") as Style;
+        destinationObject4.Style = this.GridMain.FindResource("MyTextBoxStyle1") as Style;
         destinationObject4.Width = 105.0;
-        BindingOperations.SetBinding((DependencyObject) destinationObject4, TextBox.TextProperty, (BindingBase) binding2);
-        stackPanel.Children.Add((UIElement) destinationObject4);
+        BindingOperations.SetBinding(destinationObject4, TextBox.TextProperty, binding2);
+        stackPanel.Children.Add(destinationObject4);
         // Only the second box is registered, and only when editable. In the read-only case,
         // GetFeld returns null for this field.
         if (!this._felder.ContainsKey(feldZugriff))
-          this._felder.Add(feldZugriff, (Control) destinationObject4);
+          this._felder.Add(feldZugriff, destinationObject4);
       }
     }
 
@@ -529,21 +529,20 @@ namespace drateTro.LohnModel
         binding.Path = new PropertyPath(feldnameData);
         binding.Mode = BindingMode.TwoWay;
         CheckBox checkBox = new CheckBox();
-        checkBox.Style = this.GridMain.FindResource((object) "MyCheckBoxStyle0") as Style;
+        checkBox.Style = this.GridMain.FindResource("MyCheckBoxStyle0") as Style;
         // The caption is the checkbox content itself, spanning both columns. No separate label is
         // registered, so SetVisibility affects only the checkbox.
-        checkBox.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-        UIElement uiElement = (UIElement) checkBox;
-        ((Control) checkBox).IsHitTestVisible = false;
-        ((UIElement) checkBox).Focusable = false;
-        checkBox.SetBinding(ToggleButton.IsCheckedProperty, (BindingBase) binding);
-        Grid.SetColumn((UIElement) checkBox, spalte);
-        Grid.SetColumnSpan(uiElement, 2);
-        Grid.SetRow((UIElement) checkBox, zeile);
-        this.GridMain.Children.Add((UIElement) checkBox);
+        checkBox.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+        checkBox.IsHitTestVisible = false;
+        checkBox.Focusable = false;
+        checkBox.SetBinding(ToggleButton.IsCheckedProperty, binding);
+        Grid.SetColumn(checkBox, spalte);
+        Grid.SetColumnSpan(checkBox, 2);
+        Grid.SetRow(checkBox, zeile);
+        this.GridMain.Children.Add(checkBox);
         if (this._felder.ContainsKey(feldZugriff))
           return;
-        this._felder.Add(feldZugriff, (Control) checkBox);
+        this._felder.Add(feldZugriff, checkBox);
       }
       else
       {
@@ -551,17 +550,16 @@ namespace drateTro.LohnModel
         binding.Path = new PropertyPath(feldnameData);
         binding.Mode = BindingMode.TwoWay;
         CheckBox checkBox = new CheckBox();
-        checkBox.Style = this.GridMain.FindResource((object) "MyCheckBoxStyle0") as Style;
-        checkBox.SetResourceReference(ContentControl.ContentProperty, (object) keyLabel);
-        UIElement uiElement = (UIElement) checkBox;
-        checkBox.SetBinding(ToggleButton.IsCheckedProperty, (BindingBase) binding);
-        Grid.SetColumn((UIElement) checkBox, spalte);
-        Grid.SetColumnSpan(uiElement, 2);
-        Grid.SetRow((UIElement) checkBox, zeile);
-        this.GridMain.Children.Add((UIElement) checkBox);
+        checkBox.Style = this.GridMain.FindResource("MyCheckBoxStyle0") as Style;
+        checkBox.SetResourceReference(ContentControl.ContentProperty, keyLabel);
+        checkBox.SetBinding(ToggleButton.IsCheckedProperty, binding);
+        Grid.SetColumn(checkBox, spalte);
+        Grid.SetColumnSpan(checkBox, 2);
+        Grid.SetRow(checkBox, zeile);
+        this.GridMain.Children.Add(checkBox);
         if (this._felder.ContainsKey(feldZugriff))
           return;
-        this._felder.Add(feldZugriff, (Control) checkBox);
+        this._felder.Add(feldZugriff, checkBox);
       }
     }
 
@@ -570,13 +568,13 @@ namespace drateTro.LohnModel
     /// </summary>
     public Control GetFeld(MyGlobalEnums.eFeldStammdaten feld)
     {
-      return this._felder.ContainsKey(feld) ? this._felder[feld] : (Control) null;
+      return this._felder.ContainsKey(feld) ? this._felder[feld] : null;
     }
 
     public CheckBox GetCheckbox(MyGlobalEnums.eFeldStammdaten feld)
     {
       // Also returns null when the registered control for the field is not a CheckBox.
-      return this._felder.ContainsKey(feld) ? this._felder[feld] as CheckBox : (CheckBox) null;
+      return this._felder.ContainsKey(feld) ? this._felder[feld] as CheckBox : null;
     }
 
     /// <summary>
