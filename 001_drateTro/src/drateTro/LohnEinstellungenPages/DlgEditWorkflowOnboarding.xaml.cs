@@ -131,7 +131,7 @@ namespace drateTro.LohnEinstellungenPages
             this.WhenAnyValue(x => x.Code)
                 .Subscribe(x =>
                 {
-                    if (string.IsNullOrEmpty((string)x))
+                    if (string.IsNullOrEmpty(x))
                     {
                         AddError(nameof(Code), MyGlobal.GetTranslation("GlobalHeader-GenericPflichtfeld"));
                     }
@@ -142,7 +142,7 @@ namespace drateTro.LohnEinstellungenPages
 
                     // Save stays enabled only while Code is non-empty. This mirrors the
                     // Pflichtfeld error.
-                    ButtonSave.IsEnabled = (!string.IsNullOrEmpty((string)x));
+                    ButtonSave.IsEnabled = (!string.IsNullOrEmpty(x));
                 });
         }
 

@@ -183,7 +183,7 @@ namespace drateTro.LohnEinstellungenPages
 
             // Only a confirmed dialog starts the export. The file name is handed over through the
             // model because the background Export action reads Dateiname there.
-            if ((bool)dlg.ShowDialog().GetValueOrDefault())
+            if (dlg.ShowDialog().GetValueOrDefault())
             {
                 _model.Dateiname = dlg.FileName;
                 ParentPage.RefreshData(MyPageBackgroundWorker.eAction.Export);

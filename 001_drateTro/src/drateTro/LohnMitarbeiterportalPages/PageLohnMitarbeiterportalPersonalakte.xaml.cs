@@ -53,7 +53,7 @@ namespace drateTro.LohnMitarbeiterportalPages
 
             // DateJahr must already hold a date, because .Value throws on null. Jahr is set before
             // the first refresh so the first load uses the year shown in the toolbar.
-            this._model.Jahr = (int)this.ToolbarItems.DateJahr.SelectedDate.Value.Year;
+            this._model.Jahr = this.ToolbarItems.DateJahr.SelectedDate.Value.Year;
 
             this.RefreshData(MyBackgroundWorkerPage.eAction.RefreshMitarbeiter);
         }

@@ -150,7 +150,7 @@ namespace drateTro.LohnPersonalakteModel
                 // Both slices are percentages of entitlement plus carry-over. For example, with 30
                 // days, 6 planned/requested/provisional days give a1 = 20 and 9 taken days give a2
                 // = 30. The first slice always has the fixed value 100 and is drawn next to these.
-                double a1 = (double)a * 100d / (double)(SummeJahrVorjahr);
+                double a1 = a * 100d / (double)(SummeJahrVorjahr);
                 double a2 = (double)AktDashboard.UrlaubGenommen * 100d / (double)(SummeJahrVorjahr);
 
 
