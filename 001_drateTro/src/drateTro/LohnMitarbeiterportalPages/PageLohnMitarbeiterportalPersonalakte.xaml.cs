@@ -74,7 +74,7 @@ namespace drateTro.LohnMitarbeiterportalPages
 
         private void OnTreeDokumenteSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            //Exit der Childpage aufrufen. Nicht löschen (→ Bug #24942))
+            //Exit der Childpage aufrufen. Nicht löschen
             foreach (object currdoc in e.RemovedItems)
             {
                 var radTreeViewItem = (RadTreeViewItem)currdoc;
