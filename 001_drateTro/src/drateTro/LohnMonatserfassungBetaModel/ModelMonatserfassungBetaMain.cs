@@ -147,8 +147,7 @@ namespace drateTro.LohnMonatserfassungBetaModel
             var obs = Signal.Start(() =>
             {
                 var request = new LohnRequest();
-                var res = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonastserfassungCustomMappen, request);
-                return res;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonastserfassungCustomMappen, request);
             });
 
             return obs;

@@ -68,8 +68,7 @@ namespace drateTro.LohnPersonalakteModel.Dokumentvorlagen
             // and results without holding the UI thread.
             return Signal.Start(delegate
             {
-                LohnResult lohnResult = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectPersonalakteDokumentvorlagenByKategorie, request);
-                return lohnResult;
+                return WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectPersonalakteDokumentvorlagenByKategorie, request);
             });
         }
         public virtual void OnPageExit() 

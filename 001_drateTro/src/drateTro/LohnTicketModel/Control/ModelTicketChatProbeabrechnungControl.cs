@@ -1380,8 +1380,7 @@ namespace drateTro.LohnTicketModel.Control
                 }
                 // With RequiredApprovals at 0 the chat is never locked by this rule, only by the
                 // user's own approval.
-                bool allRequired = GlobalApproval.RequiredApprovals > 0 && GlobalApproval.CompletedApprovals >= GlobalApproval.RequiredApprovals;
-                return allRequired;
+                return GlobalApproval.RequiredApprovals > 0 && GlobalApproval.CompletedApprovals >= GlobalApproval.RequiredApprovals;
             }
         }
 
