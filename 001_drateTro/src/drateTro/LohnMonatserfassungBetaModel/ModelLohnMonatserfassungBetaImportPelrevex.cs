@@ -71,17 +71,17 @@ namespace drateTro.LohnMonatserfassungBetaModel
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateMonatsdatenVorerfassungPelreVexStundenloehne, request);
 
-                var sage50Sort = Parent;
+                var ownerDialog = Parent;
                 if (result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
-                    new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, sage50Sort).ShowDialog();
+                    new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, ownerDialog).ShowDialog();
                 }
                 // A null result fails both checks, so the user sees neither an error nor the
                 // confirmation.
                 if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
-                    MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, sage50Sort);
+                    MyRadWindow.Alert("GlobalHeader-DateiEingelesen", false, ownerDialog);
                 }
             }
         }

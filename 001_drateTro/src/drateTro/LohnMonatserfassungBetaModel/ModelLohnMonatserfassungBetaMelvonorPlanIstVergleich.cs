@@ -63,10 +63,10 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                 request.Content = contentDateinname;
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.ImportMonatsdatenVorerfassungMelvonorPlanIstVergleich, request);
 
-                var sage50Sort = Parent;
+                var ownerDialog = Parent;
                 if(result != null && result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler) {
                     string fehlermeldungText = String.IsNullOrEmpty(result.WertString01) ? "" : result.WertString01;
-                    new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, sage50Sort).ShowDialog();
+                    new UserControls.MyBridalorAlert("Fehler", result.Fehlermeldung.ToString() + "\n" + fehlermeldungText, ownerDialog).ShowDialog();
                 }
                 // The result is written only on success with non-empty content. An empty success
                 // saves nothing and shows nothing.
@@ -85,7 +85,7 @@ namespace drateTro.LohnMonatserfassungBetaModel {
                     // instead of propagating to the page.
                     try {
                         File.WriteAllBytes(dateinameErgebnis, result.Content);
-                        MyRadWindow.Alert("GlobalMessage-DatenGespeichert", false, sage50Sort);
+                        MyRadWindow.Alert("GlobalMessage-DatenGespeichert", false, ownerDialog);
                     }
                     catch(Exception ex) {
                         DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDatenSpeichern"), ex);
