@@ -1822,8 +1822,8 @@ namespace drateTro.LohnPersonalakteModel
       // The country code comes from WohnortLandLfdNr through the DATEV nation list. If there is no
       // client data or no match, null is passed and IsPlzValid decides how to treat an unknown
       // country.
-      var iso3101 = AktMitarbeiterClient == null ? null : ValidationHelper.GetDatevNationForWohnortLandLfdNr(datevNationLookup, AktMitarbeiterDatev.WohnortLandLfdNr)?.Iso3166Kz;
-      if (!ValidationHelper.IsPlzValid(Plz, iso3101))
+      var iso3166Kz = AktMitarbeiterClient == null ? null : ValidationHelper.GetDatevNationForWohnortLandLfdNr(datevNationLookup, AktMitarbeiterDatev.WohnortLandLfdNr)?.Iso3166Kz;
+      if (!ValidationHelper.IsPlzValid(Plz, iso3166Kz))
       {
         AddError(nameof(Plz), MyGlobal.GetTranslation("GlobalValidation-PLZUngueltig"));
       }
