@@ -177,12 +177,12 @@ namespace drateTro.LohnMonatserfassungModelNeu
             if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
             {
                 _result = null;
-                LohnRequest rLohnLiesMonatszeitraeumeAuswahl = new LohnRequest();
+                LohnRequest request = new LohnRequest();
                 if (AktVorerfassungMappe.LohnMonatsdatenVorerfassungMappeLfdNr > 0)
                 {
-                    rLohnLiesMonatszeitraeumeAuswahl = new LohnRequest();
-                    rLohnLiesMonatszeitraeumeAuswahl.LohnMonatsdatenVorerfassungMappeLfdNr = AktVorerfassungMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
-                    _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonatsdatenVorerfassungMappeBewegungsdatenStandard, rLohnLiesMonatszeitraeumeAuswahl);
+                    request = new LohnRequest();
+                    request.LohnMonatsdatenVorerfassungMappeLfdNr = AktVorerfassungMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
+                    _result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonatsdatenVorerfassungMappeBewegungsdatenStandard, request);
                     Zugriffsrechte.Init(_result);
                 }
             }

@@ -73,9 +73,9 @@ namespace drateTro.LohnPages
             
             // Each click sends a fresh request carrying the same KurzarbeitEingabe instance, so
             // the current combo selections always travel with it.
-            LohnRequest mmm = new LohnRequest();
-            mmm.KurzarbeitEingabe = KurzarbeitEingabe;
-            LohnResult result = WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.BerechneKurzarbeitergeld, mmm);
+            LohnRequest request = new LohnRequest();
+            request.KurzarbeitEingabe = KurzarbeitEingabe;
+            LohnResult result = WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.BerechneKurzarbeitergeld, request);
             // The result is copied into the existing KurzarbeitAusgabe instance rather than
             // replacing it, so anything bound to that object keeps its reference; a null result or
             // a result without output is passed on as null to CopyFrom.
