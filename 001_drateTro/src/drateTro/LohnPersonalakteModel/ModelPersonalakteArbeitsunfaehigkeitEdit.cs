@@ -430,7 +430,7 @@ public class ModelPersonalakteArbeitsunfaehigkeitEdit : ModelPersonalakteBase, I
             arbeitsunfaehig.ArtArbeitsunfaehigkeitZeile = DataFehlzeitenArbeitsunfaehigZeile.eArtArbeitsunfaehigkeitZeile.Ende;
         }
 
-        // RQ-2921511 - BezeichnungBescheinigung
+        // BezeichnungBescheinigung
         arbeitsunfaehig.BezeichnungBescheinigung = MyGlobal.GetTranslation(arbeitsunfaehig.ArtArbeitsunfaehigkeitZeileBezeichnungKey);
 
         // Fehlzeit sofort speichern - 
