@@ -319,10 +319,10 @@ public class DokumentUploadViewModel : BindableBase
         });
         CommandRemoveFileCommand = ReactiveCommand.Create((object o) =>
         {
-            FileItem file_aktualisieren = o as FileItem;
-            if (file_aktualisieren == null) { return new ReactiveUI.Primitives.RxVoid(); }
+            FileItem fileToRemove = o as FileItem;
+            if (fileToRemove == null) { return new ReactiveUI.Primitives.RxVoid(); }
 
-            Files.Remove(file_aktualisieren);
+            Files.Remove(fileToRemove);
             return new ReactiveUI.Primitives.RxVoid();
         });
 
