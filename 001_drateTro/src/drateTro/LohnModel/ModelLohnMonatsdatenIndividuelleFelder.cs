@@ -82,11 +82,11 @@ namespace drateTro.LohnModel
                     // Values of employees not in the current session are skipped.
                     if (_dictMitarbeiterLfdNr.ContainsKey(wert.InternetMandantMitarbeiterLfdNr))
                     {
-                        var mitarbeitertFeld = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
+                        var mitarbeiter = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
                         // If two employees share a staff number, the first value found is kept.
-                        if (dictByPersonalnummer.ContainsKey(mitarbeitertFeld.Mitarbeiternummer) == false)
+                        if (dictByPersonalnummer.ContainsKey(mitarbeiter.Mitarbeiternummer) == false)
                         {
-                            dictByPersonalnummer.Add(mitarbeitertFeld.Mitarbeiternummer, wert.WertBool);
+                            dictByPersonalnummer.Add(mitarbeiter.Mitarbeiternummer, wert.WertBool);
                         }
                     }
                 }
@@ -126,10 +126,10 @@ namespace drateTro.LohnModel
                     {
                         if (_dictMitarbeiterLfdNr.ContainsKey(wert.InternetMandantMitarbeiterLfdNr))
                         {
-                            var mitarbeitertFeld = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
-                            if (retValue.Contains(mitarbeitertFeld.Mitarbeiternummer) == false)
+                            var mitarbeiter = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
+                            if (retValue.Contains(mitarbeiter.Mitarbeiternummer) == false)
                             {
-                                retValue.Add(mitarbeitertFeld.Mitarbeiternummer);
+                                retValue.Add(mitarbeiter.Mitarbeiternummer);
                             }
                         }
                     }
@@ -168,10 +168,10 @@ namespace drateTro.LohnModel
                 {
                     if (_dictMitarbeiterLfdNr.ContainsKey(wert.InternetMandantMitarbeiterLfdNr))
                     {
-                        var mitarbeitertFeld = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
-                        if (dictByPersonalnummer.ContainsKey(mitarbeitertFeld.Mitarbeiternummer) == false)
+                        var mitarbeiter = _dictMitarbeiterLfdNr[wert.InternetMandantMitarbeiterLfdNr];
+                        if (dictByPersonalnummer.ContainsKey(mitarbeiter.Mitarbeiternummer) == false)
                         {
-                            dictByPersonalnummer.Add(mitarbeitertFeld.Mitarbeiternummer, wert.WertDecimal);
+                            dictByPersonalnummer.Add(mitarbeiter.Mitarbeiternummer, wert.WertDecimal);
                         }
                     }
                 }

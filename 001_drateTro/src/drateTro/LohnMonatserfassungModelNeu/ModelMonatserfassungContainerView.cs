@@ -89,10 +89,10 @@ public class ModelMonatserfassungContainerView
                     this.AktZeitraum = null;
                 }
 
-                var requestMitarbeiterResult = new LohnRequest();
-                requestMitarbeiterResult.LohnMonatsdatenVorerfassungMappeLfdNr = this.AktVorerfassungMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
+                var requestMitarbeiter = new LohnRequest();
+                requestMitarbeiter.LohnMonatsdatenVorerfassungMappeLfdNr = this.AktVorerfassungMappe.LohnMonatsdatenVorerfassungMappeLfdNr;
 
-                this._resultMitarbeiter = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonatsdatenVorerfassungMappeBewegungsdatenStandard, requestMitarbeiterResult);
+                this._resultMitarbeiter = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectMonatsdatenVorerfassungMappeBewegungsdatenStandard, requestMitarbeiter);
 
                 this.Zugriffsrechte.Init(this._result);
             }

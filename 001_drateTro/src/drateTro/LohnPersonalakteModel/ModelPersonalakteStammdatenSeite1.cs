@@ -615,13 +615,13 @@ namespace drateTro.LohnPersonalakteModel
         // Ceiling spreads the visible fields over three columns, the first two taking the
         // rounded-up third. Example: 7 fields give 3, so column 1 gets 3, column 2 gets 3 and
         // column 3 gets 1. With 0 fields every column stays empty.
-        decimal returnMe = Math.Ceiling(listSichtbarkeit.Count() / (decimal)3);
+        decimal anzahlProSpalte = Math.Ceiling(listSichtbarkeit.Count() / (decimal)3);
 
-        this.DynamicsControlsSpalte1.AddRange(listSichtbarkeit.Take((int)returnMe));
-        this.DynamicsControlsSpalte2.AddRange(listSichtbarkeit.Skip((int)returnMe).Take((int)returnMe));
+        this.DynamicsControlsSpalte1.AddRange(listSichtbarkeit.Take((int)anzahlProSpalte));
+        this.DynamicsControlsSpalte2.AddRange(listSichtbarkeit.Skip((int)anzahlProSpalte).Take((int)anzahlProSpalte));
         // Column 3 takes whatever is left after the first two slices. The Take(1000) caps it, but
         // the shown lists hold at most 60 fields, so it never cuts anything off.
-        this.DynamicsControlsSpalte3.AddRange(listSichtbarkeit.Skip((int)returnMe * 2).Take(1000));
+        this.DynamicsControlsSpalte3.AddRange(listSichtbarkeit.Skip((int)anzahlProSpalte * 2).Take(1000));
       }
     }
 

@@ -42,21 +42,21 @@ namespace drateTro.LohnReisekostenModel
     public void Init(LohnResult result)
     {
       TableReisebestandteile.Clear();
-      var reisebestandteede = new List<IReisekostenReisebestandteil>();
+      var reisebestandteile = new List<IReisekostenReisebestandteil>();
       if (result.ReisekostenReiseHotel != null)
-        reisebestandteede.AddRange(result.ReisekostenReiseHotel);
+        reisebestandteile.AddRange(result.ReisekostenReiseHotel);
       if (result.ReisekostenReiseBeleg != null)
-        reisebestandteede.AddRange(result.ReisekostenReiseBeleg);
+        reisebestandteile.AddRange(result.ReisekostenReiseBeleg);
       if (result.ReisekostenReiseReise != null)
-        reisebestandteede.AddRange(result.ReisekostenReiseReise);
+        reisebestandteile.AddRange(result.ReisekostenReiseReise);
       if (result.ReisekostenReiseTage != null)
-        reisebestandteede.AddRange(result.ReisekostenReiseTage);
+        reisebestandteile.AddRange(result.ReisekostenReiseTage);
 
       // Items are sorted by Stichtag and then by TextBlau, so that hotels, receipts, journeys and
       // days with the same date appear in a fixed order. Items added later are appended at the end
       // and are not sorted in.
       var reihenfolge =
-        from r in reisebestandteede
+        from r in reisebestandteile
         orderby r.Stichtag, r.TextBlau
         select r;
 
