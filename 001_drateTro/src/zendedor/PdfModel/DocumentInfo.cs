@@ -73,8 +73,7 @@ namespace zendedor.PdfModel
 			{
 				// The whole file is read into memory, so Data is always filled for file-based
 				// instances.
-				byte[] fileData = File.ReadAllBytes(fileName);
-				return fileData;
+				return File.ReadAllBytes(fileName);
 			});
 			eContentType contentType = MyPdfDocumentFactory.FindContentType(data, fileName) ;
 			var result = new TDocumentInfo

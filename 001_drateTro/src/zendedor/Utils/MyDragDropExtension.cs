@@ -183,16 +183,14 @@ namespace zendedor.Utils
 			// Runs on a worker thread, so file reads do not block the UI.
 			return await Task.Run(() =>
 			{
-				bool ReadContent = readContent;
 				var result = new List<(string, byte[])>();
-				var dataObject = dataCopy;
-				if (dataObject != null)
+				if (dataCopy != null)
 				{
 					// Files from Explorer arrive as paths; virtual files, such as mail
 					// attachments, arrive as descriptor plus contents.
-					if (dataObject.GetDataPresent(System.Windows.DataFormats.FileDrop))
+					if (dataCopy.GetDataPresent(System.Windows.DataFormats.FileDrop))
 					{
-						var filenames = dataObject.GetData(System.Windows.DataFormats.FileDrop) as string[];
+						var filenames = dataCopy.GetData(System.Windows.DataFormats.FileDrop) as string[];
 						if (filenames != null
 								&& filenames.Length > 0)
 						{
@@ -213,17 +211,17 @@ namespace zendedor.Utils
 							}
 						} // if (filenames != null ...
 					}
-					else if (dataObject.GetDataPresent("FileContents")
-						&& dataObject.GetDataPresent("FileGroupDescriptor"))
+					else if (dataCopy.GetDataPresent("FileContents")
+						&& dataCopy.GetDataPresent("FileGroupDescriptor"))
 					{
 
 						IntPtr pFileGroupDescriptor = IntPtr.Zero;
 						try {
 							// The second argument allows conversion to a stream.
-							using (var fileGroupDescriptor = dataObject.GetData("FileGroupDescriptor", true) as MemoryStream)
+							using (var fileGroupDescriptor = dataCopy.GetData("FileGroupDescriptor", true) as MemoryStream)
 							{
 								// read the FileContents stream.
-								using (var fileContents = !readContent ? null : dataObject.GetData("FileContents") as MemoryStream)
+								using (var fileContents = !readContent ? null : dataCopy.GetData("FileContents") as MemoryStream)
 								{
 									if (fileGroupDescriptor != null
 											&& (!readContent || fileContents != null))
@@ -256,7 +254,7 @@ namespace zendedor.Utils
 													|| MyPdfDocumentFactory.FindContentType(null, fd.cFileName) != eContentType.None)
 											{
 												byte[] fileData = null;
-												if (ReadContent)
+												if (readContent)
 												{
 													// Every accepted descriptor gets the same single
 													// content stream.
@@ -281,8 +279,8 @@ namespace zendedor.Utils
 							// IntPtr.Zero.
 							Marshal.FreeHGlobal(pFileGroupDescriptor);
 						} // finally
-					} // if (dataObject.GetDataPresent ...
-				} // if (dataObject != null)
+					} // if (dataCopy.GetDataPresent ...
+				} // if (dataCopy != null)
 				return result.ToArray();
 			});
 		}

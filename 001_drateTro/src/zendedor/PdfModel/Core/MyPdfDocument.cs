@@ -76,7 +76,6 @@ namespace zendedor.PdfModel.Core
                 throw new ArgumentNullException(nameof(stream));
             }
             long lastPos = stream.Position;
-            System.IO.Stream inStream = stream;
             try
             {
                 System.IO.MemoryStream msStream = stream as System.IO.MemoryStream;
@@ -107,15 +106,15 @@ namespace zendedor.PdfModel.Core
                 // When the source was copied, the finally block releases it if the caller handed it
                 // over (open succeeded) or rewinds it to its old position (open failed) so the caller
                 // can try again.
-                if (!ReferenceEquals(inStream, _stream))
+                if (!ReferenceEquals(stream, _stream))
                 {
                     if (UnderlyingPdfDocument != null)
                     {
-                        // ownStream is the caller's choice, so inStream (the original stream) is
+                        // ownStream is the caller's choice, so the original stream is
                         // disposed only if the caller handed it over.
                         if (ownStream)
                         {
-                            await Net8Utils.DisposeAsync(inStream);
+                            await Net8Utils.DisposeAsync(stream);
                         }
                     }
                     else if (stream.CanSeek)
@@ -140,7 +139,6 @@ namespace zendedor.PdfModel.Core
                 throw new ArgumentNullException(nameof(stream));
             }
             long lastPos = stream.Position;
-            System.IO.Stream inStream = stream;
             try
             {
                 System.IO.MemoryStream msStream = stream as System.IO.MemoryStream;
@@ -163,13 +161,13 @@ namespace zendedor.PdfModel.Core
             }
             finally
             {
-                if (!ReferenceEquals(inStream, _stream))
+                if (!ReferenceEquals(stream, _stream))
                 {
                     if (UnderlyingPdfDocument != null)
                     {
                         if (ownStream)
                         {
-                            inStream.Dispose();
+                            stream.Dispose();
                         }
                     }
                     else if (stream.CanSeek)

@@ -73,8 +73,7 @@ namespace zendedor.Controls.PdfControl.Annotations
             get
             {
                 // Bounds are kept unzoomed; at zoom 2 a 10x20 rect is drawn as 20x40.
-                var b = Bounds.Scale(PdfControl.Zoom);
-                return b;
+                return Bounds.Scale(PdfControl.Zoom);
             }
             set
             {
