@@ -49,8 +49,8 @@ namespace zendedor.Controls
         private static readonly IReadOnlyList<IMyPdfPage> EmptyPageList = Array.Empty<IMyPdfPage>();
         private int _settingCurrentPageNumber;
 
-        private int _isBusy;
-        private bool _isBusy1;
+        private int _busyCount;
+        private bool _isBusyInternal;
         private bool _isScanning;
         private bool _isDocumentOwned;
         private SignatureBoxAnnotation _signatureAnnotation;
@@ -407,8 +407,8 @@ namespace zendedor.Controls
         public Canvas AnnotationCanvas => PagesControl?.AnnotationCanvas;
         public bool IsBusyInternal
         {
-            get => this._isBusy1;
-            private set => this.SetField(ref this._isBusy1, value);
+            get => this._isBusyInternal;
+            private set => this.SetField(ref this._isBusyInternal, value);
         }
         public bool IsBusy
         {
@@ -498,7 +498,7 @@ namespace zendedor.Controls
         }
         private void AddBusy()
         {
-            UpdateBusy(Interlocked.Increment(ref this._isBusy));
+            UpdateBusy(Interlocked.Increment(ref this._busyCount));
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace zendedor.Controls
         }
         private void RemveBusy()
         {
-            this.IsBusyInternal = Interlocked.Decrement(ref this._isBusy) > 0;
+            this.IsBusyInternal = Interlocked.Decrement(ref this._busyCount) > 0;
         }
         public async Task SetModificationAsync(eModification modification)
         {
@@ -3111,10 +3111,10 @@ namespace zendedor.Controls
         /// </summary>
         public async Task<Tuple<int, Rect>> GetSignatureBox()
         {
-            var id = this.SignatureBox;
-            if (id == null)
+            var signatureBox = this.SignatureBox;
+            if (signatureBox == null)
                 return await Task.FromResult(Tuple.Create<int, Rect>(-1, Rect.Empty));
-            return await Task.FromResult(Tuple.Create<int, Rect>(id.PageIndex, id.Bounds.Round(0)));
+            return await Task.FromResult(Tuple.Create<int, Rect>(signatureBox.PageIndex, signatureBox.Bounds.Round(0)));
         }
 
     }
