@@ -2321,9 +2321,9 @@ namespace zendedor.Controls
         /// </summary>
         private async void OnDragOver(object sender, global::Telerik.Windows.DragDrop.DragEventArgs e)
         {
-            bool IsValidFileType = this._pdfActionEventHandler == null || IsReadOnly || IsBusy || IsScanning || !this.CommandDescriptors.OpenCommandDescriptor.IsVisible
+            bool rejectDrop = this._pdfActionEventHandler == null || IsReadOnly || IsBusy || IsScanning || !this.CommandDescriptors.OpenCommandDescriptor.IsVisible
                                    || !(await e.GetIsValidFileTypeAsync());
-            if (IsValidFileType)
+            if (rejectDrop)
                 e.Effects = System.Windows.DragDropEffects.None;
             e.Handled = true;
         }
