@@ -69,7 +69,7 @@ namespace zendedor.Controls.PdfControl
 			{
 				_scrollOperation = Dispatcher.InvokeAsync(async () =>
 				{
-					await ApplyPageScroll2(pageToScroll);
+					await ApplyPageScroll(pageToScroll);
 				});
 			}
 		}
@@ -385,12 +385,12 @@ namespace zendedor.Controls.PdfControl
 					{
 						_pageToScroll = null;
 					}
-					await ApplyPageScroll2(page);
+					await ApplyPageScroll(page);
 				}));
 			}
 		}
 
-		private async Task ApplyPageScroll2(IMyPdfPage page)
+		private async Task ApplyPageScroll(IMyPdfPage page)
 		{
 			if (page is null)
 			{
