@@ -376,8 +376,7 @@ namespace zendedor.Controls.PdfControl.Annotations
 			if (c == null)
 				return new Point();
 			var pos = e?.GetPosition(c) ?? Mouse.GetPosition(c);
-			pos = this.Annotation.PointFromCanvas(pos);
-			return pos;
+			return this.Annotation.PointFromCanvas(pos);
 		}
 		protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
 		{
