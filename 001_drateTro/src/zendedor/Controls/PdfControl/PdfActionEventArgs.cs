@@ -167,7 +167,7 @@ namespace zendedor.Controls.PdfControl
         /// </summary>
         public async Task<byte[]> GetDataAsync()
         {
-            var document = ScanDocument ?? (IMyPdfDocument)InputDocument;
+            var document = ScanDocument ?? InputDocument;
             if (MergeDocuments)
             {
                 if (document != null)
