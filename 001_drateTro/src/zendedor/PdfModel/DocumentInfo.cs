@@ -76,7 +76,7 @@ namespace zendedor.PdfModel
 				return File.ReadAllBytes(fileName);
 			});
 			eContentType contentType = MyPdfDocumentFactory.FindContentType(data, fileName) ;
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = 	contentType,
 				Data = data,
@@ -84,7 +84,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 
@@ -122,7 +121,7 @@ namespace zendedor.PdfModel
 			} // if (data == null ...
 			eContentType contentType = MyPdfDocumentFactory.FindContentType(data, fileName);
 			await Task.CompletedTask;
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = contentType,
 				Data = data,
@@ -130,7 +129,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 
@@ -167,7 +165,7 @@ namespace zendedor.PdfModel
 				return null;
 			} // if (document == null)
 			var data = await document.GetModifiedDocumentDataAsync();
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = eContentType.Pdf,
 				Data = data,
@@ -175,7 +173,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 
