@@ -529,7 +529,7 @@ namespace zendedor.Controls
                 // recomputed from the pages, whatever the caller passed. For example, with current
                 // = PageInserted, add = None and remove = All, the result is None, plus
                 // PageRotated if any page still has a rotation.
-                eModification modification = (eModification)((int)(this.Modification & ~removeModification | addModification));
+                eModification modification = this.Modification & ~removeModification | addModification;
                 if (this.Pages.Any(i => i.Rotation != 0))
                     modification |= eModification.PageRotated;
                 else
