@@ -18,7 +18,7 @@ namespace drateTro.LohnAuswertungenNeu
     /// </summary>
     public class ModelLohnAuswertungEinstellungenMitarbeiterlisteMaui : ModelLohnAuswertungEinstellungenViewBase
     {
-        private DataLohnAuswertungEinstellungenMitarbeiterlisteMaui _lohnAuswertunnEinstellungenMitarbeiterlisteMaui;
+        private DataLohnAuswertungEinstellungenMitarbeiterlisteMaui _lohnAuswertungEinstellungenMitarbeiterlisteMaui;
 
         #region Konstruktor
 
@@ -40,8 +40,8 @@ namespace drateTro.LohnAuswertungenNeu
 
         public DataLohnAuswertungEinstellungenMitarbeiterlisteMaui LohnAuswertungEinstellungenMitarbeiterlisteMaui
         {
-            get => _lohnAuswertunnEinstellungenMitarbeiterlisteMaui;
-            set => SetProperty(ref _lohnAuswertunnEinstellungenMitarbeiterlisteMaui, value);
+            get => _lohnAuswertungEinstellungenMitarbeiterlisteMaui;
+            set => SetProperty(ref _lohnAuswertungEinstellungenMitarbeiterlisteMaui, value);
         }
 
         #endregion

@@ -107,7 +107,7 @@ namespace drateTro.LohnAuswertungenNeu
     private bool _isLohnwerteInZeilen;
     private bool _isAggregationVisible;
     private bool _isBuchungsliste;
-    private DataLohnAuswertungEinstellungenBase _lohnAuswertunnEinstellungen;
+    private DataLohnAuswertungEinstellungenBase _einstellungenBase;
     public LohnResult _result;
     private DataCombobox<MyGlobalEnums.eAuswertungsintervallListen> _selectedAuswertungIntervall;
     private int _selectedLohnAggregationLfdNr;
@@ -969,8 +969,8 @@ namespace drateTro.LohnAuswertungenNeu
 
     public DataLohnAuswertungEinstellungenBase EinstellungenBase
     {
-      get => _lohnAuswertunnEinstellungen;
-      set => SetProperty(ref _lohnAuswertunnEinstellungen, value);
+      get => _einstellungenBase;
+      set => SetProperty(ref _einstellungenBase, value);
     }
 
     public RadObservableCollection<RadButton> DynamicButtons
