@@ -36,7 +36,7 @@ namespace drateTro.LohnAuswertungenNeu
         private RadObservableCollection<ImageButton> _buttons;
         private ImageButton _buttonSettings;
         private ImageButton _buttonDelete;
-        private RadObservableCollection<DataLohnAuswertungFelderStatistikliste> _lohnAuswertungFelderStatisitikliste;
+        private RadObservableCollection<DataLohnAuswertungFelderStatistikliste> _lohnAuswertungFelderStatistikliste;
         private DelegateCommand _commdResetFilter;
         private string _datumVonString;
         private string _datumBisString;
@@ -45,7 +45,7 @@ namespace drateTro.LohnAuswertungenNeu
         private DateTime _datum;
         private DateTime _paramDatumVon;
         private DateTime _paramDatumBis;
-        private RadObservableCollection<DataLohnAuswertungFelderStatistikliste> _lohnentwicklungListe;
+        private RadObservableCollection<DataLohnAuswertungFelderStatistikliste> _statistikListe;
 
         public ModelLohnAuswertungStatistiklistePivot(int bridalorAuswertungenEinstellungenLfdNr)
         {
@@ -541,8 +541,8 @@ namespace drateTro.LohnAuswertungenNeu
         public DataLohnAuswertungAusfuehrenRequest LohnAuswertungAusfuehrenRequest { get; set; }
         public RadObservableCollection<DataLohnAuswertungFelderStatistikliste> LohnAuswertungFelderStatistikliste
         {
-            get { return _lohnAuswertungFelderStatisitikliste; }
-            set { SetProperty(ref _lohnAuswertungFelderStatisitikliste, value); }
+            get { return _lohnAuswertungFelderStatistikliste; }
+            set { SetProperty(ref _lohnAuswertungFelderStatistikliste, value); }
         }
 
         public string DatumVonString
@@ -603,8 +603,8 @@ namespace drateTro.LohnAuswertungenNeu
 
         public RadObservableCollection<DataLohnAuswertungFelderStatistikliste> StatistikListe
         {
-            get { return _lohnentwicklungListe; }
-            set { SetProperty(ref _lohnentwicklungListe, value); }
+            get { return _statistikListe; }
+            set { SetProperty(ref _statistikListe, value); }
         }
 
         public DateTime ParamDateBis { get; set; }

@@ -68,8 +68,8 @@ namespace drateTro.LohnLohnarchivModel
 			set { SetProperty(ref _tableVorlagen, value); }
 		}
 		public RadObservableCollection<DataComplianceDokumentAblageFileClient> TableDokumenteZuordnungen {
-			get { return _tableDokumentZuordnen; }
-			set { SetProperty(ref _tableDokumentZuordnen, value); }
+			get { return _tableDokumenteZuordnungen; }
+			set { SetProperty(ref _tableDokumenteZuordnungen, value); }
 		}
 
 		public DataDokumentvorlage? SelectedVorlage {
@@ -656,7 +656,7 @@ namespace drateTro.LohnLohnarchivModel
         private string _selectedMandant;
         private DataArbeitsmittelStammKategorie _arbeitsmittelKategorie;
         private bool _canSetActive;
-        private RadObservableCollection<DataComplianceDokumentAblageFileClient> _tableDokumentZuordnen;
+        private RadObservableCollection<DataComplianceDokumentAblageFileClient> _tableDokumenteZuordnungen;
         private bool _isAnschreibenUrlaub;
         private bool _isSignaturLocationVisible;
 

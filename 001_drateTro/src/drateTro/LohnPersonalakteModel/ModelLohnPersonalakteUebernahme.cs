@@ -567,8 +567,8 @@ namespace drateTro.LohnPersonalakteModel
 
         private DataDashboardDokument _selectedDocument;
         private List<DataLohnMitarbeiterlisteEnterprise> _tableMitarbeiterEnterprise;
-        private string _descriptionErrorDateiformat;
         private string _titleErrorDateiformat;
+        private string _descriptionErrorDateiformat;
         private bool _showDateiformatError;
 
         public DataDashboardDokument SelectedDocument
@@ -618,14 +618,14 @@ namespace drateTro.LohnPersonalakteModel
 
         public string TitleErrorDateiformat
         {
-            get => _descriptionErrorDateiformat;
-            set => this.RaiseAndSetIfChanged(ref _descriptionErrorDateiformat, value);
+            get => _titleErrorDateiformat;
+            set => this.RaiseAndSetIfChanged(ref _titleErrorDateiformat, value);
         }
 
         public string DescriptionErrorDateiformat
         {
-            get => _titleErrorDateiformat;
-            set => this.RaiseAndSetIfChanged(ref _titleErrorDateiformat, value);
+            get => _descriptionErrorDateiformat;
+            set => this.RaiseAndSetIfChanged(ref _descriptionErrorDateiformat, value);
         }
 
         public bool ShowDateiformatError

@@ -2529,8 +2529,8 @@ namespace drateTro.LohnPersonalakteModel
       }
     }
 
-    private bool _isArbeitszeitHistorieVisisble = false;
-    public bool IsArbeitszeitHistorieVisible { get => _isArbeitszeitHistorieVisisble; set => SetProperty(ref _isArbeitszeitHistorieVisisble, value); }
+    private bool _isArbeitszeitHistorieVisible = false;
+    public bool IsArbeitszeitHistorieVisible { get => _isArbeitszeitHistorieVisible; set => SetProperty(ref _isArbeitszeitHistorieVisible, value); }
 
     public ReactiveCommand<ReactiveUI.Primitives.RxVoid, ReactiveUI.Primitives.RxVoid> CommandOpenKostenstellenVerteilung { get; }
     private DelegateCommand _commandEditSeite1;

@@ -23,7 +23,7 @@ public class PdfMessage : TextMessage
     private string _stichwort;
 
 
-    private string _documentTile;
+    private string _documentTitle;
 
     private IMyPdfDocument _myPdfDocument;
 
@@ -128,10 +128,10 @@ public class PdfMessage : TextMessage
 
     public string DocumentTitle
     {
-        get { return _documentTile; }
+        get { return _documentTitle; }
         set
         {
-            _documentTile = value;
+            _documentTitle = value;
             OnPropertyChanged(nameof(DocumentTitle));
         }
     }

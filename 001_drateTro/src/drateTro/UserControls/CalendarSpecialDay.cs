@@ -11,7 +11,7 @@ namespace drateTro.UserControls
     /// </summary>
     public sealed class CalendarSpecialDay : CalendarButtonContent, INotifyPropertyChanged
     {
-        private bool _farbePunkt1Visble;
+        private bool _farbePunkt1Visible;
         private bool _farbePunkt2Visible;
         private bool _farbePunkt3Visible;
         private string _farbePunkt1;
@@ -101,10 +101,10 @@ namespace drateTro.UserControls
 
         public bool FarbePunkt1Visible
         {
-            get => _farbePunkt1Visble;
+            get => _farbePunkt1Visible;
             set
             {
-                _farbePunkt1Visble = value;
+                _farbePunkt1Visible = value;
                 NotifyPropertyChanged("FarbePunkt1Visible");
             }
         }

@@ -40,8 +40,8 @@ namespace drateTro.FibuImportModel.Zenvoza
         private bool _isTestmodus;
         private DateTime _periode;
         private ModelFibuImportMain _parentmodel;
-        private RadObservableCollection<XmlBuchung> _buchungssaetze1;
-        private RadObservableCollection<XmlPersonenkonto> _personenkonten1;
+        private RadObservableCollection<XmlBuchung> _tableBuchungssaetze;
+        private RadObservableCollection<XmlPersonenkonto> _tablePersonenkonten;
         private int _monatWirtschaftsjahrVon;
 
         #endregion
@@ -135,14 +135,14 @@ namespace drateTro.FibuImportModel.Zenvoza
 
         public RadObservableCollection<XmlBuchung> TableBuchungssaetze
         {
-            get { return _buchungssaetze1; }
-            set { _buchungssaetze1 = value; }
+            get { return _tableBuchungssaetze; }
+            set { _tableBuchungssaetze = value; }
         }
 
         public RadObservableCollection<XmlPersonenkonto> TablePersonenkonten
         {
-            get { return _personenkonten1; }
-            set { _personenkonten1 = value; }
+            get { return _tablePersonenkonten; }
+            set { _tablePersonenkonten = value; }
         }
 
         #endregion
