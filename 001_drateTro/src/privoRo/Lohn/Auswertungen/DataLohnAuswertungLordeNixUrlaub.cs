@@ -38,12 +38,12 @@ namespace privoRo.Lohn.Auswertungen
         
         decimal rueckstellung;
         decimal rueckstellungAbgang;
-        decimal rueckstellungVomonat;
+        decimal rueckstellungVormonat;
         decimal rueckstellungZugang;
 
         decimal rueckstellungVorjahr;
         decimal rueckstellungVorjahrAbgang;
-        decimal rueckstellungVorjahrVomonat;
+        decimal rueckstellungVorjahrVormonat;
         decimal rueckstellungVorjahrZugang;
 
 
@@ -300,8 +300,8 @@ namespace privoRo.Lohn.Auswertungen
         /// </summary>
         public decimal RueckstellungVormonat
         {
-            get { return rueckstellungVomonat; }
-            set { SetProperty(ref rueckstellungVomonat, value, nameof(RueckstellungVormonat)); }
+            get { return rueckstellungVormonat; }
+            set { SetProperty(ref rueckstellungVormonat, value, nameof(RueckstellungVormonat)); }
         }
 
         public decimal RueckstellungZugang
@@ -326,8 +326,8 @@ namespace privoRo.Lohn.Auswertungen
         /// </summary>
         public decimal RueckstellungVorjahrVormonat
         {
-            get { return rueckstellungVorjahrVomonat; }
-            set { SetProperty(ref rueckstellungVorjahrVomonat, value, nameof(RueckstellungVorjahrVormonat)); }
+            get { return rueckstellungVorjahrVormonat; }
+            set { SetProperty(ref rueckstellungVorjahrVormonat, value, nameof(RueckstellungVorjahrVormonat)); }
         }
 
         public decimal RueckstellungVorjahrZugang

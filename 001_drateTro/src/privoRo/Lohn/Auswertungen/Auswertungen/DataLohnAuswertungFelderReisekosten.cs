@@ -202,7 +202,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         /// The backing field name is spelled differently from the property. Everything refers to it
         /// through the property, so only the field name is affected.
         /// </summary>
-        private string _reiseReisekostenrichtlinieeBezeichnung = "";
+        private string _reiseReisekostenrichtlinieBezeichnung = "";
         /// <summary>
         /// The attribute arguments are, in order: the property name, the resource key for the
         /// header, the resource key for the tooltip, the column width, a second number, the column
@@ -211,7 +211,7 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         [DataLohnAuswertungAttributeAuswertung(nameof(ReiseReisekostenrichtlinieBezeichnung), "GlobalHeader-ReiseReisekostenrichtlinieBezeichnung", "Tooltip-ReiseReisekostenrichtlinieBezeichnung", 200, 6000, MyGlobalEnums.eSpalteFormatierung.Text, eKategorie.ReisekostenStamm, eEinstellungenAnzeigen.Keine)]
         [JsonProperty(DefaultValueHandling = DefaultValueHandling.Include)]
         [DefaultValue("")]
-        public string ReiseReisekostenrichtlinieBezeichnung { get => _reiseReisekostenrichtlinieeBezeichnung; set => SetProperty(ref _reiseReisekostenrichtlinieeBezeichnung, value); }
+        public string ReiseReisekostenrichtlinieBezeichnung { get => _reiseReisekostenrichtlinieBezeichnung; set => SetProperty(ref _reiseReisekostenrichtlinieBezeichnung, value); }
 
         private int _reiseReiseartLfdNr;
         public int ReiseReiseartLfdNr { get => _reiseReiseartLfdNr; set => SetProperty(ref _reiseReiseartLfdNr, value); }
