@@ -297,7 +297,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
 
     public static int GetIntDayOfWeek(DayOfWeek dayOfWeek)
     {
-        return dayOfWeek == 0 ? 7 : (int)dayOfWeek;
+        return dayOfWeek == DayOfWeek.Sunday ? 7 : (int)dayOfWeek;
     }
 
     public static int WeekOfYear(DateTime date)
