@@ -607,25 +607,25 @@ namespace drateTro.LohnMitarbeiterportalModel
             }
             else
             {
-                bool flag = AktBescheinigung.FkReisekostenStammOrtLfdNr < 1;
-                bool flag2 = !AktBescheinigung.IsKeineFesteBeschaeftigungsstelle && TableReiseziele.Count < 1;
-                bool flag3 = AktBescheinigung.EntsendungVon.Date < DateTime.Now.Date || AktBescheinigung.EntsendungBis.Date < AktBescheinigung.EntsendungVon.Date;
+                bool isLandFehlt = AktBescheinigung.FkReisekostenStammOrtLfdNr < 1;
+                bool isReisezielFehlt = !AktBescheinigung.IsKeineFesteBeschaeftigungsstelle && TableReiseziele.Count < 1;
+                bool isZeitraumUngueltig = AktBescheinigung.EntsendungVon.Date < DateTime.Now.Date || AktBescheinigung.EntsendungBis.Date < AktBescheinigung.EntsendungVon.Date;
                 // The twelve-month limit compares full DateTime values, not dates, and uses
                 // calendar months. Start 15.03.2024 gives a limit of 15.03.2025, so an end on
                 // 15.03.2025 passes and 16.03.2025 blocks. A start on 29.02.2024 gives a limit of
                 // 28.02.2025. The dates are set from DateTime.Now.Date, so a time part only
                 // appears if loaded data carries one.
-                bool flag4 = AktBescheinigung.EntsendungVon.AddMonths(12) < AktBescheinigung.EntsendungBis;
-                bool flag5 = AktBescheinigung.EntsendungVon.Date < AktSolratiaZusatzinfo.Eintritt.Date;
-                bool flag6 = AktBescheinigung.EntsendungBis.Date > AktSolratiaZusatzinfo.Austritt.Date;
-                bool flag7 = false;
+                bool isLaengerAlsZwoelfMonate = AktBescheinigung.EntsendungVon.AddMonths(12) < AktBescheinigung.EntsendungBis;
+                bool isBeginnVorEintritt = AktBescheinigung.EntsendungVon.Date < AktSolratiaZusatzinfo.Eintritt.Date;
+                bool isEndeNachAustritt = AktBescheinigung.EntsendungBis.Date > AktSolratiaZusatzinfo.Austritt.Date;
+                bool isReisezielUngueltig = false;
                 if (!AktBescheinigung.IsKeineFesteBeschaeftigungsstelle)
                 {
                     foreach (privoRo.Lohn.Solratia.DataSolratiaA1ClientEntsendung.DataReiseziel item in TableReiseziele)
                     {
                         // A destination in a different country from the certificate blocks saving.
                         // The colouring further down shows the same mismatch in red.
-                        flag7 |= item.FkReisekostenStammOrtLfdNr != AktBescheinigung.FkReisekostenStammOrtLfdNr;
+                        isReisezielUngueltig |= item.FkReisekostenStammOrtLfdNr != AktBescheinigung.FkReisekostenStammOrtLfdNr;
                         foreach (privoRo.Lohn.Reisekosten.DataReisekostenStammReiseziel item2 in TableReisezieleAuswahl)
                         {
                             // A destination with an incomplete address blocks saving. It is only
@@ -633,7 +633,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                             // destination missing from that list never blocks for this reason.
                             if (item2.ReisekostenStammReisezielLfdNr == item.FkReisekostenStammReisezielLfdNr && (string.IsNullOrWhiteSpace(item2.BezeichnungGlobal) || string.IsNullOrWhiteSpace(item2.Strasse) || string.IsNullOrWhiteSpace(item2.Postleitzahl) || string.IsNullOrWhiteSpace(item2.Ort)))
                             {
-                                flag7 = true;
+                                isReisezielUngueltig = true;
                             }
                         }
                     }
@@ -643,7 +643,7 @@ namespace drateTro.LohnMitarbeiterportalModel
                 // workplace is required, a start in the past or an end before the start, more than
                 // twelve months, a start before hire, an end after leaving, and any destination
                 // that is in another country or lacks name, street, postcode or town.
-                if (flag | flag2 | flag3 | flag4 | flag5 | flag6 | flag7)
+                if (isLandFehlt | isReisezielFehlt | isZeitraumUngueltig | isLaengerAlsZwoelfMonate | isBeginnVorEintritt | isEndeNachAustritt | isReisezielUngueltig)
                 {
                     IsSpeichernEnabled = false;
                     IsVersendenEnabled = false;
