@@ -190,12 +190,12 @@ namespace drateTro.LohnModel
       string feldnameData2,
       MyGlobalEnums.eFeldStammdaten feldZugriff2)
     {
-      bool flag1 = this._felderRead.Contains(feldZugriff1) || this._felderWrite.Contains(feldZugriff1);
-      bool flag2 = this._felderRead.Contains(feldZugriff2) || this._felderWrite.Contains(feldZugriff2);
-      if (!flag1 && !flag2)
+      bool isFeld1Sichtbar = this._felderRead.Contains(feldZugriff1) || this._felderWrite.Contains(feldZugriff1);
+      bool isFeld2Sichtbar = this._felderRead.Contains(feldZugriff2) || this._felderWrite.Contains(feldZugriff2);
+      if (!isFeld1Sichtbar && !isFeld2Sichtbar)
         return;
-      bool flag3 = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff1);
-      bool flag4 = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff2);
+      bool isFeld1Schreibgeschuetzt = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff1);
+      bool isFeld2Schreibgeschuetzt = this.IsFestgeschrieben || !this._felderWrite.Contains(feldZugriff2);
       Label label = new Label();
       Grid.SetRow(label, zeile);
       Grid.SetColumn(label, spalte);
@@ -212,22 +212,22 @@ namespace drateTro.LohnModel
       Grid.SetColumn(stackPanel, spalte + 1);
       this.GridMain.Children.Add(stackPanel);
       // When a field is not visible, neither of its two branches runs, so nothing is added for it.
-      if (flag1 & flag3)
+      if (isFeld1Sichtbar & isFeld1Schreibgeschuetzt)
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData1, feldZugriff1, breite1);
         stackPanel.Children.Add(textBoxReadOnly);
       }
-      if (flag1 && !flag3)
+      if (isFeld1Sichtbar && !isFeld1Schreibgeschuetzt)
       {
         TextBox textBox = this.CreateTextBox(feldnameData1, feldZugriff1, breite1);
         stackPanel.Children.Add(textBox);
       }
-      if (flag2 & flag4)
+      if (isFeld2Sichtbar & isFeld2Schreibgeschuetzt)
       {
         Label textBoxReadOnly = this.CreateTextBoxReadOnly(feldnameData2, feldZugriff2, breite2);
         stackPanel.Children.Add(textBoxReadOnly);
       }
-      if (!flag2 || flag4)
+      if (!isFeld2Sichtbar || isFeld2Schreibgeschuetzt)
         return;
       TextBox textBox1 = this.CreateTextBox(feldnameData2, feldZugriff2, breite2);
       stackPanel.Children.Add(textBox1);
