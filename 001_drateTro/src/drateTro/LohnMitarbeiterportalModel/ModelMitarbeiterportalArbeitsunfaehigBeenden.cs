@@ -133,23 +133,23 @@ namespace drateTro.LohnMitarbeiterportalModel
 
 		public void CheckButtons()
 		{
-			bool flag = true;
+			bool isDatumGueltig = true;
 			// The end may not lie before the start of the sick leave; the same day is allowed.
 			if (AktArbeitsunfaehigkeitZeile.DatumBisIst < AktZusatzinfo.ArbeitsunfaehigSeit)
 			{
-				flag = false;
+				isDatumGueltig = false;
 			}
 			// Austritt equal to DateTime.MinValue means no exit date is set, and only then is the
 			// date allowed to run past it; comparing .Date on both sides ignores the time of day.
 			if (AktArbeitsunfaehigkeitZeile.DatumBisIst.Date > AktZusatzinfo.Austritt.Date && AktZusatzinfo.Austritt != DateTime.MinValue)
 			{
-				flag = false;
+				isDatumGueltig = false;
 			}
 			// The button is set directly, and IsSpeichernEnabled is left unchanged; before
 			// ParentPage is assigned nothing is disabled.
 			if (ParentPage?.BtnSpeichern != null)
 			{
-				ParentPage.BtnSpeichern.IsEnabled = flag;
+				ParentPage.BtnSpeichern.IsEnabled = isDatumGueltig;
 			}
 		}
 	}
