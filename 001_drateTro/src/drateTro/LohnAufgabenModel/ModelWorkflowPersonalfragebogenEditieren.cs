@@ -733,176 +733,176 @@ namespace drateTro.LohnAufgabenModel
 				{
 					continue;
 				}
-				// The text becomes the error key and must match the property name the view binds
+				// The field name becomes the error key and must match the property name the view binds
 				// to, or the field is not marked.
-				string text = "";
-				object obj = null;
+				string feldname = "";
+				object wert = null;
 				switch (feldArt.Key)
 				{
 					case MyGlobalEnums.eFeldStammdaten.Abteilungsnummer:
-						text = "Abteilungsnummer";
-						obj = MitarbeiterStammdaten.Abteilungsnummer;
+						feldname = "Abteilungsnummer";
+						wert = MitarbeiterStammdaten.Abteilungsnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.AkademischerGrad:
-						text = "AkademischerGrad";
-						obj = MitarbeiterStammdaten.AkademischerGrad;
+						feldname = "AkademischerGrad";
+						wert = MitarbeiterStammdaten.AkademischerGrad;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Austritt:
-						text = "Austritt";
-						obj = MitarbeiterStammdaten.Austritt;
+						feldname = "Austritt";
+						wert = MitarbeiterStammdaten.Austritt;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.BankverbindungBic:
-						text = "BankverbindungBic";
-						obj = MitarbeiterStammdaten.BankverbindungBic;
+						feldname = "BankverbindungBic";
+						wert = MitarbeiterStammdaten.BankverbindungBic;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.BankverbindungIban:
-						text = "BankverbindungIban";
-						obj = MitarbeiterStammdaten.BankverbindungIban;
+						feldname = "BankverbindungIban";
+						wert = MitarbeiterStammdaten.BankverbindungIban;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Berufsbezeichnung:
-						text = "Berufsbezeichnung";
-						obj = MitarbeiterStammdaten.Berufsbezeichnung;
+						feldname = "Berufsbezeichnung";
+						wert = MitarbeiterStammdaten.Berufsbezeichnung;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Eintritt:
-						text = "Eintritt";
-						obj = MitarbeiterStammdaten.Eintritt;
+						feldname = "Eintritt";
+						wert = MitarbeiterStammdaten.Eintritt;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.EmailAdresse:
-						text = "EmailAdresse";
-						obj = MitarbeiterStammdaten.EmailAdresse;
+						feldname = "EmailAdresse";
+						wert = MitarbeiterStammdaten.EmailAdresse;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Familienname:
-						text = "Familienname";
-						obj = MitarbeiterStammdaten.Familienname;
+						feldname = "Familienname";
+						wert = MitarbeiterStammdaten.Familienname;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Geburtsdatum:
-						text = "Geburtsdatum";
-						obj = MitarbeiterStammdaten.Geburtsdatum;
+						feldname = "Geburtsdatum";
+						wert = MitarbeiterStammdaten.Geburtsdatum;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.GeburtslandLfdNr:
-						text = "GeburtslandLfdNr";
-						obj = MitarbeiterStammdaten.GeburtslandLfdNr;
+						feldname = "GeburtslandLfdNr";
+						wert = MitarbeiterStammdaten.GeburtslandLfdNr;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Geburtsname:
-						text = "Geburtsname";
-						obj = MitarbeiterStammdaten.Geburtsname;
+						feldname = "Geburtsname";
+						wert = MitarbeiterStammdaten.Geburtsname;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Geburtsort:
-						text = "Geburtsort";
-						obj = MitarbeiterStammdaten.Geburtsort;
+						feldname = "Geburtsort";
+						wert = MitarbeiterStammdaten.Geburtsort;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Geschlecht:
-						text = "Geschlecht";
-						obj = MitarbeiterStammdaten.Geschlecht;
+						feldname = "Geschlecht";
+						wert = MitarbeiterStammdaten.Geschlecht;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Handynummer:
-						text = "Handynummer";
-						obj = MitarbeiterStammdaten.Handynummer;
+						feldname = "Handynummer";
+						wert = MitarbeiterStammdaten.Handynummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Hausnummer:
-						text = "Hausnummer";
-						obj = MitarbeiterStammdaten.Hausnummer;
+						feldname = "Hausnummer";
+						wert = MitarbeiterStammdaten.Hausnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Identifikationsnummer:
-						text = "Identifikationsnummer";
-						obj = MitarbeiterStammdaten.Identifikationsnummer;
+						feldname = "Identifikationsnummer";
+						wert = MitarbeiterStammdaten.Identifikationsnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Kinderfreibetrag:
-						text = "Kinderfreibetrag";
-						obj = MitarbeiterStammdaten.Kinderfreibetrag;
+						feldname = "Kinderfreibetrag";
+						wert = MitarbeiterStammdaten.Kinderfreibetrag;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.KonfessionNummerEhegatte:
-						text = "KonfessionNummerEhegatte";
-						obj = MitarbeiterStammdaten.KonfessionNummerEhegatte;
+						feldname = "KonfessionNummerEhegatte";
+						wert = MitarbeiterStammdaten.KonfessionNummerEhegatte;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.KonfessionNummerMitarbeiter:
-						text = "KonfessionNummerMitarbeiter";
-						obj = MitarbeiterStammdaten.KonfessionNummerMitarbeiter;
+						feldname = "KonfessionNummerMitarbeiter";
+						wert = MitarbeiterStammdaten.KonfessionNummerMitarbeiter;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.KrankenkasseBetriebsnummer:
-						text = "KrankenkasseBetriebsnummer";
-						obj = MitarbeiterStammdaten.KrankenkasseBetriebsnummer;
+						feldname = "KrankenkasseBetriebsnummer";
+						wert = MitarbeiterStammdaten.KrankenkasseBetriebsnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.NationNummerStaatsangehoerigkeit:
-						text = "NationNummerStaatsangehoerigkeit";
-						obj = MitarbeiterStammdaten.NationNummerStaatsangehoerigkeit;
+						feldname = "NationNummerStaatsangehoerigkeit";
+						wert = MitarbeiterStammdaten.NationNummerStaatsangehoerigkeit;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.NationNummerWohnort:
-						text = "NationNummerWohnort";
-						obj = MitarbeiterStammdaten.NationNummerWohnort;
+						feldname = "NationNummerWohnort";
+						wert = MitarbeiterStammdaten.NationNummerWohnort;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Ort:
-						text = "Ort";
-						obj = MitarbeiterStammdaten.Ort;
+						feldname = "Ort";
+						wert = MitarbeiterStammdaten.Ort;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Postleitzahl:
-						text = "Postleitzahl";
-						obj = MitarbeiterStammdaten.Postleitzahl;
+						feldname = "Postleitzahl";
+						wert = MitarbeiterStammdaten.Postleitzahl;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Sozialversicherungsnummer:
-						text = "Sozialversicherungsnummer";
-						obj = MitarbeiterStammdaten.Sozialversicherungsnummer;
+						feldname = "Sozialversicherungsnummer";
+						wert = MitarbeiterStammdaten.Sozialversicherungsnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Steuerklasse:
-						text = "Steuerklasse";
-						obj = MitarbeiterStammdaten.Steuerklasse;
+						feldname = "Steuerklasse";
+						wert = MitarbeiterStammdaten.Steuerklasse;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.SteuerklasseFaktor:
-						text = "SteuerklasseFaktor";
-						obj = MitarbeiterStammdaten.SteuerklasseFaktor;
+						feldname = "SteuerklasseFaktor";
+						wert = MitarbeiterStammdaten.SteuerklasseFaktor;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.StrassePostfach:
-						text = "StrassePostfach";
-						obj = MitarbeiterStammdaten.StrassePostfach;
+						feldname = "StrassePostfach";
+						wert = MitarbeiterStammdaten.StrassePostfach;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Vorname:
-						text = "Vorname";
-						obj = MitarbeiterStammdaten.Vorname;
+						feldname = "Vorname";
+						wert = MitarbeiterStammdaten.Vorname;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Vorsatzwort:
 						// The Vorsatzwort field is checked through VorsatzwortNummer, so the error
 						// key here differs from the enum name.
-						text = "VorsatzwortNummer";
-						obj = MitarbeiterStammdaten.VorsatzwortNummer;
+						feldname = "VorsatzwortNummer";
+						wert = MitarbeiterStammdaten.VorsatzwortNummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.WhatsappNummer:
-						text = "WhatsappNummer";
-						obj = MitarbeiterStammdaten.WhatsappNummer;
+						feldname = "WhatsappNummer";
+						wert = MitarbeiterStammdaten.WhatsappNummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.Bundeslandnummer:
-						text = "Bundeslandnummer";
-						obj = MitarbeiterStammdaten.Bundeslandnummer;
+						feldname = "Bundeslandnummer";
+						wert = MitarbeiterStammdaten.Bundeslandnummer;
 						break;
 					case MyGlobalEnums.eFeldStammdaten.KrankenkasseHauptversicherungBetriebsnummer:
-						text = "KrankenkasseHauptversicherungBetriebsnummer";
-						obj = MitarbeiterStammdaten.KrankenkasseHauptversicherungBetriebsnummer;
+						feldname = "KrankenkasseHauptversicherungBetriebsnummer";
+						wert = MitarbeiterStammdaten.KrankenkasseHauptversicherungBetriebsnummer;
 						break;
 				}
 				// A value of any other type, or null from a field with no matching case, raises no
 				// error, so such a field can never block completion.
-				if (obj is string && string.IsNullOrEmpty((string)obj))
+				if (wert is string && string.IsNullOrEmpty((string)wert))
 				{
-					AddError(text);
+					AddError(feldname);
 				}
-				else if (obj is int)
+				else if (wert is int)
 				{
-					int num = (int)obj;
+					int zahl = (int)wert;
 					// Integer fields count as empty below 1, except Geschlecht, where 0 is
 					// accepted and only negative values fail. For example, Geschlecht 0 passes,
 					// Steuerklasse 0 fails and Geschlecht -1 fails.
-					if (num < 1 && (text != "Geschlecht" || num < 0))
+					if (zahl < 1 && (feldname != "Geschlecht" || zahl < 0))
 					{
-						AddError(text);
+						AddError(feldname);
 					}
 				}
-				else if (obj is DateTime)
+				else if (wert is DateTime)
 				{
-					DateTime dateTime = (DateTime)obj;
+					DateTime dateTime = (DateTime)wert;
 					// An unset date is expected as DateTime.MinValue; any other date, even an
 					// implausible one, passes.
 					if (dateTime == DateTime.MinValue)
 					{
-						AddError(text);
+						AddError(feldname);
 					}
 				}
 			}
