@@ -297,7 +297,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
 
     public static int GetIntDayOfWeek(DayOfWeek dayOfWeek)
     {
-        return dayOfWeek == 0 ? 7 : (int)dayOfWeek;
+        return dayOfWeek == DayOfWeek.Sunday ? 7 : (int)dayOfWeek;
     }
 
     public static int WeekOfYear(DateTime date)
@@ -307,9 +307,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
 
         var calendar = new GregorianCalendar(GregorianCalendarTypes.Localized);
 
-        int weekOfYear = calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
-
-        return weekOfYear;
+        return calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
     }
 
     private static DayAnnotation GetOrAddAnnotation(Dictionary<DateTime, DayAnnotation> map, DateTime date)
@@ -566,7 +564,7 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
         DateTime? firstDate = null;
         if (aufgabeAbfrage?.AuZeitraeume is not null)
         {
-            string aengtTip = MyGlobal.GetTranslation("GlobalHeader-VorerkrankungenUeberpruefen");
+            string vorerkrankungenTip = MyGlobal.GetTranslation("GlobalHeader-VorerkrankungenUeberpruefen");
 
             int auIndex = 0;
 
@@ -592,13 +590,13 @@ public class ModelWorkflowArbeitsunfaehigVorerkrankungAbfragen : ModelLohnAufgab
                     lastDayInAu = ann;
 
                     // AU-Hintergrund
-                    var unspecifiedgroup = $"AU#{auIndex}";
+                    var auGroupKey = $"AU#{auIndex}";
 
-                    HighlightAnnotation(ann, groupKey: unspecifiedgroup);
+                    HighlightAnnotation(ann, groupKey: auGroupKey);
 
                     if (string.IsNullOrEmpty(ann.ToolTip))
                     {
-                        ann.ToolTip = aengtTip;
+                        ann.ToolTip = vorerkrankungenTip;
                     }
                 }
 

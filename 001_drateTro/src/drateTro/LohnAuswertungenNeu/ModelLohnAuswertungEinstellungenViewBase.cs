@@ -107,7 +107,7 @@ namespace drateTro.LohnAuswertungenNeu
     private bool _isLohnwerteInZeilen;
     private bool _isAggregationVisible;
     private bool _isBuchungsliste;
-    private DataLohnAuswertungEinstellungenBase _lohnAuswertunnEinstellungen;
+    private DataLohnAuswertungEinstellungenBase _einstellungenBase;
     public LohnResult _result;
     private DataCombobox<MyGlobalEnums.eAuswertungsintervallListen> _selectedAuswertungIntervall;
     private int _selectedLohnAggregationLfdNr;
@@ -908,7 +908,7 @@ namespace drateTro.LohnAuswertungenNeu
     /// Runs the report by template, subtype and settings number only, so any unsaved changes on
     /// this screen are not included.
     /// </summary>
-    public void AuswertungAusfuheren()
+    public void AuswertungAusfuehren()
     {
       var eb = EinstellungenBase;
 
@@ -969,8 +969,8 @@ namespace drateTro.LohnAuswertungenNeu
 
     public DataLohnAuswertungEinstellungenBase EinstellungenBase
     {
-      get => _lohnAuswertunnEinstellungen;
-      set => SetProperty(ref _lohnAuswertunnEinstellungen, value);
+      get => _einstellungenBase;
+      set => SetProperty(ref _einstellungenBase, value);
     }
 
     public RadObservableCollection<RadButton> DynamicButtons

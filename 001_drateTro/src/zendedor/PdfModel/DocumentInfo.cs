@@ -73,11 +73,10 @@ namespace zendedor.PdfModel
 			{
 				// The whole file is read into memory, so Data is always filled for file-based
 				// instances.
-				byte[] fileData = File.ReadAllBytes(fileName);
-				return fileData;
+				return File.ReadAllBytes(fileName);
 			});
 			eContentType contentType = MyPdfDocumentFactory.FindContentType(data, fileName) ;
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = 	contentType,
 				Data = data,
@@ -85,7 +84,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 
@@ -123,7 +121,7 @@ namespace zendedor.PdfModel
 			} // if (data == null ...
 			eContentType contentType = MyPdfDocumentFactory.FindContentType(data, fileName);
 			await Task.CompletedTask;
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = contentType,
 				Data = data,
@@ -131,7 +129,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 
@@ -168,7 +165,7 @@ namespace zendedor.PdfModel
 				return null;
 			} // if (document == null)
 			var data = await document.GetModifiedDocumentDataAsync();
-			var result = new TDocumentInfo
+			return new TDocumentInfo
 			{
 				ContentType = eContentType.Pdf,
 				Data = data,
@@ -176,7 +173,6 @@ namespace zendedor.PdfModel
 				Key = key,
 				LfdNr	 = lfdNr
 			};
-			return result;
 		}
 		#endregion
 

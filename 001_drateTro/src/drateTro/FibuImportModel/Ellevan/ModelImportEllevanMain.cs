@@ -117,10 +117,9 @@ namespace drateTro.FibuImportModel.Ellevan
             foreach (var f in _fehler)
                 fehler += f + "\r\n";
 
-            var ergebnistext = "" +
+            return "" +
                 fehler +
                 string.Format("{0} Buchungssätze für Zeitraum {1:00}/{2} erzeugt", TableBuchungssaetze.Count, Periode.Month, Periode.Year);
-            return ergebnistext;
 
         }
 
@@ -138,8 +137,7 @@ namespace drateTro.FibuImportModel.Ellevan
             var buchungstext = string.Format("Personenkonten {0:yyyy}", Periode);
             MyPersonenkontenVorlauf.Write(TablePersonenkonten, MySession.AktMandant.DatevReweStamm, Periode, buchungstext);
 
-            var result = string.Format("{0} Personenkonten für das Wirtschaftsjahr {1} erzeugt.", TablePersonenkonten.Count, Periode.Year);
-            return result;
+            return string.Format("{0} Personenkonten für das Wirtschaftsjahr {1} erzeugt.", TablePersonenkonten.Count, Periode.Year);
         }
 
         /// <summary>

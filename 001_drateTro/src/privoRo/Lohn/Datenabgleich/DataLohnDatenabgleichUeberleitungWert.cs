@@ -21,7 +21,7 @@ namespace privoRo.Lohn.Datenabgleich
         // Bind - Properties
         int bridalorDatenabgleichUeberleitungWertLfdNr;
         int fkBridalorDatenabgleichUeberleitungTabelleLfdNr;
-        int fkBridalorMandanteGruppeLfdNr;
+        int fkBridalorMandantGruppeLfdNr;
         int fkBridalorDatenabgleichDatenquelleLfdNr;
         String sourceString;
         String targetString;
@@ -98,14 +98,10 @@ namespace privoRo.Lohn.Datenabgleich
             set { this.SetProperty(ref this.fkBridalorDatenabgleichUeberleitungTabelleLfdNr, value); }
         }
 
-        /// <summary>
-        /// The property name reads Mandant while the backing field reads Mandante; both refer to
-        /// the same value.
-        /// </summary>
         public int FkBridalorMandantGruppeLfdNr
         {
-            get { return this.fkBridalorMandanteGruppeLfdNr; }
-            set { this.SetProperty(ref this.fkBridalorMandanteGruppeLfdNr, value); }
+            get { return this.fkBridalorMandantGruppeLfdNr; }
+            set { this.SetProperty(ref this.fkBridalorMandantGruppeLfdNr, value); }
         }
 
         public int FkBridalorDatenabgleichDatenquelleLfdNr

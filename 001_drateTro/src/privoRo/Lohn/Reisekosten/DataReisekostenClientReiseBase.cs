@@ -88,7 +88,7 @@ namespace privoRo.Lohn.Reisekosten
         private DateTime _datumVon;
         private decimal _betragAuszahlen;
         private DataReisekostenReiseStamm.eEingabeTemplate _eingabeTemplate;
-        private eErfassungart _erfassungasart;
+        private eErfassungart _erfassungsart;
         private int _fkInternetMandantMitarbeiterLfdNr;
         private int _fkReisekostenStammKostLfdNr;
         private int _fkReisekostenStammKundeLfdNr;
@@ -1122,13 +1122,13 @@ namespace privoRo.Lohn.Reisekosten
         }
 
         /// <summary>
-        /// The property name differs from its backing field, but change notification uses the
-        /// property name "Erfassungsart", which is what bindings listen for.
+        /// Change notification uses the property name "Erfassungsart", which is what bindings listen
+        /// for.
         /// </summary>
         public eErfassungart Erfassungsart
         {
-            get { return _erfassungasart; }
-            set { SetProperty(ref _erfassungasart, value, "Erfassungsart"); }
+            get { return _erfassungsart; }
+            set { SetProperty(ref _erfassungsart, value, "Erfassungsart"); }
         }
 
         /// <summary>
