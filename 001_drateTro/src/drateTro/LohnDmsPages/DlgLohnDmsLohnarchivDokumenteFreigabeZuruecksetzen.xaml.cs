@@ -21,7 +21,7 @@ namespace drateTro.LohnDmsPages
 {
     public partial class DlgLohnDmsLohnarchivDokumenteFreigabeZuruecksetzen : MyRadWindowBase, IComponentConnector
     {
-        readonly BackgroundWorker _worker;
+        readonly BackgroundWorker _worker2;
 
         bool _isSperren;
 
@@ -70,9 +70,9 @@ namespace drateTro.LohnDmsPages
 
             CanClose = false;
 
-            _worker = new BackgroundWorker();
-            _worker.DoWork += new DoWorkEventHandler(_worker_DoWork);
-            _worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_worker_RunWorkerCompleted);
+            _worker2 = new BackgroundWorker();
+            _worker2.DoWork += new DoWorkEventHandler(_worker_DoWork);
+            _worker2.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_worker_RunWorkerCompleted);
         }
 
         void OnSelectZuordnung_Click(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
@@ -115,7 +115,7 @@ namespace drateTro.LohnDmsPages
             // The busy indicator blocks input while the request runs on the worker.
             MyBusyIndicator.IsBusy = true;
 
-            _worker.RunWorkerAsync();
+            _worker2.RunWorkerAsync();
         }
 
         void _worker_DoWork(object sender, DoWorkEventArgs e)

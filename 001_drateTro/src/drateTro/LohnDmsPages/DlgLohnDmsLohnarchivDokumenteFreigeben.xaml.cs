@@ -29,7 +29,7 @@ namespace drateTro.LohnDmsPages
         /// Runs the release request off the UI thread so the busy indicator stays responsive while
         /// the server call is pending.
         /// </summary>
-        private readonly BackgroundWorker _worker = null;
+        private readonly BackgroundWorker _worker2 = null;
 
         private bool _isKeineBenachrichtigung = false;
         /// <summary>
@@ -98,9 +98,9 @@ namespace drateTro.LohnDmsPages
 
             // Hintergrund-Prozesse definieren
             _isKeineBenachrichtigung = false;
-            _worker = new BackgroundWorker();
-            _worker.DoWork += _worker_DoWork;
-            _worker.RunWorkerCompleted += _worker_RunWorkerCompleted;
+            _worker2 = new BackgroundWorker();
+            _worker2.DoWork += _worker_DoWork;
+            _worker2.RunWorkerCompleted += _worker_RunWorkerCompleted;
 
         }
         #endregion
@@ -153,7 +153,7 @@ namespace drateTro.LohnDmsPages
             // The checkbox is read here on the UI thread, because the worker must not touch
             // controls.
             _isKeineBenachrichtigung = CbKeineBenachrichtigung.IsChecked == true;
-            _worker.RunWorkerAsync();
+            _worker2.RunWorkerAsync();
         }
         #endregion
 
