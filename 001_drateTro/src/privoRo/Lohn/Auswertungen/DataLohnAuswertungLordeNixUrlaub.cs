@@ -294,10 +294,6 @@ namespace privoRo.Lohn.Auswertungen
             set { SetProperty(ref rueckstellungAbgang, value, nameof(RueckstellungAbgang)); }
         }
 
-        /// <summary>
-        /// The field name is spelled differently from the property; notifications use the property
-        /// name, which is the one bindings see.
-        /// </summary>
         public decimal RueckstellungVormonat
         {
             get { return rueckstellungVormonat; }
@@ -320,10 +316,6 @@ namespace privoRo.Lohn.Auswertungen
             set { SetProperty(ref rueckstellungVorjahrAbgang, value, nameof(RueckstellungVorjahrAbgang)); }
         }
 
-        /// <summary>
-        /// Same as RueckstellungVormonat: the field name differs from the property, and
-        /// notifications use the property name.
-        /// </summary>
         public decimal RueckstellungVorjahrVormonat
         {
             get { return rueckstellungVorjahrVormonat; }

@@ -198,10 +198,6 @@ namespace privoRo.Lohn.Auswertungen.Auswertungen
         private int _reiseReisekostenrichtlinieMainLfdNr;
         public int ReiseReisekostenrichtlinieMainLfdNr { get => _reiseReisekostenrichtlinieMainLfdNr; set => SetProperty(ref _reiseReisekostenrichtlinieMainLfdNr, value); }
 
-        /// <summary>
-        /// The backing field name is spelled differently from the property. Everything refers to it
-        /// through the property, so only the field name is affected.
-        /// </summary>
         private string _reiseReisekostenrichtlinieBezeichnung = "";
         /// <summary>
         /// The attribute arguments are, in order: the property name, the resource key for the
