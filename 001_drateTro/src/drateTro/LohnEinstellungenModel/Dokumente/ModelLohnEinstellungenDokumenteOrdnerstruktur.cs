@@ -486,7 +486,7 @@ namespace drateTro.LohnEinstellungenModel.Dokumente
 
             WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveBridalorArchivFolder, request);
 
-            AktFolder.CopyFrom(new DataLohnBridalorArchivFolder());
+            AktFolder.Clear();
             IsDeleteEnabled = false;
 
             if (selectedNode.ParentItem != null)

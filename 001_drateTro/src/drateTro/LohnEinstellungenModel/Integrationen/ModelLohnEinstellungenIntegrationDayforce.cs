@@ -708,7 +708,7 @@ namespace drateTro.LohnEinstellungenModel.Integrationen
         /// <summary>
         /// Eintrag löschen
         /// </summary>
-        /// <returns></returns>
+        /// <returns>True when the entry was deleted.</returns>
         public bool RemoveSyncPayAdjustment(DataBridalorSyncDayforcePayAdjustment syncPayAdjustment)
         {
             // Returns false when nothing was deleted, whether the entry was unsaved or the user
