@@ -66,7 +66,7 @@ namespace drateTro.FibuModel {
             using (GdPictureImaging myGdPictureImaging = new GdPictureImaging()) {
                 Scanner.InitScanner(myGdPictureImaging); 
                 int numImage;
-                // ScannerBildoptimierung 0 embeds the image uncompressed; any other value lets the
+                // ScannerBildoptimierung DurchScanner embeds the image uncompressed; any other value lets the
                 // PDF use automatic JPEG2000 encoding.
                 PdfAdvancedImageCompression compressMethod = Scanner.ScannerBildoptimierung == privoRo.Lohn.DataLohnBridalorZugriffLoginSettings.eScannerBildoptimierung.DurchScanner ? PdfAdvancedImageCompression.Nothing : PdfAdvancedImageCompression.AutomaticJPEG2000Encoding;
                 do {
