@@ -90,7 +90,7 @@ namespace drateTro.LohnPersonalakteModel
             {
                 DataZeiterfassungVariablenMitarbeiter.Replace(_result?.ZeiterfassungVariablenMitarbeiter);
                 ApplySelectResult();
-                IsReadWrite   = true;
+                IsReadWrite   = _zugriffsrechte.IsAccess("Lohn#Personalakte#StammdatenZeiterfassung#Schreiben");
                 CheckButtons();
             }
 
