@@ -110,6 +110,7 @@ namespace drateTro.LohnPersonalakteModel
 		{
             if (action == MyPageBackgroundWorker.eAction.RefreshChildPage)
 			{
+                IsReadWrite = _zugriffsrechte.IsAccess("Lohn#Personalakte#WorkflowZuweisen#Schreiben");
                 // TableWorkflow must be filled before the category lists, because ReplaceWorkflow
                 // filters it.
                 AktEinstellungen.CopyFrom(_result?.WorkflowStammMandantMitarbeiter);
