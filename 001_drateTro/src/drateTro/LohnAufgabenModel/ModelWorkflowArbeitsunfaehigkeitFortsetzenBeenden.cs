@@ -339,8 +339,7 @@ namespace drateTro.LohnAufgabenModel
                 EAUViewModel.AktArbeitsunfaehigkeitZeile.ArtArbeitsunfaehigkeitZeile =
                     DataFehlzeitenArbeitsunfaehigZeile.eArtArbeitsunfaehigkeitZeile
                         .ElektronischeArbeitsunfaehigkeitsbescheinigung;
-                // The first set flag decides header and request reason; both the hospital and
-                // work-accident variants send the work-accident/occupational-disease reason.
+                // The first set flag decides header and request reason.
                 if (IsEAU)
                 {
                     EAUViewModel.Header = Global.MyGlobal.GetTranslation("GlobalHeader-ElektronischeArbeitsunfaehigkeitsbescheinigung");
@@ -353,7 +352,7 @@ namespace drateTro.LohnAufgabenModel
                     EAUViewModel.Header = Global.MyGlobal.GetTranslation("GlobalHeader-BesuchHausarztElektronisch");
                     EAUViewModel.AktArbeitsunfaehigkeitZeile.GrundAbfrage =
                         DataFehlzeitenArbeitsunfaehigZeile.eGrundAbfrage
-                            .ArbeitsunfallBerufskrankheit;
+                            .StationaereKrankenhausbehandlung;
                 }
                 else if (IsEAUArbeitsunfall)
                 {
