@@ -378,7 +378,7 @@ namespace drateTro.FibuImportModel.Ellevan
                 || AktKontenueberleitung == null)
                 return;
 
-            ParentModel.AktEinstellungen.ImportEllevan.DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
+            (ParentModel.AktEinstellungen.ImportEllevan ??= new DataImportEllevan()).DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
             ParentModel.UpdateEinstellungen(ParentModel.AktEinstellungen);
         }
 

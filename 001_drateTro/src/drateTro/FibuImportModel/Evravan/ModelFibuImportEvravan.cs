@@ -236,7 +236,7 @@ namespace drateTro.FibuImportModel.Evravan
         return;
       }
 
-      ParentModel.AktEinstellungen.ImportEvravan.DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
+      (ParentModel.AktEinstellungen.ImportEvravan ??= new DataFibuImportEinstellungen.DataImportEvravan()).DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
       ParentModel.UpdateEinstellungen(ParentModel.AktEinstellungen);
 
     }

@@ -200,7 +200,7 @@ namespace drateTro.FibuImportModel.Jallevia
 
             // Stores the chosen mapping's key in the settings and saves them, so Init selects it
             // again next time.
-            this.ParentModel.AktEinstellungen.ImportJallevia.DatevFibuKontenueberleitungLfdNr = this.AktKontenueberleitung.PrimaryKey;
+            (this.ParentModel.AktEinstellungen.ImportJallevia ??= new DataImportJallevia()).DatevFibuKontenueberleitungLfdNr = this.AktKontenueberleitung.PrimaryKey;
 
             this.ParentModel.UpdateEinstellungen(this.ParentModel.AktEinstellungen);
         }

@@ -135,7 +135,7 @@ namespace drateTro.FibuImportModel.Tormevan
             }
             // Stores only the key of the selected mapping and then saves the whole settings
             // object.
-            ParentModel.AktEinstellungen.ImportTormevan.DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
+            (ParentModel.AktEinstellungen.ImportTormevan ??= new DataFibuImportEinstellungen.DataImportTormevan()).DatevFibuKontenueberleitungLfdNr = AktKontenueberleitung.PrimaryKey;
             ParentModel.UpdateEinstellungen(ParentModel.AktEinstellungen);
         }
 
