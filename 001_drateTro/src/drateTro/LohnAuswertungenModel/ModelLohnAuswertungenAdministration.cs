@@ -107,6 +107,8 @@ namespace drateTro.LohnAuswertungenModel
                 var items = new System.Collections.Generic.List<DataLohnAuswertungEinstellungen>();
                 TableZugriffSelected.Clear();
                 TableZugriffNotSelected.Clear();
+                // The flag is true only when the current session Mandant has number 0.
+                IsAccessKanzleiAdmin = MySession.AktMandant.MandantLfdNr == 0;
                 LohnResult lohnResult = SelectAllLohnauswertungEinstellungen();
                 if (lohnResult.LohnAuswertungEinstellungen != null)
                 {
@@ -120,8 +122,6 @@ namespace drateTro.LohnAuswertungenModel
                         }
                     }
                 }
-                // The flag is true only when the current session Mandant has number 0.
-                IsAccessKanzleiAdmin = MySession.AktMandant.MandantLfdNr == 0;
                 // Rows are sorted by Mandant number first, so settings with number 0 come before
                 // the Mandant-specific ones, and each group is sorted by name.
                 var list = items.OrderBy(m => m.FkMandantLfdNr).ThenBy(m => m.BezeichnungGlobal).ToList();
