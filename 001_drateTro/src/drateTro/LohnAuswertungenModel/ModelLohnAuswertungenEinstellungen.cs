@@ -439,8 +439,7 @@ namespace drateTro.LohnAuswertungenModel
 
       /// <summary>
       /// Opens the aggregation dialog with the current selection. When the dialog returns no
-      /// choice, the stored number is set to 0, while AktLohnAggregation keeps showing its previous
-      /// content.
+      /// choice, the stored number is set to 0 and AktLohnAggregation is cleared.
       /// </summary>
       public void SelectAggregation()
       {
@@ -452,6 +451,8 @@ namespace drateTro.LohnAuswertungenModel
 
          if (dlg.Auswahl != null)
             AktLohnAggregation.CopyFrom(dlg.Auswahl);
+         else
+            AktLohnAggregation.Clear();
 
          if (Einstellungen.Lohnentwicklung != null)
             Einstellungen.Lohnentwicklung.LohnAggregationLfdNr = dlg.Auswahl == null ? 0 : AktLohnAggregation.DatevLohnAggregationLfdNr;

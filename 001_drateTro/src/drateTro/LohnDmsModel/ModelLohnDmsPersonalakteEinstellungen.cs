@@ -201,11 +201,15 @@ namespace drateTro.LohnDmsModel
             {
                 AktLohnAggregation.CopyFrom(r.Auswahl as DataLohnAggregation);
             }
+            else
+            {
+                AktLohnAggregation.Clear();
+            }
 
             if (AktEinstellungen.Lohnentwicklung != null)
             {
-                // Cancelling the dialog stores 0, clearing the stored number, even though
-                // AktLohnAggregation keeps its previous content.
+                // Cancelling the dialog stores 0, clearing the stored number as well as
+                // AktLohnAggregation.
                 AktEinstellungen.Lohnentwicklung.LohnAggregationLfdNr = r.Auswahl == null ? 0 : AktLohnAggregation.DatevLohnAggregationLfdNr;
             }
         }
@@ -226,9 +230,13 @@ namespace drateTro.LohnDmsModel
                 {
                     AktLohnFehlzeitenKategorie.CopyFrom(r.Auswahl as DataLohnFehlzeitenKategorie);
                 }
+                else
+                {
+                    AktLohnFehlzeitenKategorie.Clear();
+                }
 
-                // As with the pay summary, a cancelled dialog stores 0 while the displayed
-                // category is left unchanged.
+                // As with the pay summary, a cancelled dialog stores 0 and clears the displayed
+                // category.
                 AktEinstellungen.Lohnentwicklung.LohnFehlzeitenKategorieLfdNr = r.Auswahl is DataLohnFehlzeitenKategorie ? AktLohnFehlzeitenKategorie.DatevLohnFehlzeitenKategorieLfdNr : 0;
             }
         }
