@@ -6,6 +6,7 @@ using Xunit;
 
 namespace drateTro.Tests.drateTro
 {
+    [Collection("MySession")]
     public class MySessionTests
     {
         [Fact]

@@ -41,18 +41,16 @@ namespace drateTro.LohnEinstellungenModel
             {
                 TableRollen.Clear();
 
-                // If there is no role master data, the role list stays empty and the settings are
-                // not copied from the session.
-                if (_result?.ExtrasRollenstammdaten is null)
-                {
-                    return;
-                }
-
-
                 DataGlobalEinstellungen? einstellungen = MySession.AktLohnEinstellungenGlobal;
                 if (einstellungen is not null)
                 {
                     AktEinstellungen.CopyFrom(einstellungen);
+                }
+
+                // If there is no role master data, the role list stays empty.
+                if (_result?.ExtrasRollenstammdaten is null)
+                {
+                    return;
                 }
 
                 // The first entry has value 0 and no label, so the role can be left unset.
