@@ -68,8 +68,8 @@ namespace drateTro.LohnEinstellungenPages
             // Number 0 means insert, any other means update. Unlike the other dialogs,
             // NoDataExchange is not copied here.
             var newId = AktWorkflow.WorkflowLfdNr == 0
-                ? (int)LohnRequestXamarin.eCommand.InsertWorkflow
-                : (int)LohnRequestXamarin.eCommand.UpdateWorkflow;
+                ? (int)LohnRequestXamarin.eCommand.InsertWorkflowStamm
+                : (int)LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
             var req = new LohnRequest();
             req.WorkflowPosteingang = AktWorkflow;
