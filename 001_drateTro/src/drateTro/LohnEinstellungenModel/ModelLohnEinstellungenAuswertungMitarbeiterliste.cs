@@ -57,9 +57,8 @@ namespace drateTro.LohnEinstellungenModel
         #region OnPageExit
         public void OnPageExit()
         {
-            // Passes the record with saveDatabase false, which is the same handling as the
-            // wage-development settings page.
-            _lohnAuswertungEinstellungen.Update(AktEinstellungen,saveDatabase:false );
+            // Sends the record to the server when it was changed.
+            _lohnAuswertungEinstellungen.Update(AktEinstellungen);
         }
         #endregion
     }
