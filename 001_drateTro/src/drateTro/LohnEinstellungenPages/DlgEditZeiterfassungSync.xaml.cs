@@ -67,7 +67,7 @@ namespace drateTro.LohnEinstellungenPages
 			// The switch state lives on the base view and is written back only on save.
 			AktWorkflow.NoDataExchange = NoDataExchange;
 			// Number 0 means not yet stored, so Insert; otherwise Update.
-			LohnRequestXamarin.eCommand cmd = (AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflow : LohnRequestXamarin.eCommand.UpdateWorkflow);
+			LohnRequestXamarin.eCommand cmd = (AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm);
 
 			var request = new LohnRequest();
 			request.WorkflowZeiterfassungSync = AktWorkflow;
