@@ -66,7 +66,8 @@ namespace drateTro.LohnEinstellungenModel
         public void OnPageExit()
         {
             // Saves on every page exit, including when nothing changed or the refresh returned
-            // early.
+            // early. The session copy is replaced first, so later pages read these values.
+            MySession.AktLohnEinstellungenGlobal = AktEinstellungen;
             MySession.SaveGlobalEinstellungen(AktEinstellungen);
         }
 
