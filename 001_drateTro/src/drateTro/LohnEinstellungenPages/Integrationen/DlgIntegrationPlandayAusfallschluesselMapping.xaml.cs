@@ -43,7 +43,6 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
             Owner = Application.Current.MainWindow;
 
             InitializeComponent();
-            DataContext = this;
 
             AktPlandayAusfallschluessel = plandayAusfallschluessel;
             TableAusfallschluessel = new RadObservableCollection<DataFehlzeitenStammAusfallschluessel>(listAusfallschluessel);
@@ -51,6 +50,7 @@ namespace drateTro.LohnEinstellungenPages.Integrationen
             // The available list is a copy, so moving entries between the two grids leaves the
             // caller's list untouched.
             TableSyncPlandayAccountTypes = new RadObservableCollection<DataCombobox<int>>(bridalorIntegrationPlandayZusatzInfo.TableSyncPlandayAccountTypes);
+            DataContext = this;
 
             gridSyncPlandayAccountsNotSelected.ItemsSource = TableSyncPlandayAccountTypes;
             gridSyncPlandayAccountsSelected.ItemsSource = SelectedSyncPlandayAccountTypes;
