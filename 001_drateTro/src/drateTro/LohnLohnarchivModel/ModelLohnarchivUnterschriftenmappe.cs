@@ -169,7 +169,15 @@ namespace drateTro.LohnLohnarchivModel
                 var mergedDocument = MyPDFHelper.MergeDocuments(this.FilesToPrint.Where(a => a.IsSuccessfullyUploaded == true).Select(a => a.Data).ToArray());
                 if (mergedDocument != null)
                 {
-                    ParentPage.MyViewer.PrintDocument();
+                    var pdf = new GdPicture14.GdPicturePDF();
+                    pdf.LoadFromStream(new MemoryStream(mergedDocument), false);
+                    pdf.PrintSetFromToPage(1, pdf.GetPageCount());
+                    pdf.PrintSetAutoRotation(true);
+                    if (!pdf.PrintDialog() && pdf.GetStat() != GdPicture14.GdPictureStatus.Aborted)
+                    {
+                        MyRadWindow.AlertAsync("Error: " + pdf.GetStat(), true);
+                    }
+                    pdf.CloseDocument();
                 }
                 // The list is reloaded because printed rows now have a new status.
                 ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.RefreshChildPage);
