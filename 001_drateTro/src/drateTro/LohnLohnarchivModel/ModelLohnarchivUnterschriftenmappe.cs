@@ -572,6 +572,7 @@ namespace drateTro.LohnLohnarchivModel
                 // back with new Guid(item.Id) for the import request.
                 this.PdfsToUpload.Add(new UploadRequest() { Id = guid.ToString(), Data = mergedDocument });
             }
+            ParentPage.busyIndicator.IsBusy = false;
             ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.Import);
         }
 
