@@ -7,6 +7,7 @@ using norbeVo.Workflows.Templates;
 using drateTro.WebApi;
 using drateTro.GlobalPages;
 using drateTro.Global;
+using drateTro.TelerikExtensions;
 using Telerik.Windows.Data;
 using static drateTro.Global.RadObservableCollectionExtension;
 
@@ -98,8 +99,17 @@ namespace drateTro.LohnMitarbeiterportalModel
 
             if (action == MyPageBackgroundWorker.eAction.Save)
             {
-                // The dialog is closed after the save round trip without checking the result.
-                this.ParentPage.Close();
+                // The dialog closes only when the server stored the change; otherwise an error is
+                // shown and the dialog stays open with its edits, ready to save again.
+                if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                    this.ParentPage.BtnSave.IsEnabled = true;
+                }
+                else
+                {
+                    this.ParentPage.Close();
+                }
             }
 
             // Re-evaluated after every action because the document count or upload setting may
