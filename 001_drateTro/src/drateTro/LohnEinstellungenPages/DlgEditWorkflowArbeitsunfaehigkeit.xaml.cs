@@ -110,7 +110,7 @@ namespace drateTro.LohnEinstellungenPages
             AktWorkflow.NoDataExchange = NoDataExchange;
             // Number 0 marks a workflow not yet stored, so it is inserted; any other number is
             // updated.
-            var webApiCommand = AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflow : LohnRequestXamarin.eCommand.UpdateWorkflow;
+            var webApiCommand = AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
             LohnRequest request = new();
             request.WorkflowArbeitsunfaehigkeit = AktWorkflow;

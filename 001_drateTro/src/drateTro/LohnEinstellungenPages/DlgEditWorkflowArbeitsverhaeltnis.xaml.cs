@@ -145,7 +145,7 @@ namespace drateTro.LohnEinstellungenPages
             // are both carried into the request.
             AktWorkflow.WorkflowActions.Clear();
             AktWorkflow.WorkflowActions.AddRange(TableAction);
-            var webApiCommand = AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflow : LohnRequestXamarin.eCommand.UpdateWorkflow;
+            var webApiCommand = AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
             LohnRequest request = new();
             request.WorkflowBefristungArbeitsverhaeltnis = AktWorkflow;

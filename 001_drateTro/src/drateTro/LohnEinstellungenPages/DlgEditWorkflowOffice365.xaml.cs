@@ -88,8 +88,8 @@ namespace drateTro.LohnEinstellungenPages
             // Number 0 means insert, any other number means update. The dialog then closes without
             // checking the result.
             var newId = AktWorkflow.WorkflowLfdNr == 0
-                ? (int)LohnRequestXamarin.eCommand.InsertWorkflow
-                : (int)LohnRequestXamarin.eCommand.UpdateWorkflow;
+                ? (int)LohnRequestXamarin.eCommand.InsertWorkflowStamm
+                : (int)LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
             var req = new LohnRequest();
             req.WorkflowOffice365 = AktWorkflow;

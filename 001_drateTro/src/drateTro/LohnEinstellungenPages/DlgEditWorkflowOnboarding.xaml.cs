@@ -206,8 +206,8 @@ namespace drateTro.LohnEinstellungenPages
             AktWorkflow.NoDataExchange = NoDataExchange;
 
             var newId = AktWorkflow.WorkflowLfdNr == 0
-                ? (int)LohnRequestXamarin.eCommand.InsertWorkflow
-                : (int)LohnRequestXamarin.eCommand.UpdateWorkflow;
+                ? (int)LohnRequestXamarin.eCommand.InsertWorkflowStamm
+                : (int)LohnRequestXamarin.eCommand.UpdateWorkflowStamm;
 
             var req = new LohnRequest();
             req.WorkflowOnboarding = AktWorkflow;

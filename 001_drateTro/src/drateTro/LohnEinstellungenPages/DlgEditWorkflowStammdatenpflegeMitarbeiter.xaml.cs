@@ -101,7 +101,7 @@ namespace drateTro.LohnEinstellungenPages
 		{
 			// Zero means the template was never stored, so it is inserted; any other number
 			// updates the stored template. The dialog closes after the call whatever the result.
-			LohnRequestXamarin.eCommand command = ((AktWorkflow.WorkflowLfdNr == 0) ? LohnRequestXamarin.eCommand.WorkflowStammInsert : LohnRequestXamarin.eCommand.WorkflowStammUpdate);
+			LohnRequestXamarin.eCommand command = ((AktWorkflow.WorkflowLfdNr == 0) ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm);
 
 			LohnRequest request = new LohnRequest();
 			request.WorkflowStammdatenpflegeMitarbeiter = AktWorkflow;

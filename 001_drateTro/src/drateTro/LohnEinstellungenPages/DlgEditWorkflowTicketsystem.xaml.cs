@@ -79,7 +79,7 @@ namespace drateTro.LohnEinstellungenPages
 		{
 			// WorkflowLfdNr 0 means insert and anything else means update. The dialog then closes
 			// without checking the result.
-			LohnRequestXamarin.eCommand command = ((AktWorkflow.WorkflowLfdNr == 0) ? LohnRequestXamarin.eCommand.WorkflowStammInsert : LohnRequestXamarin.eCommand.WorkflowStammUpdate);
+			LohnRequestXamarin.eCommand command = ((AktWorkflow.WorkflowLfdNr == 0) ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm);
 
 			LohnRequest request = new LohnRequest();
 			request.WorkflowTicket = AktWorkflow;

@@ -113,7 +113,7 @@ namespace drateTro.LohnEinstellungenPages
 			
 			// Number 0 marks a workflow not yet stored, so it is inserted; any other number
 			// updates.
-			LohnRequestXamarin.eCommand cmd = (AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflow : LohnRequestXamarin.eCommand.UpdateWorkflow);
+			LohnRequestXamarin.eCommand cmd = (AktWorkflow.WorkflowLfdNr == 0 ? LohnRequestXamarin.eCommand.InsertWorkflowStamm : LohnRequestXamarin.eCommand.UpdateWorkflowStamm);
 
 			var request = new LohnRequest();
 			request.WorkflowZeiterfassungGFOS = AktWorkflow;
