@@ -171,13 +171,7 @@ namespace drateTro.LohnLohnarchivModel
                 {
                     var pdf = new GdPicture14.GdPicturePDF();
                     pdf.LoadFromStream(new MemoryStream(mergedDocument), false);
-                    pdf.PrintSetFromToPage(1, pdf.GetPageCount());
-                    pdf.PrintSetAutoRotation(true);
-                    if (!pdf.PrintDialog() && pdf.GetStat() != GdPicture14.GdPictureStatus.Aborted)
-                    {
-                        MyRadWindow.AlertAsync("Error: " + pdf.GetStat(), true);
-                    }
-                    pdf.CloseDocument();
+                    MyDocumentPrintFactory.PrintDocuments(pdf, null, new List<Guid>());
                 }
                 // The list is reloaded because printed rows now have a new status.
                 ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.RefreshChildPage);
