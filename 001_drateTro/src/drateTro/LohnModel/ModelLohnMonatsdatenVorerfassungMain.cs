@@ -10,6 +10,7 @@ using privoRo.Global;
 using MyGlobal = drateTro.Global.MyGlobal;
 using privoRo.Lohn;
 using privoRo.Lohn.Monatsdaten;
+using privoRo.Lohn.Monatserfassung;
 using System;
 using System.IO;
 using System.Linq;
@@ -644,8 +645,15 @@ public void OnFreigebenClick()
  LohnResult result = WebApiLohn.Execute( LohnRequestXamarin.eCommand.SelectMonatsdatenFreigeben, request);
 
 
- // Nur fortsetzen wenn gar nichts vorliegt
- if( result?.MonatserfassungPlausibilitaet != null && result.MonatserfassungPlausibilitaet.Count > 0) return ;
+ // Nur fortsetzen wenn gar nichts vorliegt; sonst werden die Plausibilitäten angezeigt
+ if( result?.MonatserfassungPlausibilitaet != null && result.MonatserfassungPlausibilitaet.Count > 0)
+    {
+     string hinweis = "";
+     foreach( DataMonatserfassungPlausibilitaet p in result.MonatserfassungPlausibilitaet)
+         hinweis += p.Mitarbeiternummer + " " + p.Mitarbeitername + ": " + p.Kategorie + " " + p.Bemerkung + "\r\n";
+     MyRadWindow.AlertAsync(hinweis, true);
+     return ;
+    }
 
  // Serverseitig wird das Pdf ausgegeben
  if( result?.Content      == null) return;
