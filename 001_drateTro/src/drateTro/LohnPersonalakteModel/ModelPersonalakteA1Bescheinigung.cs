@@ -31,10 +31,10 @@ namespace drateTro.LohnPersonalakteModel {
 		}
 
 		public override void BeginRefresh(MyPageBackgroundWorker.eAction action) {
-			// Cleared first so a refresh for any other action leaves no stale result for
-			// EndRefresh or for the edit dialogs.
-			_result = null;
+			// A refresh for any other action keeps the result that the shown rows came from, so
+			// the edit dialogs are initialised from it.
 			if (action == MyPageBackgroundWorker.eAction.RefreshChildPage) {
+				_result = null;
 				var request = new LohnRequest()
 					{ InternetMandantMitarbeiterLfdNr = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr};
 				_result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectAllPersonalakteA1Entsendung,
@@ -48,8 +48,7 @@ namespace drateTro.LohnPersonalakteModel {
 				// The list is emptied before refilling, so a refresh that returns no postings
 				// shows an empty table.
 				TableDokumente.Clear();
-				// The result may be null here, as it is when BeginRefresh saw another action, so
-				// it is passed on with a null-conditional.
+				// The result may be null here, so it is passed on with a null-conditional.
 				AktSolratiaZusatzinfo.CopyFrom(_result?.SolratiaZusatzinfo);
 				TableDokumente.Replace(_result?.SolratiaA1ClientEntsendung);
 				// Any non-blank missing-data hint locks the page, so edits and deletes are ignored
