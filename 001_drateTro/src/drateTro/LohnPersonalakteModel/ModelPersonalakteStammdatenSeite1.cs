@@ -600,10 +600,9 @@ namespace drateTro.LohnPersonalakteModel
 
         foreach (DynamicControl feld in aFelder)
         {
-          // Null entries from CreateIndividuellesAuswahlfeld reach this check unfiltered. Reading
-          // feld.Bezeichnung on one of them would throw, so any Gruppe field without a FeldZugriff
-          // entry must not reach this loop.
-          if (!String.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Keine && feld.VisibilityStatus != Visibility.Collapsed)
+          // CreateIndividuellesAuswahlfeld returns null for a Gruppe field without a FeldZugriff
+          // entry; such a field is skipped.
+          if (feld != null && !String.IsNullOrEmpty(feld.Bezeichnung) && feld.Einheit != MyGlobalEnums.eSpalteFormatierung.Keine && feld.VisibilityStatus != Visibility.Collapsed)
             listSichtbarkeit.Add(feld);
         }
 
