@@ -153,10 +153,10 @@ namespace drateTro.LohnPersonalaktePages.Dokumentvorlagen
             IsReadWrite = isWriteAccess ?? false;
             WindowBaseShadowEx.SetIsShadow(this, true); Owner = System.Windows.Application.Current.MainWindow;
             InitializeComponent();
+            this.ListControls = new RadObservableCollection<IndividuellesFeld>();
             // The dialog is its own DataContext, so the XAML binds directly to ListControls,
             // GridColumns and IsReadWrite.
             this.DataContext = this;
-            this.ListControls = new RadObservableCollection<IndividuellesFeld>();
 
             // The load runs through Signal.Start in
             // SelectAllPersonalakteDokumentvorlagenIndividuelleFelder, so the result can arrive on
