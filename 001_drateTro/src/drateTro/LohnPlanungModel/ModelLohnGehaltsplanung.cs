@@ -382,12 +382,12 @@ namespace drateTro.LohnPlanungModel
                 return null;
             }
 
-            // The shared AktGehaltsplanung instance itself is added to the table. A later CopyFrom
-            // into it also changes that table row.
+            // The returned record becomes a row of its own in the table, and AktGehaltsplanung
+            // takes a copy of it.
             AktGehaltsplanung.CopyFrom(result.BridalorGehaltsplanung.FirstOrDefault());
-            TableGehaltsplanung.Add(AktGehaltsplanung);
+            TableGehaltsplanung.Add(result.BridalorGehaltsplanung.FirstOrDefault());
 
-            return AktGehaltsplanung;
+            return result.BridalorGehaltsplanung.FirstOrDefault();
         }
 
         public bool Update(DataBridalorGehaltsplanung data)
