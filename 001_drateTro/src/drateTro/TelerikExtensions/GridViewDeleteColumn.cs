@@ -96,8 +96,8 @@ namespace drateTro.TelerikExtensions
             // not last.
             IsFilterable = false;
 
-            // A new Grid is built only when the cell does not hold one yet; when it does, the base
-            // column creates the element.
+            // A new Grid is built only when the cell does not hold one yet; when it does, that Grid
+            // is returned again.
             if (!(cell.Content is System.Windows.Controls.Grid))
             {
                 var grid = new System.Windows.Controls.Grid()
@@ -123,7 +123,7 @@ namespace drateTro.TelerikExtensions
                 return grid;
             }
 
-            return base.CreateCellElement(cell, dataItem);
+            return (System.Windows.Controls.Grid)cell.Content;
 
         }
 
