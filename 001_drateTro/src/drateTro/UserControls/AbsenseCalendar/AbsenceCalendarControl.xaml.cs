@@ -16,12 +16,6 @@ namespace drateTro.UserControls.AbsenseCalendar
         public AbsenceCalendarControl()
         {
             InitializeComponent();
-            // A DataContext inherited from a parent is not visible yet during construction, so
-            // this check normally finds null and creates a default view model.
-            if (this.DataContext == null)
-            {
-                this.DataContext = new AbsenceCalendarViewModel();
-            }
 
             // Subscribe to scroll events
             this.Loaded += AbsenceCalendarControl_Loaded;
@@ -50,6 +44,13 @@ namespace drateTro.UserControls.AbsenseCalendar
 
         private void AbsenceCalendarControl_Loaded(object sender, RoutedEventArgs e)
         {
+            // Once in the tree, a DataContext inherited from a parent is visible; only a control
+            // without one gets a default view model.
+            if (this.DataContext == null)
+            {
+                this.DataContext = new AbsenceCalendarViewModel();
+            }
+
             // Subscribe to the calendar scroll viewer scroll changed event
             var calendarScrollViewer = this.FindName("CalendarScrollViewer") as ScrollViewer;
             // Subscribes on Loaded, which can fire more than once, adding a handler each time.
