@@ -75,13 +75,14 @@ namespace drateTro.UserControls
 		}
 
 		/// <summary>
-		/// Typed text only narrows the suggestions when it is changed programmatically; a chosen
-		/// suggestion writes its value back through Wert.
+		/// Typed text and text set from code narrow the suggestions; a chosen suggestion writes its
+		/// value back through Wert.
 		/// </summary>
 		private void RadSuggestBox_TextChanged(object? sender, Telerik.Windows.Controls.AutoSuggestBox.TextChangedEventArgs e)
 		{
 			switch (e.Reason)
 			{
+				case TextChangeReason.UserInput:
 				case TextChangeReason.ProgrammaticChange:
 					//ersetzt den Wert in der Auswahl, der über mehrere Ebenen gesetzt wurde
 					//z. B.: Wenn im Hauptbetrieb ein Sachkontenrahmen gesetzt wurde,
