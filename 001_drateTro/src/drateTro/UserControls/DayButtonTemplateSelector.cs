@@ -29,10 +29,10 @@ namespace drateTro.UserControls
                    Text = calenderButtonContent.Text,
              
                 };
-                 // SetButtonType does nothing while Date is still MinValue, so on this fresh
-                 // object the type is not copied; only SetDate below takes effect.
-                 calenderButtonContent1.SetButtonType(calenderButtonContent.ButtonType);
                 calenderButtonContent1.SetDate(calenderButtonContent.Date);
+                 // SetButtonType does nothing while Date is still MinValue, so the type is set
+                 // after the date.
+                 calenderButtonContent1.SetButtonType(calenderButtonContent.ButtonType);
 
                 calenderButtonContent1.IsFromCurrentView = calenderButtonContent.IsFromCurrentView;
                 calenderButtonContent1.IsEnabled = calenderButtonContent.IsEnabled;
