@@ -23,5 +23,17 @@ namespace drateTro.Tests.privoRo
 
             Assert.Equal(new[] { guid }, guids);
         }
+
+        [Fact]
+        public void ScannedPageGivesTheGuidsOfAllQrCodes()
+        {
+            var guid1 = new Guid("3f2504e0-4f89-11d3-9a0c-0305e82c3301");
+            var guid2 = new Guid("9b2c7e41-0d3a-4c55-8f1e-2a6b4d9c0e17");
+            var guid3 = new Guid("c1d2e3f4-a5b6-4c7d-8e9f-0a1b2c3d4e5f");
+
+            var guids = MyHelpers.ExtractGuidsAll(new List<string> { "Mappe " + guid1 + " / " + guid2, "Mappe {" + guid3 + "}" });
+
+            Assert.Equal(new[] { guid1, guid2, guid3 }, guids);
+        }
     }
 }

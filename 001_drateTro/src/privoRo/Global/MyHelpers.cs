@@ -98,15 +98,18 @@ namespace privoRo.Global
       return guid;
     }
 
-    //  Sucht in der übergebenen Liste nach dem 1. gültigen Guid und macht daraus eine gültige Guid.
+    //  Sucht in der übergebenen Liste nach allen gültigen Guids und macht daraus gültige Guids.
     //   wenn Null oder Guid.Emptry, dann wird keine Guid Addiert.
     public static List<Guid> ExtractGuidsAll(List<string> s)
     {
-      // The result holds at most one GUID, the one ExtractGuidFirstOrDefault finds.
+      // The result holds every GUID of every entry, in the order of the entries and of the
+      // matches inside each entry; null entries are skipped.
       List<Guid> guids = new List<Guid>();
-      Guid guid = ExtractGuidFirstOrDefault(s);
-      if (guid != Guid.Empty)
-        guids.Add(guid);
+      Regex r = new Regex(RegexGuid);
+      foreach (string eintrag in s.Where(e => e != null))
+        foreach (Match m in r.Matches(eintrag))
+          if (Guid.TryParse(m.Value, out Guid guid) && guid != Guid.Empty)
+            guids.Add(guid);
       return guids;
     }
     /// <summary>
