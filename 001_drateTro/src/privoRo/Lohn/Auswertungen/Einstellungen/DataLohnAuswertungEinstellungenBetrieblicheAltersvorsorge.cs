@@ -20,7 +20,7 @@ namespace privoRo.Lohn.Auswertungen.Einstellungen
         {
             base.Clear();
             Auswertungsintervall = MyGlobalEnums.eAuswertungsintervallListen.ZeitraumMonatlich;
-            Auswertung = MyGlobalEnums.eAuswertungTemplate.Reisekosten;
+            Auswertung = MyGlobalEnums.eAuswertungTemplate.BetrieblicheAltersvorsorge;
         }
 
         /// <summary>
