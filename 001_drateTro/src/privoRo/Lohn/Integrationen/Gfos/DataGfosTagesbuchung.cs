@@ -26,8 +26,7 @@ namespace privoRo.Lohn.Integrationen.Gfos
         }
 
         /// <summary>
-        /// FkBridalorIntegrationGfosStammFehlzeitLfdNr is not copied here, so the target keeps its
-        /// previous value for that field. A null source clears everything, that field included.
+        /// A null source clears everything.
         /// </summary>
         public void CopyFrom(DataGfosTagesbuchung source)
         {
@@ -39,6 +38,7 @@ namespace privoRo.Lohn.Integrationen.Gfos
 
             DatumGehen = source.DatumGehen;
             DatumKommen = source.DatumKommen;
+            FkBridalorIntegrationGfosStammFehlzeitLfdNr = source.FkBridalorIntegrationGfosStammFehlzeitLfdNr;
             Pause = source.Pause;
             Anwesenheit = source.Anwesenheit;
             Fehlzeit = source.Fehlzeit;
