@@ -202,11 +202,15 @@ namespace privoRo.Lohn.Zeiterfassung
 			// The list instance is kept and refilled rather than replaced, so any binding or
 			// caller holding this list stays attached to the live data.
 			AusfallschluesselLohnarten.Clear();
-			// Copies the element references, not the elements, so both records share the same
-			// DataAusfallschluesselLohnart objects: editing an entry through one record changes it
-			// in the other. Clearing this list first keeps CopyFrom idempotent, since entries from
-			// an earlier copy never pile up.
-			AusfallschluesselLohnarten.AddRange(source.AusfallschluesselLohnarten);
+			// Each entry is copied into a new object, so editing an entry through one record does
+			// not change the other. Clearing this list first keeps CopyFrom idempotent, since
+			// entries from an earlier copy never pile up.
+			foreach (var item in source.AusfallschluesselLohnarten)
+			{
+				DataAusfallschluesselLohnart eintrag = new DataAusfallschluesselLohnart();
+				eintrag.CopyFrom(item);
+				AusfallschluesselLohnarten.Add(eintrag);
+			}
 		}
 
 		private int _zeiterfassungStammKalenderLfdNr;
