@@ -60,7 +60,7 @@ namespace privoRo.Lohn.Tickets
             CopyFrom(liste[0]);
         }
 
-        public List<DataBridalorTicketFormQualitaetssicherungZeile> Zeilen { get; set; }
+        public List<DataBridalorTicketFormQualitaetssicherungZeile> Zeilen { get; set; } = new List<DataBridalorTicketFormQualitaetssicherungZeile>();
 
     }
 
