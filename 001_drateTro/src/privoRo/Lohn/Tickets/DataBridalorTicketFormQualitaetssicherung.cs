@@ -20,9 +20,7 @@ namespace privoRo.Lohn.Tickets
         public override void Clear()
         {
             base.Clear();
-            // This form is tagged with the same entry type as the certificate form, so ArtEintrag
-            // alone does not tell the two apart.
-            ArtEintrag = DataBridalorTicketChatMessage.eArtEintrag.FormularArbeitsbescheinigung;
+            ArtEintrag = DataBridalorTicketChatMessage.eArtEintrag.FormularQualitaetssicherung;
 
             Zeilen.Clear();
         }
