@@ -256,7 +256,7 @@ namespace drateTro.LohnLohnarchivModel
          ParentPage.MainPage.ToolbarItems.BtnPrint.IsEnabled = isAccess;
          ParentPage.MainPage.ToolbarItems.BtnListLabel.Visibility = isAccessTest ? Visibility.Visible : Visibility.Collapsed;
          IsReadOnly = !_zugriffsrechte.IsAccess("Lohn#Lohnarchiv#Zahlungen#Schreiben");
-         RemoveVisible = _zugriffsrechte.IsAccess("Lohn#Lohnarchiv#Zahlungen#Löschen") ? Visibility.Visible : Visibility.Collapsed;
+         RemoveVisible = _zugriffsrechte.IsAccess("Lohn#Lohnarchiv#Zahlungen#Loeschen") ? Visibility.Visible : Visibility.Collapsed;
 
          base.CheckButtons();
       }

@@ -191,7 +191,7 @@ namespace privoRo.Zugriff
         /// <summary>
         /// Berechtigung #Lohnarchiv#Zahlungen#Loeschen
         /// </summary>
-        public const string ZahlungenLoeschen = "Lohn#Lohnarchiv#Zahlungen#Löschen";
+        public const string ZahlungenLoeschen = "Lohn#Lohnarchiv#Zahlungen#Loeschen";
 
         /// <summary>
         /// Berechtigung #Lohnarchiv#Zahlungen#Schreiben
