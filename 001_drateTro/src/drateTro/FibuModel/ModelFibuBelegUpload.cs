@@ -1,4 +1,6 @@
+using drateTro.Global;
 using drateTro.Session;
+using drateTro.TelerikExtensions;
 using privoRo.Ablage;
 using privoRo.Global;
 using System;
@@ -321,15 +323,25 @@ namespace drateTro.FibuModel {
 
         /// <summary>
         /// Closes the storage queue with the last number received, then clears the busy indicator
-        /// on the UI thread.
+        /// on the UI thread. When the worker failed, the entries it left are dropped, so the next
+        /// upload starts a worker again, and the error is shown; their pages stay pending.
         /// </summary>
         private void UploadDocumentCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            if (e.Error != null) {
+                lock (_semUploadQueue) {
+                    _queue.Clear();
+                }
+            }
+
             var request = new AblageRequest();
             request.DataAblageQueueLfdNr = _dataAblageQueueLfdNr;
             WebApi.WebApiAblage.Execute(AblageRequest.eCommand.ClosePdfUploadQueue, request);
 
             Dispatcher.BeginInvoke(new Action(() => {
                 MyBusyIndicator.IsBusy = false;
+                if (e.Error != null) {
+                    MyRadWindow.AlertAsync(e.Error.GetString(), true);
+                }
             }));
         }
 
