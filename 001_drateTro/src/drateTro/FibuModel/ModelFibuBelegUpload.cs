@@ -322,9 +322,10 @@ namespace drateTro.FibuModel {
         }
 
         /// <summary>
-        /// Closes the storage queue with the last number received, then clears the busy indicator
-        /// on the UI thread. When the worker failed, the entries it left are dropped, so the next
-        /// upload starts a worker again, and the error is shown; their pages stay pending.
+        /// Closes the storage queue with the last number received and resets the number, so the
+        /// next upload opens a new queue, then clears the busy indicator on the UI thread. When
+        /// the worker failed, the entries it left are dropped, so the next upload starts a worker
+        /// again, and the error is shown; their pages stay pending.
         /// </summary>
         private void UploadDocumentCompleted(object sender, RunWorkerCompletedEventArgs e) {
             if (e.Error != null) {
@@ -336,6 +337,7 @@ namespace drateTro.FibuModel {
             var request = new AblageRequest();
             request.DataAblageQueueLfdNr = _dataAblageQueueLfdNr;
             WebApi.WebApiAblage.Execute(AblageRequest.eCommand.ClosePdfUploadQueue, request);
+            _dataAblageQueueLfdNr = 0;
 
             Dispatcher.BeginInvoke(new Action(() => {
                 MyBusyIndicator.IsBusy = false;
