@@ -2,6 +2,7 @@
 
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -73,9 +74,17 @@ namespace drateTro.LohnMitarbeiterportalModel
 
             if (action == MyPageBackgroundWorker.eAction.Save)
             {
-                // The dialog closes as soon as the save call has returned; the result is not
-                // inspected here.
-                ParentPage.Close();
+                // The dialog closes only when the server stored the change; otherwise an error is
+                // shown and the dialog stays open with its edits, ready to save again.
+                if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                    ParentPage.BtnSave.IsEnabled = true;
+                }
+                else
+                {
+                    ParentPage.Close();
+                }
             }
 
         }

@@ -38,7 +38,7 @@ public partial class DlgLohnMitarbeiterportalA1StammdatenAendernEdit : MyRadWind
 
 	private void BtnSave_Click(object sender, RoutedEventArgs e)
 	{
-		// Save does not close the window; the user closes it with Abbrechen.
+		// Save closes the window once the server stored the change.
 		_model?.Save();
 	}
 
