@@ -1,6 +1,7 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -86,9 +87,14 @@ namespace drateTro.LohnMitarbeiterportalModel
                     break;
 
                 case MyPageBackgroundWorker.eAction.Save:
-                    // The dialog closes only when it is hosted in a Telerik window. Otherwise it
-                    // stays open after saving.
-                    if (ParentPage is Telerik.Windows.Controls.WindowBase wb)
+                    // The dialog closes only when the server stored the change and it is hosted
+                    // in a Telerik window; otherwise a failed save shows an error and the dialog
+                    // stays open with its edits.
+                    if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                    {
+                        MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                    }
+                    else if (ParentPage is Telerik.Windows.Controls.WindowBase wb)
                     {
                         wb.Close();
                     }

@@ -1,6 +1,7 @@
 using drateTro.GlobalPages;
 using drateTro.Global;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -87,8 +88,14 @@ namespace drateTro.LohnMitarbeiterportalModel
                     break;
 
                 case MyPageBackgroundWorker.eAction.Save:
-                    // The dialog closes only when it is hosted in a Telerik window.
-                    if (ParentPage is Telerik.Windows.Controls.WindowBase wb)
+                    // The dialog closes only when the server stored the change and it is hosted
+                    // in a Telerik window; otherwise a failed save shows an error and the dialog
+                    // stays open with its edits.
+                    if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                    {
+                        MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                    }
+                    else if (ParentPage is Telerik.Windows.Controls.WindowBase wb)
                     {
                         wb.Close();
                     }

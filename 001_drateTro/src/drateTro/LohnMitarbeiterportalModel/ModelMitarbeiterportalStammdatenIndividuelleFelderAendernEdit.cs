@@ -10,6 +10,7 @@ using privoRo.Lohn.Mitarbeiterportal;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using MyGlobal = drateTro.Global.MyGlobal;
 
@@ -133,8 +134,16 @@ namespace drateTro.LohnMitarbeiterportalModel
             }
             else if (action == MyPageBackgroundWorker.eAction.Save)
             {
-                // The dialog closes after every Save, whatever the server returned.
-                ParentPage.Close();
+                // The dialog closes only when the server stored the change; otherwise an error is
+                // shown and the dialog stays open with its edits, ready to save again.
+                if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                }
+                else
+                {
+                    ParentPage.Close();
+                }
             }
 
             CommandSave.InvalidateCanExecute();

@@ -3,6 +3,7 @@ using System.Linq;
 using drateTro.Global;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using norbeVo.Workflows.Templates;
 using privoRo.Global;
@@ -162,8 +163,16 @@ namespace drateTro.LohnMitarbeiterportalModel
             }
             else if (action == MyPageBackgroundWorker.eAction.Save)
             {
-                // The dialog closes after the save call returns, whatever the result holds.
-                ParentPage.Close();
+                // The dialog closes only when the server stored the change; otherwise an error is
+                // shown and the dialog stays open with its edits, ready to save again.
+                if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                }
+                else
+                {
+                    ParentPage.Close();
+                }
             }
 
             // Both commands depend on the document count and workflow, which may just have

@@ -1,6 +1,7 @@
 using System;
 using drateTro.GlobalPages;
 using drateTro.LohnMitarbeiterportalPages;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -66,8 +67,16 @@ namespace drateTro.LohnMitarbeiterportalModel
             }
             else if (action == MyPageBackgroundWorker.eAction.Save)
             {
-                // The dialog closes once the update call has returned.
-                ParentPage.Close();
+                // The dialog closes only when the server stored the change; otherwise an error is
+                // shown and the dialog stays open with its edits, ready to save again.
+                if (_result?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                {
+                    MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                }
+                else
+                {
+                    ParentPage.Close();
+                }
             }
 
             CommandSave.InvalidateCanExecute();
