@@ -42,9 +42,9 @@ namespace drateTro.FibuImportModel.Obdevo
                 // processed after a failure.
                 ExcelFile ef = ExcelFile.Load(Dateiname, LoadOptions.XlsDefault);
             
-                bool b = false;
                 foreach(ExcelWorksheet ws in ef.Worksheets)
                 {
+                    bool b = false;
                     // Only rows 0 to 9 of column 0 are scanned, so a header further down is not
                     // found.
                     for (int line = 0; line < 10; line++)
