@@ -239,9 +239,10 @@ namespace privoRo.Excel
         {
             if (isMinuten60)
             {
-                // The [h]:mm format reads the value as days, so 1.5 shows as 36:00 h. The sign is
-                // dropped here and a negative value is marked in red instead.
-                cell.Value = Math.Abs(wert);
+                // The [h]:mm format reads the value as days, so the hours are divided by 24 and
+                // 1.5 shows as 1:30 h. The sign is dropped here and a negative value is marked in
+                // red instead.
+                cell.Value = Math.Abs(wert) / 24;
                 // [h] keeps counting past 24 hours instead of wrapping to the next day.
                 cell.Style.NumberFormat = (print0 == false ? "[h]:mm \"h\";-[h]:mm \"h\";" : "[h]:mm \"h\"");
                 // The red colour is only added and never cleared, so reusing a styled cell for a
