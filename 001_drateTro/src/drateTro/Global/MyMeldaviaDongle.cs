@@ -30,9 +30,9 @@ namespace drateTro.Global
             _cryptoboxPassword = "CRYPTOBOX_PASSWORD_PLACEHOLDER";
 
             _cbManager = new LocalCBManager();
-            var boxes = _cbManager.ScanBoxes();
             try
             {
+                var boxes = _cbManager.ScanBoxes();
                 // When several boxes match, the last one found wins.
                 for (int i = 0; i < boxes.Length; i++)
                 {
