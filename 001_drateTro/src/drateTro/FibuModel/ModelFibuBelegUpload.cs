@@ -145,7 +145,11 @@ namespace drateTro.FibuModel {
                     }
                 }
 
-                upload.Content.Dispose();
+                // A single-page group holds the page's own document, which stays with the page;
+                // only merged group documents are disposed.
+                if (!TableBelege.Any(beleg => beleg.Content == upload.Content)) {
+                    upload.Content.Dispose();
+                }
             }
 
             var closeRequest = new AblageRequest();
