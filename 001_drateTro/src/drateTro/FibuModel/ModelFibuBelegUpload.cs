@@ -160,7 +160,7 @@ namespace drateTro.FibuModel {
         /// <summary>
         /// Asynchronous variant. Groups are queued, and only the call that finds the queue empty
         /// starts a worker, which drains the queue until it is empty. The busy indicator stays on
-        /// until the worker finishes.
+        /// until the last worker finishes.
         /// </summary>
         public void UploadBelege() {
             DataBelegImport? qdoc = null;
@@ -329,12 +329,20 @@ namespace drateTro.FibuModel {
         /// Closes the storage queue with the last number received and resets the number, so the
         /// next upload opens a new queue, then clears the busy indicator on the UI thread. When
         /// the worker failed, the entries it left are dropped, so the next upload starts a worker
-        /// again, and the error is shown; their pages stay pending.
+        /// again, and the error is shown; their pages stay pending. While a worker started later
+        /// still has entries to upload, nothing is done here; that worker's completion closes the
+        /// queue.
         /// </summary>
         private void UploadDocumentCompleted(object sender, RunWorkerCompletedEventArgs e) {
             if (e.Error != null) {
                 lock (_semUploadQueue) {
                     _queue.Clear();
+                }
+            }
+
+            lock (_semUploadQueue) {
+                if (_queue.Count > 0) {
+                    return;
                 }
             }
 
