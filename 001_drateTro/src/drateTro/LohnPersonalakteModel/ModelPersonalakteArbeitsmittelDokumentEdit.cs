@@ -424,10 +424,10 @@ namespace drateTro.LohnPersonalakteModel
 		{
 			DlgMitarbeiterAuswaehlen dlg = new DlgMitarbeiterAuswaehlen(TableMitarbeiter) { };
 			dlg.ShowDialog();
-			// The chosen employee is copied into the current object instead of replacing it, so
-			// references to AktMitarbeiter stay valid.
+			// The chosen list entry becomes the current employee; the entry matched before stays
+			// unchanged in the list.
 			if (dlg.Auswahl != null)
-				AktMitarbeiter.CopyFrom(dlg.Auswahl);
+				AktMitarbeiter = dlg.Auswahl;
 
 		}
 
