@@ -346,10 +346,10 @@ namespace drateTro.LohnLohnarchivModel
     {
       DlgMitarbeiterAuswaehlen dlg = new DlgMitarbeiterAuswaehlen(TableMitarbeiter);
       dlg.ShowDialog();
-      // A cancelled dialog leaves the employee unchanged. CopyFrom writes into the current object,
-      // which may be an entry of TableMitarbeiter, so that entry changes too.
+      // A cancelled dialog leaves the employee unchanged. The chosen list entry becomes the
+      // current employee; the entry matched before stays unchanged in the list.
       if(dlg.Auswahl != null)
-        AktMitarbeiter.CopyFrom(dlg.Auswahl);
+        AktMitarbeiter = dlg.Auswahl;
     }
 
     public void UpdateProperties()

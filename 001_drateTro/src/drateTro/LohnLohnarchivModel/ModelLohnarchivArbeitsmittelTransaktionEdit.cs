@@ -207,10 +207,10 @@ namespace drateTro.LohnLohnarchivModel
         {
             DlgMitarbeiterAuswaehlen dlg = new DlgMitarbeiterAuswaehlen(TableMitarbeiter);
             dlg.ShowDialog();
-            // A cancelled selection leaves the current employee; a chosen one is copied into the
-            // existing object instead of replacing it.
+            // A cancelled selection leaves the current employee; the chosen list entry becomes the
+            // current employee, and the entry matched before stays unchanged in the list.
             if (dlg.Auswahl != null)
-                AktMitarbeiter.CopyFrom(dlg.Auswahl);
+                AktMitarbeiter = dlg.Auswahl;
             CheckButtons();
         }
         /// <summary>
