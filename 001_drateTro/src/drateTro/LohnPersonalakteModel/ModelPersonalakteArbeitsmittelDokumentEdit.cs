@@ -401,10 +401,10 @@ namespace drateTro.LohnPersonalakteModel
 			DataMySingleFileViewerLohn data = new DataMySingleFileViewerLohn();
 			data.TableDokumenttyp = TableDokumenttyp;
 			data.FkArbeitsmittelStammLfdNr = AktArbeitsmittel.ArbeitsmittelStammArbeitsmittelLfdNr;
-			// Only documents that are not for the equipment alone are bound to the session's
-			// employee.
+			// Only documents that are not for the equipment alone are bound to an employee: the
+			// one chosen or matched in the dialog, else the session's employee.
 			if (!IsNurArbeitsmittelDokument)
-				data.FkMandantMitarbeiterLfdNr = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr; 
+				data.FkMandantMitarbeiterLfdNr = AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr > 0 ? AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr : MySession.AktMitarbeiter.MandantMitarbeiterLfdNr;
 
 			data.LohnPersonalakteStichwortPostartLfdNr = LohnPersonalakteStichwortPostartLfdNr;
 			data.Bezeichnung = Bezeichnung;
@@ -451,8 +451,9 @@ namespace drateTro.LohnPersonalakteModel
 			data.FkArbeitsmittelStammArbeitsmittelLfdNr = AktArbeitsmittel.ArbeitsmittelStammArbeitsmittelLfdNr;
 			data.IsAlteVersion = Document.IsAlteVersion;
 			data.IsNichtFuerMonatserfassung = Document.IsNichtFuerMonatserfassung;
+			// The employee chosen or matched in the dialog, else the session's employee.
 			if(IsArbeitsmittelUndMitarbeiter)
-				data.MandantMitarbeiterLfdNr = MySession.AktMitarbeiter.MandantMitarbeiterLfdNr;
+				data.MandantMitarbeiterLfdNr = AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr > 0 ? AktMitarbeiter.InternetMandantLohnMitarbeiterLfdNr : MySession.AktMitarbeiter.MandantMitarbeiterLfdNr;
 
 			// With no category chosen, the last document type with a positive key in the list is
 			// used, so the update always carries a category if any exists.
