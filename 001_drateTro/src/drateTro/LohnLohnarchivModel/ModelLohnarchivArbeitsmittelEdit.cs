@@ -385,8 +385,9 @@ namespace drateTro.LohnLohnarchivModel
 
                 var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.InsertArbeitsmittelStammArbeitsmittel, req);
                 // After an insert the object receives its new key from the result, so later calls
-                // take the update path. The result is not checked for null.
-                AktArbeitsmittel.CopyFrom(result.ArbeitsmittelStammArbeitsmittel);
+                // take the update path. Without a result the object is cleared and null is
+                // returned to the caller.
+                AktArbeitsmittel.CopyFrom(result?.ArbeitsmittelStammArbeitsmittel);
                 return result;
             }
         }
