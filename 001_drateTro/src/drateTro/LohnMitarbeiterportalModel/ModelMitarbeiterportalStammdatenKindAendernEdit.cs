@@ -269,14 +269,16 @@ namespace drateTro.LohnMitarbeiterportalModel
             // object stay valid.
             AktPosteingang.CopyFrom(aktPosteingang);
 
-            // An empty BelegId leaves DmsDocumentBase as it was, which can still be the document
-            // from an earlier selection.
+            // An empty BelegId means no file is attached, so DmsDocumentBase is cleared and no
+            // document of an earlier selection stays.
             if (AktPosteingang.BelegId != System.Guid.Empty)
             {
                 DmsDocumentBase = new DataDmsDocumentBase();
                 DmsDocumentBase.Id = AktPosteingang.BelegId;
                 DmsDocumentBase.Zugriff = _isReadOnly ? MyGlobalEnums.eZugriff.Read : MyGlobalEnums.eZugriff.Write;
             }
+            else
+                DmsDocumentBase = null;
 
             IsOpenVisible = !_isReadOnly;
             IsModifyVisible = !_isReadOnly;
