@@ -11,6 +11,7 @@ using System.Windows.Documents;
 using Telerik.Windows.Data;
 using drateTro.Global;
 using drateTro.Session;
+using drateTro.TelerikExtensions;
 using drateTro.WebApi;
 using privoRo.Global;
 using privoRo.Lohn;
@@ -288,10 +289,16 @@ namespace drateTro.LohnPersonalakteModel
         }
 
         /// <summary>
-        /// The dialog closes on every result the command emits, regardless of its content.
+        /// The dialog closes only when the server stored the task; otherwise an error is shown and
+        /// the dialog stays open with the entered text.
         /// </summary>
         private void OnAufgabeErstellt(LohnResult insertResult)
         {
+            if (insertResult?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+            {
+                MyRadWindow.AlertAsync("GlobalMessage-FehlerDatenSpeichern");
+                return;
+            }
             ParentPage?.Close();
         }
 
