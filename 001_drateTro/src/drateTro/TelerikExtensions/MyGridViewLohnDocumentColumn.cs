@@ -26,8 +26,7 @@ namespace drateTro.TelerikExtensions
         }
 
         /// <summary>
-        /// Bindings use the row's dataItem directly as their Source and not the DataContext.
-        /// Because of this, each created cell stays tied to the item it was built for.
+        /// Bindings use the cell's DataContext, so a recycled cell shows the item it now holds.
         /// </summary>
         public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
@@ -37,8 +36,6 @@ namespace drateTro.TelerikExtensions
             // Lohnauswertungstyp
             Binding bindingLohnauswertungstypGesamt = new Binding("LohnauswertungstypGesamt");
             Binding bindingLohnauswertungstypGesamtEnable = new Binding("IsLohnauswertungstypVisible");
-            bindingLohnauswertungstypGesamt.Source = dataItem;
-            bindingLohnauswertungstypGesamtEnable.Source = dataItem;
             bindingLohnauswertungstypGesamtEnable.Converter = new MyVisibilityCollapsedFormatter();
             Label lblLohnauswertungstypGesamt = new Label();
             lblLohnauswertungstypGesamt.Foreground = Brushes.Blue;
@@ -49,8 +46,6 @@ namespace drateTro.TelerikExtensions
             // Postart
             Binding bindingPostart = new Binding("Postart");
             Binding bindingPostartEnable = new Binding("IsPostartVisible");
-            bindingPostart.Source = dataItem;
-            bindingPostartEnable.Source = dataItem;
             bindingPostartEnable.Converter = new MyVisibilityCollapsedFormatter();
             Label lblPostart = new Label();
             lblPostart.SetBinding(ContentControl.ContentProperty, bindingPostart);
@@ -60,8 +55,6 @@ namespace drateTro.TelerikExtensions
             // Bemerkung
             Binding bindingBemerkung = new Binding("Bemerkung");
             Binding bindingBemerkungEnable = new Binding("IsBemerkungVisible");
-            bindingBemerkung.Source = dataItem;
-            bindingBemerkungEnable.Source = dataItem;
             bindingBemerkungEnable.Converter = new MyVisibilityCollapsedFormatter();
             Label lblBemerkung = new Label();
             lblBemerkung.SetBinding(ContentControl.ContentProperty, bindingBemerkung);
@@ -73,8 +66,6 @@ namespace drateTro.TelerikExtensions
             {
                 Binding bindingMitarbeiterGesamt = new Binding("MitarbeiterGesamt");
                 Binding bindingMitarbeiterGesamtEnable = new Binding("IsMitarbeiterVisible");
-                bindingMitarbeiterGesamt.Source = dataItem;
-                bindingMitarbeiterGesamtEnable.Source = dataItem;
                 bindingMitarbeiterGesamtEnable.Converter = new MyVisibilityCollapsedFormatter();
                 Label lblMitarbeiterGesamt = new Label();
                 lblMitarbeiterGesamt.SetBinding(ContentControl.ContentProperty, bindingMitarbeiterGesamt);
@@ -85,8 +76,6 @@ namespace drateTro.TelerikExtensions
             // Versionsnummer
             Binding bindingVersionsnummer = new Binding("Versionsnummer");
             Binding bindingVersionsnummerEnable = new Binding("IsVersionsnummerVisible");
-            bindingVersionsnummer.Source = dataItem;
-            bindingVersionsnummerEnable.Source = dataItem;
             bindingVersionsnummerEnable.Converter = new MyVisibilityCollapsedFormatter();
             Label lblVersionsnummer = new Label();
             lblVersionsnummer.Foreground = Brushes.Gray;
