@@ -13,23 +13,23 @@ namespace drateTro.UserControls
 
     public partial class MySalaryFileControl
     {
-        public static readonly System.Windows.DependencyProperty ItemsSourceProperty = System.Windows.DependencyProperty.Register(nameof(ItemsSource), typeof(System.Collections.ObjectModel.ObservableCollection<DataLohnMonatsdatenVorerfassungDatei>), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(null));
-        public static readonly System.Windows.DependencyProperty IsMonatFestgeschriebenProperty = System.Windows.DependencyProperty.Register(nameof(IsMonatFestgeschrieben), typeof(bool), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(false));
-        public static readonly System.Windows.DependencyProperty ZeitraumProperty = System.Windows.DependencyProperty.Register(nameof(Zeitraum), typeof(System.DateTime), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(System.DateTime.MinValue));
-        public static readonly System.Windows.DependencyProperty MandantMitarbeiterLfdNrProperty = System.Windows.DependencyProperty.Register(nameof(MandantMitarbeiterLfdNr), typeof(int), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(0));
-        public static readonly System.Windows.DependencyProperty TableStichworteProperty = System.Windows.DependencyProperty.Register(nameof(TableStichworte), typeof(RadObservableCollection<DataCombobox<int>>), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(null));
-        public static readonly System.Windows.DependencyProperty IsKanzleimitarbeiterProperty = System.Windows.DependencyProperty.Register(nameof(IsKanzleimitarbeiter), typeof(bool), typeof(MySalaryFileControl) );
-        public static readonly System.Windows.DependencyProperty IsReadOnlyProperty = System.Windows.DependencyProperty.Register(nameof(IsReadOnly), typeof(bool), typeof(MySalaryFileControl) );
+        public static readonly System.Windows.DependencyProperty ItemsSourceProperty = System.Windows.DependencyProperty.Register(nameof(ItemsSource), typeof(System.Collections.ObjectModel.ObservableCollection<DataLohnMonatsdatenVorerfassungDatei>), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(null, (d, e) => { ((MySalaryFileControl)d)._model.ItemsSource = (System.Collections.ObjectModel.ObservableCollection<DataLohnMonatsdatenVorerfassungDatei>)e.NewValue; ((MySalaryFileControl)d)._model.RefreshItemsSource(); }));
+        public static readonly System.Windows.DependencyProperty IsMonatFestgeschriebenProperty = System.Windows.DependencyProperty.Register(nameof(IsMonatFestgeschrieben), typeof(bool), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(false, (d, e) => ((MySalaryFileControl)d)._model.IsMonatFestgeschrieben = (bool)e.NewValue));
+        public static readonly System.Windows.DependencyProperty ZeitraumProperty = System.Windows.DependencyProperty.Register(nameof(Zeitraum), typeof(System.DateTime), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(System.DateTime.MinValue, (d, e) => ((MySalaryFileControl)d)._model.Zeitraum = (System.DateTime)e.NewValue));
+        public static readonly System.Windows.DependencyProperty MandantMitarbeiterLfdNrProperty = System.Windows.DependencyProperty.Register(nameof(MandantMitarbeiterLfdNr), typeof(int), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(0, (d, e) => ((MySalaryFileControl)d)._model.MandantMitarbeiterLfdNr = (int)e.NewValue));
+        public static readonly System.Windows.DependencyProperty TableStichworteProperty = System.Windows.DependencyProperty.Register(nameof(TableStichworte), typeof(RadObservableCollection<DataCombobox<int>>), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(null, (d, e) => ((MySalaryFileControl)d)._model.TableStichworte = (RadObservableCollection<DataCombobox<int>>)e.NewValue));
+        public static readonly System.Windows.DependencyProperty IsKanzleimitarbeiterProperty = System.Windows.DependencyProperty.Register(nameof(IsKanzleimitarbeiter), typeof(bool), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(false, (d, e) => ((MySalaryFileControl)d)._model.IsKanzleimitarbeiter = (bool)e.NewValue));
+        public static readonly System.Windows.DependencyProperty IsReadOnlyProperty = System.Windows.DependencyProperty.Register(nameof(IsReadOnly), typeof(bool), typeof(MySalaryFileControl), new System.Windows.PropertyMetadata(false, (d, e) => ((MySalaryFileControl)d)._model.IsReadOnly = (bool)e.NewValue));
         public MySalaryFileControl()
         {
             this._model = new();
             InitializeComponent();
             // The model is created before InitializeComponent so that it exists when the XAML
-            // assigns any of the properties below, since each setter forwards to it.
+            // assigns any of the properties below, since each change is forwarded to it.
             DataContext = _model;
             this._model.Parent = this;
             // The grid shows the model's TableDateien, not ItemsSource directly.
-            // RefreshItemsSource in the ItemsSource setter is what fills it.
+            // RefreshItemsSource, run when ItemsSource is set, is what fills it.
             this.GridDokumente.ItemsSource = _model.TableDateien;
             DragDropManager.AddDragOverHandler(GridDokumente, GridDokumente_DragOver);
             DragDropManager.AddDropHandler(GridDokumente, GridDokumente_Drop);
@@ -65,8 +65,9 @@ namespace drateTro.UserControls
         public System.Collections.ObjectModel.ObservableCollection<DataLohnMonatsdatenVorerfassungDatei> ItemsSource
         {
             get => (System.Collections.ObjectModel.ObservableCollection<DataLohnMonatsdatenVorerfassungDatei>)GetValue(ItemsSourceProperty);
-            // The model copy is updated only when this CLR setter runs. The other properties
-            // follow the same pattern.
+            // A change callback forwards a value set by a binding or style to the model; the
+            // setter forwards it again, so the same value set in code refreshes the model too.
+            // The other properties follow the same pattern.
             set 
             {
                 SetValue(ItemsSourceProperty, value);
