@@ -26,22 +26,32 @@ namespace drateTro.UserControls
             CheckButtons();
         }
 
+        /// <summary>
+        /// Each new value, set in code or through a binding, loads that document.
+        /// </summary>
         public static readonly DependencyProperty DmsDocumentInfoLfdNrProperty =
-            DependencyProperty.Register("DmsDocumentInfoLfdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0));
+            DependencyProperty.Register("DmsDocumentInfoLfdNr", typeof(int), typeof(MySingleFileViewer), new PropertyMetadata(0, (d, e) => ((MySingleFileViewer)d).ShowDmsDocument((int)e.NewValue)));
 
         public int DmsDocumentInfoLfdNr
         {
             get => (int)GetValue(DmsDocumentInfoLfdNrProperty);
             set
             {
-                SetValue(DmsDocumentInfoLfdNrProperty, value);
-                // Only one source is active at a time. Setting the document number clears the file
-                // number before the model reloads, so the refresh works from this number alone.
-                _model.DmsDocumentInfoLfdNr = value;
-                _model.AblageFileLfdNr = 0;
-                _model.RefreshSeletectedItem();
-                CheckButtons();
+                // The same number set again loads the document again, since another source may be
+                // shown meanwhile.
+                if (DmsDocumentInfoLfdNr == value) ShowDmsDocument(value);
+                else SetValue(DmsDocumentInfoLfdNrProperty, value);
             }
+        }
+
+        private void ShowDmsDocument(int dmsDocumentInfoLfdNr)
+        {
+            // Only one source is active at a time. Setting the document number clears the file
+            // number before the model reloads, so the refresh works from this number alone.
+            _model.DmsDocumentInfoLfdNr = dmsDocumentInfoLfdNr;
+            _model.AblageFileLfdNr = 0;
+            _model.RefreshSeletectedItem();
+            CheckButtons();
         }
 
 
@@ -66,7 +76,7 @@ namespace drateTro.UserControls
 
         private void ShowAblageFile(int ablageFileLfdNr)
         {
-            // This is the reverse of the document number setter: the document number is zeroed
+            // This is the reverse of ShowDmsDocument: the document number is zeroed
             // so the model loads the archived file.
             _model.DmsDocumentInfoLfdNr = 0;
             _model.AblageFileLfdNr = ablageFileLfdNr;
