@@ -110,8 +110,9 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             }
             else
             {
-                // For SMS, the dialog is shown only on success; failures are not reported here.
-                if (result.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
+                // For SMS, the dialog is shown only on success; failures, and a call that returns no
+                // result, are not reported here.
+                if (result?.Fehlermeldung == LohnResultXamarin.eFehlermeldung.KeinFehler)
                 {
                     // A missing login status falls back to an empty object so the dialog still
                     // opens.
