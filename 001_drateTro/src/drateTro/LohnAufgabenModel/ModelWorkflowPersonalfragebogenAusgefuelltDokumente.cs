@@ -491,7 +491,7 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
 
     /// <summary>
     /// Sends every document one by one and synchronously on the calling thread, then saves the
-    /// task; a failing document call does not stop the loop or the save.
+    /// task; a failing document call shows an error and stops before the task is saved.
     /// </summary>
     private void ExecuteAufgabeBestaetigen(object? obj)
     {
@@ -500,7 +500,12 @@ public class ModelWorkflowPersonalfragebogenAusgefuelltDokumente : ModelLohnAufg
             var dataLoad = new LohnRequest();
             dataLoad.WorkflowAufgabe = AktAufgabe;
             dataLoad.LohnPersonalakteDatei = dokumentStatus?.Dokument;
-            WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateWorkflowPersonalfragebogenDokument, dataLoad);
+            var result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateWorkflowPersonalfragebogenDokument, dataLoad);
+            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+            {
+                TelerikExtensions.MyRadWindow.Alert("GlobalMessage-FehlerDatenSpeichern");
+                return;
+            }
         }
         // The save runs in the background worker, and its EndRefresh triggers RefreshAufgaben
         // afterwards.
