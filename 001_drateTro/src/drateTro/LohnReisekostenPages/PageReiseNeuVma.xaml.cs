@@ -103,6 +103,12 @@ namespace drateTro.LohnReisekostenPages
 
                 if (_command  == privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage)
                 {
+                    // A failed save is reported and changes nothing further.
+                    if (_result == null || _result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+                    {
+                        MyRadWindow.Alert("GlobalMessage-FehlerDatenSpeichern");
+                        return;
+                    }
                     // After saving, the model is refreshed and the dialog closed only when the
                     // page sits in a DlgReiseVma; in any other parent the page stays open.
                     if (_parent is DlgReiseVma dlg)
@@ -135,7 +141,7 @@ namespace drateTro.LohnReisekostenPages
                 // Runs on the worker thread and copies the whole table, so every day is sent, not
                 // only edited or selected ones.
                 request.ReisekostenReiseTage = TableTage.ToList();
-                WebApi.WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage, request);
+                _result = WebApi.WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage, request);
             }
         }
 
@@ -223,7 +229,13 @@ namespace drateTro.LohnReisekostenPages
         {
             privoRo.Lohn.LohnRequest request = new privoRo.Lohn.LohnRequest();
             request.ReisekostenReiseTage = TableTage.ToList();
-            WebApi.WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage, request);
+            LohnResult result = WebApi.WebApiLohn.Execute(privoRo.Lohn.LohnRequestXamarin.eCommand.UpdateReisekostenReiseTage, request);
+            // A failed save is reported and the rows are not reloaded, so the pending edits stay.
+            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+            {
+                MyRadWindow.Alert("GlobalMessage-FehlerDatenSpeichern");
+                return;
+            }
 
             // The current rows are saved synchronously on the UI thread before the reload, so
             // pressing Aktualisieren also writes pending edits.
