@@ -399,8 +399,11 @@ namespace drateTro.LohnPlanungModel
 
             LohnRequest request = new LohnRequest();
             request.BridalorGehaltsplanung = data;
-            // The server result is ignored, so true only means the input passed the check.
-            WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateModelGehaltsplanung, request);
+            LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.UpdateModelGehaltsplanung, request);
+            if (result == null || result.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
+            {
+                return false;
+            }
 
             return true;
         }

@@ -63,7 +63,8 @@ namespace drateTro.LohnPlanungPages
 
         /// <summary>
         /// Writes back edits to a plan; skipped for null, non-editable plans or rows no longer in
-        /// the table. When the saved plan is the active one, the active copy is refreshed too.
+        /// the table. A failed update is reported; when the saved plan is the active one, the
+        /// active copy is refreshed too.
         /// </summary>
         private void Speichern(DataBridalorGehaltsplanung auswahl)
         {
@@ -73,6 +74,7 @@ namespace drateTro.LohnPlanungPages
             }
             if (!_model.Update(auswahl))
             {
+                MyRadWindow.Alert("GlobalMessage-FehlerGehaltsplanungSpeichern");
                 return;
             }
             if (auswahl.BridalorGehaltsplanungLfdNr == _model.AktGehaltsplanung.BridalorGehaltsplanungLfdNr)
