@@ -418,9 +418,9 @@ namespace drateTro.LohnPlanungModel
             LohnRequest request = new LohnRequest();
             request.BridalorGehaltsplanung = data;
 
-            // Local state is kept if the call returns null. Otherwise the row, the current plan
-            // and the overview are cleared.
-            if (WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveModelGehaltsplanung, request) == null)
+            // Local state is kept if the call fails. Otherwise the row, the current plan and the
+            // overview are cleared.
+            if (WebApiLohn.Execute(LohnRequestXamarin.eCommand.RemoveModelGehaltsplanung, request)?.Fehlermeldung != LohnResultXamarin.eFehlermeldung.KeinFehler)
             {
                 return;
             }
