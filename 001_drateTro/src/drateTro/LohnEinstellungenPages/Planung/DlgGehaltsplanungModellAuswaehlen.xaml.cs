@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 using System.Windows;
 using drateTro.LohnEinstellungenModel.Planung;
 using privoRo.Lohn.Gehaltsplanung;
@@ -15,10 +16,16 @@ public partial class DlgGehaltsplanungModellAuswaehlen
     /// </summary>
     private ModelLohnEinstellungenGehaltsplanungModelle _model { get; set; }
 
+    /// <summary>
+    /// Number of the model that was current when the dialog opened; cancel makes it current again.
+    /// </summary>
+    private int _vorherStammLfdNr;
+
     public DlgGehaltsplanungModellAuswaehlen(ModelLohnEinstellungenGehaltsplanungModelle model)
     {
         InitializeComponent();
         _model = model;
+        _vorherStammLfdNr = _model.AktStamm.BridalorGehaltsplanungStammLfdNr;
         DataContext = _model;
         GridModell.ItemsSource = _model.TableGehaltsplanungModell;
         GridModell.RowActivated += GridModell_RowActivated;
@@ -89,10 +96,11 @@ public partial class DlgGehaltsplanungModellAuswaehlen
     [SuppressMessage("CodeQuality", "IDE0051:Nicht verwendete private Member entfernen", Justification = "<Ausstehend>")]
     private void OnAbbrechenClick(object sender, RoutedEventArgs e)
     {
-        // Cancel still saves the selected model and then clears AktStamm, so edits made in the
-        // grid are kept while no model stays current.
+        // Cancel still saves the selected model and then copies the reloaded row of the model that
+        // was current before into AktStamm, so edits made in the grid are kept and that model stays
+        // current; if it is no longer in the list, AktStamm is cleared.
         _model.SaveStamm(GridModell.SelectedItem as DataBridalorGehaltsplanungStamm);
-        _model.AktStamm.Clear();
+        _model.AktStamm.CopyFrom(_model.TableGehaltsplanungModell.FirstOrDefault(s => s.BridalorGehaltsplanungStammLfdNr == _vorherStammLfdNr));
         Close();
     }
 }
