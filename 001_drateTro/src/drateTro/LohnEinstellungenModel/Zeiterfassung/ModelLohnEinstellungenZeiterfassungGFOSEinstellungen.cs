@@ -145,9 +145,8 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 
             LohnResult result = WebApiLohn.Execute(LohnRequestXamarin.eCommand.SelectFehlzeitenStammGFOSEinstellung, req);
             // This copies into the existing AktGFOSEinstellungen instance instead of replacing it,
-            // so bindings held on that instance stay valid. It uses result without a null check,
-            // unlike NewEinstellungen.
-            AktGFOSEinstellungen.CopyFrom(result.BridalorIntegrationGfosEinstellungen);
+            // so bindings held on that instance stay valid. A null result clears it.
+            AktGFOSEinstellungen.CopyFrom(result?.BridalorIntegrationGfosEinstellungen);
 
             CheckButtons();
 
@@ -155,7 +154,7 @@ namespace drateTro.LohnEinstellungenModel.Zeiterfassung
 
             // ------------------------------------------------------------------------
             // -> Header
-            if (result.BridalorIntegrationGfosStammFehlzeiten != null)
+            if (result?.BridalorIntegrationGfosStammFehlzeiten != null)
             {
                 foreach (DataBridalorIntegrationGfosStammFehlzeit row in result.BridalorIntegrationGfosStammFehlzeiten)
                 {
