@@ -422,6 +422,7 @@ namespace drateTro.LohnPersonalakteModel
       if (action == MyPageBackgroundWorker.eAction.RefreshDetails)
       {
         this.AktModelFelder.Init(aResult);
+        InitOptionaleFelder();
         this.AktMitarbeiter.CopyFrom(aResult?.MandantMitarbeiterStamm);
         this.AktMitarbeiterDatev.CopyFrom(aResult?.MandantMitarbeiterStammDatev);
 
