@@ -461,7 +461,7 @@ namespace drateTro.LohnAuswertungenModel
       /// <summary>
       /// When both Lohnentwicklung and Krankheitstage are set, two dialogs open one after the
       /// other: first categories, then Fehlzeiten. An empty choice in either stores 0 for that
-      /// section.
+      /// section and clears its current selection.
       /// </summary>
       public void SelectFehlzeiten()
       {
@@ -478,6 +478,8 @@ namespace drateTro.LohnAuswertungenModel
             // object counts as no choice.
             if (dlgLohn.Auswahl is DataLohnFehlzeitenKategorie)
                AktLohnFehlzeitenKategorie.CopyFrom(dlgLohn.Auswahl as DataLohnFehlzeitenKategorie);
+            else
+               AktLohnFehlzeitenKategorie.Clear();
 
             Einstellungen.Lohnentwicklung.LohnFehlzeitenKategorieLfdNr = dlgLohn.Auswahl is DataLohnFehlzeitenKategorie
                                                                        ? AktLohnFehlzeitenKategorie.DatevLohnFehlzeitenKategorieLfdNr
@@ -491,6 +493,8 @@ namespace drateTro.LohnAuswertungenModel
 
             if (dlgKrank.Auswahl is DataLohnFehlzeiten)
                AktLohnFehlzeiten.CopyFrom(dlgKrank.Auswahl as DataLohnFehlzeiten);
+            else
+               AktLohnFehlzeiten.Clear();
 
             Einstellungen.Krankheitstage.LohnFehlzeitenLfdNr = dlgKrank.Auswahl is DataLohnFehlzeiten
                                                              ? AktLohnFehlzeiten.DatevLohnFehlzeitenLfdNr
