@@ -129,10 +129,10 @@ namespace drateTro.FibuModel {
 
                     bool isZugehoerig = false;
                     // Walks the whole table: membership starts at the page whose Seite equals the
-                    // group's and ends at the next cover sheet. Deleted pages in that range are
-                    // left unchanged.
+                    // group's and ends at the next cover sheet that is not deleted. Deleted pages in
+                    // that range are left unchanged.
                     foreach (var beleg in TableBelege) {
-                        if (beleg.IsBarcode) {
+                        if (beleg.IsBarcode && !beleg.IsDeleted) {
                             isZugehoerig = false;
                         }
                         if (beleg.Seite == upload.Seite) {
@@ -305,7 +305,7 @@ namespace drateTro.FibuModel {
 
                             bool isZugehoerig = false;
                             foreach (var beleg in TableBelege) {
-                                if (beleg.IsBarcode) {
+                                if (beleg.IsBarcode && !beleg.IsDeleted) {
                                     isZugehoerig = false;
                                 }
                                 if (beleg.Seite == docImport.Seite) {
