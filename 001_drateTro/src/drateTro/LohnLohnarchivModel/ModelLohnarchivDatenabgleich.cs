@@ -222,9 +222,9 @@ namespace drateTro.LohnLohnarchivModel
                 catch (Exception ex)
                 {
                     DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDateiOeffnen"), ex);
+                    // When the file cannot be read, no import request is sent.
+                    return;
                 }
-                // The import request is sent even when reading the file failed; _content is then
-                // still null.
                 ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.Import);
             }
         }
@@ -248,9 +248,9 @@ namespace drateTro.LohnLohnarchivModel
                 catch (Exception ex)
                 {
                     DlgException.Fehler(MyGlobal.GetTranslation("GlobalMessage-FehlerDateiOeffnen"), ex);
+                    // When the file cannot be read, no read request is sent.
+                    return;
                 }
-                // The read request is sent even when reading the file failed; _content then keeps
-                // its earlier value, which is null after a data-source change.
                 ParentPage.MainPage.RefreshData(MyBackgroundWorkerPage.eAction.DatenEinlesen);
             }
         }
