@@ -31,9 +31,13 @@ namespace drateTro.Formatter
         {
             if (value is string)
             {
-                // If parsing fails, datum stays at MinValue, which Convert then renders as empty.
-                DateTime.TryParseExact( (string)value, "d", MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out DateTime datum );
-                return datum;
+                // Empty text gives MinValue, which Convert renders as empty; text that is no date of
+                // the application culture leaves the stored date unchanged.
+                if (string.IsNullOrWhiteSpace( (string)value ))
+                {
+                    return DateTime.MinValue;
+                }
+                return DateTime.TryParse( (string)value, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out DateTime datum ) ? datum : Binding.DoNothing;
             }
             if (value is DateTime)
             {

@@ -48,17 +48,17 @@ namespace drateTro.Formatter
                 }
                 else
                 {
-                    format = "MM-yyyy";
+                    format = "M-yyyy";
                 }
                                                 
-                // Exact parsing needs the text to match the format, e.g. "03-2024" gives 1 March
-                // 2024.
+                // Exact parsing needs the text to match the format, e.g. "03-2024" or "3-2024" gives
+                // 1 March 2024; other text leaves the stored date unchanged.
                 if (DateTime.TryParseExact(strValue, format, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out DateTime datum))
                 {
                     return datum;
                 }
 
-                return DateTime.MinValue;
+                return Binding.DoNothing;
             }
             if (value is DateTime)
             {
