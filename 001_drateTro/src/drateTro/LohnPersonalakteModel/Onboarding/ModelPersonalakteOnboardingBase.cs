@@ -52,8 +52,9 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             if (TableMitarbeiterServer?.Count > 0)
             {
                 TableMitarbeiter.Clear();
-                // Both range bounds are inclusive.
-                TableMitarbeiter.AddRange(TableMitarbeiterServer.Where(x => x.Mitarbeiternummer >= AktTemplate.PersonalnummerVon && x.Mitarbeiternummer <= AktTemplate.PersonalnummerBis));
+                // Both range bounds are inclusive; a bound of zero or less counts as unset and
+                // falls back to 1 and 99999, as in the refresh.
+                TableMitarbeiter.AddRange(TableMitarbeiterServer.Where(x => x.Mitarbeiternummer >= (AktTemplate.PersonalnummerVon > 0 ? AktTemplate.PersonalnummerVon : 1) && x.Mitarbeiternummer <= (AktTemplate.PersonalnummerBis > 0 ? AktTemplate.PersonalnummerBis : 99999)));
             }
         }
 
