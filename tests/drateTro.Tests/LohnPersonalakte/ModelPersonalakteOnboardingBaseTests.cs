@@ -38,5 +38,27 @@ namespace drateTro.Tests.LohnPersonalakte
                 MySession.AktMandant = null;
             }
         }
+
+        [Fact]
+        public void ModeNoticesReadTheNewModeWhenNewHireIsSwitchedOff()
+        {
+            MySession.AktMandant = new SessionDataMandant { MandantLfdNr = 1, IsMitarbeiterInitialisiert = true };
+            try
+            {
+                var model = new ModelPersonalakteOnboardingBase();
+                var seen = new List<bool>();
+                model.PropertyChanged += (s, e) => seen.Add(model.IsNeueinstellung);
+
+                model.IsNeueinstellung = false;
+
+                Assert.NotEmpty(seen);
+                Assert.All(seen, x => Assert.False(x));
+                Assert.True(model.IsWiedereintritt);
+            }
+            finally
+            {
+                MySession.AktMandant = null;
+            }
+        }
     }
 }

@@ -180,11 +180,12 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             get => !_isWiedereintritt;
             set
             {
-                // The inverted value is set through a local copy and then written back, because
-                // the negated field cannot be passed by ref.
+                // The negated field cannot be passed by ref, so SetPropertyEx gets a local copy of
+                // the old value; the field is written first, so the change notices read the new
+                // value.
                 var v = !_isWiedereintritt;
+                _isWiedereintritt = !value;
                 SetPropertyEx(ref v, value, nameof(IsWiedereintritt), onPropertyChanged2: nameof(IsNeueinstellung));
-                _isWiedereintritt = !v;
             }
         }
 
