@@ -52,8 +52,9 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             if (TableMitarbeiterServer?.Count > 0)
             {
                 TableMitarbeiter.Clear();
-                // Both range bounds are inclusive.
-                TableMitarbeiter.AddRange(TableMitarbeiterServer.Where(x => x.Mitarbeiternummer >= AktTemplate.PersonalnummerVon && x.Mitarbeiternummer <= AktTemplate.PersonalnummerBis));
+                // Both range bounds are inclusive; a bound of zero or less counts as unset and
+                // falls back to 1 and 99999, as in the refresh.
+                TableMitarbeiter.AddRange(TableMitarbeiterServer.Where(x => x.Mitarbeiternummer >= (AktTemplate.PersonalnummerVon > 0 ? AktTemplate.PersonalnummerVon : 1) && x.Mitarbeiternummer <= (AktTemplate.PersonalnummerBis > 0 ? AktTemplate.PersonalnummerBis : 99999)));
             }
         }
 
@@ -179,11 +180,12 @@ namespace drateTro.LohnPersonalakteModel.Onboarding
             get => !_isWiedereintritt;
             set
             {
-                // The inverted value is set through a local copy and then written back, because
-                // the negated field cannot be passed by ref.
+                // The negated field cannot be passed by ref, so SetPropertyEx gets a local copy of
+                // the old value; the field is written first, so the change notices read the new
+                // value.
                 var v = !_isWiedereintritt;
+                _isWiedereintritt = !value;
                 SetPropertyEx(ref v, value, nameof(IsWiedereintritt), onPropertyChanged2: nameof(IsNeueinstellung));
-                _isWiedereintritt = !v;
             }
         }
 
