@@ -21,14 +21,10 @@ namespace drateTro.Formatter {
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
             if (value is string s) {
-                // Parses with the pattern Convert produces, leading zeros optional, or any date form
-                // of the application culture. Empty text gives MinValue, which Convert shows as "-";
-                // text that is no date leaves the stored value unchanged.
-                if (string.IsNullOrWhiteSpace(s)) {
-                    return DateTime.MinValue;
-                }
-                return DateTime.TryParseExact(s, "d.M.yyyy H:mm", MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt)
-                    || DateTime.TryParse(s, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out dt) ? dt : Binding.DoNothing;
+                // Parses with the pattern Convert produces, or the short date pattern "d". On
+                // failure dt is MinValue, which Convert shows as "-".
+                DateTime.TryParseExact(s, new[] { "dd.MM.yyyy HH:mm", "d" }, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt);
+                return dt;
             }
 
             if (value is DateTime) {

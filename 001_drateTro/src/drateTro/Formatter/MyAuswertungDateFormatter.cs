@@ -20,12 +20,9 @@ namespace drateTro.Formatter {
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
             if (value is string s) {
-                // Empty text gives DateTime.MinValue; text that is no date of the application culture
-                // leaves the stored date unchanged.
-                if (string.IsNullOrWhiteSpace(s)) {
-                    return DateTime.MinValue;
-                }
-                return DateTime.TryParse(s, MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt) ? dt : Binding.DoNothing;
+                // A failed parse leaves dt at DateTime.MinValue, and that value is returned.
+                DateTime.TryParseExact(s, "d", MyGlobal.MyCultureInfo, System.Globalization.DateTimeStyles.None, out var dt);
+                return dt;
             }
 
             if (value is DateTime) {
